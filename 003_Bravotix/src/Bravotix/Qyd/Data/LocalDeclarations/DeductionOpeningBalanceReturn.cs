@@ -1,0 +1,19 @@
+using System.Xml.Serialization; 
+namespace Bravotix.Qyd.Data.LocalDeclarations
+{
+	/// <summary>
+	/// Holds a single Row element, not a list.
+	/// </summary>
+	[System.Xml.Serialization.XmlRootAttribute("SB_DDKQC")]
+	public class DeductionOpeningBalanceReturn {
+		public string NSRNM;
+		public string SSQ;
+		public TypeDdkqcRow Row;
+	}
+
+	public class TypeDdkqcRow{
+		public string FS;
+		public string JE;
+		public string SE;
+	}
+}

@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+namespace Bravotix.Qyd.Data.LocalDeclarations
+{
+	[System.Xml.Serialization.XmlRootAttribute("SB_ZJYJE")]
+	public class ExemptAmountReturn {
+		public string NSRNM;
+		
+		public string SSQZ;
+		
+		public string JMJE;
+
+
+	}
+
+	/// <summary>
+	/// No namespace, unlike the NewDataSet in Bravotix.Qyd.Data.Declarations. It lists SB_ZJYJE
+	/// elements.
+	/// </summary>
+	public class NewDataSet {
+		[System.Xml.Serialization.XmlElement("SB_ZJYJE")]
+		public ExemptAmountReturn[] Items;
+	}
+}

@@ -1,0 +1,20 @@
+using System.Xml.Serialization;
+
+namespace Bravotix.Qyd.Data.LocalDeclarations
+{
+	/// <summary>
+	/// Flat record with no nested rows; every value is a string element.
+	/// </summary>
+	[System.Xml.Serialization.XmlRootAttribute("SB_QCSJ",Namespace="",IsNullable=false)]
+	public class OpeningTaxDataReturn {
+		public string NSRNM;
+		
+		public string SSQ;
+		
+		public string WZSDS_YJQYSDSE;
+		
+		public string WZSDS_YJDFSDSE;
+		
+		public string NZSDS_YJSDSE;
+	}
+}

@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+
+
+namespace TaxFiling.Enterprise.Data.Declarations
+{
+    /// <summary>
+    /// The root is ZDSYSB in no namespace. Head, Body or CASign are omitted when null.
+    /// </summary>
+    [XmlRootAttribute("ZDSYSB", Namespace = "", IsNullable = false)]
+    public class SubmissionDocument
+    {
+        public ZDSYSBHead Head;	// Class
+        public ZDSYSBBody Body;	// Class
+        public CASign CASign;	// Class
+    }// End Class
+}// End Namespace

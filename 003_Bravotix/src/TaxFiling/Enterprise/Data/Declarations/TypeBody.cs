@@ -1,0 +1,10 @@
+namespace TaxFiling.Enterprise.Data.Declarations
+{
+    /// <summary>
+    /// When DataRows is null, the Body element is written empty.
+    /// </summary>
+    public class TypeBody
+    {
+        public TypeNzsdsRows DataRows;	// Class
+    }// End Class
+}// End Namespace
