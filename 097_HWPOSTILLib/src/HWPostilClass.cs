@@ -13,7 +13,7 @@ using System.Runtime.InteropServices.ComTypes;
 /// dropped, the event interface lookup no longer parses and event sinks are not hooked up.
 /// </summary>
 [ComImport, Guid("FF1FE7A0-0578-4FEE-A34E-FB21B277D561"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("HWPOSTILLib._DHWPostilEvents\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
-public class HWPostilClass : _DHWPostil, HWPostil, _DHWPostilEvents_Event
+public partial class HWPostilClass : _DHWPostil, HWPostil, _DHWPostilEvents_Event
 {
     /// <summary>
     /// 加载文档文件

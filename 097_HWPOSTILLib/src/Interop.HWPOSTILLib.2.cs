@@ -258,52 +258,41 @@ namespace HWPOSTILLib
     }
     
     /// <summary>
-    /// Event sink delegates: ComVisible(false) keeps them out of any exported type library, and
-    /// TypeLibType(16) marks them hidden. Each signature must match its interface method above
+    /// Event sink delegates: ComVisible(false) keeps them out of any exported type library (the
+    /// compiler takes no TypeLibType on a delegate). Each signature must match its interface method above
     /// exactly, including ref and BStr marshalling.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyClickEventHandler([MarshalAs(UnmanagedType.BStr)] string pcName);
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyChangeValueEventHandler([MarshalAs(UnmanagedType.BStr)] string pcName, [MarshalAs(UnmanagedType.BStr)] string pcNewValue);
     
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifyResetEventHandler([MarshalAs(UnmanagedType.BStr)] string pcName);
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifySumbitEventHandler([MarshalAs(UnmanagedType.BStr)] string pcName);
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyDocOpenedEventHandler(int lOpenResult);
     
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifyChangePageEventHandler();
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyChangeCurrUserEventHandler();
     
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifyCloseDocEventHandler();
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyChangePenColorEventHandler();
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyChangePenWidthEventHandler();
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyCtrlReadyEventHandler();
     
     /// <summary>
@@ -311,50 +300,39 @@ namespace HWPOSTILLib
     /// control.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyMenuMsgEventHandler(int lCmd, ref int plContinue);
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyModifyStatusEventHandler();
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyFullScreenEventHandler();
     
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifyPosChangeEventHandler([MarshalAs(UnmanagedType.BStr)] string pcNoteName);
     
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifySelectEventHandler([MarshalAs(UnmanagedType.BStr)] string pcName, int lNoteType);
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_JSNotifyMenuMsgEventHandler(int lCmd);
     
     /// <summary>
     /// Same by-reference rule as the menu message delegate; all five parameters must stay in the
     /// order of DispId 18.
     /// </summary>
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifyBeforeActionEventHandler(int lActionType, int lType, [MarshalAs(UnmanagedType.BStr)] string strName, [MarshalAs(UnmanagedType.BStr)] string strValue, ref int plContinue);
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_JSNotifyBeforeActionEventHandler(int lActionType, int lType, [MarshalAs(UnmanagedType.BStr)] string strName, [MarshalAs(UnmanagedType.BStr)] string strValue);
     
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifyLineActionEventHandler(int lPage, int lStartPos, int lEndPos);
     
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void _DHWPostilEvents_NotifyDocumentEventEventHandler([MarshalAs(UnmanagedType.BStr)] string strName);
     
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void _DHWPostilEvents_NotifyAfterActionEventHandler(int lActionType, int lType, [MarshalAs(UnmanagedType.BStr)] string strName, [MarshalAs(UnmanagedType.BStr)] string strValue);
     

@@ -13,7 +13,7 @@ namespace HWPOSTILLib
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4112)))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.GuidAttribute("26705DDC-C6D1-4096-9C28-202109101490")]
-    public interface _DHWPostil
+    public partial interface _DHWPostil
     {
         
         /// <summary>
