@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Text;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor.Grsds;
