@@ -1,0 +1,263 @@
+// Stand-in for the web browser control (AxSHDocVw.AxWebBrowser), written from its callers.
+// No HTML renderer runs here: a plain Windows Forms control that loads the page or file it is
+// given (about:blank, a local path, a file:// or http:// URL), keeps its document, shows its
+// text, and prints that text. A control deriving from AxHost cannot run under Mono, so this is a
+// plain Control that offers the members the designer code calls (OcxState, ISupportInitialize).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using mshtml;
+using SHDocVw;
+
+namespace AxSHDocVw
+{
+	/// <summary>
+	/// 网页浏览控件：显示所给页面的文本。
+	/// </summary>
+	public class AxWebBrowser : Control, ISupportInitialize
+	{
+		private TextBox view;
+		private HTMLDocument document;
+		private AxHost.State ocxState;
+		private ContainerControl containingControl;
+		private bool busy;
+		/// <summary>
+		/// 导航的序号：较早的导航迟到的结果不再显示。
+		/// </summary>
+		private int navigation;
+		private static readonly Regex charset = new Regex(@"charset\s*=\s*[""']?([\w\-]+)", RegexOptions.IgnoreCase);
+
+		public AxWebBrowser()
+		{
+			view = new TextBox();
+			view.Multiline = true;
+			view.ReadOnly = true;
+			view.WordWrap = true;
+			view.ScrollBars = ScrollBars.Vertical;
+			view.BackColor = SystemColors.Window;
+			view.Dock = DockStyle.Fill;
+			Controls.Add(view);
+		}
+
+		/// <summary>
+		/// 设计器保存的控件状态，只保存，不使用。
+		/// </summary>
+		[Browsable(false)]
+		public AxHost.State OcxState
+		{
+			get { return ocxState; }
+			set { ocxState = value; }
+		}
+
+		[Browsable(false)]
+		public ContainerControl ContainingControl
+		{
+			get { return containingControl; }
+			set { containingControl = value; }
+		}
+
+		// 没有要创建的 ActiveX 控件，初始化无事可做
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		/// <summary>
+		/// 当前文档（mshtml.HTMLDocument）；第一次导航之前为 null。
+		/// </summary>
+		[Browsable(false)]
+		public object Document
+		{
+			get { return document; }
+		}
+
+		/// <summary>
+		/// 页面仍在载入时为 true。
+		/// </summary>
+		[Browsable(false)]
+		public bool Busy
+		{
+			get { return busy; }
+		}
+
+		/// <summary>
+		/// 打开 URL：about:blank 给出一个空文档；本地文件立即载入；网络地址在后台载入，载入期间 Busy 为 true。
+		/// </summary>
+		public void Navigate(string URL, ref object Flags, ref object TargetFrameName, ref object PostData, ref object Headers)
+		{
+			int id = ++navigation;
+			if(URL == null || URL.Length == 0 || string.Compare(URL, "about:blank", true) == 0)
+			{
+				SetDocument(new HTMLDocument());
+				return;
+			}
+			Uri uri;
+			if(!Uri.TryCreate(URL, UriKind.Absolute, out uri))
+				uri = new Uri(Path.GetFullPath(URL));
+			if(uri.IsFile || !IsHandleCreated)
+			{
+				SetDocument(Load(uri));
+				return;
+			}
+			busy = true;
+			ThreadPool.QueueUserWorkItem(delegate
+			{
+				HTMLDocument loaded = Load(uri);
+				try
+				{
+					BeginInvoke((MethodInvoker)delegate
+					{
+						if(id == navigation)
+							SetDocument(loaded);
+					});
+				}
+				catch(InvalidOperationException)
+				{
+					// 控件已关闭，结果无处显示
+				}
+			});
+		}
+
+		/// <summary>
+		/// 执行浏览器命令：打印预览显示的文本。
+		/// </summary>
+		public void ExecWB(OLECMDID cmdID, OLECMDEXECOPT cmdexecopt, ref object pvaIn, ref object pvaOut)
+		{
+			if(cmdID == OLECMDID.OLECMDID_PRINTPREVIEW)
+			{
+				using(PrintDocument printDocument = CreatePrintDocument())
+				using(PrintPreviewDialog dialog = new PrintPreviewDialog())
+				{
+					dialog.Document = printDocument;
+					dialog.ShowDialog(FindForm());
+				}
+			}
+		}
+
+		private void SetDocument(HTMLDocument doc)
+		{
+			if(document != null)
+				document.Changed -= new EventHandler(document_Changed);
+			document = doc;
+			document.Changed += new EventHandler(document_Changed);
+			busy = false;
+			ShowDocument();
+		}
+
+		private void document_Changed(object sender, EventArgs e)
+		{
+			ShowDocument();
+		}
+
+		private void ShowDocument()
+		{
+			view.Text = HtmlText.ToText(document.Html);
+		}
+
+		/// <summary>
+		/// 读入页面；读不到时给出一页说明原因的文档。
+		/// </summary>
+		private static HTMLDocument Load(Uri uri)
+		{
+			try
+			{
+				byte[] data;
+				string contentType = null;
+				if(uri.IsFile)
+					data = File.ReadAllBytes(uri.LocalPath);
+				else
+				{
+					using(WebClient client = new WebClient())
+					{
+						data = client.DownloadData(uri);
+						contentType = client.ResponseHeaders[HttpResponseHeader.ContentType];
+					}
+				}
+				return new HTMLDocument(Decode(data, contentType));
+			}
+			catch(Exception e)
+			{
+				if(!(e is WebException || e is IOException || e is UnauthorizedAccessException || e is NotSupportedException))
+					throw;
+				return new HTMLDocument("<html><body>无法显示该网页：" + WebUtility.HtmlEncode(uri.ToString())
+					+ "<br>" + WebUtility.HtmlEncode(e.Message) + "</body></html>");
+			}
+		}
+
+		/// <summary>
+		/// 按字节顺序标记、HTTP 头或页面中写明的字符集解码，都没有时用系统默认编码。
+		/// </summary>
+		private static string Decode(byte[] data, string contentType)
+		{
+			Encoding enc = null;
+			if(data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF)
+				enc = Encoding.UTF8;
+			else if(data.Length >= 2 && data[0] == 0xFF && data[1] == 0xFE)
+				enc = Encoding.Unicode;
+			else if(data.Length >= 2 && data[0] == 0xFE && data[1] == 0xFF)
+				enc = Encoding.BigEndianUnicode;
+			else
+			{
+				Match m = charset.Match(contentType == null ? "" : contentType);
+				if(!m.Success)
+					m = charset.Match(Encoding.ASCII.GetString(data, 0, Math.Min(data.Length, 1024)));
+				if(m.Success)
+				{
+					try
+					{
+						enc = Encoding.GetEncoding(m.Groups[1].Value);
+					}
+					catch(ArgumentException)
+					{
+					}
+				}
+			}
+			if(enc == null)
+				enc = Encoding.Default;
+			return enc.GetString(data).TrimStart('\uFEFF');
+		}
+
+		/// <summary>
+		/// 按页打印显示的文本，长行在页宽内折行。
+		/// </summary>
+		private PrintDocument CreatePrintDocument()
+		{
+			string[] lines = view.Lines;
+			Font font = Font;
+			int next = 0;
+			PrintDocument printDocument = new PrintDocument();
+			printDocument.BeginPrint += delegate { next = 0; };
+			printDocument.PrintPage += delegate(object sender, PrintPageEventArgs e)
+			{
+				RectangleF area = e.MarginBounds;
+				float y = area.Top;
+				while(next < lines.Length)
+				{
+					SizeF size = e.Graphics.MeasureString(lines[next], font, (int)area.Width);
+					float height = Math.Max(size.Height, font.GetHeight(e.Graphics));
+					// 放不下的行留到下一页，除非它是本页第一行
+					if(y + height > area.Bottom && y > area.Top)
+					{
+						e.HasMorePages = true;
+						return;
+					}
+					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height));
+					y += height;
+					next++;
+				}
+				e.HasMorePages = false;
+			};
+			return printDocument;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+// Stand-in for the web browser control's command ids (SHDocVw), written from its callers.
+namespace SHDocVw
+{
+	/// <summary>
+	/// ExecWB 的命令：打印预览。
+	/// </summary>
+	public enum OLECMDID
+	{
+		OLECMDID_PRINTPREVIEW = 7
+	}
+
+	/// <summary>
+	/// ExecWB 的执行方式：提示用户。
+	/// </summary>
+	public enum OLECMDEXECOPT
+	{
+		OLECMDEXECOPT_PROMPTUSER = 1
+	}
+}
