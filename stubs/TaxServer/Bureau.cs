@@ -30,6 +30,7 @@ namespace TaxServer
     ///   sb/&lt;SBXH&gt;/     each declaration package received: SBSJB.xml, files/ (its declarations),
     ///                  CXSJB.xml once cancelled
     ///   hz/&lt;HZHM&gt;.xml   receipts waiting (the HZSJB answer); hz/fetched/ once handed out
+    ///   tz/&lt;HZHM&gt;.xml   notices (TZ documents) placed by hand; in the receipt list as type 2
     ///   tzfk/, survey/, YHXXDJ.xml   notice feedback, surveys and user details received
     /// </summary>
     public class Taxpayer

@@ -472,6 +472,12 @@ namespace TaxServer
             Taxpayer t = LoggedIn(session, q.DZBSZHH, q.NSRSBH, out error);
             if (t == null)
                 a.CWXX = error;
+            else if (folder == "hz")
+            {
+                List<string> files = new List<string>(Directory.GetFiles(t.Dir("hz"), "*.xml"));
+                files.AddRange(Directory.GetFiles(t.Dir("tz"), "*.xml"));
+                a.HZH = Numbers(files.ToArray());
+            }
             else
                 a.HZH = Numbers(Directory.GetFiles(t.Dir(folder), "*.xml"));
             return a;
@@ -524,18 +530,32 @@ namespace TaxServer
                 }
                 else if (File.Exists(Path.Combine(t.Dir(folder), q.HZHM + ".xml")))
                     file = Path.Combine(t.Dir(folder), q.HZHM + ".xml");
+                else if (folder == "hz" && File.Exists(Path.Combine(t.Dir("tz"), q.HZHM + ".xml")))
+                    file = Path.Combine(t.Dir("tz"), q.HZHM + ".xml");
             }
             if (file == null)
                 return new HZSJB { DZBSZHH = q.DZBSZHH, NSRSBH = q.NSRSBH, HZHM = q.HZHM, CWXX = "没有该编号：" + q.HZHM };
 
             HZSJB h;
-            if (folder == "hz")
-                h = (HZSJB)StaticLib.DeSerialize(file, typeof(HZSJB));
-            else
-                h = HandOut(t, q.HZHM, folder == "pz" ? "8" : "5", Path.GetFileName(file), File.ReadAllBytes(file));
             string fetched = Path.Combine(t.Dir(folder), "fetched");
             Directory.CreateDirectory(fetched);
-            File.Copy(file, Path.Combine(fetched, Path.GetFileName(file)), true);
+            if (folder == "hz" && Path.GetFileName(Path.GetDirectoryName(file)) == "tz")
+            {
+                // A notice (TZ document) placed by hand: handed out as a receipt of type 2 and
+                // kept with the receipts, where the feedback to it finds it.
+                byte[] bytes = File.ReadAllBytes(file);
+                h = HandOut(t, q.HZHM, "2", t.Dzbszhh + "_TZHZ_" + q.HZHM + ".xml", bytes);
+                h.SBXH = StaticLib.DereializeElement(Load(Encoding.Default.GetString(bytes).TrimStart('\uFEFF')).DocumentElement, "SBXH");
+                StaticLib.Serial(h, Path.Combine(fetched, q.HZHM + ".xml"));
+            }
+            else
+            {
+                if (folder == "hz")
+                    h = (HZSJB)StaticLib.DeSerialize(file, typeof(HZSJB));
+                else
+                    h = HandOut(t, q.HZHM, folder == "pz" ? "8" : "5", Path.GetFileName(file), File.ReadAllBytes(file));
+                File.Copy(file, Path.Combine(fetched, Path.GetFileName(file)), true);
+            }
             File.Delete(file);
             return h;
         }
@@ -673,6 +693,8 @@ namespace TaxServer
                     fknr.InnerText = text;
                     r.ReplaceChild(fknr, r["YJMFKNR"]);
                 }
+                if (request.FirstChild is XmlDeclaration)
+                    request.RemoveChild(request.FirstChild);
                 request.Save(Path.Combine(t.Dir("tzfk"), hzhm + ".xml"));
                 Add(root, "JSCGBZ", "0");
             }
