@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Declaration.Data.AccountingReport
+namespace Bravotix.Qyd.Data.Zenmetor07.FB601
 {
     /// <summary>
     /// Each type sets an empty XML namespace, so its elements are written and matched unqualified.

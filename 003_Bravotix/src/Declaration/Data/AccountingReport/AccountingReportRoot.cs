@@ -1,7 +1,7 @@
 using System.Text;
 using System.Xml.Serialization;
 
-namespace Declaration.Data.AccountingReport
+namespace Bravotix.Qyd.Data.Zenmetor07.FB601
 {
     /// <summary>
     /// 根Kjbb

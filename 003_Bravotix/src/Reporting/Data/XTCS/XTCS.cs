@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.Data;
 using System.Reflection;
-namespace Reporting.Data.XTCS  
+namespace Bravotix.Qyd.Data.XTCS  
 {   
 // xml序列化类...   
 public class XTCS 

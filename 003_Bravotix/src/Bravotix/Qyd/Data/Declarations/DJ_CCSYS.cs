@@ -4,7 +4,7 @@ using System.Xml;
 using System.IO;
 using Bravotix.Qyd.Util;
 
-namespace Bravotix.Qyd.Data.Declarations
+namespace Bravotix.Qyd.Data.Hd07
 {
 	/// <summary>
 	/// Namespaced wrapper for any number of DJ_CCSYS elements. A separate NewDataSet in

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.Declarations
+namespace Bravotix.Qyd.Data.Hd07
 {
 	/// <summary>
 	/// Root element DJ_FCS with no namespace. Fields are written in declaration order, so

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.IO;
 using Bravotix.Qyd.Util;
 
-namespace Bravotix.Qyd.Data.Declarations
+namespace Bravotix.Qyd.Data.Hd07
 {
 	/// <summary>
 	/// The root element is written with no namespace.

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.Declarations
+namespace Bravotix.Qyd.Data.Hd07
 {
 	/// <summary>
 	/// The root element is DJ_CJBBZ whatever the class is called. Element names come from field

@@ -1,4 +1,4 @@
-namespace Bravotix.Qyd.Data.Declarations
+namespace Bravotix.Qyd.Data.Hd07
 {
 	using System.Xml.Serialization;
 

@@ -1,4 +1,4 @@
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	using System.Xml.Serialization;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Picks registration and code-table rows out of tax bureau XML files. Each lookup takes either
@@ -82,7 +82,7 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 		/// empty bound is open. Only the first six characters of a bound are compared, so a bound
 		/// must be at least six long.
 		/// </summary>
-		public Bravotix.Qyd.Data.Declarations.Header07Declaration GetSzpmRowsByPeriod(string zsxmdm,string hdpath,DateTime ssqs,DateTime ssqz)
+		public Bravotix.Qyd.Data.Hd07.Header07Declaration GetSzpmRowsByPeriod(string zsxmdm,string hdpath,DateTime ssqs,DateTime ssqz)
 		{
 			{
 				string fileName="";
@@ -97,12 +97,12 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 
 				if (!fileName.Equals(""))
 				{
-					Bravotix.Qyd.Data.Declarations.Header07Declaration tobj;
-					Bravotix.Qyd.Data.Declarations.Header07Declaration.DeSerial(fileName,out tobj);
+					Bravotix.Qyd.Data.Hd07.Header07Declaration tobj;
+					Bravotix.Qyd.Data.Hd07.Header07Declaration.DeSerial(fileName,out tobj);
 					if (tobj==null || tobj.TaxItemRows==null)
 						return null;
 					ArrayList arrayList=new ArrayList();
-					foreach(Bravotix.Qyd.Data.Declarations.TaxItemRow szpmRow in tobj.TaxItemRows)
+					foreach(Bravotix.Qyd.Data.Hd07.TaxItemRow szpmRow in tobj.TaxItemRows)
 					{
 						if (!szpmRow.TaxItemCode.Equals(zsxmdm))
 							continue;
@@ -115,10 +115,10 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 							continue;
 						arrayList.Add(szpmRow);
 					}
-					Bravotix.Qyd.Data.Declarations.TaxItemRow[] dt=new Bravotix.Qyd.Data.Declarations.TaxItemRow[arrayList.Count];
+					Bravotix.Qyd.Data.Hd07.TaxItemRow[] dt=new Bravotix.Qyd.Data.Hd07.TaxItemRow[arrayList.Count];
 					for(int i=0;i<arrayList.Count;i++)
-						dt[i]=(Bravotix.Qyd.Data.Declarations.TaxItemRow)arrayList[i];
-					Bravotix.Qyd.Data.Declarations.Header07Declaration result=new Bravotix.Qyd.Data.Declarations.Header07Declaration();
+						dt[i]=(Bravotix.Qyd.Data.Hd07.TaxItemRow)arrayList[i];
+					Bravotix.Qyd.Data.Hd07.Header07Declaration result=new Bravotix.Qyd.Data.Hd07.Header07Declaration();
 					result.TaxItemRows=dt;
 					return result;
 				}
@@ -129,7 +129,7 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 		/// <summary>
 		/// Same month filter as GetSzpmRows, applied to the filing-month fields of TaxItemRow.
 		/// </summary>
-		public Bravotix.Qyd.Data.Declarations.Header07Declaration GetSzpmRowsByMonth(string zsxmdm,string hdpath,string sbny)
+		public Bravotix.Qyd.Data.Hd07.Header07Declaration GetSzpmRowsByMonth(string zsxmdm,string hdpath,string sbny)
 		{
 			{
 				string fileName="";
@@ -144,12 +144,12 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 
 				if (!fileName.Equals(""))
 				{
-					Bravotix.Qyd.Data.Declarations.Header07Declaration tobj;
-					Bravotix.Qyd.Data.Declarations.Header07Declaration.DeSerial(fileName,out tobj);
+					Bravotix.Qyd.Data.Hd07.Header07Declaration tobj;
+					Bravotix.Qyd.Data.Hd07.Header07Declaration.DeSerial(fileName,out tobj);
 					if (tobj==null || tobj.TaxItemRows==null)
 						return null;
 					ArrayList arrayList=new ArrayList();
-					foreach(Bravotix.Qyd.Data.Declarations.TaxItemRow szpmRow in tobj.TaxItemRows)
+					foreach(Bravotix.Qyd.Data.Hd07.TaxItemRow szpmRow in tobj.TaxItemRows)
 					{
 						if (!szpmRow.TaxItemCode.Equals(zsxmdm))
 							continue;
@@ -162,10 +162,10 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 							continue;
 						arrayList.Add(szpmRow);
 					}
-					Bravotix.Qyd.Data.Declarations.TaxItemRow[] dt=new Bravotix.Qyd.Data.Declarations.TaxItemRow[arrayList.Count];
+					Bravotix.Qyd.Data.Hd07.TaxItemRow[] dt=new Bravotix.Qyd.Data.Hd07.TaxItemRow[arrayList.Count];
 					for(int i=0;i<arrayList.Count;i++)
-						dt[i]=(Bravotix.Qyd.Data.Declarations.TaxItemRow)arrayList[i];
-					Bravotix.Qyd.Data.Declarations.Header07Declaration result=new Bravotix.Qyd.Data.Declarations.Header07Declaration();
+						dt[i]=(Bravotix.Qyd.Data.Hd07.TaxItemRow)arrayList[i];
+					Bravotix.Qyd.Data.Hd07.Header07Declaration result=new Bravotix.Qyd.Data.Hd07.Header07Declaration();
 					result.TaxItemRows=dt;
 					return result;
 				}

@@ -1,5 +1,5 @@
 using System.Xml.Serialization; 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Holds a single Row element, not a list.

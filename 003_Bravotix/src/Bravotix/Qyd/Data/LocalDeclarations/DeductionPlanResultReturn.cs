@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Six summary rows of FS, JE and SE, then four detail lists that use the same item element

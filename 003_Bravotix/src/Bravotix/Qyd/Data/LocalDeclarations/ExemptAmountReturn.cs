@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("SB_ZJYJE")]
 	public class ExemptAmountReturn {
@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 	}
 
 	/// <summary>
-	/// No namespace, unlike the NewDataSet in Bravotix.Qyd.Data.Declarations. It lists SB_ZJYJE
+	/// No namespace, unlike the NewDataSet in Bravotix.Qyd.Data.Hd07. It lists SB_ZJYJE
 	/// elements.
 	/// </summary>
 	public class NewDataSet {

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("SB_FDQZYBNSR")]
 	public class ForeignTaxpayerReturn {

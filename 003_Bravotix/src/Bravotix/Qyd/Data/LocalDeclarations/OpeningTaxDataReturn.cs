@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Flat record with no nested rows; every value is a string element.

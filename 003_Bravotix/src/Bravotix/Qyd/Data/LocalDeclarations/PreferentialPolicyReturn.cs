@@ -3,7 +3,7 @@ using Bravotix.Qyd;
 using System.IO;
 using System.Xml;
 using System.Text;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("WS_YHJHPJ")]
 	public class PreferentialPolicyReturn {

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using System.Text;
 using System.Xml;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Element names differ from property names: QcldAmount is written as QCLD, TaxPayableAmount as

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Four invoice lists, each written under its own element with ZzsRow, HgRow, FjwzRow or HyRow

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using System.Text;
 using System.Xml;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Saved and loaded with the same GB2312 write and file read as RdQcldReturn. Each LSZS entry

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// YBBNLJ and JZJTBNLJ share VatCumulativeRow, so both write identical child element names

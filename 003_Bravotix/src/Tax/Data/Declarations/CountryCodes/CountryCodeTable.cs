@@ -64,7 +64,7 @@ namespace Tax.Data.Declarations.CountryCodes
 
 	}
 }
-namespace Bravotix.Qyd.Data.Declarations 
+namespace Bravotix.Qyd.Data.Hd07 
 {
 
 	using System.Xml.Serialization;

@@ -1,8 +1,8 @@
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
-namespace Tax.Data.EnterpriseIncomeTax.AnnualReturn
+namespace Bravotix.Qyd.Data.Zenmetor07.SB057
 {
     /// <summary>
     /// Root element QysdsydnssbB in no namespace. Its children Head, Body and CASign are written in

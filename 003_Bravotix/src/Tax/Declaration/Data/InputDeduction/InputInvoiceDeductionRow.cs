@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Tax.Declaration.Data.InputDeduction
+namespace Bravotix.Qyd.Data.Hd07
 {
     /// <summary>
     /// The XmlType name, not the class name, is the element name each row takes in the declaration

@@ -3,7 +3,7 @@ using Bravotix.Qyd;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Forms;
 
-namespace Tax.Filing.Data.Summary {
+namespace Bravotix.Qyd.Data.Hz {
 	[XmlRootAttribute("TZ")]
 	public class Notice {
 		[XmlElementAttribute("DZBSZHH")]

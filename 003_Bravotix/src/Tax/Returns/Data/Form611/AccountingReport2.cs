@@ -1,10 +1,10 @@
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using Bravotix.Ralnevio.Data;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Data.Zenmetor07;
 
-namespace Tax.Returns.Data.Form611
+namespace Bravotix.Qyd.Data.Zenmetor07.FB611
 {
     /// <summary>
     /// The root is Kjbb in every form variant, so the file does not record which variant wrote it.
@@ -58,7 +58,7 @@ namespace Tax.Returns.Data.Form611
         /// </summary>
         public static void DeSerial(string fileName, out AccountingReport2 dataobject)
         {
-            dataobject = Bravotix.Ralnevio.Util.StaticLib.DeSerialize(fileName, typeof(AccountingReport2)) as AccountingReport2;
+            dataobject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(AccountingReport2)) as AccountingReport2;
         }
     }
 

@@ -1,10 +1,10 @@
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using Bravotix.Ralnevio.Data;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Data.Zenmetor07;
 
-namespace Tax.Returns.Data.Form631
+namespace Bravotix.Qyd.Data.Zenmetor07.FB631
 {
     /// <summary>
     /// The root name Kjbb is shared with the other variants, and nothing in the file marks this
@@ -59,7 +59,7 @@ namespace Tax.Returns.Data.Form631
         /// </summary>
         public static void DeSerial(string fileName, out AccountingReport2 dataobject)
         {
-            dataobject = Bravotix.Ralnevio.Util.StaticLib.DeSerialize(fileName, typeof(AccountingReport2)) as AccountingReport2;
+            dataobject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(AccountingReport2)) as AccountingReport2;
         }
     }
 

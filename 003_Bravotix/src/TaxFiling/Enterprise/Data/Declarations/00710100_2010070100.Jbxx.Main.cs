@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations {
+namespace Bravotix.Qyd.Data.Zenmetor07 {
     using System.Xml.Serialization;
     using System.Xml;
 

@@ -1,9 +1,9 @@
 using System.Xml.Serialization;
 using System.Text;
 using System.IO;
-using Bravotix.Ralnevio.Util;
+using Bravotix.Qyd.Util;
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
 	/// <summary>
 	/// The root element is Nzsds, not the class name.

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// Unlike the FB202 to FB205 roots, this one is named ZDSYSB explicitly, so the class can be

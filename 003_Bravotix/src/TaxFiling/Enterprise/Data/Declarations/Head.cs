@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
 	//申报表头定义
 	[XmlRoot("Head")]

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 using Bravotix.Qyd;
 using Bravotix.Qyd.Data;
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
 	/// <summary>
 	/// 消费税(一般所有企业) SB070

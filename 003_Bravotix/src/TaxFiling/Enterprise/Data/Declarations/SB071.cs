@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 using Bravotix.Qyd;
 using Bravotix.Qyd.Data;
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
 	/// <summary>
 	/// 消费税(生产企业委托加工的应税消费品) SB071

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// Single row of supplementary data. Fields mostly pair a DY field with an SNTQ field and are

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     public class SupplementarySection
     {

@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// When DataRows is null, the Body element is written empty.

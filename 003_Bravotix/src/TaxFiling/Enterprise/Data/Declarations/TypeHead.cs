@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// Same names and order as NzsdsHead and ZDSYSBHead but without attributes, so it yields

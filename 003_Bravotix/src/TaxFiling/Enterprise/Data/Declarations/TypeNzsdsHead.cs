@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// Eleven text fields. SWGLM is third, so its element falls between NSRSBH and JJLX.

@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// Holds only the Ljsbs row. A null Ljsbs leaves DataRows empty.

@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// Same four fields as AttachmentHead. Every attachment sheet here uses it as DataHead.

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// One row of the FB044 sheet. Fields are text and written unqualified, except FWYT_MC and

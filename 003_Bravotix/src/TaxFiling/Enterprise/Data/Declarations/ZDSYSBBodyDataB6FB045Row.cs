@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// One row of the FB045 sheet. Every field except CP_MC is an unqualified element. Amounts are

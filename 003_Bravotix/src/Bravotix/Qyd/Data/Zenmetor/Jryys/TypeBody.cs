@@ -27,7 +27,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Jryys {
         /// 减免税减免额和免税销售额明细
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("Datajmsmx")]
-        public Tax.Filing.Data.Declaration.Form039.Deduction Deduction;
+        public Bravotix.Qyd.Data.Zenmetor.SB039.Deduction Deduction;
     }
     #endregion
 }

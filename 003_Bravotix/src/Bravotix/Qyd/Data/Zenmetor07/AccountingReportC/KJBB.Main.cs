@@ -1,7 +1,7 @@
 namespace Bravotix.Qyd.Data.Zenmetor07.AccountingReportC
 {
     using Bravotix.Qyd.Util;
-    using TaxFiling.Enterprise.Data.Declarations;
+    using Bravotix.Qyd.Data.Zenmetor07;
     
     using System.IO;
     using System.Text;

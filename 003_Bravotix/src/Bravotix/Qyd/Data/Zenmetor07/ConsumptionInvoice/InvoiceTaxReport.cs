@@ -2,9 +2,9 @@ using System.Text;
 using System.IO;
 using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
-namespace Bravotix.Qyd.Data.Zenmetor07.ConsumptionInvoice
+namespace Bravotix.Qyd.Data.Zenmetor07.SB068
 {
     /// <summary>
     /// 消费税金银珠宝零售税申报表 1.1

@@ -1,7 +1,7 @@
 using Bravotix.Qyd;
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.Zenmetor07.ConsumptionInvoice
+namespace Bravotix.Qyd.Data.Zenmetor07.SB068
 {
     /// <summary>
     /// One line of the consumption tax detail; each public field becomes an unqualified child

@@ -1,6 +1,6 @@
 namespace Bravotix.Qyd.Data.Zenmetor07.FB140
 {
-    using TaxFiling.Enterprise.Data.Declarations;
+    using Bravotix.Qyd.Data.Zenmetor07;
 
     using System.Xml.Serialization;
 

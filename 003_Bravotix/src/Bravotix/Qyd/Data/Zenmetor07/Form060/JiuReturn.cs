@@ -1,11 +1,11 @@
 using System.Text;
 
-namespace Bravotix.Qyd.Data.Zenmetor07.Form060
+namespace Bravotix.Qyd.Data.Zenmetor07.SB060
 {
     using System.Xml.Serialization;
     using System.IO;
     using Bravotix.Qyd.Util;
-    using TaxFiling.Enterprise.Data.Declarations;
+    using Bravotix.Qyd.Data.Zenmetor07;
 
     /// <summary>
     /// Root of the alcohol return file, written as XfsJiuSB with no namespace. Head, Body and
@@ -464,6 +464,6 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
         /// The tobacco body uses the same Deduction type, so changing it changes both files.
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("DataFBJM")]
-        public Declaration.Returns.Data.Returns07.Schedule061.Deduction Deduction;
+        public Bravotix.Qyd.Data.Zenmetor07.SB061.Deduction Deduction;
     }
 }

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.IO;
 using Bravotix.Qyd.Util;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
 namespace Bravotix.Qyd.Data.Zenmetor07.SB059
 {

@@ -85,7 +85,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
         public TaxItems DataNDSXMX;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFBJM")]
-        public Declaration.Returns.Data.Returns07.Schedule061.Deduction Deduction;
+        public Bravotix.Qyd.Data.Zenmetor07.SB061.Deduction Deduction;
     }
 
 }

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using System.IO;
 using System.Text;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 namespace Bravotix.Qyd.Data.Zenmetor07.SB064
 {
 	[XmlRoot("Dkdj")]

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
 namespace Bravotix.Qyd.Data.Zenmetor07.SB066
 {

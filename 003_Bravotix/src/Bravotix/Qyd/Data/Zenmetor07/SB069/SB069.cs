@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
 namespace Bravotix.Qyd.Data.Zenmetor07.SB069
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Bravotix.Qyd;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
 
 namespace Bravotix.Qyd.Data.Zenmetor07.SB072

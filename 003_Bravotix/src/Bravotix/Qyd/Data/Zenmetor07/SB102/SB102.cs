@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
 namespace Bravotix.Qyd.Data.Zenmetor07.SB102
 {
@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB102
         /// <summary>
         /// Reuses the general taxpayer Head so both returns share one header layout.
         /// </summary>
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.Head Head;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.Head Head;
 
         public Body Body;
 
@@ -45,38 +45,38 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB102
         /// <summary>
         /// 代前库存抵扣进项税额情况表汇总
         /// </summary>
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.AdvanceItemSummary JCXMHZ;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.AdvanceItemSummary JCXMHZ;
 
         /// <summary>
         /// 代前库存进项税额明细
         /// </summary>
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.AdvanceItemDetail JCXMMX;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.AdvanceItemDetail JCXMMX;
 
         /// <summary>
         /// DJSEMX comes before SZHD and DJSEMXNEW here, an order that differs from the general
         /// return.
         /// </summary>
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.TaxPaymentDetail DJSEMX;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.TaxPaymentDetail DJSEMX;
 
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.TaxHolding SZHD;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.TaxHolding SZHD;
 
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.TaxPaymentDetailNew DJSEMXNEW;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.TaxPaymentDetailNew DJSEMXNEW;
 
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.CulturalFeeSchedule WHSYJSF;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.CulturalFeeSchedule WHSYJSF;
 
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.CulturalFeeDeductionList WHSYJSEYSFWKCXMQD;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.CulturalFeeDeductionList WHSYJSEYSFWKCXMQD;
 
         /// <summary>
         /// 增值税及附加税费申报表减免
         /// </summary>
         [XmlElement("ZZSJSXM")]
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.Deduction Deduction;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.Deduction Deduction;
 
         /// <summary>
         /// 增值税免税
         /// </summary>
         [XmlElement("ZZSMSXM")]
-        public Bravotix.Qyd.Data.Zenmetor07.VatReturn.Exemption Exemption;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.Exemption Exemption;
     }
 
     /// <summary>

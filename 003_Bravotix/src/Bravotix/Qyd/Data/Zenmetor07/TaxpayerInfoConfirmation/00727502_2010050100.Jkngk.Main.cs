@@ -1,6 +1,6 @@
 namespace Bravotix.Qyd.Data.Zenmetor07.TaxpayerInfoConfirmation
 {
-    using TaxFiling.Enterprise.Data.Declarations;
+    using Bravotix.Qyd.Data.Zenmetor07;
 
     using System.Xml.Schema;
     using System.Xml.Serialization;

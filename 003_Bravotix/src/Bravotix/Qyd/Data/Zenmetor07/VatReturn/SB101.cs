@@ -1,8 +1,8 @@
 using System;
 using System.Xml.Serialization;
 using Bravotix.Qyd;
-using TaxFiling.Enterprise.Data.Declarations;
-namespace Bravotix.Qyd.Data.Zenmetor07.VatReturn
+using Bravotix.Qyd.Data.Zenmetor07;
+namespace Bravotix.Qyd.Data.Zenmetor07.SB101
 {
     /// <summary>
 	/// 增值税及附加税费申报表(一般纳税人适用)(主表)-1000-01-3.1.主表(SB101-3)AND 附加税费(SB101-8)AND附列资料(SB101-5) 09.03月

@@ -1,9 +1,9 @@
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 
-namespace Bravotix.Ralnevio.Data.Zenmetor07.AccountingReportA
+namespace Bravotix.Qyd.Data.Zenmetor07.AccountingReportA
 {
     /// <summary>
     /// Serial and DeSerial behave as in the per-form variants, and the root is still Kjbb. The
@@ -36,7 +36,7 @@ namespace Bravotix.Ralnevio.Data.Zenmetor07.AccountingReportA
 
         public static void DeSerial(string fileName, out AccountingReport2 dataobject)
         {
-            dataobject = Bravotix.Ralnevio.Util.StaticLib.DeSerialize(fileName, typeof(AccountingReport2)) as AccountingReport2;
+            dataobject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(AccountingReport2)) as AccountingReport2;
         }
     }
 }

@@ -1,12 +1,12 @@
 using System.Text;
 
-namespace Declaration.Returns.Data.Returns07.Schedule061
+namespace Bravotix.Qyd.Data.Zenmetor07.SB061
 {
     using System.Xml.Serialization;
     using System.IO;
     using Bravotix.Qyd.Util;
     using Bravotix.Qyd.Data;
-    using TaxFiling.Enterprise.Data.Declarations;
+    using Bravotix.Qyd.Data.Zenmetor07;
 
     /// <summary>
     /// Root of the refined-oil return, written as XfsCPYSB with no namespace. Serial and DeSerial

@@ -1,4 +1,4 @@
-namespace Declaration.Returns.Data.Returns07.Schedule061 {
+namespace Bravotix.Qyd.Data.Zenmetor07.SB061 {
     using System.Xml.Serialization;
     using Bravotix.Qyd.Data;
     
@@ -482,7 +482,7 @@ namespace Declaration.Returns.Data.Returns07.Schedule061 {
 
 }
 
-namespace Declaration.Returns.Data.Returns07.Schedule061 {
+namespace Bravotix.Qyd.Data.Zenmetor07.SB061 {
     
 	using Bravotix.Qyd.Data;
     using System.Xml.Serialization;

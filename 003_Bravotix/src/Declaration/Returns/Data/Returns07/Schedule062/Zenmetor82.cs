@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data;
 
-namespace Declaration.Returns.Data.Returns07.Schedule062 {
+namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
     /// <remarks/>
     [System.Xml.Serialization.XmlRootAttribute ("XfsxqcSB", Namespace="", IsNullable=false)]
     public class ReturnDocument {

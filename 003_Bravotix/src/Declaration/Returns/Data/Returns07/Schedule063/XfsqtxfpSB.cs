@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
-using Declaration.Returns.Data.Returns07.Schedule061;
-namespace Declaration.Returns.Data.Returns07.Schedule063
+using Bravotix.Qyd.Data.Zenmetor07.SB061;
+namespace Bravotix.Qyd.Data.Zenmetor07.SB063
 {
     /// <summary>
     /// The fields have English names, but the XML element names are the fixed codes in each

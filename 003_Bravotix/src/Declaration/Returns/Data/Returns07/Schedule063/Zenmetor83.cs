@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data;
 
-namespace Declaration.Returns.Data.Returns07.Schedule063 {
+namespace Bravotix.Qyd.Data.Zenmetor07.SB063 {
     /// <remarks/>
     [System.Xml.Serialization.XmlRootAttribute("XfsqtxfpSB", Namespace="", IsNullable=false)]
     public class ReturnDocument {

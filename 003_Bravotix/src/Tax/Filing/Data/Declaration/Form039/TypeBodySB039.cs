@@ -1,4 +1,4 @@
-namespace Tax.Filing.Data.Declaration.Form039 {
+namespace Bravotix.Qyd.Data.Zenmetor.SB039 {
     using System.Xml.Serialization;
 
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace Tax.Filing.Data.Declaration.Form039
+namespace Bravotix.Qyd.Data.Zenmetor.SB039
 {
     #region ====大头数据===========
 
@@ -177,7 +177,7 @@ namespace Tax.Filing.Data.Declaration.Form039
         /// <summary>
         /// 单位抬头信息
         /// </summary>
-        public TaxFiling.Enterprise.Data.Declarations.FBDataHead DataHead;
+        public Bravotix.Qyd.Data.Zenmetor07.FBDataHead DataHead;
 
         /// <summary>
         /// 单位明细数据

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor;
 
-namespace Tax.Filing.Data.Declarations.OilStockDetail 
+namespace Bravotix.Qyd.Data.Zenmetor.CpyGxcmxb 
 {
     /// <summary>
     /// The root element is written with no namespace.

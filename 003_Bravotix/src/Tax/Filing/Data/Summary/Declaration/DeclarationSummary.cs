@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using Bravotix.Qyd;
 using Bravotix.Qyd.Util;
-namespace Tax.Filing.Data.Summary.Declaration {
+namespace Bravotix.Qyd.Data.Hz.Sbhz {
 	/// <summary>
 	/// Fields are written in declaration order, so SBXH is the first element here and moving a
 	/// field changes the output.

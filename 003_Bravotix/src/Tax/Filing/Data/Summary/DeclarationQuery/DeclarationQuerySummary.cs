@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using Bravotix.Qyd;
 using Bravotix.Qyd.Util;
-namespace Tax.Filing.Data.Summary.DeclarationQuery {
+namespace Bravotix.Qyd.Data.Hz.Sbcxhz {
 	[XmlRootAttribute("SBCXHZ")]
 	public class DeclarationQuerySummary {
 		[XmlElementAttribute("DZBSZHH")]

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using Bravotix.Qyd;
 using Bravotix.Qyd.Util;
-namespace Tax.Filing.Data.Summary.Deduction2 {
+namespace Bravotix.Qyd.Data.Hz.Kkhz {
 	[XmlRootAttribute("KKHZ")]
 	public class DeductionSummary {
 		[XmlElementAttribute("DZBSZHH")]

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB201
+namespace Bravotix.Qyd.Data.Zenmetor07.FB201
 {
     /// <summary>
     /// One registration record per taxpayer. Public fields are written as child elements in the

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB202
+namespace Bravotix.Qyd.Data.Zenmetor07.FB202
 {
     /// <summary>
     /// The root element takes the class name, and Namespace "" keeps it unqualified. Each

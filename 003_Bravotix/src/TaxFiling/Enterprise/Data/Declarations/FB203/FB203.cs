@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB203
+namespace Bravotix.Qyd.Data.Zenmetor07.FB203
 {
     /// <summary>
     /// Same root element name as the other FB20x schedules, so the namespace of the type passed to

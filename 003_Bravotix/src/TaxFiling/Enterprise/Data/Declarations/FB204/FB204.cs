@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB204
+namespace Bravotix.Qyd.Data.Zenmetor07.FB204
 {
     /// <summary>
     /// Root for this schedule, with the same element name as its siblings. Choose the serializer

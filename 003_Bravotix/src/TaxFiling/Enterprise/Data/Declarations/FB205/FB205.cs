@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB205
+namespace Bravotix.Qyd.Data.Zenmetor07.FB205
 {
     /// <summary>
     /// Root for this schedule, with the same element name as the sibling schedules. Its Head, Body

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB211
+namespace Bravotix.Qyd.Data.Zenmetor07.FB211
 {
 	/// <summary>
 	/// The root element is named after the class, Mszmsq, and placed in the empty namespace.

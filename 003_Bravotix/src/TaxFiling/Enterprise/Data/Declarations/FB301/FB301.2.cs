@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB301
+namespace Bravotix.Qyd.Data.Zenmetor07.FB301
 {
     public class JXSEMXRow
     {

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
  
-namespace TaxFiling.Enterprise.Data.Declarations.FB301
+namespace Bravotix.Qyd.Data.Zenmetor07.FB301
 {
     /// <summary>
     /// The root element is named ZZS, not FB301. Renaming the class therefore does not change the

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB306
+namespace Bravotix.Qyd.Data.Zenmetor07.FB306
 {
     /// <summary>
     /// Head, Body and CASign carry no element attributes, so their field names are the element

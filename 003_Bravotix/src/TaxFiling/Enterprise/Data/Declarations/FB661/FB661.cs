@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB661
+namespace Bravotix.Qyd.Data.Zenmetor07.FB661
 {
     /// <summary>
     /// The root element is Kjbb in no namespace. Kjbb in FB691 uses the same root name, so the root

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB691
+namespace Bravotix.Qyd.Data.Zenmetor07.FB691
 {
     //◎资产负债表行次的数据
     public class BalanceSheetRow691

@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB691
+namespace Bravotix.Qyd.Data.Zenmetor07.FB691
 {
     /// <summary>
     /// This uses the same root element Kjbb as AccountingReport2 in FB661. Here Body is declared as

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-namespace TaxFiling.Enterprise.Data.Declarations.FB731
+namespace Bravotix.Qyd.Data.Zenmetor07.FB731
 {
     /// <summary>
     /// The root element is Kjbb, the same name the other report forms use. The reader must pick the

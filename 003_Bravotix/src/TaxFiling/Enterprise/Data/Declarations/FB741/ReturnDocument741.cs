@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB741
+namespace Bravotix.Qyd.Data.Zenmetor07.FB741
 {
     /// <summary>
     /// The root tag is shared with the other Kjbb forms, so this type has to be chosen explicitly

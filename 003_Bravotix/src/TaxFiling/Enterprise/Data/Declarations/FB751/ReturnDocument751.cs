@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB751
+namespace Bravotix.Qyd.Data.Zenmetor07.FB751
 {
     /// <summary>
     /// The root tag is shared with the other Kjbb forms. Body and row types live in this namespace,

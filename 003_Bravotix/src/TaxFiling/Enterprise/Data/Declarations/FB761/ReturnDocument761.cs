@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB761
+namespace Bravotix.Qyd.Data.Zenmetor07.FB761
 {
     /// <summary>
     /// The root tag is shared with the other Kjbb forms, so reading needs the concrete type.

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
 
-namespace TaxFiling.Enterprise.Data.Declarations.LandUse
+namespace Bravotix.Qyd.Data.Zenmetor07.LandUse
 {
     /// <summary>
     /// 土地使用税--申报表

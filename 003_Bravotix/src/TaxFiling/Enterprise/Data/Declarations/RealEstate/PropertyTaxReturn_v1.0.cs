@@ -1,7 +1,7 @@
 using System; 
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.RealEstate
+namespace Bravotix.Qyd.Data.Zenmetor07.RealEstate
 {
     /// <summary>
     /// IsNullable false means a null root is not written with xsi:nil. An empty Namespace keeps the

@@ -1,9 +1,9 @@
 using System;
 using System.Xml.Serialization;
-using TaxFiling.Enterprise.Data.Declarations.SB055;
+using Bravotix.Qyd.Data.Zenmetor07.SB055;
 using Bravotix.Qyd.Util;
 
-namespace TaxFiling.Enterprise.Data.Declarations.Stamp
+namespace Bravotix.Qyd.Data.Zenmetor07.Stamp
 {
     /// <summary>
     /// The root element is Yhssb, and Head, Body and CASign are written in this order as children

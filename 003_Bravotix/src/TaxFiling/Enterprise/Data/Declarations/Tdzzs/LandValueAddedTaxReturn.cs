@@ -3,7 +3,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
 
-namespace TaxFiling.Enterprise.Data.Declarations.Tdzzs
+namespace Bravotix.Qyd.Data.Zenmetor07.Tdzzs
 {
     /// <summary>
     /// 土地增值税--申请表

@@ -3,7 +3,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
 
-namespace TaxFiling.Enterprise.Data.Declarations.TdzzsFfc
+namespace Bravotix.Qyd.Data.Zenmetor07.TdzzsFfc
 {
     /// <summary>
     /// It shares the root name Tdzzs with LandValueAddedTaxReturn, though its body layout differs.

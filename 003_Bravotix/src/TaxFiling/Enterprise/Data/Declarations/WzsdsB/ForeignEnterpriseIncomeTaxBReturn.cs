@@ -3,7 +3,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
 
-namespace TaxFiling.Enterprise.Data.Declarations.WzsdsB
+namespace Bravotix.Qyd.Data.Zenmetor07.WzsdsB
 {
     /// <summary>
     /// 外资所得税--申请表

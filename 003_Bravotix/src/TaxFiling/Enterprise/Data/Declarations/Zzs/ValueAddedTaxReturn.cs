@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using Bravotix.Qyd.Util;
 
-namespace TaxFiling.Enterprise.Data.Declarations.Zzs
+namespace Bravotix.Qyd.Data.Zenmetor07.Zzs
 {
     /// <summary>
     /// 增值税，申报表结构

@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations.Zzs {
+namespace Bravotix.Qyd.Data.Zenmetor07.Zzs {
 	using System.Xml.Serialization;
 
 	/// <summary>

@@ -1,4 +1,4 @@
-namespace TaxFiling.Enterprise.Data.Declarations.Zzs3 {
+namespace Bravotix.Qyd.Data.Zenmetor07.Zzs3 {
 using Bravotix.Qyd.Data;
 
 //表头
