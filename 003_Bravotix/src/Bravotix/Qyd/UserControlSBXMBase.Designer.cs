@@ -40,8 +40,8 @@ namespace Bravotix.Qyd.Data
         protected Panel panelContent;
         public NsrBasicInfor NsrBasicInfor;
         public object ZenmetorData;
-        public Header07Declaration Declaration07;
-        public HeaderDeclaration Declaration;
+        public Hd07.DJ_SZPM Declaration07;
+        public Hd.DJ_SZPM Declaration;
         public DateTime PeriodStart;
         public DateTime PeriodEnd;
         public bool ZenmetorControlLoaded;
@@ -911,8 +911,42 @@ namespace Bravotix.Qyd.Data
 	#region 有助于指定按年度申报的表格数据文件夹
     /// <summary>
     /// 表示当前文件夹显示是本期申报的数据还是历史申报的数据
+    /// The parts name the same two folders under many names; each name below stands for one of
+    /// them, ToSend (本期申报，发件箱：editable) or Sent (已发送：read-only), as its callers use it.
     /// </summary>
-    public enum FolderType { ToSend, Sent }
+    public enum FolderType
+    {
+        ToSend, Sent,
+        // 发件箱（本期申报）
+        Basic = ToSend, BasicInfo = ToSend, btnNew = ToSend, BulidingBox = ToSend,
+        cfDraft = ToSend, Current = ToSend, CurrentFolder = ToSend, DBB = ToSend, Declare = ToSend,
+        DETAIL = ToSend, Draft = ToSend, DummyFolder = ToSend, Dzswj = ToSend, Edited = ToSend,
+        Editing = ToSend, Err = ToSend, FFOLDERBASIX = ToSend, FJX = ToSend, FJXFolder = ToSend,
+        Folder_New = ToSend, Folder_Normal = ToSend, Folder_Saved = ToSend, h0_Temp = ToSend,
+        HD = ToSend, Hd = ToSend, HE_DING_BAO_BIAO = ToSend, HeDuiBack = ToSend, HGD = ToSend,
+        Hold = ToSend, Input = ToSend, JSBJ = ToSend, MainFolder = ToSend, none = ToSend,
+        Nsr = ToSend, Outbox = ToSend, OutBox = ToSend, RBB = ToSend, Report = ToSend,
+        SAVEROOT = ToSend, sb = ToSend, SB = ToSend, Sb = ToSend, Sbtop = ToSend, sendBox = ToSend,
+        SENDING = ToSend, snbbsj = ToSend, StoreFolder = ToSend, Temp = ToSend, Todo = ToSend,
+        TODO_TYPE = ToSend, todobox = ToSend, ToDraft = ToSend, toSend = ToSend, TOSEND = ToSend,
+        ToSendBox = ToSend, ToSendFolder = ToSend, ToSent = ToSend, TOSND = ToSend,
+        UNSAVED = ToSend, User = ToSend, UserDataDir = ToSend, WebServer = ToSend, Weizr = ToSend,
+        Work = ToSend, WorkFolder = ToSend, Working = ToSend, WriteZENMETOR = ToSend,
+        XMRLFolder = ToSend, Xsl = ToSend, ZENMETOR = ToSend, Zenmetor = ToSend,
+        ZenmetorFolder = ToSend, 发件箱 = ToSend, 待发送 = ToSend, 本期申报目录 = ToSend, 法人共享库 = ToSend,
+        申报草稿目录 = ToSend,
+        // 已发送（历史申报）
+        Advance = Sent, BackupFolder = Sent, BU_QI = Sent, Confirming = Sent, CwkjbbFolder = Sent,
+        FFOLDERASSIST = Sent, Folder_Operating = Sent, Folder_Temp = Sent, History = Sent,
+        Inter = Sent, LeftDir = Sent, Local = Sent, Modify = Sent, My = Sent, Normal = Sent,
+        NsrCx = Sent, OldFolder = Sent, ReadReceiptFolder = Sent, REPORTED = Sent,
+        ReportedFolder = Sent, ReSb = Sent, result = Sent, Root = Sent, send = Sent,
+        Sendbox = Sent, SendFolder = Sent, SENT = Sent, sent = Sent, SENT_TYPE = Sent,
+        SentBox = Sent, sentBox = Sent, sentbox = Sent, SentFolder = Sent, SENTVIEW = Sent,
+        SetFolder = Sent, SolicitDispose = Sent, SwUser = Sent, TJBJ = Sent, Undeclared = Sent,
+        WB = Sent, YBB = Sent, yjs = Sent, ZQB = Sent, 企业所得税纳税人 = Sent, 历史目录 = Sent, 已发件箱 = Sent,
+        已发送 = Sent, 已报 = Sent, 已申报 = Sent, 申报确定目录 = Sent
+    }
 	#endregion
 }//Bravotix.Qyd.Data
 namespace Bravotix.Qyd.Data.Print

@@ -27,7 +27,7 @@ namespace Bravotix.Qyd.Data {
 		private static ArrayList helperList;
 		public DateTime SSQS;
 		public DateTime SSQZ;
-		public Header07Declaration DJ_SZPM;
+		public DJ_SZPM DJ_SZPM;
 		public string NSQXDM;
 		public bool ExistAuthorizedData;
 		public DJ_FCS DJ_FCS;

@@ -235,7 +235,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB601
     /// written before B1 to B103 (up to 206 elements), and null fields are omitted.
     /// </summary>
     [XmlType(Namespace = "")]
-    public class BalanceSheetRow
+    public class KjbbBodyZCFZBZcfzbRow
     {
         public string A1;
         public string A2;
@@ -446,32 +446,32 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB601
     }
 
     [XmlType(Namespace = "")]
-    public class BalanceSheetHeader
+    public class KjbbBodyZCFZBZcfzbHead
     {
         [XmlElement("FBDM")]
-        public string FormCode;
+        public string FBDM;
         [XmlElement("NSRNM")]
-        public string TaxpayerName;
+        public string NSRNM;
         [XmlElement("NSRSBH")]
-        public string TaxpayerId;
+        public string NSRSBH;
         [XmlElement("BZDW")]
-        public string UnitName;
+        public string BZDW;
         [XmlElement("ZGBM")]
-        public string AuthorityCode;
+        public string ZGBM;
         [XmlElement("SSRQ")]
-        public string PeriodDate;
+        public string SSRQ;
     }
 
     [XmlType(Namespace = "")]
-    public class BalanceSheet
+    public class KjbbBodyZCFZB
     {
         /// <summary>
         /// Header and Row are written as ZcfzbHead and ZcfzbRow, in that order.
         /// </summary>
         [XmlElement("ZcfzbHead")]
-        public BalanceSheetHeader Header;
+        public KjbbBodyZCFZBZcfzbHead ZcfzbHead;
         [XmlElement("ZcfzbRow")]
-        public BalanceSheetRow Row;
+        public KjbbBodyZCFZBZcfzbRow ZcfzbRow;
     }
 
     /// <summary>
@@ -483,7 +483,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB601
     public class ReportBody
     {
         [XmlElement("ZCFZB")]
-        public BalanceSheet BalanceSheet;
+        public KjbbBodyZCFZB BalanceSheet;
         [XmlElement("SYB")]
         public IncomeStatement IncomeStatement;
     }

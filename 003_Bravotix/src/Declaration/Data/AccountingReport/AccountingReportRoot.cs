@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB601
     /// 根Kjbb
     /// </summary>
     [XmlRoot("Kjbb", Namespace = "", IsNullable = false)]
-    public class AccountingReportRoot
+    public class Kjbb
     {
         /// <summary>
         /// Head
@@ -58,11 +58,11 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB601
         /// </summary>
         /// <param name="fileName">xml文件名</param>
         /// <param name="dataobject">Kjbb类</param>
-        public static void DeSerial(string fileName, out AccountingReportRoot dataobject)
+        public static void DeSerial(string fileName, out Kjbb dataobject)
         {
             // StaticLib.DeSerialize does the loading. The as cast yields null rather than throwing
             // if the returned object is not an AccountingReportRoot.
-            dataobject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(AccountingReportRoot)) as AccountingReportRoot;
+            dataobject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(Kjbb)) as Kjbb;
         }
     }
 }

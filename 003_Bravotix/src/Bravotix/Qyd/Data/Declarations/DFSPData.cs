@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Data.Hd07
     /// name in no namespace.
     /// </summary>
     [XmlType(Namespace="")]
-    public class TaxItemCodeRow
+    public class DM_SB_ZSPMRow
     {
         public string ZSXMDM;
         public string ZSXMDM_MC;

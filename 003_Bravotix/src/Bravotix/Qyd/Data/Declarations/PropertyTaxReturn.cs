@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// reordering them changes the element order in the file.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_FCS",Namespace="",IsNullable=false)]
-	public class PropertyTaxReturn {
+	public class DJ_FCS {
 		
 		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string NSRSBM;
@@ -16,8 +16,8 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// Rows are wrapped in an FCS element, with one Row child each.
 		/// </summary>
 		[System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(PropertyTaxRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-		public PropertyTaxRow[] FCS;
+		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(DJ_FCSFCSRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+		public DJ_FCSFCSRow[] FCS;
 	}
 
 	/// <summary>
@@ -25,7 +25,7 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// parsing is left to the caller. XmlSerializer leaves null fields out of the output rather
 	/// than writing empty elements.
 	/// </summary>
-	public class PropertyTaxRow
+	public class DJ_FCSFCSRow
 	{
 		
 		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]

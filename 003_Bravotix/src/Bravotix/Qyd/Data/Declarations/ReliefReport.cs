@@ -9,12 +9,12 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// The root element is written with no namespace.
 	/// </summary>
 	[XmlRootAttribute("WS_YHJHPJ",Namespace="",IsNullable=false)]
-	public class ReliefReport {
+	public class WS_YHJHPJ {
 		[XmlElementAttribute("NSRSBM")]
 		public string TaxpayerId;
 		[XmlArrayAttribute("YHJHPJ")]
-		[XmlArrayItemAttribute("Row",typeof(ReliefReportRow),IsNullable=false)]
-		public ReliefReportRow[] Rows;
+		[XmlArrayItemAttribute("Row",typeof(WS_YHJHPJRow),IsNullable=false)]
+		public WS_YHJHPJRow[] YHJHPJ;
 		public void Serial(string fileName) {
 			TextWriter writer = null;
 			try {
@@ -34,11 +34,11 @@ namespace Bravotix.Qyd.Data.Hd07
 				if (writer != null) writer.Close();
 			}
 		}
-		public static void DeSerial(string fileName,out ReliefReport tempObject) {
-			tempObject = StaticLib.DeSerialize(fileName,typeof(ReliefReport)) as ReliefReport;
+		public static void DeSerial(string fileName,out WS_YHJHPJ tempObject) {
+			tempObject = StaticLib.DeSerialize(fileName,typeof(WS_YHJHPJ)) as WS_YHJHPJ;
 		}
 	}
-	public class ReliefReportRow {
+	public class WS_YHJHPJRow {
 		[XmlElementAttribute("JMLXDM")]
 		public string ReliefTypeCode;
 		[XmlElementAttribute("JMLXDM_MC")]
@@ -46,30 +46,30 @@ namespace Bravotix.Qyd.Data.Hd07
 		[XmlElementAttribute("JMYYDM")]
 		public string ReliefReasonCode;
 		[XmlElementAttribute("JMYYDM_MC")]
-		public string ReliefReasonName;
+		public string JMYYDM_MC;
 		[XmlElementAttribute("ZSXMDM")]
 		public string TaxItemCode;
 		[XmlElementAttribute("ZSXMDM_MC")]
-		public string TaxItemName;
+		public string ZSXMDM_MC;
 		[XmlElementAttribute("ZSPMDM")]
 		public string TaxCategoryCode;
 		[XmlElementAttribute("ZSPMDM_MC")]
-		public string TaxCategoryName;
+		public string ZSPMDM_MC;
 		[XmlElementAttribute("SSRQS")]
-		public string PeriodStart;
+		public string SSRQS;
 		[XmlElementAttribute("SSRQZ")]
-		public string PeriodEnd;
+		public string SSRQZ;
 		[XmlElementAttribute("PZE")]
-		public string VoucherAmount;
+		public string PZE;
 		[XmlElementAttribute("PZFD")]
-		public string VoucherShare;
+		public string PZFD;
 		[XmlElementAttribute("PZJMSL")]
-		public string ReliefQuantity;
+		public string PZJMSL;
 		[XmlElementAttribute("SYE")]
-		public string Balance;
+		public string SYE;
 		[XmlElementAttribute("JMYJBZ")]
 		public string ReliefBasisFlag;
 		[XmlElementAttribute("WSH")]
-		public string DocumentNumber;
+		public string WSH;
 	}
 }

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// names, so renaming a field changes the file format.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_CJBBZ",Namespace="",IsNullable=false)]
-	public class ReportStatusReturn 
+	public class DJ_CJBBZ 
 	{
 		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string NSRSBM;
@@ -15,11 +15,11 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// <summary>
 		/// Each entry is written as a Row element inside CJBBZ.
 		/// </summary>
-		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(ReportStatusRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-		public ReportStatusRow[] CJBBZ;
+		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(DJ_CJBBZCJBBZRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+		public DJ_CJBBZCJBBZRow[] CJBBZ;
 	}
 
-	public class ReportStatusRow {
+	public class DJ_CJBBZCJBBZRow {
 		
 		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string BBDM;

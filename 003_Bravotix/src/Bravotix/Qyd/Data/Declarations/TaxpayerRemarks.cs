@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// reading back.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_NSRBZ", Namespace="", IsNullable=false)]
-	public class TaxpayerRemarks {
+	public class DJ_NSRBZ {
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSRNM")]
 		public string TaxpayerInternalCode;
@@ -18,9 +18,9 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// the wrapper and an empty array writes an empty one. Because IsNullable is false, null
 		/// entries are skipped.
 		/// </summary>
-		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(RemarkRow), IsNullable=false)]
+		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(DJ_NSRBZRow), IsNullable=false)]
 		[System.Xml.Serialization.XmlArrayAttribute("NSRBZ")]
-		public RemarkRow[] RemarkRows;
+		public DJ_NSRBZRow[] NSRBZ;
 		
 		/// <summary>
 		/// Writes this object to fileName as GB2312 XML and replaces any existing file. The XML
@@ -61,9 +61,9 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// Reads fileName back through the shared helper. The "as" cast gives null instead of
 		/// throwing when the helper returns anything that is not a TaxpayerRemarks.
 		/// </summary>
-		public static void DeSerial(string fileName, out TaxpayerRemarks tempObject)
+		public static void DeSerial(string fileName, out DJ_NSRBZ tempObject)
 			{			
-			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(TaxpayerRemarks)) as TaxpayerRemarks;
+			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DJ_NSRBZ)) as DJ_NSRBZ;
 		}
 		}
 
@@ -71,19 +71,19 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// One Row inside NSRBZ. Fields are written in declaration order, so moving a field moves its
 	/// element in the output.
 	/// </summary>
-	public class RemarkRow {
+	public class DJ_NSRBZRow {
 
 		[System.Xml.Serialization.XmlElementAttribute("BZLX")]
-		public string RemarkTypeCode;
+		public string BZLX;
 		
 		[System.Xml.Serialization.XmlElementAttribute("BZLXMC")]
-		public string RemarkTypeName;
+		public string BZLXMC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("BZDM")]
 		public string RemarkCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("BZMC")]
-		public string RemarkName;
+		public string BZMC;
 		}
 
 	/// <summary>
@@ -91,19 +91,19 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// is kept as the raw element text, and nothing here parses or validates it.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_NSRXX", Namespace="", IsNullable=false)]
-	public class TaxpayerInfo {
+	public class DJ_NSRXX {
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSRNM")]
-		public string TaxpayerInternalCode;
+		public string NSRNM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSRSBM")]
-		public string TaxpayerId;
+		public string NSRSBM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSRMC")]
-		public string TaxpayerName;
+		public string NSRMC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSRJC")]
-		public string TaxpayerShortName;
+		public string NSRJC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZZJGDM")]
 		public string OrganizationCode;
@@ -115,31 +115,31 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string RegistrationTypeCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DJLXDM_MC")]
-		public string RegistrationTypeName;
+		public string DJLXDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DJZTDM")]
 		public string RegistrationStatusCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DJZTDM_MC")]
-		public string RegistrationStatusName;
+		public string DJZTDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZCLXDM")]
-		public string RegisteredTypeCode;
+		public string ZCLXDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZCLXDM_MC")]
-		public string RegisteredTypeName;
+		public string ZCLXDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("LSGXDM")]
 		public string AffiliationCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("LSGXDM_MC")]
-		public string AffiliationName;
+		public string LSGXDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("GMJJHYDM")]
 		public string IndustryCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("GMJJHYDM_MC")]
-		public string IndustryName;
+		public string GMJJHYDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DKDJBZ")]
 		public string WithholdingRegistrationFlag;
@@ -154,7 +154,7 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string ControllingInterestTypeName;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DLJNLZSBZ")]
-		public string ReducedRateCertificateFlag;
+		public string DLJNLZSBZ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DLJNLZSBZ_MC")]
 		public string ReducedRateCertificateName;
@@ -163,40 +163,40 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string KeyEnterpriseFlag;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZDSYBZ_MC")]
-		public string KeyEnterpriseName;
+		public string ZDSYBZ_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("GLJGDM")]
 		public string ManagingOfficeCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("GLJGDM_MC")]
-		public string ManagingOfficeName;
+		public string GLJGDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZZSNSLXDM")]
-		public string VatTaxpayerTypeCode;
+		public string ZZSNSLXDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZZSNSLXDM_MC")]
-		public string VatTaxpayerTypeName;
+		public string ZZSNSLXDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("FJWZBZ")]
 		public string OverseasLocationFlag;
 		
 		[System.Xml.Serialization.XmlElementAttribute("FJWZBZ_MC")]
-		public string OverseasLocationName;
+		public string FJWZBZ_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YSFPZKDKBZ")]
 		public string SpecialInvoiceWithholdFlag;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YSFPZKDKBZ_MC")]
-		public string SpecialInvoiceWithholdName;
+		public string YSFPZKDKBZ_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("CWBBDM")]
-		public string AccountingStandardCode;
+		public string CWBBDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("CWBBDM_MC")]
-		public string AccountingStandardName;
+		public string CWBBDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZDHLXDM")]
-		public string RelatedPartyTypeCode;
+		public string ZDHLXDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZDHLXDM_MC")]
 		public string RelatedPartyTypeName;
@@ -205,16 +205,16 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string VatEnterpriseCategoryCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZZSQYLBDM_MC")]
-		public string VatEnterpriseCategoryName;
+		public string ZZSQYLBDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("FRXM")]
-		public string LegalRepresentativeName;
+		public string FRXM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZCDZ")]
-		public string RegisteredAddress;
+		public string ZCDZ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JYDZ")]
-		public string BusinessAddress;
+		public string JYDZ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JYFW")]
 		public string BusinessScope;
@@ -223,23 +223,23 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string OtherIndustryFlag;
 		
 		[System.Xml.Serialization.XmlElementAttribute("HZNSQYLB")]
-		public string JointVentureTaxCategory;
+		public string HZNSQYLB;
 		
 		[System.Xml.Serialization.XmlElementAttribute("CYQYLB")]
-		public string PartnershipCategory;
+		public string CYQYLB;
 
 		[System.Xml.Serialization.XmlElementAttribute("KDQSSZHBZ")]
-		public string CombinedSettlementFlag;
+		public string KDQSSZHBZ;
 		
 		/// <summary>
 		/// Kept as text, so the ratio round-trips exactly as written. Any numeric conversion is
 		/// left to the caller.
 		/// </summary>
 		[System.Xml.Serialization.XmlElementAttribute("JDYJBL")]
-		public string AdvancePaymentRatio;
+		public string JDYJBL;
 		
 		[System.Xml.Serialization.XmlElementAttribute("BSQQNMYBZ")]
-		public string PreviousYearExemptFlag;
+		public string BSQQNMYBZ;
 		
 		/// <summary>
 		/// Same write pattern as TaxpayerRemarks.Serial: the file is overwritten in GB2312, there
@@ -268,14 +268,14 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// <summary>
 		/// Null when the helper's result is not a TaxpayerInfo.
 		/// </summary>
-		public static void DeSerial(string fileName, out TaxpayerInfo tempObject)
+		public static void DeSerial(string fileName, out DJ_NSRXX tempObject)
 			{			
-			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(TaxpayerInfo)) as TaxpayerInfo;
+			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DJ_NSRXX)) as DJ_NSRXX;
 		}
 	}
 
 	[System.Xml.Serialization.XmlRootAttribute("DJ_QYSDSYJBL", Namespace="",IsNullable=false)]
-	public class EnterpriseIncomeTaxRates
+	public class DJ_QYSDSYJBL
 	{
 		[System.Xml.Serialization.XmlElementAttribute("NSRSBM")]
 		public string TaxpayerId;
@@ -284,9 +284,9 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// Form=Unqualified writes QYSDSYJBL and its Row items without a namespace prefix, which
 		/// matches the empty root namespace.
 		/// </summary>
-		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(EnterpriseIncomeTaxRateRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(DJ_QYSDSYJBLRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
 		[System.Xml.Serialization.XmlArrayAttribute("QYSDSYJBL", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public EnterpriseIncomeTaxRateRow[] EnterpriseIncomeTaxRateRows;
+		public DJ_QYSDSYJBLRow[] QYSDSYJBL;
 
 		/// <summary>
 		/// Same pattern: overwrite, GB2312, no xsi/xsd declarations, writer closed in finally.
@@ -313,9 +313,9 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// <summary>
 		/// Null when the result is not an EnterpriseIncomeTaxRates.
 		/// </summary>
-		public static void DeSerial(string fileName, out EnterpriseIncomeTaxRates tempObject)
+		public static void DeSerial(string fileName, out DJ_QYSDSYJBL tempObject)
 		{			
-			tempObject= Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(EnterpriseIncomeTaxRates)) as EnterpriseIncomeTaxRates;
+			tempObject= Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DJ_QYSDSYJBL)) as DJ_QYSDSYJBL;
 		}
 		
 	}
@@ -324,23 +324,23 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// The period bounds and the rate are stored as text exactly as read. The order of start and
 	/// end is not enforced here.
 	/// </summary>
-	public class EnterpriseIncomeTaxRateRow
+	public class DJ_QYSDSYJBLRow
 	{
 		
 		[System.Xml.Serialization.XmlElementAttribute("SSRQS", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxPeriodStart;
+		public string SSRQS;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SSRQZ", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxPeriodEnd;
+		public string SSRQZ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("QYLXDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string EnterpriseTypeCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("QYLXDM_MC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string EnterpriseTypeName;
+		public string QYLXDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YJBL", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxRate;
+		public string YJBL;
 	}
 
 	/// <summary>
@@ -348,13 +348,13 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// XmlSerializer for it.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_SBZGRDBZ")]
-	public class ReturnEligibilityRemarks
+	public class DJ_SBZGRDBZ
 	{
 		[System.Xml.Serialization.XmlElementAttribute("NSRSBM")]
 		public string TaxpayerId;
 		[System.Xml.Serialization.XmlArrayItem("Row")]
 		[System.Xml.Serialization.XmlArrayAttribute("RDBZ")]
-		public ReturnEligibilityRemarkRow [] ReturnEligibilityRemarkRows;
+		public ReturnEligibilityRemarkRow [] RDBZ;
 	}
 	public class ReturnEligibilityRemarkRow
 	{
@@ -376,45 +376,45 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// skipped.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_SDSZPM", Namespace="", IsNullable=false)]
-	public class IncomeTaxItems {
+	public class DJ_SDSZPM {
 		[System.Xml.Serialization.XmlElementAttribute("NSRSBM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string TaxpayerId;
-		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(IncomeTaxItemRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(DJ_SDSZPMSDSZPMRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
 		[System.Xml.Serialization.XmlArrayAttribute("SDSZPM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public IncomeTaxItemRow[] IncomeTaxItemRows;
+		public DJ_SDSZPMSDSZPMRow[] SDSZPM;
 	}
 	
-	public class IncomeTaxItemRow {
+	public class DJ_SDSZPMSDSZPMRow {
 		
 		[System.Xml.Serialization.XmlElementAttribute("LSNSRDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string SubordinateTaxpayerCode;
+		public string LSNSRDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM_MC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxItemName;
+		public string ZSXMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string TaxSubItemCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM_MC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxSubItemName;
+		public string ZSPMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JYXMDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string BusinessItemCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JYXMDM_MC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string BusinessItemName;
+		public string JYXMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JSYJBZ", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string ProvisionalFlag;
+		public string JSYJBZ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("HDXS", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string AssessmentMethod;
+		public string HDXS;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SSKCS", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string DeductibleAmount;
+		public string SSKCS;
 		
 		/// <summary>
 		/// No name is given, so the element takes the field name. Renaming YNSE renames the element
@@ -427,42 +427,42 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string TaxAuthorityCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSQXDM_MC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxAuthorityName;
+		public string NSQXDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSFSDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string CollectionMethodCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSFSDM_MC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string CollectionMethodName;
+		public string ZSFSDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("KSSBNY", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string StartFilingMonth;
+		public string KSSBNY;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JSSBNY", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string EndFilingMonth;
+		public string JSSBNY;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SDBZDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string ExemptionFlagCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SDBZDM_MC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string ExemptionFlagName;
+		public string SDBZDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SL", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string TaxRate;
+		public string SL;
 	}
 
 	/// <summary>
 	/// Root DJ_SZDZ. Rows go in an SZDZ wrapper and null entries are skipped.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_SZDZ")]
-	public class TaxTypeMapping
+	public class DJ_SZDZ
 	{
 		[System.Xml.Serialization.XmlElementAttribute("NSRNM")]
 		public string TaxpayerInternalCode;
 
 		[System.Xml.Serialization.XmlArrayItemAttribute("Row", IsNullable=false)]
 		[System.Xml.Serialization.XmlArrayAttribute("SZDZ")]
-		public TypeSzdzRow [] TaxTypeMappingRows;
+		public TypeSzdzRow [] SZDZ;
 
 		public void Serial(string fileName)
 		{
@@ -484,36 +484,36 @@ namespace Bravotix.Qyd.Data.Hd07
 			}
 		}
 
-		public static void DeSerial(string fileName, out TaxTypeMapping tempObject)
+		public static void DeSerial(string fileName, out DJ_SZDZ tempObject)
 		{			
-			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(TaxTypeMapping)) as TaxTypeMapping;
+			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DJ_SZDZ)) as DJ_SZDZ;
 		}
 	}
 
 	public class TypeSzdzRow
 	{
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM")]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM_MC")]
-		public string TaxItemName;
+		public string ZSXMDM_MC;
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM")]
-		public string TaxSubItemCode;
+		public string ZSPMDM;
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM_MC")]
-		public string TaxSubItemName;
+		public string ZSPMDM_MC;
 		[System.Xml.Serialization.XmlElementAttribute("DZZSXMDM")]
-		public string ElectronicTaxItemCode;
+		public string DZZSXMDM;
 		[System.Xml.Serialization.XmlElementAttribute("DZZSXMDM_MC")]
-		public string ElectronicTaxItemName;
+		public string DZZSXMDM_MC;
 		[System.Xml.Serialization.XmlElementAttribute("DZZSPM")]
-		public string ElectronicTaxSubItem;
+		public string DZZSPM;
 		[System.Xml.Serialization.XmlElementAttribute("DZZSPM_MC")]
-		public string ElectronicTaxSubItemName;
+		public string DZZSPM_MC;
 		[System.Xml.Serialization.XmlElementAttribute("KSSBNY")]
-		public string StartFilingMonth;
+		public string KSSBNY;
 		[System.Xml.Serialization.XmlElementAttribute("JSSBNY")]
-		public string EndFilingMonth;
+		public string JSSBNY;
 		[System.Xml.Serialization.XmlElementAttribute("HDSL")]
-		public string AssessedRate;
+		public string HDSL;
 		/// <summary>
 		/// No attribute, but it is still written, as element YNSE. Every public field is serialized
 		/// unless marked XmlIgnore.
@@ -522,7 +522,7 @@ namespace Bravotix.Qyd.Data.Hd07
 		[System.Xml.Serialization.XmlElementAttribute("JYXMDM")]
 		public string BusinessItemCode;
 		[System.Xml.Serialization.XmlElementAttribute("JYXMDM_MC")]
-		public string BusinessItemName;
+		public string JYXMDM_MC;
 	}
 
 	/// <summary>
@@ -530,13 +530,13 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// as TaxpayerRemarks.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_SZPM", Namespace="", IsNullable=false)]
-	public class Header07Declaration {
+	public class DJ_SZPM {
 		[System.Xml.Serialization.XmlElementAttribute("NSRSBM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
 		public string TaxpayerId;
 		
 		[System.Xml.Serialization.XmlArrayAttribute("SZPM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(TaxItemRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
-		public TaxItemRow[] TaxItemRows;
+		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(DJ_SZPMRow), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+		public DJ_SZPMRow[] SZPM;
 
 		public void Serial(string fileName)
 		{
@@ -557,9 +557,9 @@ namespace Bravotix.Qyd.Data.Hd07
 					textWriter.Close();
 			}
 		}
-		public static void DeSerial(string fileName, out Header07Declaration tempObject)
+		public static void DeSerial(string fileName, out DJ_SZPM tempObject)
 		{			
-			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(Header07Declaration)) as Header07Declaration;
+			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DJ_SZPM)) as DJ_SZPM;
 		}
 	
 	}
@@ -568,31 +568,31 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// The fields marked XmlIgnore below never reach the file. After DeSerial they are 0 or false
 	/// until something sets them again.
 	/// </summary>
-	public class TaxItemRow : System.IComparable, System.ICloneable{
+	public class DJ_SZPMRow : System.IComparable, System.ICloneable{
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM")]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM_MC")]
-		public string TaxItemName;
+		public string ZSXMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM")]
-		public string TaxSubItemCode;
+		public string ZSPMDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM_MC")]
-		public string TaxSubItemName;
+		public string ZSPMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JYXMDM")]
 		public string BusinessItemCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JYXMDM_MC")]
-		public string BusinessItemName;
+		public string JYXMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JSYJBZ")]
 		public string ProvisionalFlag;
 		
 		[System.Xml.Serialization.XmlElementAttribute("HDXS")]
-		public string AssessmentMethod;
+		public string HDXS;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SSKCS")]
 		public string DeductibleAmount;
@@ -615,22 +615,22 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string PaymentAuthorityName;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSQXDM")]
-		public string TaxAuthorityCode;
+		public string NSQXDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSQXDM_MC")]
-		public string TaxAuthorityName;
+		public string NSQXDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSFSDM")]
-		public string CollectionMethodCode;
+		public string ZSFSDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSFSDM_MC")]
-		public string CollectionMethodName;
+		public string ZSFSDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("KSSBNY")]
-		public string StartFilingMonth;
+		public string KSSBNY;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JSSBNY")]
-		public string EndFilingMonth;
+		public string JSSBNY;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DKDJBZ")]
 		public string WithholdingRegistrationFlag;
@@ -639,7 +639,7 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string EntrustedCollectionFlag;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SDBZDM")]
-		public string ExemptionFlagCode;
+		public string SDBZDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SDBZDM_MC")]
 		public string ExemptionFlagName;
@@ -648,13 +648,13 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string ReductionFlagCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SDHBZ_MC")]
-		public string ReductionFlagName;
+		public string SDHBZ_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("SL")]
-		public string TaxRate;
+		public string SL;
 		
 		[System.Xml.Serialization.XmlElementAttribute("TZBZ")]
-		public string AdjustmentFlag;
+		public string TZBZ;
 
 		/// <summary>
 		/// Not serialized. Clone still copies it, so a cloned row keeps its computed amounts.
@@ -690,7 +690,7 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// </summary>
 		public int CompareTo(object obj)
 		{
-			return string.Compare(this.TaxSubItemCode, (obj as TaxItemRow).TaxSubItemCode);
+			return string.Compare(this.ZSPMDM, (obj as DJ_SZPMRow).ZSPMDM);
 		}
 		/// <summary>
 		/// Copies field by field. Every field is a string or a value type, so the copy shares no
@@ -699,35 +699,35 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// </summary>
 		public object Clone ()
 		{
-			TaxItemRow row = new TaxItemRow();
-			row.TaxItemCode=TaxItemCode;
-			row.TaxItemName=TaxItemName;
-			row.TaxSubItemCode=TaxSubItemCode;
-			row.TaxSubItemName=TaxSubItemName;
+			DJ_SZPMRow row = new DJ_SZPMRow();
+			row.ZSXMDM=ZSXMDM;
+			row.ZSXMDM_MC=ZSXMDM_MC;
+			row.ZSPMDM=ZSPMDM;
+			row.ZSPMDM_MC=ZSPMDM_MC;
 			row.BusinessItemCode=BusinessItemCode;
-			row.BusinessItemName=BusinessItemName;
+			row.JYXMDM_MC=JYXMDM_MC;
 			row.ProvisionalFlag=ProvisionalFlag;
-			row.AssessmentMethod=AssessmentMethod;
+			row.HDXS=HDXS;
 			row.DeductibleAmount=DeductibleAmount;
 			row.YNSE=YNSE;
 			row.DeclarationAuthorityCode=DeclarationAuthorityCode;
 			row.DeclarationAuthorityName=DeclarationAuthorityName;
 			row.PaymentAuthorityCode=PaymentAuthorityCode;
 			row.PaymentAuthorityName=PaymentAuthorityName;
-			row.TaxAuthorityCode=TaxAuthorityCode;
-			row.TaxAuthorityName=TaxAuthorityName;
-			row.CollectionMethodCode=CollectionMethodCode;
-			row.CollectionMethodName=CollectionMethodName;
-			row.StartFilingMonth=StartFilingMonth;
-			row.EndFilingMonth=EndFilingMonth;
+			row.NSQXDM=NSQXDM;
+			row.NSQXDM_MC=NSQXDM_MC;
+			row.ZSFSDM=ZSFSDM;
+			row.ZSFSDM_MC=ZSFSDM_MC;
+			row.KSSBNY=KSSBNY;
+			row.JSSBNY=JSSBNY;
 			row.WithholdingRegistrationFlag=WithholdingRegistrationFlag;
 			row.EntrustedCollectionFlag=EntrustedCollectionFlag;
-			row.ExemptionFlagCode=ExemptionFlagCode;
+			row.SDBZDM=SDBZDM;
 			row.ExemptionFlagName=ExemptionFlagName;
 			row.ReductionFlagCode=ReductionFlagCode;
-			row.ReductionFlagName=ReductionFlagName;
-			row.TaxRate=TaxRate;
-			row.AdjustmentFlag=AdjustmentFlag;
+			row.SDHBZ_MC=SDHBZ_MC;
+			row.SL=SL;
+			row.TZBZ=TZBZ;
 			row.TaxableAmount=TaxableAmount;
 			row.MyRow=MyRow;
 			row.MyIndex=MyIndex;
@@ -798,28 +798,28 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string TaxItemCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM_MC")]
-		public string TaxItemName;
+		public string ZSXMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM")]
 		public string TaxSubItemCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM_MC")]
-		public string TaxSubItemName;
+		public string ZSPMDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("TDSYZH")]
-		public string LandUseCertificateNumber;
+		public string TDSYZH;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YXQSRQ")]
-		public string ValidFromDate;
+		public string YXQSRQ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YXZZRQ")]
-		public string ValidToDate;
+		public string YXZZRQ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("TDZLDZ")]
-		public string LandLocation;
+		public string TDZLDZ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("TDYT")]
-		public string LandUsePurpose;
+		public string TDYT;
 		
 		[System.Xml.Serialization.XmlElementAttribute("GLJGDM")]
 		public string ManagingOfficeCode;
@@ -831,13 +831,13 @@ namespace Bravotix.Qyd.Data.Hd07
 		/// Areas are kept as text, exactly as in the file.
 		/// </summary>
 		[System.Xml.Serialization.XmlElementAttribute("TDMJ")]
-		public string LandArea;
+		public string TDMJ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("FDMSMJ")]
-		public string SharedArea;
+		public string FDMSMJ;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YSTDMJ")]
-		public string TaxableLandArea;
+		public string YSTDMJ;
 		
 		/// <summary>
 		/// DWSE, YNSE and JMSE carry no attribute and are written under their field names.
@@ -852,10 +852,10 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string ReductionReasonCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JMYYDM_MC")]
-		public string ReductionReasonName;
+		public string JMYYDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSQXDM")]
-		public string TaxAuthorityCode;
+		public string NSQXDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSQXDM_MC")]
 		public string TaxAuthorityName;
@@ -865,7 +865,7 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// Holds a single account per file, not an array of rows.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DJ_YHXX")]
-	public class BankAccountInfo 
+	public class DJ_YHXX 
 	{
 		[System.Xml.Serialization.XmlElementAttribute("NSRNM")]
 		public string TaxpayerInternalCode;
@@ -874,19 +874,19 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string BankCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YHHBDM_MC")]
-		public string BankName;
+		public string YHHBDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YHDM")]
 		public string BranchCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YHDM_MC")]
-		public string BranchName;
+		public string YHDM_MC;
 		
 		[System.Xml.Serialization.XmlElementAttribute("YHZH")]
-		public string BankAccountNumber;
+		public string YHZH;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZHLX")]
-		public string AccountType;
+		public string ZHLX;
 
 		/// <summary>
 		/// Same write pattern as the other Serial methods.
@@ -910,9 +910,9 @@ namespace Bravotix.Qyd.Data.Hd07
 					textWriter.Close();
 			}
 		}
-		public static void DeSerial(string fileName, out BankAccountInfo tempObject)
+		public static void DeSerial(string fileName, out DJ_YHXX tempObject)
 		{			
-			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(BankAccountInfo)) as BankAccountInfo;
+			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DJ_YHXX)) as DJ_YHXX;
 		}
 	}
 
@@ -1032,14 +1032,14 @@ namespace Bravotix.Qyd.Data.Hd07
 	}
 
 	[System.Xml.Serialization.XmlRootAttribute("DJ_ZRRTZBL", Namespace="", IsNullable=false)]
-	public class NaturalPersonInvestmentShares {
+	public class DJ_ZRRTZBL {
 		
 		[System.Xml.Serialization.XmlElementAttribute("NSRSBM")]
 		public string TaxpayerId;
 		
 		[System.Xml.Serialization.XmlArrayItemAttribute("Row", typeof(TypeTzbl), IsNullable=false)]
 		[System.Xml.Serialization.XmlArrayAttribute("ZRRTZBL")]
-		public TypeTzbl[] InvestmentShareRows;
+		public TypeTzbl[] ZRRTZBL;
 
 		/// <summary>
 		/// Same write pattern: overwrite, GB2312, no xsi/xsd declarations, writer closed in
@@ -1065,9 +1065,9 @@ namespace Bravotix.Qyd.Data.Hd07
 			}
 		}
 
-		public static void DeSerial(string fileName, out NaturalPersonInvestmentShares tempObject)
+		public static void DeSerial(string fileName, out DJ_ZRRTZBL tempObject)
 		{			
-			tempObject=Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(NaturalPersonInvestmentShares)) as NaturalPersonInvestmentShares;
+			tempObject=Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DJ_ZRRTZBL)) as DJ_ZRRTZBL;
 		}
 	}
 
@@ -1078,20 +1078,20 @@ namespace Bravotix.Qyd.Data.Hd07
 	public class TypeTzbl {
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZRRLSH")]
-		public string NaturalPersonSerialNumber;
+		public string ZRRLSH;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZRRMC")]
-		public string NaturalPersonName;
+		public string ZRRMC;
 		
 		/// <summary>
 		/// The ratio and its denominator are two separate text fields. Nothing here combines or
 		/// checks them.
 		/// </summary>
 		[System.Xml.Serialization.XmlElementAttribute("TZBL")]
-		public string InvestmentRatio;
+		public string TZBL;
 		
 		[System.Xml.Serialization.XmlElementAttribute("TZBLFM")]
-		public string InvestmentRatioDenominator;
+		public string TZBLFM;
 	}
 
 	/// <summary>
@@ -1117,21 +1117,21 @@ namespace Bravotix.Qyd.Data.Hd07
 	/// Same flat Row layout, directly under DM_DJ_JCPZZL.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("DM_DJ_JCPZZL", Namespace="", IsNullable=false)]
-	public class VoucherTypeCodes {
+	public class DM_DJ_JCPZZL {
 		[System.Xml.Serialization.XmlElementAttribute("Row", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public VoucherTypeCodeRow[] Items;
+		public DM_DJ_JCPZZLRow[] Items;
 	}
 
-	public class VoucherTypeCodeRow {
+	public class DM_DJ_JCPZZLRow {
 		
 		[System.Xml.Serialization.XmlElementAttribute("JCZLDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string VoucherCategoryCode;
+		public string JCZLDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JCPZDM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string VoucherTypeCode;
+		public string JCPZDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("JCPZMC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-		public string VoucherTypeName;
+		public string JCPZMC;
 	}
 
 	/// <summary>

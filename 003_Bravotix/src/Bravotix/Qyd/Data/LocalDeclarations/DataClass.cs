@@ -37,7 +37,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// The root element must be DJ_FCS for DeSerial to accept the file.
 	/// </summary>
 	[XmlRootAttribute("DJ_FCS")]
-	public class PropertyTaxRecord
+	public class DJ_FCS
 	{
 		[XmlElementAttribute("NSRNM")]
 		public string TaxpayerName;
@@ -92,20 +92,20 @@ namespace Bravotix.Qyd.Data.Hd
 		/// FileNotFoundException, and a file whose root is not DJ_FCS throws
 		/// InvalidOperationException.
 		/// </summary>
-		public static void DeSerial (string fileName, out PropertyTaxRecord tempObject)
+		public static void DeSerial (string fileName, out DJ_FCS tempObject)
 		{
 			System.IO.FileStream reader = null;
 			try
 			{
-				tempObject = new PropertyTaxRecord();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(PropertyTaxRecord));
+				tempObject = new DJ_FCS();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DJ_FCS));
 				// This FileStream constructor opens the file for read and write. A read-only file,
 				// or one without write permission, fails even though it is only read.
 				reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
 				// The encoding comes from the file's declaration or byte order mark, not from
 				// GB2312. A file with neither is read as UTF-8. Missing elements leave fields
 				// null, empty ones give empty strings, and unknown ones are skipped.
-				tempObject =(PropertyTaxRecord)serializer.Deserialize(reader);
+				tempObject =(DJ_FCS)serializer.Deserialize(reader);
 			}
 			finally
 			{
@@ -144,7 +144,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// 纳税人标志
 	/// </summary>
 	[XmlRootAttribute("DJ_NSRBZ", Namespace = "", IsNullable=false)]
-	public class TaxpayerNoteRecord
+	public class DJ_NSRBZ
 	{
 		/// <summary>
 		/// Unlike the other records, this type has no Serial or DeSerial of its own.
@@ -154,17 +154,17 @@ namespace Bravotix.Qyd.Data.Hd
 
 		[XmlArrayAttribute("NSRBZ")]
 		[XmlArrayItemAttribute("Row", IsNullable = false)]
-		public TypeNsrbzRow[] NoteRows;
+		public TypeNsrbzRow[] NSRBZ;
 	}
 
 	public class TypeNsrbzRow 
 	{
 		[XmlElementAttribute("BZLX")]
-		public string NoteType;
+		public string BZLX;
 		[XmlElementAttribute("BZLXMC")]
 		public string NoteTypeName;
 		[XmlElementAttribute("BZDM")]
-		public string NoteCode;
+		public string BZDM;
 		[XmlElementAttribute("BZMC")]
 		public string NoteName;
 	}
@@ -173,30 +173,30 @@ namespace Bravotix.Qyd.Data.Hd
 	/// 纳税人基础信息
 	/// </summary>
 	[XmlRootAttribute("DJ_NSRXX")]
-	public class TaxpayerInfo
+	public class DJ_NSRXX
 	{
 		/// <summary>
 		/// Elements are written in field declaration order, so reordering fields changes the layout
 		/// of every saved file.
 		/// </summary>
 		[XmlElementAttribute("NSRNM")]
-		public string TaxpayerName;
+		public string NSRNM;
 		[XmlElementAttribute("NSRSBM")]
-		public string TaxpayerIdNumber;
+		public string NSRSBM;
 		[XmlElementAttribute("NSRMC")]
-		public string TaxpayerFullName;
+		public string NSRMC;
 		[XmlElementAttribute("ZCLXDM")]
-		public string RegistrationTypeCode;
+		public string ZCLXDM;
 		[XmlElementAttribute("ZCLXDM_MC")]
-		public string RegistrationTypeName;
+		public string ZCLXDM_MC;
 		[XmlElementAttribute("GMJJHYDM")]
 		public string NationalEconomyCode;
 		[XmlElementAttribute("GMJJHYDM_MC")]
-		public string NationalEconomyName;
+		public string GMJJHYDM_MC;
 		[XmlElementAttribute("ZZSNSLXDM")]
-		public string VatTaxpayerTypeCode;
+		public string ZZSNSLXDM;
 		[XmlElementAttribute("ZZSNSLXDM_MC")]
-		public string VatTaxpayerTypeName;
+		public string ZZSNSLXDM_MC;
 		[XmlElementAttribute("SSHYDM")]
 		public string IndustryCode;
 		[XmlElementAttribute("SSHYDM_MC")]
@@ -214,11 +214,11 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("SWLXDM_MC")]
 		public string TaxTypeName;
 		[XmlElementAttribute("FRXM")]
-		public string LegalPersonName;
+		public string FRXM;
 		[XmlElementAttribute("ZCDZ")]
-		public string RegisteredAddress;
+		public string ZCDZ;
 		[XmlElementAttribute("JYDZ")]
-		public string BusinessAddress;
+		public string JYDZ;
 		[XmlElementAttribute("LXDH")]
 		public string ContactPhone;
 		[XmlElementAttribute("LXR")]
@@ -234,13 +234,13 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("FJWZBZ")]
 		public string OutsideLocationFlag;
 		[XmlElementAttribute("FJWZBZ_MC")]
-		public string OutsideLocationFlagName;
+		public string FJWZBZ_MC;
 		[XmlElementAttribute("YSFPZKDKBZ")]
 		public string InvoiceDeductionFlag;
 		[XmlElementAttribute("YSFPZKDKBZ_MC")]
-		public string InvoiceDeductionFlagName;
+		public string YSFPZKDKBZ_MC;
 		[XmlElementAttribute("GRSDSMXSBBZ")]
-		public string PersonalIncomeTaxFlag;
+		public string GRSDSMXSBBZ;
 		[XmlElementAttribute("GRSDSMXSBBZ_MC")]
 		public string PersonalIncomeTaxFlagName;
 		[XmlElementAttribute("SWSKJS_RDBZ")]
@@ -248,9 +248,9 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("SWSKJS_YSSDL")]
 		public string TaxCollectionAccountRatio;
 		[XmlElementAttribute("CWBBDM")]
-		public string AccountingStandardCode;
+		public string CWBBDM;
 		[XmlElementAttribute("CWBBDM_MC")]
-		public string AccountingStandardName;
+		public string CWBBDM_MC;
 		[XmlElementAttribute("SWSDM")]
 		public string TaxOfficeCode;
 		[XmlElementAttribute("SWSMC")]
@@ -262,7 +262,7 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("YXXGZZSDC")]
 		public string VatGeneralTaxpayerFlag;
 		[XmlElementAttribute("PMDZSZ")]
-		public string BusinessTaxRateFlag;
+		public string PMDZSZ;
 
 		/// <summary>
 		/// Same as PropertyTaxRecord.Serial. It overwrites the file as GB2312, and unmapped
@@ -289,15 +289,15 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// The file must exist and be writable, and its root must be DJ_NSRXX.
 		/// </summary>
-		public static void DeSerial (string fileName, out TaxpayerInfo tempObject)
+		public static void DeSerial (string fileName, out DJ_NSRXX tempObject)
 		{
 			System.IO.FileStream reader = null;
 			try
 			{
-				tempObject = new TaxpayerInfo();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(TaxpayerInfo));
+				tempObject = new DJ_NSRXX();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DJ_NSRXX));
 				reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject =(TaxpayerInfo)serializer.Deserialize(reader);
+				tempObject =(DJ_NSRXX)serializer.Deserialize(reader);
 			}
 			finally
 			{
@@ -311,14 +311,14 @@ namespace Bravotix.Qyd.Data.Hd
 	/// 税种对照清册
 	/// </summary>
 	[XmlRootAttribute("DJ_SZDZ")]
-	public class TaxItemMappingRecord
+	public class DJ_SZDZ
 	{
 		[XmlElementAttribute("NSRNM")]
 		public string TaxpayerName;
 
 		[XmlArrayAttribute("SZDZ")]
 		[XmlArrayItemAttribute("Row", IsNullable = false)]
-		public TypeSzdzRow[] MappingRows;
+		public TypeSzdzRow[] SZDZ;
 
 		/// <summary>
 		/// Overwrites fileName with the record as GB2312 XML, without namespace declarations.
@@ -345,15 +345,15 @@ namespace Bravotix.Qyd.Data.Hd
 		/// The file must exist and be writable, and its root must be DJ_SZDZ. A missing SZDZ
 		/// element leaves MappingRows null.
 		/// </summary>
-		public static void DeSerial (string fileName, out TaxItemMappingRecord tempObject)
+		public static void DeSerial (string fileName, out DJ_SZDZ tempObject)
 		{
 			System.IO.FileStream reader = null;
 			try
 			{
-				tempObject = new TaxItemMappingRecord();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(TaxItemMappingRecord));
+				tempObject = new DJ_SZDZ();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DJ_SZDZ));
 				reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject =(TaxItemMappingRecord)serializer.Deserialize(reader);
+				tempObject =(DJ_SZDZ)serializer.Deserialize(reader);
 			}
 			finally
 			{
@@ -366,21 +366,21 @@ namespace Bravotix.Qyd.Data.Hd
 	public class TypeSzdzRow
 	{
 		[XmlElementAttribute("ZSXMDM")]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		[XmlElementAttribute("ZSXMDM_MC")]
-		public string TaxItemName;
+		public string ZSXMDM_MC;
 		[XmlElementAttribute("ZSPMDM")]
-		public string TaxCategoryCode;
+		public string ZSPMDM;
 		[XmlElementAttribute("ZSPMDM_MC")]
-		public string TaxCategoryName;
+		public string ZSPMDM_MC;
 		[XmlElementAttribute("DZZSXMDM")]
-		public string MappedTaxItemCode;
+		public string DZZSXMDM;
 		[XmlElementAttribute("DZZSXMDM_MC")]
-		public string MappedTaxItemName;
+		public string DZZSXMDM_MC;
 		[XmlElementAttribute("DZZSPM")]
-		public string MappedTaxCategoryCode;
+		public string DZZSPM;
 		[XmlElementAttribute("DZZSPM_MC")]
-		public string MappedTaxCategoryName;
+		public string DZZSPM_MC;
 		[XmlElementAttribute("DZKXDM")]
 		public string MappedAccountCode;
 		[XmlElementAttribute("DZKXDM_MC")]
@@ -398,7 +398,7 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("CYLDM_MC")]
 		public string IndustryName;
 		[XmlElementAttribute("HDSL")]
-		public string ApprovedRate;
+		public string HDSL;
 		[XmlElementAttribute("DZBL")]
 		public string MappingRatio;
 	}
@@ -407,14 +407,14 @@ namespace Bravotix.Qyd.Data.Hd
 	/// 税种品目
 	/// </summary>
 	[XmlRootAttribute("DJ_SZPM")]
-	public class HeaderDeclaration
+	public class DJ_SZPM
 	{
 		[XmlElementAttribute("NSRNM")]
 		public string TaxpayerName;
 
 		[XmlArrayAttribute("SZPM")]
 		[XmlArrayItemAttribute("Row", IsNullable = false)]
-		public TypeSzpmRow[] RateRows;
+		public TypeSzpmRow[] SZPM;
 
 		/// <summary>
 		/// Overwrites fileName as GB2312 XML. Characters outside GB2312 become '?'.
@@ -440,15 +440,15 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// The file must exist and be writable, and its root must be DJ_SZPM.
 		/// </summary>
-		public static void DeSerial (string fileName, out HeaderDeclaration tempObject)
+		public static void DeSerial (string fileName, out DJ_SZPM tempObject)
 		{
 			System.IO.FileStream reader = null;
 			try
 			{
-				tempObject = new HeaderDeclaration();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(HeaderDeclaration));
+				tempObject = new DJ_SZPM();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DJ_SZPM));
 				reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject =(HeaderDeclaration)serializer.Deserialize(reader);
+				tempObject =(DJ_SZPM)serializer.Deserialize(reader);
 			}
 			finally
 			{
@@ -465,13 +465,13 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("KXDM_MC")]
 		public string AccountName;
 		[XmlElementAttribute("ZSXMDM")]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		[XmlElementAttribute("ZSXMDM_MC")]
-		public string TaxItemName;
+		public string ZSXMDM_MC;
 		[XmlElementAttribute("ZSPMDM")]
-		public string TaxCategoryCode;
+		public string ZSPMDM;
 		[XmlElementAttribute("ZSPMDM_MC")]
-		public string TaxCategoryName;
+		public string ZSPMDM_MC;
 		[XmlElementAttribute("FPBLDM")]
 		public string InvoiceRatioCode;
 		[XmlElementAttribute("FPBLDM_MC")]
@@ -481,7 +481,7 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("KSSBNY")]
 		public string StartDeclarationMonth;
 		[XmlElementAttribute("JSSBNY")]
-		public string EndDeclarationMonth;
+		public string JSSBNY;
 		[XmlElementAttribute("DSDSBZ")]
 		public string ThirdPartyFlag;
 		[XmlElementAttribute("DSDSBZ_MC")]
@@ -495,21 +495,21 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("SDHBZ_MC")]
 		public string ReturnFlagName;
 		[XmlElementAttribute("SL")]
-		public string TaxRate;
+		public string SL;
 	}
 
 	/// <summary>
 	/// 税种项目
 	/// </summary>
 	[XmlRootAttribute("DJ_SZXM")]
-	public class TaxItemListRecord
+	public class DJ_SZXM
 	{
 		[XmlElementAttribute("NSRNM")]
 		public string TaxpayerName;
 
 		[XmlArrayAttribute("SZXM")]
 		[XmlArrayItemAttribute("Row", IsNullable = false)]
-		public TypeSzxmRow[] TaxItemRows;
+		public TypeSzxmRow[] SZXM;
 
 		/// <summary>
 		/// Overwrites fileName as GB2312 XML, without namespace declarations.
@@ -535,15 +535,15 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// The file must exist and be writable, and its root must be DJ_SZXM.
 		/// </summary>
-		public static void DeSerial (string fileName, out TaxItemListRecord tempObject)
+		public static void DeSerial (string fileName, out DJ_SZXM tempObject)
 		{
 			System.IO.FileStream reader = null;
 			try
 			{
-				tempObject = new TaxItemListRecord();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(TaxItemListRecord));
+				tempObject = new DJ_SZXM();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DJ_SZXM));
 				reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject =(TaxItemListRecord)serializer.Deserialize(reader);
+				tempObject =(DJ_SZXM)serializer.Deserialize(reader);
 			}
 			finally
 			{
@@ -556,7 +556,7 @@ namespace Bravotix.Qyd.Data.Hd
 	public class TypeSzxmRow
 	{
 		[XmlElementAttribute("ZSXMDM")]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		[XmlElementAttribute("ZSXMDM_MC")]
 		public string TaxItemName;
 		[XmlElementAttribute("KMFLDM")]
@@ -564,11 +564,11 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("KMFLDM_MC")]
 		public string SubjectCategoryName;
 		[XmlElementAttribute("NSQXDM")]
-		public string TaxpayerTypeCode;
+		public string NSQXDM;
 		[XmlElementAttribute("NSQXDM_MC")]
 		public string TaxpayerTypeName;
 		[XmlElementAttribute("ZSFSDM")]
-		public string CollectionMethodCode;
+		public string ZSFSDM;
 		[XmlElementAttribute("ZSFSDM_MC")]
 		public string CollectionMethodName;
 		[XmlElementAttribute("SBQX")]
@@ -667,20 +667,20 @@ namespace Bravotix.Qyd.Data.Hd
 	/// 银行信息
 	/// </summary>
 	[XmlRootAttribute("DJ_YHXX")]
-	public class BankAccountRecord
+	public class DJ_YHXX
 	{
 		[XmlElementAttribute("NSRNM")]
 		public string TaxpayerName;
 		[XmlElementAttribute("YHHBDM")]
 		public string BankCode;
 		[XmlElementAttribute("YHHBDM_MC")]
-		public string BankName;
+		public string YHHBDM_MC;
 		[XmlElementAttribute("YHDM")]
 		public string BranchCode;
 		[XmlElementAttribute("YHDM_MC")]
-		public string BranchName;
+		public string YHDM_MC;
 		[XmlElementAttribute("YHZH")]
-		public string BankAccountNumber;
+		public string YHZH;
 		[XmlElementAttribute("BZDM")]
 		public string CurrencyCode;
 		[XmlElementAttribute("BZDM_MC")]
@@ -717,15 +717,15 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// The file must exist and be writable, and its root must be DJ_YHXX.
 		/// </summary>
-		public static void DeSerial (string fileName, out BankAccountRecord tempObject)
+		public static void DeSerial (string fileName, out DJ_YHXX tempObject)
 		{
 			System.IO.FileStream reader = null;
 			try
 			{
-				tempObject = new BankAccountRecord();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(BankAccountRecord));
+				tempObject = new DJ_YHXX();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DJ_YHXX));
 				reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject =(BankAccountRecord)serializer.Deserialize(reader);
+				tempObject =(DJ_YHXX)serializer.Deserialize(reader);
 			}
 			finally
 			{
@@ -860,14 +860,14 @@ namespace Bravotix.Qyd.Data.Hd
 	/// Namespace="" keeps the root outside any namespace, so no xmlns appears in the file.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute( "DJ_ZRRTZBL", Namespace = "", IsNullable=false )]
-	public class IndividualInvestmentRecord 
+	public class DJ_ZRRTZBL 
 	{
 		[XmlElementAttribute("NSRNM")]
 		public string TaxpayerName;
 
 		[XmlArrayAttribute("ZRRTZBL")]
 		[System.Xml.Serialization.XmlArrayItemAttribute ( "Row" , IsNullable = false) ]
-		public TypeZrrtzblRow[] InvestmentRows;
+		public TypeZrrtzblRow[] ZRRTZBL;
 
 		/// <summary>
 		/// Overwrites filename. A failure partway through leaves a partial file.
@@ -896,15 +896,15 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// The file must exist and be writable, and its root must be DJ_ZRRTZBL.
 		/// </summary>
-		public static void DeSerial(string filename , out IndividualInvestmentRecord dataobject )
+		public static void DeSerial(string filename , out DJ_ZRRTZBL dataobject )
 		{
 			System.IO.FileStream reader = null;
 			try 
 			{
-				dataobject = new IndividualInvestmentRecord();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(IndividualInvestmentRecord));
+				dataobject = new DJ_ZRRTZBL();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DJ_ZRRTZBL));
 				reader = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-				dataobject =(IndividualInvestmentRecord)serializer.Deserialize(reader);
+				dataobject =(DJ_ZRRTZBL)serializer.Deserialize(reader);
 			}
 			finally 
 			{
@@ -1000,7 +1000,7 @@ namespace Bravotix.Qyd.Data.Hd
 	}
 
 	[System.Xml.Serialization.XmlRootAttribute( "DM_DJ_ZSXMDZXM", Namespace = "", IsNullable=false )]
-	public class TaxItemAddressCodeTable
+	public class DM_DJ_ZSXMDZXM
 	{
 		[System.Xml.Serialization.XmlElementAttribute("Row")]
 		public TaxItemAddressCodeRow[] Row;
@@ -1030,16 +1030,16 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// The file must exist and be writable, and its root must be DM_DJ_ZSXMDZXM.
 		/// </summary>
-		public static void DeSerial(string filename , out TaxItemAddressCodeTable dataobject )
+		public static void DeSerial(string filename , out DM_DJ_ZSXMDZXM dataobject )
 		{
 			System.IO.FileStream reader = null;
 			dataobject = null;
 			try 
 			{
-				dataobject = new TaxItemAddressCodeTable();
-				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(TaxItemAddressCodeTable));
+				dataobject = new DM_DJ_ZSXMDZXM();
+				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DM_DJ_ZSXMDZXM));
 				reader = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-				dataobject =(TaxItemAddressCodeTable)serializer.Deserialize(reader);
+				dataobject =(DM_DJ_ZSXMDZXM)serializer.Deserialize(reader);
 			}
 			finally 
 			{
@@ -1052,11 +1052,11 @@ namespace Bravotix.Qyd.Data.Hd
 	public class TaxItemAddressCodeRow
 	{
 		[XmlElementAttribute("ZSXMDM")]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		[XmlElementAttribute("ZSXMDM_MC")]
 		public string TaxItemName;
 		[XmlElementAttribute("DZZSXMDM")]
-		public string MappedTaxItemCode;
+		public string DZZSXMDM;
 		[XmlElementAttribute("DZZSXMDM_MC")]
 		public string MappedTaxItemName;
 		[XmlElementAttribute("DZLXDM")]
@@ -1193,7 +1193,7 @@ namespace Bravotix.Qyd.Data.Hd
 	}
 
 	[System.Xml.Serialization.XmlRootAttribute( "DM_SB_YPXH", Namespace = "", IsNullable=false )]
-	public class InvoiceModelCodeTable
+	public class DM_SB_YPXH
 	{
 		[System.Xml.Serialization.XmlElementAttribute("Row")]
 		public TypeDmYpxh[] Row;
@@ -1222,15 +1222,15 @@ namespace Bravotix.Qyd.Data.Hd
         /// <summary>
         /// The file must exist and be writable, and its root must be DM_SB_YPXH.
         /// </summary>
-        public static void DeSerial(string fileName, out InvoiceModelCodeTable tempObject)
+        public static void DeSerial(string fileName, out DM_SB_YPXH tempObject)
         {
             System.IO.FileStream reader = null;
             try
             {
-                tempObject = new InvoiceModelCodeTable();
-                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(InvoiceModelCodeTable));
+                tempObject = new DM_SB_YPXH();
+                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DM_SB_YPXH));
                 reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-                tempObject = (InvoiceModelCodeTable)serializer.Deserialize(reader);
+                tempObject = (DM_SB_YPXH)serializer.Deserialize(reader);
             }
             finally
             {
@@ -1243,13 +1243,13 @@ namespace Bravotix.Qyd.Data.Hd
 	public class TypeDmYpxh
 	{
 		[XmlElementAttribute("YPXHDM")]
-		public string InvoiceModelCode;
+		public string YPXHDM;
 		[XmlElementAttribute("YPXHMC")]
-		public string InvoiceModelName;
+		public string YPXHMC;
 	}
 
 	[System.Xml.Serialization.XmlRootAttribute( "DM_SB_ZSPM", Namespace = "", IsNullable=false )]
-	public class TaxCategoryCodeTable
+	public class DM_SB_ZSPM
 	{
 		[System.Xml.Serialization.XmlElementAttribute("Row")]
 		public TaxCategoryCodeRow[] Row;
@@ -1279,15 +1279,15 @@ namespace Bravotix.Qyd.Data.Hd
         /// <summary>
         /// The file must exist and be writable, and its root must be DM_SB_ZSPM.
         /// </summary>
-        public static void DeSerial(string fileName, out TaxCategoryCodeTable tempObject)
+        public static void DeSerial(string fileName, out DM_SB_ZSPM tempObject)
         {
             System.IO.FileStream reader = null;
             try
             {
-                tempObject = new TaxCategoryCodeTable();
-                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(TaxCategoryCodeTable));
+                tempObject = new DM_SB_ZSPM();
+                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DM_SB_ZSPM));
                 reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-                tempObject = (TaxCategoryCodeTable)serializer.Deserialize(reader);
+                tempObject = (DM_SB_ZSPM)serializer.Deserialize(reader);
             }
             finally
             {

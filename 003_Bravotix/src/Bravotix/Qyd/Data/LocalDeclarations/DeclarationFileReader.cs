@@ -28,7 +28,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// Returns rows of item zsxmdm that apply to filing month sbny ("yyyyMM"). Returns null
 		/// when no file is found or it holds no rows, and an empty array when nothing matches.
 		/// </summary>
-		public HeaderDeclaration GetSzpmRows(string zsxmdm,string hdpath,string sbny)
+		public DJ_SZPM GetSzpmRows(string zsxmdm,string hdpath,string sbny)
 		{
 			{
 				string fileName="";
@@ -44,14 +44,14 @@ namespace Bravotix.Qyd.Data.Hd
 
 				if (!fileName.Equals(""))
 				{
-					HeaderDeclaration tobj;
-					HeaderDeclaration.DeSerial(fileName,out tobj);
-					if (tobj==null || tobj.RateRows==null)
+					DJ_SZPM tobj;
+					DJ_SZPM.DeSerial(fileName,out tobj);
+					if (tobj==null || tobj.SZPM==null)
 						return null;
 					ArrayList arrayList=new ArrayList();
-					foreach(TypeSzpmRow szpmRow in tobj.RateRows)
+					foreach(TypeSzpmRow szpmRow in tobj.SZPM)
 					{
-						if (!szpmRow.TaxItemCode.Equals(zsxmdm))
+						if (!szpmRow.ZSXMDM.Equals(zsxmdm))
 							continue;
 						// Keeps rows that started before the filing month and, unless the end
 						// month is empty, ended no earlier than the month before it. For sbny
@@ -61,16 +61,16 @@ namespace Bravotix.Qyd.Data.Hd
 							continue;
 						// sbny is only parsed here, so a malformed sbny throws only when a row has
 						// an end month.
-						if(!szpmRow.EndDeclarationMonth.Equals(""))
-							if (szpmRow.EndDeclarationMonth.CompareTo(DateTime.ParseExact(sbny,"yyyyMM",null).AddMonths(-1).ToString("yyyyMM"))<0)
+						if(!szpmRow.JSSBNY.Equals(""))
+							if (szpmRow.JSSBNY.CompareTo(DateTime.ParseExact(sbny,"yyyyMM",null).AddMonths(-1).ToString("yyyyMM"))<0)
 							continue;
 						arrayList.Add(szpmRow);
 					}
 					TypeSzpmRow[] dt=new TypeSzpmRow[arrayList.Count];
 					for(int i=0;i<arrayList.Count;i++)
 						dt[i]=(TypeSzpmRow)arrayList[i];
-					HeaderDeclaration result=new HeaderDeclaration();
-					result.RateRows=dt;
+					DJ_SZPM result=new DJ_SZPM();
+					result.SZPM=dt;
 					return result;
 				}
 			}
@@ -82,7 +82,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// empty bound is open. Only the first six characters of a bound are compared, so a bound
 		/// must be at least six long.
 		/// </summary>
-		public Bravotix.Qyd.Data.Hd07.Header07Declaration GetSzpmRowsByPeriod(string zsxmdm,string hdpath,DateTime ssqs,DateTime ssqz)
+		public Bravotix.Qyd.Data.Hd07.DJ_SZPM GetSzpmRowsByPeriod(string zsxmdm,string hdpath,DateTime ssqs,DateTime ssqz)
 		{
 			{
 				string fileName="";
@@ -97,29 +97,29 @@ namespace Bravotix.Qyd.Data.Hd
 
 				if (!fileName.Equals(""))
 				{
-					Bravotix.Qyd.Data.Hd07.Header07Declaration tobj;
-					Bravotix.Qyd.Data.Hd07.Header07Declaration.DeSerial(fileName,out tobj);
-					if (tobj==null || tobj.TaxItemRows==null)
+					Bravotix.Qyd.Data.Hd07.DJ_SZPM tobj;
+					Bravotix.Qyd.Data.Hd07.DJ_SZPM.DeSerial(fileName,out tobj);
+					if (tobj==null || tobj.SZPM==null)
 						return null;
 					ArrayList arrayList=new ArrayList();
-					foreach(Bravotix.Qyd.Data.Hd07.TaxItemRow szpmRow in tobj.TaxItemRows)
+					foreach(Bravotix.Qyd.Data.Hd07.DJ_SZPMRow szpmRow in tobj.SZPM)
 					{
-						if (!szpmRow.TaxItemCode.Equals(zsxmdm))
+						if (!szpmRow.ZSXMDM.Equals(zsxmdm))
 							continue;
 						// For ssqs in January 2008 and start "200802": "200801" sorts before
 						// "200802", so the row is dropped.
-						if (szpmRow.StartFilingMonth!=null && szpmRow.StartFilingMonth.Length>0 && string.Compare(ssqs.ToString("yyyyMM"),szpmRow.StartFilingMonth.Substring(0,6))<0)
+						if (szpmRow.KSSBNY!=null && szpmRow.KSSBNY.Length>0 && string.Compare(ssqs.ToString("yyyyMM"),szpmRow.KSSBNY.Substring(0,6))<0)
 							continue;
-						if(szpmRow.EndFilingMonth!=null && szpmRow.EndFilingMonth.Length>0)
-							if (string.Compare(ssqz.ToString("yyyyMM"),szpmRow.EndFilingMonth.Substring(0,6))>0)
+						if(szpmRow.JSSBNY!=null && szpmRow.JSSBNY.Length>0)
+							if (string.Compare(ssqz.ToString("yyyyMM"),szpmRow.JSSBNY.Substring(0,6))>0)
 							continue;
 						arrayList.Add(szpmRow);
 					}
-					Bravotix.Qyd.Data.Hd07.TaxItemRow[] dt=new Bravotix.Qyd.Data.Hd07.TaxItemRow[arrayList.Count];
+					Bravotix.Qyd.Data.Hd07.DJ_SZPMRow[] dt=new Bravotix.Qyd.Data.Hd07.DJ_SZPMRow[arrayList.Count];
 					for(int i=0;i<arrayList.Count;i++)
-						dt[i]=(Bravotix.Qyd.Data.Hd07.TaxItemRow)arrayList[i];
-					Bravotix.Qyd.Data.Hd07.Header07Declaration result=new Bravotix.Qyd.Data.Hd07.Header07Declaration();
-					result.TaxItemRows=dt;
+						dt[i]=(Bravotix.Qyd.Data.Hd07.DJ_SZPMRow)arrayList[i];
+					Bravotix.Qyd.Data.Hd07.DJ_SZPM result=new Bravotix.Qyd.Data.Hd07.DJ_SZPM();
+					result.SZPM=dt;
 					return result;
 				}
 			}
@@ -129,7 +129,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// Same month filter as GetSzpmRows, applied to the filing-month fields of TaxItemRow.
 		/// </summary>
-		public Bravotix.Qyd.Data.Hd07.Header07Declaration GetSzpmRowsByMonth(string zsxmdm,string hdpath,string sbny)
+		public Bravotix.Qyd.Data.Hd07.DJ_SZPM GetSzpmRowsByMonth(string zsxmdm,string hdpath,string sbny)
 		{
 			{
 				string fileName="";
@@ -144,29 +144,29 @@ namespace Bravotix.Qyd.Data.Hd
 
 				if (!fileName.Equals(""))
 				{
-					Bravotix.Qyd.Data.Hd07.Header07Declaration tobj;
-					Bravotix.Qyd.Data.Hd07.Header07Declaration.DeSerial(fileName,out tobj);
-					if (tobj==null || tobj.TaxItemRows==null)
+					Bravotix.Qyd.Data.Hd07.DJ_SZPM tobj;
+					Bravotix.Qyd.Data.Hd07.DJ_SZPM.DeSerial(fileName,out tobj);
+					if (tobj==null || tobj.SZPM==null)
 						return null;
 					ArrayList arrayList=new ArrayList();
-					foreach(Bravotix.Qyd.Data.Hd07.TaxItemRow szpmRow in tobj.TaxItemRows)
+					foreach(Bravotix.Qyd.Data.Hd07.DJ_SZPMRow szpmRow in tobj.SZPM)
 					{
-						if (!szpmRow.TaxItemCode.Equals(zsxmdm))
+						if (!szpmRow.ZSXMDM.Equals(zsxmdm))
 							continue;
 						// Here StartFilingMonth and EndFilingMonth must be non-null; an empty end
 						// month is open-ended.
-						if (szpmRow.StartFilingMonth.CompareTo(sbny)>=0)
+						if (szpmRow.KSSBNY.CompareTo(sbny)>=0)
 							continue;
-						if(!szpmRow.EndFilingMonth.Equals(""))
-							if (szpmRow.EndFilingMonth.CompareTo(DateTime.ParseExact(sbny,"yyyyMM",null).AddMonths(-1).ToString("yyyyMM"))<0)
+						if(!szpmRow.JSSBNY.Equals(""))
+							if (szpmRow.JSSBNY.CompareTo(DateTime.ParseExact(sbny,"yyyyMM",null).AddMonths(-1).ToString("yyyyMM"))<0)
 							continue;
 						arrayList.Add(szpmRow);
 					}
-					Bravotix.Qyd.Data.Hd07.TaxItemRow[] dt=new Bravotix.Qyd.Data.Hd07.TaxItemRow[arrayList.Count];
+					Bravotix.Qyd.Data.Hd07.DJ_SZPMRow[] dt=new Bravotix.Qyd.Data.Hd07.DJ_SZPMRow[arrayList.Count];
 					for(int i=0;i<arrayList.Count;i++)
-						dt[i]=(Bravotix.Qyd.Data.Hd07.TaxItemRow)arrayList[i];
-					Bravotix.Qyd.Data.Hd07.Header07Declaration result=new Bravotix.Qyd.Data.Hd07.Header07Declaration();
-					result.TaxItemRows=dt;
+						dt[i]=(Bravotix.Qyd.Data.Hd07.DJ_SZPMRow)arrayList[i];
+					Bravotix.Qyd.Data.Hd07.DJ_SZPM result=new Bravotix.Qyd.Data.Hd07.DJ_SZPM();
+					result.SZPM=dt;
 					return result;
 				}
 			}
@@ -177,7 +177,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// Filters by item code only, with no period check.
 		/// </summary>
-		public TaxItemListRecord GetSzxm(string zsxmdm,string hdpath)
+		public DJ_SZXM GetSzxm(string zsxmdm,string hdpath)
 		{
 			{
 				string fileName="";
@@ -192,20 +192,20 @@ namespace Bravotix.Qyd.Data.Hd
 				
 				if (!fileName.Equals(""))
 				{
-					TaxItemListRecord tobj;
-					TaxItemListRecord.DeSerial(fileName,out tobj);
+					DJ_SZXM tobj;
+					DJ_SZXM.DeSerial(fileName,out tobj);
 					
-					if (tobj==null || tobj.TaxItemRows==null)
+					if (tobj==null || tobj.SZPM==null)
 						return null;
-					ArrayList arrayList=new ArrayList(tobj.TaxItemRows.Length);
-					foreach(TypeSzxmRow szxmRow in tobj.TaxItemRows)
-						if (szxmRow.TaxItemCode.Equals(zsxmdm))
+					ArrayList arrayList=new ArrayList(tobj.SZPM.Length);
+					foreach(TypeSzxmRow szxmRow in tobj.SZPM)
+						if (szxmRow.ZSXMDM.Equals(zsxmdm))
 							arrayList.Add(szxmRow);
 					TypeSzxmRow[] dt=new TypeSzxmRow[arrayList.Count];
 					for(int i=0;i<arrayList.Count;i++)
 						dt[i]=(TypeSzxmRow)arrayList[i];
-					TaxItemListRecord result=new TaxItemListRecord();
-					result.TaxItemRows=dt;
+					DJ_SZXM result=new DJ_SZXM();
+					result.SZPM=dt;
 					return result;
 				}
 			}
@@ -230,8 +230,8 @@ namespace Bravotix.Qyd.Data.Hd
 				
 			if (!fileName.Equals(""))
 			{
-				TaxCategoryCodeTable tobj;
-				TaxCategoryCodeTable.DeSerial(fileName,out tobj);
+				DM_SB_ZSPM tobj;
+				DM_SB_ZSPM.DeSerial(fileName,out tobj);
 					
 				if (tobj!=null && tobj.Row!=null)
 					return tobj.Row;

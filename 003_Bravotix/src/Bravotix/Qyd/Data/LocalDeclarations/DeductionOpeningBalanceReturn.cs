@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// Holds a single Row element, not a list.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_DDKQC")]
-	public class DeductionOpeningBalanceReturn {
+	public class SB_DDKQC {
 		public string NSRNM;
 		public string SSQ;
 		public TypeDdkqcRow Row;

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// names as ReconciliationReturn.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_DKJHJG")]
-	public class DeductionPlanResultReturn {
+	public class SB_DKJHJG {
 		public string NSRNM;
 		public string SSQ;
 		public TypeDkjhjgRow ZZS;

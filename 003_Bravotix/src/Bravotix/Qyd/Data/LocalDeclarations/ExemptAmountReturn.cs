@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("SB_ZJYJE")]
-	public class ExemptAmountReturn {
+	public class SB_ZJYJE {
 		public string NSRNM;
 		
 		public string SSQZ;
@@ -18,6 +18,6 @@ namespace Bravotix.Qyd.Data.Hd
 	/// </summary>
 	public class NewDataSet {
 		[System.Xml.Serialization.XmlElement("SB_ZJYJE")]
-		public ExemptAmountReturn[] Items;
+		public SB_ZJYJE[] Items;
 	}
 }

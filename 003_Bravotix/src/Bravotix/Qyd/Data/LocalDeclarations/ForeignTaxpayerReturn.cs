@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("SB_FDQZYBNSR")]
-	public class ForeignTaxpayerReturn {
+	public class SB_FDQZYBNSR {
 		public string NSRNM;
 		
 		public string SSQ;
@@ -19,14 +19,14 @@ namespace Bravotix.Qyd.Data.Hd
 		/// Load-only. If the file is missing or malformed, the exception propagates and the stream
 		/// is still closed.
 		/// </summary>
-		public static void DeSerial(string fileName,out ForeignTaxpayerReturn tempObject)
+		public static void DeSerial(string fileName,out SB_FDQZYBNSR tempObject)
 		{
 			System.IO.FileStream fs=null;
 			try
 			{
-				XmlSerializer ser = new XmlSerializer(typeof(ForeignTaxpayerReturn));
+				XmlSerializer ser = new XmlSerializer(typeof(SB_FDQZYBNSR));
 				fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject = (ForeignTaxpayerReturn)ser.Deserialize(fs);
+				tempObject = (SB_FDQZYBNSR)ser.Deserialize(fs);
 			}
 			finally
 			{

@@ -6,7 +6,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// Flat record with no nested rows; every value is a string element.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_QCSJ",Namespace="",IsNullable=false)]
-	public class OpeningTaxDataReturn {
+	public class SB_QCSJ {
 		public string NSRNM;
 		
 		public string SSQ;

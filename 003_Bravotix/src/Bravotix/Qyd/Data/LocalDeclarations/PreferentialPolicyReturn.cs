@@ -6,7 +6,7 @@ using System.Text;
 namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("WS_YHJHPJ")]
-	public class PreferentialPolicyReturn {
+	public class WS_YHJHPJ {
 		public string NSRNM;
 		[System.Xml.Serialization.XmlArrayItemAttribute("Row", IsNullable=false)]
 		public PreferentialRow[] YHJHPJ;
@@ -32,15 +32,15 @@ namespace Bravotix.Qyd.Data.Hd
 			}
 		}
 
-		public static void DeSerial(string filename,out PreferentialPolicyReturn dataobject)
+		public static void DeSerial(string filename,out WS_YHJHPJ dataobject)
 		{
 			System.IO.FileStream fs=null;
 			try
 			{
-				dataobject = new PreferentialPolicyReturn();
-				XmlSerializer ser = new XmlSerializer(typeof(PreferentialPolicyReturn));
+				dataobject = new WS_YHJHPJ();
+				XmlSerializer ser = new XmlSerializer(typeof(WS_YHJHPJ));
 				fs = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-				dataobject =  (PreferentialPolicyReturn)ser.Deserialize(fs);
+				dataobject =  (WS_YHJHPJ)ser.Deserialize(fs);
 			}
 			finally
 			{

@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// children.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_BDYCJG")]
-	public class ReconciliationReturn {
+	public class SB_BDYCJG {
 		public string NSRNM;
 		
 		public string SSQ;

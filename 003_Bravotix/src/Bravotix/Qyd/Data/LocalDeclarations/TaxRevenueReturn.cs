@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// is a Row element.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_LSZS")]
-	public class TaxRevenueReturn {
+	public class SB_LSZS {
 		public string NSRNM;
 		
 		[System.Xml.Serialization.XmlArrayItemAttribute("Row", IsNullable=false)]
@@ -32,17 +32,17 @@ namespace Bravotix.Qyd.Data.Hd
 			}
 		}
 
-		public static void DeSerial(string fileName,out TaxRevenueReturn tempObject)
+		public static void DeSerial(string fileName,out SB_LSZS tempObject)
 		{
 			System.IO.FileStream fs=null;
 			try
 			{
 				// This placeholder is replaced on success. On failure the exception propagates
 				// after the stream is closed.
-				tempObject=new TaxRevenueReturn();
-				XmlSerializer ser = new XmlSerializer(typeof(TaxRevenueReturn));
+				tempObject=new SB_LSZS();
+				XmlSerializer ser = new XmlSerializer(typeof(SB_LSZS));
 				fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject = (TaxRevenueReturn)ser.Deserialize(fs);
+				tempObject = (SB_LSZS)ser.Deserialize(fs);
 			}
 			finally
 			{

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// under different parents.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_ZZSSB")]
-	public class VatReturn2 {
+	public class SB_ZZSSB {
 		public string NSRNM;
 		
 		public string SSQS;

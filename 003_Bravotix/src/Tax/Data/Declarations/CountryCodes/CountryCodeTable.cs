@@ -130,9 +130,9 @@ namespace Bravotix.Qyd.Data.Hd07
 	}
 	
 	[System.Xml.Serialization.XmlRootAttribute("DM_SB_WZDQBZ", Namespace="", IsNullable=false)]
-	public class RegionFlagCodes {
+	public class DM_SB_WZDQBZ {
 		[System.Xml.Serialization.XmlElementAttribute("Row")]
-		public RegionFlagCodeRow[] Items;
+		public DM_SB_WZDQBZRow[] Items;
 
 		/// <summary>
 		/// Same write pattern as CountryCodeTable.Serial.
@@ -156,29 +156,29 @@ namespace Bravotix.Qyd.Data.Hd07
 					textWriter.Close();
 			}
 		}
-		public static void DeSerial(string fileName, out RegionFlagCodes tempObject)
+		public static void DeSerial(string fileName, out DM_SB_WZDQBZ tempObject)
 		{			
-			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(RegionFlagCodes)) as RegionFlagCodes;
+			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DM_SB_WZDQBZ)) as DM_SB_WZDQBZ;
 		}
 	}
 
-	public class RegionFlagCodeRow {
+	public class DM_SB_WZDQBZRow {
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSXMDM")]
 		public string TaxItemCode;
 		
 		[System.Xml.Serialization.XmlElementAttribute("ZSPMDM")]
-		public string TaxSubItemCode;
+		public string ZSPMDM;
 		
 		[System.Xml.Serialization.XmlElementAttribute("DQBZ")]
-		public string RegionFlag;
+		public string DQBZ;
 	}
 
 	[System.Xml.Serialization.XmlRootAttribute("DM_SB_ZSPM", Namespace="", IsNullable=false)]
-	public class TaxItemCodes 
+	public class DM_SB_ZSPM 
 	{
 		[System.Xml.Serialization.XmlElementAttribute("Row")]
-		public TaxItemCodeRow[] Items;
+		public DM_SB_ZSPMRow[] Items;
 
 		/// <summary>
 		/// Same write pattern as CountryCodeTable.Serial.
@@ -202,9 +202,9 @@ namespace Bravotix.Qyd.Data.Hd07
 					textWriter.Close();
 			}
 		}
-		public static void DeSerial(string fileName, out TaxItemCodes tempObject)
+		public static void DeSerial(string fileName, out DM_SB_ZSPM tempObject)
 		{			
-			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(TaxItemCodes)) as TaxItemCodes;
+			tempObject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(DM_SB_ZSPM)) as DM_SB_ZSPM;
 		}
 	}
 }

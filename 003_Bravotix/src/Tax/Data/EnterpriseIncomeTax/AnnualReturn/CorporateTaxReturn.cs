@@ -9,16 +9,16 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
     /// that order.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("QysdsydnssbB", Namespace = "", IsNullable = false)]
-    public class CorporateTaxReturn
+    public class QysdsydnssbB
     {
 
         /// <summary>
         /// Head, Body and CASign carry no attribute, so the field names themselves are the element
         /// names. Renaming any of them changes the XML.
         /// </summary>
-        public CorporateTaxReturnHead Head;
+        public QysdsydnssbBHead Head;
 
-        public CorporateTaxReturnBody Body;
+        public QysdsydnssbBBody Body;
 
         /// <summary>
         /// When this is left null, no CASign element is written.
@@ -29,44 +29,44 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
     /// <summary>
     /// Uses the same element names, in the same order, as the consumption tax return head.
     /// </summary>
-    public class CorporateTaxReturnHead
+    public class QysdsydnssbBHead
     {
 
         [System.Xml.Serialization.XmlElementAttribute("NSRSBH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerId;
+        public string NSRSBH;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnFormCode;
+        public string SBBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnFormName;
+        public string SBBMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBLX", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnFormType;
+        public string SBBLX;
 
         [System.Xml.Serialization.XmlElementAttribute("SBNY", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReportingMonth;
+        public string SBNY;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQS", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodStart;
+        public string SSQS;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodEnd;
+        public string SSQZ;
 
         [System.Xml.Serialization.XmlElementAttribute("SBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FilingDate;
+        public string SBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSXMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxItemCode;
+        public string ZSXMDM;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSXMMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxItemName;
+        public string ZSXMMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxAmount;
+        public string SE;
     }
 
     /// <summary>
@@ -78,7 +78,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
     {
 
         [XmlElement("ZSPMDM")]
-        public string TaxItemCode;
+        public string ZSPMDM;
 
         [XmlElement("ZSPMMC")]
         public string TaxItemName;
@@ -90,7 +90,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
         public string NonTaxableRevenue;
 
         [XmlElement("MSSR")]
-        public string ExemptRevenue;
+        public string MSSR;
 
         /// <summary>
         /// Output follows declaration order, so this element always sits between MSSR and SRYSSDL.
@@ -169,28 +169,28 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
     {
 
         [System.Xml.Serialization.XmlElementAttribute("NSRNM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRNM;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRSBH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerId;
+        public string NSRSBH;
 
         [System.Xml.Serialization.XmlElementAttribute("SWGLM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxAuthorityCode;
+        public string SWGLM;
 
         [System.Xml.Serialization.XmlElementAttribute("JJLX", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string EconomicType;
+        public string JJLX;
 
         [System.Xml.Serialization.XmlElementAttribute("ZCLX", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string RegistrationType;
+        public string ZCLX;
 
         [System.Xml.Serialization.XmlElementAttribute("DZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Address;
+        public string DZ;
 
         [System.Xml.Serialization.XmlElementAttribute("KHYH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string BankName;
+        public string KHYH;
 
         [System.Xml.Serialization.XmlElementAttribute("KHZH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string BankAccount;
+        public string KHZH;
 
         [System.Xml.Serialization.XmlElementAttribute("DH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string PhoneNumber;
@@ -208,7 +208,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
         public string AgentReporter;
 
         [System.Xml.Serialization.XmlElementAttribute("CWFZR", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ChiefAccountant;
+        public string CWFZR;
     }
 
     /// <summary>
@@ -252,7 +252,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
         public TaxDetailRow[] DataRows;
     }
 
-    public class CorporateTaxReturnBody
+    public class QysdsydnssbBBody
     {
 
         public QysdsydnssbBBodyDataHead DataHead;
@@ -273,9 +273,9 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
         /// may be present, and a null sheet is not written.
         /// </summary>
         [XmlElement("Xxwlxxb")]
-        public SmallProfitSheetA SheetA;
+        public SmallProfitSheetA Xxwlxxb;
         [XmlElement("XxwlxxbNew")]
-        public SmallProfitSheetB SheetB;
+        public SmallProfitSheetB XxwlxxbNew;
 
         [XmlElement("JMWSH")]
         public Bravotix.Qyd.Data.Zenmetor07.SB056.ExemptionNoticeNo ExemptionForm;

@@ -312,7 +312,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB611
     }
 
     [XmlType(Namespace = "")]
-    public class BalanceSheet
+    public class KjbbBodyZCFZB
     {
         [XmlElement("ZcfzbHead")]
         public BalanceSheetHeader ZcfzbHead;
@@ -324,7 +324,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB611
     public class ReportBody
     {
         [XmlElement("ZCFZB")]
-        public BalanceSheet ZCFZB;
+        public KjbbBodyZCFZB ZCFZB;
         /// <summary>
         /// The field is LRB, but the element is SYB.
         /// </summary>

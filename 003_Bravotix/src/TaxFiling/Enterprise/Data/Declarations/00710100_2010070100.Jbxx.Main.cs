@@ -3,7 +3,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07 {
     using System.Xml;
 
     [XmlRootAttribute("FB152")]
-    public class SupplementaryTaxForm
+    public class FB152
     {
         public ZenmetorHead Head;
         /// <summary>
@@ -19,22 +19,22 @@ namespace Bravotix.Qyd.Data.Zenmetor07 {
     public class FB152Row
     {
         [XmlElement("MXXH")]
-        public string DetailSequence;
+        public string MXXH;
         [XmlElement("ZSXM")]
-        public string TaxItem;
+        public string ZSXM;
         [XmlElement("ZSPM")]
-        public string TaxCategory;
+        public string ZSPM;
         [XmlElement("JSFS")]
-        public string CalculationMethod;
+        public string JSFS;
         [XmlElement("JYZSXM")]
-        public string ReducedTaxItem;
+        public string JYZSXM;
         [XmlElement("NSQX")]
-        public string TaxPeriod;
+        public string NSQX;
         [XmlElement("SL")]
-        public string Rate;
+        public string SL;
         [XmlElement("XFBZ")]
-        public string ConsumptionFlag;
+        public string XFBZ;
         [XmlElement("ZZSNSRLX")]
-        public string VatTaxpayerType;
+        public string ZZSNSRLX;
     }
 }

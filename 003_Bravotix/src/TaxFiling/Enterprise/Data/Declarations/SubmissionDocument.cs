@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07
     /// The root is ZDSYSB in no namespace. Head, Body or CASign are omitted when null.
     /// </summary>
     [XmlRootAttribute("ZDSYSB", Namespace = "", IsNullable = false)]
-    public class SubmissionDocument
+    public class ZDSYSB
     {
         public ZDSYSBHead Head;	// Class
         public ZDSYSBBody Body;	// Class

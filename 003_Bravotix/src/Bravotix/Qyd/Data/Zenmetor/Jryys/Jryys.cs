@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Jryys {
     /// 金融保险业增值税预缴纳税申报表类
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("Jryys")]
-    public class FinancialServicesVatReturnDocument {
+    public class Jryys {
 
         /// <summary>
         /// 报表头
@@ -54,11 +54,11 @@ namespace Bravotix.Qyd.Data.Zenmetor.Jryys {
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("SSQS")]
-        public string TaxPeriodStart;
+        public string SSQS;
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("SSQZ")]
-        public string TaxPeriodEnd;
+        public string SSQZ;
 
         /// <remarks/>
         public string SBRQ;

@@ -1214,11 +1214,11 @@ namespace Bravotix.Qyd.Data.Zenmetor.Kjbb {
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("ZcfzbHead")]
-        public TypeZcfzbHead BalanceSheetHeader;
+        public TypeZcfzbHead ZcfzbHead;
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("ZcfzbRow")]
-        public TypeZcfzbData BalanceSheetRow;
+        public TypeZcfzbData ZcfzbRow;
     }
     #endregion
 

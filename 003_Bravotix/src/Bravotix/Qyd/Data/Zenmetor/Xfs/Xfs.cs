@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Xfs
     /// Xfsbb的根类
     /// </summary>
     [XmlRoot("Xfs")]
-    public class ConsumptionTaxReturn
+    public class Xfs
     {
         /// <summary>
         /// The root element is Xfs, set by XmlRoot, so the class name never appears in the XML. The

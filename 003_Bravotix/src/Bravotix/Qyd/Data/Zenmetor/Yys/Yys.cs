@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
     /// Yys的根类
     /// </summary>
     [XmlRoot("Yys")]
-    public class BusinessTaxReturn
+    public class Yys
     {
         /// <summary>
         /// The root element is Yys. FJ sits between Head and Body in the output because of this

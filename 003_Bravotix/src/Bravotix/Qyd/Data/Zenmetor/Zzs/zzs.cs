@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Zzs
     /// </summary>
     #region 增值税一般纳税人纳税申报表主体内容
     [XmlRoot("ZZS")]
-    public class ValueAddedTaxReturn
+    public class ZZS
     {
         /// <summary>
         /// The root element is ZZS, set by XmlRoot. Children appear in the order Head, FJ, QDMX,

@@ -118,46 +118,46 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
         public string DetailNo;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsCode;
+        public string ZSPMDM;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsName;
+        public string ZSPMMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SCSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ProducedQuantity;
+        public string SCSL;
 
         [System.Xml.Serialization.XmlElementAttribute("XSSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string SoldQuantity;
+        public string XSSL;
 
         [System.Xml.Serialization.XmlElementAttribute("WTJGZJXSSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ConsignedQuantity;
+        public string WTJGZJXSSL;
 
         [System.Xml.Serialization.XmlElementAttribute("WTJGZJXSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ConsignedAmount;
+        public string WTJGZJXSE;
 
         [System.Xml.Serialization.XmlElementAttribute("CKMSXSSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ExportQuantity;
+        public string CKMSXSSL;
 
         [System.Xml.Serialization.XmlElementAttribute("CKMSXSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ExportAmount;
+        public string CKMSXSE;
     }
 
     public class XfsJiuSBBodyDataFB068DataHead
     {
         [System.Xml.Serialization.XmlElementAttribute("FBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQS", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodStart;
+        public string SKSSQS;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodEnd;
+        public string SKSSQZ;
 
         [System.Xml.Serialization.XmlElementAttribute("TBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PreparedDate;
+        public string TBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     /// <summary>
@@ -181,19 +181,19 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     public class XfsJiuSBBodyDataFB601DataRowsFB601Row
     {
         [System.Xml.Serialization.XmlElementAttribute("MXXH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string DetailNo;
+        public string MXXH;
 
         [System.Xml.Serialization.XmlElementAttribute("FPHM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string InvoiceNumber;
+        public string FPHM;
 
         [System.Xml.Serialization.XmlElementAttribute("KPRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string IssueDate;
+        public string KPRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("SL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxRate;
+        public string SL;
 
         [System.Xml.Serialization.XmlElementAttribute("DJ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string UnitPrice;
+        public string DJ;
 
         /// <summary>
         /// Without a name, the element is called DESL after the field, so renaming the field
@@ -203,7 +203,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
         public string DESL;
 
         [System.Xml.Serialization.XmlElementAttribute("LB", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Category;
+        public string LB;
     }
 
     public class XfsJiuSBBodyDataFB601DataHead
@@ -250,19 +250,19 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
         public string TaxGoodsName;
 
         [System.Xml.Serialization.XmlElementAttribute("QCKCWGSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string OpeningStockQuantity;
+        public string QCKCWGSL;
 
         [System.Xml.Serialization.XmlElementAttribute("DQGJSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PurchasedQuantity;
+        public string DQGJSL;
 
         [System.Xml.Serialization.XmlElementAttribute("QMKCWGSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ClosingStockQuantity;
+        public string QMKCWGSL;
 
         [System.Xml.Serialization.XmlElementAttribute("SL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string TaxRate;
 
         [System.Xml.Serialization.XmlElementAttribute("DQZYDJWGYNSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string CurrentTaxPayable;
+        public string DQZYDJWGYNSE;
     }
 
     public class XfsJiuSBBodyDataFB600DataHead

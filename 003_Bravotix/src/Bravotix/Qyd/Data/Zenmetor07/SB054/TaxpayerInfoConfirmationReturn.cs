@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB054
     /// The root must be NSRXXQRBHBCSJ with no namespace for a file to load into this class.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("NSRXXQRBHBCSJ", Namespace="", IsNullable=false)]
-    public class TaxpayerInfoConfirmationReturn {
+    public class NSRXXQRBHBCSJ {
         
         public Head Head;
         

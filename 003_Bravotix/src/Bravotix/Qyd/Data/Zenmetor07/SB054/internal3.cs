@@ -8,44 +8,44 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB054
     public class Head
     {
         [System.Xml.Serialization.XmlElementAttribute("NSRSBH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerId;
+        public string NSRSBH;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnCode;
+        public string SBBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnName;
+        public string SBBMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBLX", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnType;
+        public string SBBLX;
 
         [System.Xml.Serialization.XmlElementAttribute("SBNY", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnPeriod;
+        public string SBNY;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQS", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PeriodStart;
+        public string SSQS;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PeriodEnd;
+        public string SSQZ;
 
         [System.Xml.Serialization.XmlElementAttribute("SBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FilingDate;
+        public string SBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSXMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxItemCode;
+        public string ZSXMDM;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSXMMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxItemName;
+        public string ZSXMMC;
 
         /// <summary>
         /// Amounts travel as strings, so no number formatting or rounding happens here; whatever
         /// text the caller puts in is written out verbatim.
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("SE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxAmount;
+        public string SE;
     }
 
     /// <summary>

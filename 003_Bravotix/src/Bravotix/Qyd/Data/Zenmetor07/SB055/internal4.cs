@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB055
     /// as an xsi:nil element.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("Yhs", Namespace = "", IsNullable = false)]
-    public class BankAccountReturn
+    public class Yhs
     {
         /// <summary>
         /// Head, Body and CASign are written in this order, since XmlSerializer follows declaration

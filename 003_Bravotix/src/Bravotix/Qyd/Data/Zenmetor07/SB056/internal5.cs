@@ -7,16 +7,16 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB056
     /// in declaration order, which fixes the section order in the document.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("QysdsydnssbA", Namespace = "", IsNullable = false)]
-    public class EnterpriseIncomeTaxReturn
+    public class QysdsydnssbA
     {
-        public EnterpriseIncomeTaxHead Head;
+        public QysdsydnssbAHead Head;
 
         public QysdsydnssbABody Body;
 
         public CASign CASign;
     }
 
-    public class EnterpriseIncomeTaxHead
+    public class QysdsydnssbAHead
     {
         [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string NSRSBH;
@@ -448,7 +448,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB056
         /// wrapping element, unlike the array-wrapped schedules.
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("GDZCJSZJ")]
-        public FixedAssetDepreciation[] FixedAssetItems;
+        public FixedAssetDepreciation[] GDZCJSZJ;
 
         /// <summary>
         /// The C# name differs from the "DataFB1" element name; only the attribute string affects
@@ -503,7 +503,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB056
         public string RegionType;
 
         [System.Xml.Serialization.XmlElementAttribute("QYXB")]
-        public string EnterpriseScale;
+        public string QYXB;
 
         [System.Xml.Serialization.XmlElementAttribute("FHXXWL")]
         public string ComplianceRelatedParty;

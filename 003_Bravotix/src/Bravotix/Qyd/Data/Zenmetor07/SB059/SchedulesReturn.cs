@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
     /// Root element XfsYanSB of the tobacco consumption tax return, written with no namespace.
     /// </summary>
     [XmlRoot("XfsYanSB", Namespace = "", IsNullable = false)]
-    public class SchedulesReturn
+    public class XfsYanSB
     {
         [XmlElement("Head",Form=XmlSchemaForm.Unqualified)]
         public XfsYanSBHead Head;
@@ -67,9 +67,9 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
         /// throwing when the loaded object is not a SchedulesReturn, so callers must check for
         /// null.
         /// </summary>
-        public static void DeSerial(string fileName, out SchedulesReturn dataobject)
+        public static void DeSerial(string fileName, out XfsYanSB dataobject)
         {
-            dataobject = StaticLib.DeSerialize(fileName, typeof(SchedulesReturn)) as SchedulesReturn;
+            dataobject = StaticLib.DeSerialize(fileName, typeof(XfsYanSB)) as XfsYanSB;
         }
 
 
@@ -105,7 +105,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
         public string TaxPeriodEnd;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "SBRQ")]
-        public string FilingDate;
+        public string SBRQ;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "ZSXMDM")]
         public string TaxItemCode;
@@ -184,45 +184,45 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
     public class XfsYanSBBodyDataJYBDataRowsJYBRow
     {
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "MXXH")]
-        public string DetailSerial;
+        public string MXXH;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "ZYPH")]
-        public string ProductNumber;
+        public string ZYPH;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "BZGG")]
-        public string Specification;
+        public string BZGG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "CL")]
-        public string Model;
+        public string CL;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XL")]
-        public string Series;
+        public string XL;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "JSJG")]
-        public string UnitPrice;
+        public string JSJG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XSE")]
-        public string SalesAmount;
+        public string XSE;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "BZ")]
-        public string Remark;
+        public string BZ;
     }
     public class XfsYanSBBodyDataJYBDataHead
     {
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "FBDM")]
-        public string FormCode;
+        public string FBDM;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "SKSSQS")]
-        public string TaxPeriodStart;
+        public string SKSSQS;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "SKSSQZ")]
-        public string TaxPeriodEnd;
+        public string SKSSQZ;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "TBRQ")]
-        public string FillDate;
+        public string TBRQ;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "NSRMC")]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     public class ProductSales
@@ -243,45 +243,45 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
     public class XfsYanSBBodyDataJGBDataRowsJGBRow
     {
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "MXXH")]
-        public string DetailSerial;
+        public string MXXH;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "ZYPH")]
-        public string ProductNumber;
+        public string ZYPH;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "BZGG")]
-        public string Specification;
+        public string BZGG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "CL")]
-        public string Model;
+        public string CL;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XL")]
-        public string Series;
+        public string XL;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "JSJG")]
-        public string UnitPrice;
+        public string JSJG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XSE")]
-        public string PurchaseAmount;
+        public string XSE;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "BZ")]
-        public string Remark;
+        public string BZ;
     }
     public class XfsYanSBBodyDataJGBDataHead
     {
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "FBDM")]
-        public string FormCode;
+        public string FBDM;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "SKSSQS")]
-        public string TaxPeriodStart;
+        public string SKSSQS;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "SKSSQZ")]
-        public string TaxPeriodEnd;
+        public string SKSSQZ;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "TBRQ")]
-        public string FillDate;
+        public string TBRQ;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "NSRMC")]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     public class ProductPurchase
@@ -331,19 +331,19 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
     public class XfsYanSBBodyDataNDSXMXDataHead
     {
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "FBDM")]
-        public string FormCode;
+        public string FBDM;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "SKSSQS")]
-        public string TaxPeriodStart;
+        public string SKSSQS;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "SKSSQZ")]
-        public string TaxPeriodEnd;
+        public string SKSSQZ;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "TBRQ")]
-        public string FillDate;
+        public string TBRQ;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "NSRMC")]
-        public string TaxpayerName;
+        public string NSRMC;
 
     }
 

@@ -5,7 +5,7 @@ using Bravotix.Qyd.Data.Zenmetor07;
 namespace Bravotix.Qyd.Data.Zenmetor07.SB064
 {
 	[XmlRoot("Dkdj")]
-	public class DeclarationForm
+	public class Dkdj
 	{
 		public TypeHead Head;
 		public TypeBody Body;

@@ -24,28 +24,28 @@ namespace Bravotix.Qyd.Data.Zenmetor07.TaxpayerInfoConfirmation
         /// the KjbbHead classes, so both head types produce the same element names.
         /// </summary>
         [XmlElement("NSRSBH", Form = XmlSchemaForm.Unqualified)]
-        public string TaxpayerId;
+        public string NSRSBH;
         [XmlElement("NSRMC", Form = XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
         [XmlElement("SBBDM", Form = XmlSchemaForm.Unqualified)]
-        public string ReturnFormCode;
+        public string SBBDM;
         [XmlElement("SBBMC", Form = XmlSchemaForm.Unqualified)]
-        public string ReturnFormName;
+        public string SBBMC;
         [XmlElement("SBBLX", Form = XmlSchemaForm.Unqualified)]
-        public string ReturnFormType;
+        public string SBBLX;
         [XmlElement("SBNY", Form = XmlSchemaForm.Unqualified)]
-        public string ReturnPeriod;
+        public string SBNY;
         [XmlElement("SSQS", Form = XmlSchemaForm.Unqualified)]
-        public string PeriodStart;
+        public string SSQS;
         [XmlElement("SSQZ", Form = XmlSchemaForm.Unqualified)]
-        public string PeriodEnd;
+        public string SSQZ;
         [XmlElement("SBRQ", Form = XmlSchemaForm.Unqualified)]
-        public string FilingDate;
+        public string SBRQ;
         [XmlElement("ZSXMDM", Form = XmlSchemaForm.Unqualified)]
-        public string TaxItemCode;
+        public string ZSXMDM;
         [XmlElement("ZSXMMC", Form = XmlSchemaForm.Unqualified)]
-        public string TaxItemName;
+        public string ZSXMMC;
         [XmlElement("SE", Form = XmlSchemaForm.Unqualified)]
-        public string TaxAmount;
+        public string SE;
     }
 }

@@ -14,7 +14,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
     /// declarations, and give null on a type mismatch.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("XfsCPYSB", Namespace = "", IsNullable = false)]
-    public class CpyReturn
+    public class XfsCPYSB
     {
 
         [System.Xml.Serialization.XmlElementAttribute("Head", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -42,9 +42,9 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
             }
         }
 
-        public static void DeSerial(string fileName, out CpyReturn dataobject)
+        public static void DeSerial(string fileName, out XfsCPYSB dataobject)
         {
-            dataobject = StaticLib.DeSerialize(fileName, typeof(CpyReturn)) as CpyReturn;
+            dataobject = StaticLib.DeSerialize(fileName, typeof(XfsCPYSB)) as XfsCPYSB;
         }
     }
 
@@ -56,10 +56,10 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
     public class CpyReturnHeader
     {
         [System.Xml.Serialization.XmlElementAttribute("NSRSBH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerId;
+        public string NSRSBH;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string ReturnFormCode;
@@ -80,7 +80,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
         public string TaxPeriodEnd;
 
         [System.Xml.Serialization.XmlElementAttribute("SBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnDate;
+        public string SBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSXMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string TaxItemCode;
@@ -99,52 +99,52 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
     public class XfsCPYSBBodyDataFB612DataRowsFB612Row
     {
         [System.Xml.Serialization.XmlElementAttribute("MXXH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string DetailNo;
+        public string MXXH;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsCode;
+        public string ZSPMDM;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsName;
+        public string ZSPMMC;
 
         [System.Xml.Serialization.XmlElementAttribute("CPYMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ProductName;
+        public string CPYMC;
 
         [System.Xml.Serialization.XmlElementAttribute("FPDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string InvoiceCode;
+        public string FPDM;
 
         [System.Xml.Serialization.XmlElementAttribute("FPHM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string InvoiceNumber;
+        public string FPHM;
 
         [System.Xml.Serialization.XmlElementAttribute("XL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Quantity;
+        public string XL;
 
         [System.Xml.Serialization.XmlElementAttribute("XSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string SalesAmount;
+        public string XSE;
 
         [System.Xml.Serialization.XmlElementAttribute("GHFNSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string SupplierName;
+        public string GHFNSRMC;
 
         [System.Xml.Serialization.XmlElementAttribute("GHFNSRSBH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string SupplierTaxpayerId;
+        public string GHFNSRSBH;
 
         [System.Xml.Serialization.XmlElementAttribute("BZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Remark;
+        public string BZ;
     }
 
     public class XfsCPYSBBodyDataFB612DataHead
     {
         [System.Xml.Serialization.XmlElementAttribute("FBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriod;
+        public string SKSSQ;
 
         [System.Xml.Serialization.XmlElementAttribute("TBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PreparedDate;
+        public string TBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     /// <summary>
@@ -176,7 +176,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
 
         [System.Xml.Serialization.XmlArrayAttribute("FBKCMX")]
         [System.Xml.Serialization.XmlArrayItemAttribute("FBKCMXRow", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public CpyFb610StockRow[] StockList;
+        public CpyFb610StockRow[] FBKCMX;
     }
 
 

@@ -8,14 +8,14 @@ using Bravotix.Qyd.Data;
 namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
     /// <remarks/>
     [System.Xml.Serialization.XmlRootAttribute ("XfsxqcSB", Namespace="", IsNullable=false)]
-    public class ReturnDocument {
+    public class XfsxqcSB {
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Head", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ReturnHead Head;
+        public XfsxqcSBHead Head;
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Body", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ReturnBody Body;
+        public XfsxqcSBBody Body;
 
         /// <remarks/>
 		public CASign CASign;
@@ -59,16 +59,16 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
         /// </summary>
         /// <param name="fileName"></param>
         /// <param name="dataobject">The object deserialized</param>
-        public static void DeSerial (string fileName, out ReturnDocument dataobject) {
+        public static void DeSerial (string fileName, out XfsxqcSB dataobject) {
             // The cast with as gives null rather than an exception when the result is not a
             // ReturnDocument, so callers have to check dataobject for null.
-            dataobject = StaticLib.DeSerialize(fileName, typeof (ReturnDocument)) as ReturnDocument; 
+            dataobject = StaticLib.DeSerialize(fileName, typeof (XfsxqcSB)) as XfsxqcSB; 
         }
     }
     
 
     /// <remarks/>
-    public class ReturnHead {
+    public class XfsxqcSBHead {
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string NSRSBH;
@@ -208,7 +208,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
 
 
     /// <remarks/>
-    public class BodyHead {
+    public class XfsxqcSBBodyDataHead {
         /// <summary>
         /// 纳税人名称
         /// </summary>
@@ -351,7 +351,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
     /// <summary>
     /// Maps to FB069.
     /// </summary>
-    public class Fb069Schedule
+    public class XfsxqcSBBodyDataFB069
     {
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -365,11 +365,11 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
     }
 
     /// <remarks/>
-    public class ReturnBody {
+    public class XfsxqcSBBody {
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public BodyHead DataHead;
+        public XfsxqcSBBodyDataHead DataHead;
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Datamx", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public DetailSection Datamx;
@@ -379,7 +379,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataFB069", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public Fb069Schedule DataFB069;
+        public XfsxqcSBBodyDataFB069 DataFB069;
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataFBJM")]

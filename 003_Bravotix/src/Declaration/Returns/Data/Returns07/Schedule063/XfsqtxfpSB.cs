@@ -9,49 +9,49 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB063
     public class XfsqtxfpSBBodyDataFB070DataRowsFB070Row
     {
         [XmlElement("MXXH",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string InvoiceItemNo;
+        public string MXXH;
 
         [XmlElement("ZSPMDM",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxItemCode;
+        public string ZSPMDM;
 
         [XmlElement("ZSPMMC",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxItemName;
+        public string ZSPMMC;
 
         [XmlElement("SCSL",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ProductionQuantity;
+        public string SCSL;
 
         [XmlElement("XSSL",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string SalesQuantity;
+        public string XSSL;
 
         [XmlElement("WTJGZJXSSL",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ConsignedProcessingQuantity;
+        public string WTJGZJXSSL;
 
         [XmlElement("WTJGZJXSE",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ConsignedProcessingSales;
+        public string WTJGZJXSE;
 
         [XmlElement("CKMSXSSL",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ExportUntaxedSalesQuantity;
+        public string CKMSXSSL;
 
         [XmlElement("CKMSXSE",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ExportUntaxedSales;
+        public string CKMSXSE;
     }
 
     public class XfsqtxfpSBBodyDataFB070DataHead
     {
         [XmlElement("FBDM",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [XmlElement("SKSSQS",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodStart;
+        public string SKSSQS;
 
         [XmlElement("SKSSQZ",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodEnd;
+        public string SKSSQZ;
 
         [XmlElement("TBRQ",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FilingDate;
+        public string TBRQ;
 
         [XmlElement("NSRMC",Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     public class XfsqtxfpSBBodyDataFB070

@@ -8,10 +8,10 @@ using Bravotix.Qyd.Data;
 namespace Bravotix.Qyd.Data.Zenmetor07.SB063 {
     /// <remarks/>
     [System.Xml.Serialization.XmlRootAttribute("XfsqtxfpSB", Namespace="", IsNullable=false)]
-    public class ReturnDocument {
+    public class XfsqtxfpSB {
         
         /// <remarks/>
-        public ReturnHead Head;
+        public XfsqtxfpSBHead Head;
         
         /// <remarks/>
         public XfsqtxfpSBBody Body;
@@ -48,15 +48,15 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB063 {
         /// </summary>
         /// <param name="fileName"></param>
         /// <param name="dataobject">The object deserialized</param>
-        public static void DeSerial (string fileName, out ReturnDocument dataobject) {
+        public static void DeSerial (string fileName, out XfsqtxfpSB dataobject) {
             // The as cast yields null, not an exception, when the result is not this
             // ReturnDocument type, so callers have to check for null.
-            dataobject = StaticLib.DeSerialize(fileName, typeof (ReturnDocument)) as ReturnDocument; 
+            dataobject = StaticLib.DeSerialize(fileName, typeof (XfsqtxfpSB)) as XfsqtxfpSB; 
         }
     }
     
     /// <remarks/>
-    public class ReturnHead {
+    public class XfsqtxfpSBHead {
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string NSRSBH;

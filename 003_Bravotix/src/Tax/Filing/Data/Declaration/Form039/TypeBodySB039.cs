@@ -6,7 +6,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.SB039 {
     /// root has this exact name and no namespace, and a serialized instance always starts with it.
     /// </summary>
     [XmlRoot(ElementName = "Yys", Namespace = "", IsNullable = false)]
-    public class ReturnDocument {
+    public class Yys {
         /// <summary>
         /// The three parts are written in this order: Head, Body, CASign. Keep the order if the
         /// receiving schema checks element sequence.
@@ -192,7 +192,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.SB039 {
     /// <summary>
     /// Deduction detail schedule. Its items are written as "FB035Row".
     /// </summary>
-    public class DeductionDetailSection {
+    public class YysBodyDatajcmx {
         public YysFBDataHead DataHead;
         [XmlArrayItem("FB035Row")]
         public DeductionDetailRow[] DataRows;

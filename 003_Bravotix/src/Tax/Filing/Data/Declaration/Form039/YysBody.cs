@@ -144,7 +144,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.SB039
         public ComputationSection Datajz;
 
         [XmlElement("Datajcmx", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public DeductionDetailSection Datajcmx;
+        public YysBodyDatajcmx Datajcmx;
 
         [XmlElement("Datajcmxhz", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public DeductionSummarySection Datajcmxhz;

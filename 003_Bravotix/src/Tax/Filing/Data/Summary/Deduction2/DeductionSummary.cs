@@ -3,7 +3,7 @@ using Bravotix.Qyd;
 using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Data.Hz.Kkhz {
 	[XmlRootAttribute("KKHZ")]
-	public class DeductionSummary {
+	public class KKHZ {
 		[XmlElementAttribute("DZBSZHH")]
 		public string ElectronicAccountId;
 		[XmlElementAttribute("NSRSBH")]
@@ -32,7 +32,7 @@ namespace Bravotix.Qyd.Data.Hz.Kkhz {
 		public string ErrCount;
 		[XmlArrayAttribute("HZJL")]
 		[XmlArrayItemAttribute("HZH", IsNullable=false)]
-		public TypeHzRow[] Entries;
+		public TypeHzRow[] HZJL;
 	}
 	/// <summary>
 	/// This row type is local to this namespace; the other summaries define their own TypeHzRow
@@ -53,11 +53,11 @@ namespace Bravotix.Qyd.Data.Hz.Kkhz {
 		[XmlElementAttribute("SPHM")]
 		public string ReceiptNumber;
 		[XmlElementAttribute("JE")]
-		public string Amount;
+		public string JE;
 		[XmlElementAttribute("KPRQ")]
 		public string InvoiceDate;
 		[XmlElementAttribute("KKRQ")]
-		public string DeductionDate;
+		public string KKRQ;
 		[XmlElementAttribute("JGDM")]
 		public string AuthorityCode;
 		[XmlElementAttribute("JGMC")]

@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.RealEstate
     /// elements unqualified.
     /// </summary>
     [XmlRoot("Fcs", Namespace = "", IsNullable = false)]
-    public class PropertyTaxReturn
+    public class Fcs
     {
         //头部
         public FcsHead Head;

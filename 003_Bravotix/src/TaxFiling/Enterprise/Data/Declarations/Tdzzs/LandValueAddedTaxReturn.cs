@@ -9,7 +9,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Tdzzs
     /// 土地增值税--申请表
     /// </summary>
     [XmlRoot("Tdzzs")]
-    public class LandValueAddedTaxReturn
+    public class Tdzzs
     {
         /// <summary>
         /// The root name Tdzzs is shared with LandValueAddedTaxFfcReturn, so the root element alone
@@ -62,11 +62,11 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Tdzzs
         /// </summary>
         /// <param name="fileName">文件名</param>
         /// <param name="dataobject">反序列化后的类</param>
-        public static void DeSerial(string fileName, out LandValueAddedTaxReturn dataobject)
+        public static void DeSerial(string fileName, out Tdzzs dataobject)
         {
             // If the loaded object is not a LandValueAddedTaxReturn, the as cast leaves dataobject
             // null instead of throwing.
-            dataobject = StaticLib.DeSerialize(fileName, typeof(LandValueAddedTaxReturn)) as LandValueAddedTaxReturn;
+            dataobject = StaticLib.DeSerialize(fileName, typeof(Tdzzs)) as Tdzzs;
         }
     }
 

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Zzs
     /// 增值税，申报表结构
     /// </summary>
     [XmlRoot("ZZS")]
-    public class ValueAddedTaxReturn
+    public class ZZS
     {
         /// <summary>
         /// Children are written in field order: Head, FJ, QDMX, NSSBB, XSMX, JXSEMX, GDZCJXSEDK,
