@@ -354,21 +354,21 @@ namespace Bravotix.Qyd.Data.Hd07
 		public string TaxpayerId;
 		[System.Xml.Serialization.XmlArrayItem("Row")]
 		[System.Xml.Serialization.XmlArrayAttribute("RDBZ")]
-		public ReturnEligibilityRemarkRow [] RDBZ;
+		public SBZGRDBZRow [] RDBZ;
 	}
-	public class ReturnEligibilityRemarkRow
+	public class SBZGRDBZRow
 	{
 		[System.Xml.Serialization.XmlElementAttribute("BZLX")]
-		public string RemarkTypeCode;
+		public string BZLX;
 		[System.Xml.Serialization.XmlElementAttribute("BZMC")]
-		public string RemarkName;
+		public string BZMC;
 		/// <summary>
 		/// Verification period bounds are kept as text.
 		/// </summary>
 		[System.Xml.Serialization.XmlElementAttribute("HDSJ_Q")]
-		public string VerificationStart;
+		public string HDSJ_Q;
 		[System.Xml.Serialization.XmlElementAttribute("HDSJ_Z")]
-		public string VerificationEnd;
+		public string HDSJ_Z;
 	}
 
 	/// <summary>

@@ -1252,7 +1252,7 @@ namespace Bravotix.Qyd.Data.Hd
 	public class DM_SB_ZSPM
 	{
 		[System.Xml.Serialization.XmlElementAttribute("Row")]
-		public TaxCategoryCodeRow[] Row;
+		public TypeDmZspmRow[] Row;
 
         /// <summary>
         /// Overwrites fileName as GB2312 XML.
@@ -1297,18 +1297,18 @@ namespace Bravotix.Qyd.Data.Hd
         }
 	}
 
-	public class TaxCategoryCodeRow
+	public class TypeDmZspmRow
 	{
 		[XmlElementAttribute("ZSXMDM")]
-		public string TaxItemCode;
+		public string ZSXMDM;
 		[XmlElementAttribute("ZSXMDM_MC")]
 		public string TaxItemName;
 		[XmlElementAttribute("ZSPMDM")]
-		public string TaxCategoryCode;
+		public string ZSPMDM;
 		[XmlElementAttribute("ZSPMMC")]
-		public string TaxCategoryName;
+		public string ZSPMMC;
 		[XmlElementAttribute("SL")]
-		public string TaxRate;
+		public string SL;
 		[XmlElementAttribute("JLDWDM")]
 		public string MeasurementUnitCode;
 		[XmlElementAttribute("KXDM")]

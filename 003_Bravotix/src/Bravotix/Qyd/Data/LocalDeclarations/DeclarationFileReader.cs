@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// a file path or a folder; with a folder it reads the last match in the array the file search
 	/// returns.
 	/// </summary>
-	public class DeclarationFileReader
+	public class Hdxx
 	{
 		/// <summary>
 		/// Folder search wildcards: DJSZXM for GetSzxm, DJSZPM for the three GetSzpmRows lookups,
@@ -20,7 +20,7 @@ namespace Bravotix.Qyd.Data.Hd
 		public static string DMSBZsxmFilePattern="*DM_SB_ZSXM*";
 
 
-		public DeclarationFileReader()
+		public Hdxx()
 		{
 		}
 
@@ -28,7 +28,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// Returns rows of item zsxmdm that apply to filing month sbny ("yyyyMM"). Returns null
 		/// when no file is found or it holds no rows, and an empty array when nothing matches.
 		/// </summary>
-		public DJ_SZPM GetSzpmRows(string zsxmdm,string hdpath,string sbny)
+		public DJ_SZPM GetSzpm(string zsxmdm,string hdpath,string sbny)
 		{
 			{
 				string fileName="";
@@ -129,7 +129,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// <summary>
 		/// Same month filter as GetSzpmRows, applied to the filing-month fields of TaxItemRow.
 		/// </summary>
-		public Bravotix.Qyd.Data.Hd07.DJ_SZPM GetSzpmRowsByMonth(string zsxmdm,string hdpath,string sbny)
+		public Bravotix.Qyd.Data.Hd07.DJ_SZPM GetSzpm07(string zsxmdm,string hdpath,string sbny)
 		{
 			{
 				string fileName="";
@@ -195,17 +195,17 @@ namespace Bravotix.Qyd.Data.Hd
 					DJ_SZXM tobj;
 					DJ_SZXM.DeSerial(fileName,out tobj);
 					
-					if (tobj==null || tobj.SZPM==null)
+					if (tobj==null || tobj.SZXM==null)
 						return null;
-					ArrayList arrayList=new ArrayList(tobj.SZPM.Length);
-					foreach(TypeSzxmRow szxmRow in tobj.SZPM)
+					ArrayList arrayList=new ArrayList(tobj.SZXM.Length);
+					foreach(TypeSzxmRow szxmRow in tobj.SZXM)
 						if (szxmRow.ZSXMDM.Equals(zsxmdm))
 							arrayList.Add(szxmRow);
 					TypeSzxmRow[] dt=new TypeSzxmRow[arrayList.Count];
 					for(int i=0;i<arrayList.Count;i++)
 						dt[i]=(TypeSzxmRow)arrayList[i];
 					DJ_SZXM result=new DJ_SZXM();
-					result.SZPM=dt;
+					result.SZXM=dt;
 					return result;
 				}
 			}
@@ -216,7 +216,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// Returns every row of the code table unfiltered, or null when no file is found or it
 		/// holds no rows.
 		/// </summary>
-		public TaxCategoryCodeRow[] GetDmSzpmRows(string hdpath)
+		public TypeDmZspmRow[] GetDmSzpmRows(string hdpath)
 		{
 			string fileName="";
 			if(File.Exists(hdpath))
@@ -243,16 +243,16 @@ namespace Bravotix.Qyd.Data.Hd
 		/// zsxmdm must not be null; rows with a null code never match. Returns an empty array when
 		/// none match.
 		/// </summary>
-		public TaxCategoryCodeRow[] GetDmSzpmRowsByProject(string hdpath,string zsxmdm)
+		public TypeDmZspmRow[] GetDmSzpmRowsByProject(string hdpath,string zsxmdm)
 		{
-			TaxCategoryCodeRow[] all=GetDmSzpmRows(hdpath);
+			TypeDmZspmRow[] all=GetDmSzpmRows(hdpath);
 			if (all==null)
 				return null;
 			ArrayList arrayList=new ArrayList(all.Length);
-			foreach(TaxCategoryCodeRow DmZspmRow in all)
-				if (zsxmdm.Equals(DmZspmRow.TaxItemCode))
+			foreach(TypeDmZspmRow DmZspmRow in all)
+				if (zsxmdm.Equals(DmZspmRow.ZSXMDM))
 					arrayList.Add(DmZspmRow);
-			return (TaxCategoryCodeRow[])arrayList.ToArray(typeof(TaxCategoryCodeRow));
+			return (TypeDmZspmRow[])arrayList.ToArray(typeof(TypeDmZspmRow));
 		}
 
 	}

@@ -9,7 +9,7 @@ namespace Bravotix.Qyd.Data.Hd
 	public class WS_YHJHPJ {
 		public string NSRNM;
 		[System.Xml.Serialization.XmlArrayItemAttribute("Row", IsNullable=false)]
-		public PreferentialRow[] YHJHPJ;
+		public TypeYhjhpjRow[] YHJHPJ;
 
 		/// <summary>
 		/// Overwrites the file and writes GB2312 without xsi or xsd namespace declarations.
@@ -53,7 +53,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// <summary>
 	/// SSRQS and SSRQZ are kept as raw strings, and no date format is enforced here.
 	/// </summary>
-	public class PreferentialRow {
+	public class TypeYhjhpjRow {
 		public string JMYYDM;
 		public string JMYYDM_MC;
 		public string ZSXMDM;

@@ -14,19 +14,19 @@ namespace Bravotix.Qyd.Data.Hd
 		public string SSQ;
 		
 		[System.Xml.Serialization.XmlArrayItemAttribute("ZzsRow", IsNullable=false)]
-		public VatInvoiceRow[] ZZSMX;
+		public TypeFpZzs[] ZZSMX;
 		
 		[System.Xml.Serialization.XmlArrayItemAttribute("HgRow", IsNullable=false)]
-		public CustomsInvoiceRow[] HGWSPZMX;
+		public TypeFpHgwspz[] HGWSPZMX;
 
 		[System.Xml.Serialization.XmlArrayItemAttribute("FjwzRow", IsNullable=false)]
-		public ConstructionInvoiceRow[] FJWZMX;
+		public TypeFpFjwz[] FJWZMX;
 
 		[System.Xml.Serialization.XmlArrayItemAttribute("HyRow", IsNullable=false)]
 		public TypeFpHy[] HYFPMX;
 	}
 
-	public class VatInvoiceRow:System.IComparable
+	public class TypeFpZzs:System.IComparable
 	{
 		public string XH;
 		public string FPDM;
@@ -76,7 +76,7 @@ namespace Bravotix.Qyd.Data.Hd
 		/// </summary>
 		public int CompareTo(object obj)
 		{
-			return XH.CompareTo(((VatInvoiceRow)obj).XH);
+			return XH.CompareTo(((TypeFpZzs)obj).XH);
 		}
 	}
 
@@ -132,7 +132,7 @@ namespace Bravotix.Qyd.Data.Hd
 	/// <summary>
 	/// Same LB, DKBZ and XH rules as VatInvoiceRow.
 	/// </summary>
-	public class ConstructionInvoiceRow:System.IComparable
+	public class TypeFpFjwz:System.IComparable
 	{
 		public string XH;
 		public string FPDM;
@@ -171,14 +171,14 @@ namespace Bravotix.Qyd.Data.Hd
 
 		public int CompareTo(object obj)
 		{
-			return XH.CompareTo(((ConstructionInvoiceRow)obj).XH);
+			return XH.CompareTo(((TypeFpFjwz)obj).XH);
 		}
 	}
 
 	/// <summary>
 	/// Same LB, DKBZ and XH rules as VatInvoiceRow.
 	/// </summary>
-	public class CustomsInvoiceRow:System.IComparable
+	public class TypeFpHgwspz:System.IComparable
 	{
 		public string XH;
 		public string FPHM;
@@ -217,7 +217,7 @@ namespace Bravotix.Qyd.Data.Hd
 
 		public int CompareTo(object obj)
 		{
-			return XH.CompareTo(((CustomsInvoiceRow)obj).XH);
+			return XH.CompareTo(((TypeFpHgwspz)obj).XH);
 		}
 	}
 }

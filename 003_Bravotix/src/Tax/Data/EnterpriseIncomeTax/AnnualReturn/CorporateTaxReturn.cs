@@ -289,7 +289,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
         public FBDataHead DataHead;
 
         [System.Xml.Serialization.XmlElementAttribute("FB116Row")]
-        public Bravotix.Qyd.Data.Zenmetor07.SB056.RelatedPartyRow FB116Row;
+        public Bravotix.Qyd.Data.Zenmetor07.SB056.FB115 FB116Row;
     }
 
     /// <summary>
@@ -301,7 +301,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
         public FBDataHead DataHead;
 
         [System.Xml.Serialization.XmlElementAttribute("FB120Row")]
-        public Bravotix.Qyd.Data.Zenmetor07.SB056.RelatedPartyRow FB120Row;
+        public Bravotix.Qyd.Data.Zenmetor07.SB056.FB115 FB120Row;
     }
 
 

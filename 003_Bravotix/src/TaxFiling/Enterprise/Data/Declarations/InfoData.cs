@@ -125,7 +125,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07 {
         /// These sections have no attributes, so each is read from and written to an element named
         /// after its field.
         /// </summary>
-        public ZDSYSBBodyDataxxcjbXxcjb Dataxxcjb;
+        public FB206BodyDataxxcjbXxcjb Dataxxcjb;
         
         public ZDSYSBBodyDataB2FB042 DataB2;
         

@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07
 	/// 消费税(一般所有企业) SB070
 	/// </summary>
 	[XmlRootAttribute("XfsTlSB")]  
-	public class ConsumptionTaxReturn 
+	public class SB070 
 	{
         /// <summary>
         /// Head, Body and CASign serialize under their field names in this order beneath the

@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07
 	/// 消费税(生产企业委托加工的应税消费品) SB071
 	/// </summary>
 	[XmlRootAttribute("XfsDcSB")]  
-	public class ConsumptionTaxDeclaration 
+	public class SB071 
 	{
         /// <summary>
         /// Same layout as SB070 but under the XfsDcSB root, with the schedules named FB078 and
@@ -34,10 +34,10 @@ namespace Bravotix.Qyd.Data.Zenmetor07
         /// differ.
         /// </summary>
         [XmlElement("DataFB078")]
-        public DeclarationDeductionSection Deduction;
+        public FB078 Deduction;
 
         [XmlElement("DataFB079")]
-        public DeclarationAgencySection Agency;
+        public FB079 Agency;
 
         /// <summary>
         /// 减免
@@ -49,7 +49,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07
     /// <summary>
     /// Rows are written as FB078Row items under DataRows.
     /// </summary>
-    public class DeclarationDeductionSection
+    public class FB078
     {
         public FBDataHead DataHead;
 
@@ -57,7 +57,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07
         public ConsumptionDeductionRow[] Rows;
     }
 
-    public class DeclarationAgencySection
+    public class FB079
     {
         public FBDataHead DataHead;
 

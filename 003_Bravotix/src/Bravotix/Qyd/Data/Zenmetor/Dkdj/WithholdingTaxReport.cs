@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Dkdj
     /// <summary>
     /// Root element WithholdingTaxReport, holding Head, Body and CASign.
     /// </summary>
-    public class WithholdingTaxReport {
+    public class Dkdj {
         
         public TypeHead Head;
         
@@ -38,15 +38,15 @@ namespace Bravotix.Qyd.Data.Zenmetor.Dkdj
 		/// <summary>
 		/// Throws to the caller when the file is missing or malformed.
 		/// </summary>
-		public static void DeSerial(string filename,out WithholdingTaxReport dataobject)
+		public static void DeSerial(string filename,out Dkdj dataobject)
 		{
 			System.IO.FileStream stm=null;
 			try
 			{
-				dataobject=new WithholdingTaxReport();
-				System.Xml.Serialization.XmlSerializer xmlSerial=new XmlSerializer(typeof(WithholdingTaxReport));
+				dataobject=new Dkdj();
+				System.Xml.Serialization.XmlSerializer xmlSerial=new XmlSerializer(typeof(Dkdj));
 				stm = new FileStream(filename, FileMode.Open);
-				dataobject=(WithholdingTaxReport)xmlSerial.Deserialize(stm);
+				dataobject=(Dkdj)xmlSerial.Deserialize(stm);
 			}
 			finally
 			{

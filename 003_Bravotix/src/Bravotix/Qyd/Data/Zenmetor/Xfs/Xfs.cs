@@ -49,7 +49,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Xfs
         public string WJLJS;
     }
 
-    public class ConsumptionTaxItem
+    public class TypeXfsZspm
     {
         public string XH;
         public string ZSPMDM;
@@ -88,7 +88,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Xfs
         /// entry is skipped rather than written as nil.
         /// </summary>
         [XmlArrayItem("Row", IsNullable = false)]
-        public ConsumptionTaxItem[] DataRows;
+        public TypeXfsZspm[] DataRows;
 
         public TypeDataXj DataXj;
     }

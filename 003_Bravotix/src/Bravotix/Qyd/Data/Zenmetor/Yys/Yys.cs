@@ -45,7 +45,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public string WJLJS;
     }
 
-    public class BusinessTaxItem
+    public class TypeYysZspm
     {
         public string XH;
         public string ZSPMDM;
@@ -83,7 +83,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public TypeYysHead DataHead;
 
         [XmlArrayItem("Row", IsNullable = false)]
-        public BusinessTaxItem[] DataRows;
+        public TypeYysZspm[] DataRows;
 
         public TypeDataXj DataXj;
 
@@ -95,7 +95,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public BusinessTaxDetailBody Datajcmx;
     }
 
-    public class BusinessTaxAttachment
+    public class TypeFjmx
     {
         public string FJMC;
 
@@ -118,8 +118,8 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         /// The element names PB006 and PB011 come from these field names, so renaming a field
         /// changes the file layout.
         /// </summary>
-        public BusinessTaxAttachment PB006;
-        public BusinessTaxAttachment PB011;
+        public TypeFjmx PB006;
+        public TypeFjmx PB011;
     }
 
     public class YysFBDataHead

@@ -10,16 +10,16 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
     /// 消费税金银珠宝零售税申报表 1.1
     /// </summary>
     [XmlRoot(Namespace = "", IsNullable = false)]
-    public class InvoiceTaxReport
+    public class XfsjyxfpSB
     {
         /// <summary>
         /// 表头
         /// </summary>
-        public InvoiceReportHead Head;
+        public XfsjyxfpSBHead Head;
         /// <summary>
         /// 表体
         /// </summary>
-        public ConsumptionInvoiceBody Body;
+        public XfsjyxfpSBBody Body;
         /// <summary>
         /// 签名对象
         /// </summary>
@@ -59,11 +59,11 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
         /// 反序列化
         /// </summary>
         /// <param name="fileName"></param>
-        public static void DeSerial(string fileName, out InvoiceTaxReport dataobject)
+        public static void DeSerial(string fileName, out XfsjyxfpSB dataobject)
         {
             // The as cast yields null instead of throwing when the returned object is not an
             // InvoiceTaxReport, so callers must check dataobject.
-            dataobject = StaticLib.DeSerialize(fileName, typeof(InvoiceTaxReport)) as InvoiceTaxReport;
+            dataobject = StaticLib.DeSerialize(fileName, typeof(XfsjyxfpSB)) as XfsjyxfpSB;
         }
 
     }
@@ -71,7 +71,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
     /// <summary>
     /// 表头
     /// </summary>
-    public class InvoiceReportHead
+    public class XfsjyxfpSBHead
     {
         /// <summary>
         /// 纳税人识别号

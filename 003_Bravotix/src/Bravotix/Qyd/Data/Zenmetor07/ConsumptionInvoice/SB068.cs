@@ -114,7 +114,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
     /// <summary>
     /// Header of the consumption tax body; field names are the element names in the output.
     /// </summary>
-    public class ConsumptionInvoiceHead
+    public class XfsjyxfpSBBodyDataHead
     {
 
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -146,7 +146,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
     /// Row of the FB073 schedule; the FB073Row element name comes from the containing array, not
     /// from this class.
     /// </summary>
-    public class ProjectInvoiceItemRow
+    public class XfsYanSBBodyDataYFSXMXDataRowsYFSXMXRow
     {
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
                 public string XH;
@@ -176,7 +176,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
                 public string BZ;
     }
 
-    public class ProjectInvoiceHead
+    public class XfsYanSBBodyDataYFSXMXDataHead
     {
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string FBDM;
@@ -200,18 +200,18 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
     /// <summary>
     /// FB073 schedule: a header followed by a DataRows wrapper holding FB073Row items.
     /// </summary>
-    public class ProjectInvoiceBody
+    public class XfsYanSBBodyDataYFSXMX
     {
         [XmlElement("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ProjectInvoiceHead DataHead;
+        public XfsYanSBBodyDataYFSXMXDataHead DataHead;
 
         /// <summary>
         /// XmlArray gives a DataRows wrapper element around the items, unlike the bare repeated
         /// elements used for Datamx.
         /// </summary>
         [XmlArray("DataRows", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        [XmlArrayItem("FB073Row", typeof(ProjectInvoiceItemRow), Form = System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable = false)]
-        public ProjectInvoiceItemRow[] DataRows;
+        [XmlArrayItem("FB073Row", typeof(XfsYanSBBodyDataYFSXMXDataRowsYFSXMXRow), Form = System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable = false)]
+        public XfsYanSBBodyDataYFSXMXDataRowsYFSXMXRow[] DataRows;
 
     }
 
@@ -219,14 +219,14 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
     /// <summary>
     /// 消费税及附加税费申报表(一般所有企业)-1040-01
     /// </summary>
-    public class ConsumptionInvoiceBody
+    public class XfsjyxfpSBBody
     {
         /// <summary>
         /// Element order in the output follows field order, so reordering these fields reorders the
         /// serialized sections.
         /// </summary>
         [XmlElement("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ConsumptionInvoiceHead DataHead;
+        public XfsjyxfpSBBodyDataHead DataHead;
 
         [XmlElement("Datamx", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public ConsumptionInvoiceItems Datamx;
@@ -238,7 +238,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB068
         /// The DataFB073 element is named here, not from the field name ProjectItems.
         /// </summary>
         [XmlElement("DataFB073", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ProjectInvoiceBody ProjectItems;
+        public XfsYanSBBodyDataYFSXMX DataYFSXMX;
 
         /// <summary>
         /// 减免

@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB140
     using System.Xml.Serialization;
 
     [XmlRootAttribute("Grsdsjmbgb")]
-    public class TaxExemptionForm
+    public class FB140
     {
         public ZenmetorHead Head;
         /// <summary>

@@ -12,14 +12,14 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     /// CASign appear in that order because the serializer follows field order.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("XfsJiuSB", Namespace = "", IsNullable = false)]
-    public class JiuReturn
+    public class BeerWineDeclaration
     {
 
         [System.Xml.Serialization.XmlElementAttribute("Head", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuReturnHeader Head;
+        public DeclarationHead Head;
 
         [System.Xml.Serialization.XmlElementAttribute("Body", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuReturnBody Body;
+        public DeclarationBody Body;
 
         /// <summary>
         /// This field has no attribute, so its element is named CASign after the field. Renaming
@@ -59,9 +59,9 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
         /// Loads an alcohol return from fileName. The as cast sets dataobject to null, rather than
         /// throwing, when the loaded object is not a JiuReturn.
         /// </summary>
-        public static void DeSerial(string fileName, out JiuReturn dataobject)
+        public static void DeSerial(string fileName, out BeerWineDeclaration dataobject)
         {
-            dataobject = StaticLib.DeSerialize(fileName, typeof(JiuReturn)) as JiuReturn;
+            dataobject = StaticLib.DeSerialize(fileName, typeof(BeerWineDeclaration)) as BeerWineDeclaration;
         }
     }
 
@@ -69,13 +69,13 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     /// Header of the return file. Every value, amounts and dates included, is a string written
     /// verbatim, so formatting and rounding are up to the caller.
     /// </summary>
-    public class JiuReturnHeader
+    public class DeclarationHead
     {
         [System.Xml.Serialization.XmlElementAttribute("NSRSBH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerId;
+        public string NSRSBH;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string ReturnFormCode;
@@ -90,13 +90,13 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
         public string ReturnPeriod;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQS", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodStart;
+        public string SSQS;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodEnd;
+        public string SSQZ;
 
         [System.Xml.Serialization.XmlElementAttribute("SBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnDate;
+        public string SBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSXMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string TaxItemCode;
@@ -115,7 +115,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     public class XfsJiuSBBodyDataFB068DataRowsFB068Row
     {
         [System.Xml.Serialization.XmlElementAttribute("MXXH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string DetailNo;
+        public string MXXH;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string ZSPMDM;
@@ -165,7 +165,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     /// With IsNullable false, null entries are skipped rather than written as nil elements, and a
     /// null array leaves out DataRows entirely.
     /// </summary>
-    public class JiuFb068Section
+    public class SpiritFb068Data
     {
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public XfsJiuSBBodyDataFB068DataHead DataHead;
@@ -209,23 +209,23 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     public class XfsJiuSBBodyDataFB601DataHead
     {
         [System.Xml.Serialization.XmlElementAttribute("FBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriod;
+        public string SKSSQ;
 
         [System.Xml.Serialization.XmlElementAttribute("TBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PreparedDate;
+        public string TBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     /// <summary>
     /// Written under DataFB061 with FB061Row items. The type and field names say 601, but only the
     /// XML names are read back, so those must be kept.
     /// </summary>
-    public class JiuFb601Section
+    public class XfsJiuSBBodyDataFB601
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -244,10 +244,10 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     {
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsCode;
+        public string ZSPMDM;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsName;
+        public string ZSPMMC;
 
         [System.Xml.Serialization.XmlElementAttribute("QCKCWGSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string QCKCWGSL;
@@ -259,7 +259,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
         public string QMKCWGSL;
 
         [System.Xml.Serialization.XmlElementAttribute("SL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxRate;
+        public string SL;
 
         [System.Xml.Serialization.XmlElementAttribute("DQZYDJWGYNSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string DQZYDJWGYNSE;
@@ -268,23 +268,23 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     public class XfsJiuSBBodyDataFB600DataHead
     {
         [System.Xml.Serialization.XmlElementAttribute("FBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriod;
+        public string SKSSQ;
 
         [System.Xml.Serialization.XmlElementAttribute("TBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PreparedDate;
+        public string TBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     /// <summary>
     /// Written under DataFB060 with FB060Row items inside a DataRows wrapper. A null array leaves
     /// out the wrapper.
     /// </summary>
-    public class JiuFb600Section
+    public class DeductionSection
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -389,7 +389,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     /// Taxpayer block of the alcohol body, with the same elements and order as the tobacco body.
     /// The name is written as NSRNM, unlike the header's NSRMC.
     /// </summary>
-    public class JiuBodyHeader
+    public class DataHeadSection
     {
 
         [System.Xml.Serialization.XmlElementAttribute("NSRNM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -439,11 +439,11 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
     /// Body of the alcohol return. The element order here is the file order, and each schedule
     /// section is left out when its field is null.
     /// </summary>
-    public class JiuReturnBody
+    public class DeclarationBody
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuBodyHeader DataHead;
+        public DataHeadSection DataHead;
 
         [System.Xml.Serialization.XmlElementAttribute("Datamx", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public JiuDetailSection Datamx;
@@ -452,13 +452,13 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB060
         public JiuSummarySection Datazb;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB060", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuFb600Section DataFB600;
+        public DeductionSection DataFB600;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB061", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuFb601Section DataFB601;
+        public XfsJiuSBBodyDataFB601 DataFB601;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB068", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuFb068Section DataFB068;
+        public SpiritFb068Data DataFB068;
 
         /// <summary>
         /// The tobacco body uses the same Deduction type, so changing it changes both files.

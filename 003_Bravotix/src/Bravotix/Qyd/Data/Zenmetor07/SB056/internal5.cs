@@ -91,7 +91,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB056
     /// <summary>
     /// The row element is "FPBRow"; the wrapper keeps the field name "DataRows".
     /// </summary>
-    public class AllocationSection
+    public class FPB
     {
         public QysdsydnssbABodyDataRowsDataHead DataHead;
 
@@ -431,14 +431,14 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB056
 
         public QysdsydnssbABodyDataRows DataZb;
 
-        public AllocationSection DataFPB;
+        public FPB DataFPB;
 
 
         [System.Xml.Serialization.XmlElementAttribute("Xxwlxxb")]
-        public RelatedPartyInfo RelatedPartyData;
+        public Xxwlxxb RelatedPartyData;
 
         [System.Xml.Serialization.XmlElementAttribute("XxwlxxbNew")]
-        public RelatedPartyInfoNew RelatedPartyDataNew;
+        public XxwlxxbNew RelatedPartyDataNew;
 
         [System.Xml.Serialization.XmlElementAttribute("JMWSH")]
         public ExemptionNoticeNo ExemptionNotice;
@@ -464,52 +464,52 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB056
     /// <summary>
     /// Holds a single FB115Row element, not an array, so this section carries one row.
     /// </summary>
-    public class RelatedPartyInfo
+    public class Xxwlxxb
     {
         public FBDataHead DataHead;
 
-        public RelatedPartyRow FB115Row;
+        public FB115 FB115Row;
     }
 
     /// <summary>
     /// Same row type as RelatedPartyInfo, written under "FB119Row"; both sections can be filled at
     /// once and each is written independently.
     /// </summary>
-    public class RelatedPartyInfoNew
+    public class XxwlxxbNew
     {
         public FBDataHead DataHead;
-        public RelatedPartyRow FB119Row;
+        public FB115 FB119Row;
     }
 
     /// <summary>
     /// Some members are renamed through attributes while others keep their own names as element
     /// names; check both when editing.
     /// </summary>
-    public class RelatedPartyRow
+    public class FB115
     {
         [System.Xml.Serialization.XmlElementAttribute("ND")]
-        public string Year;
+        public string ND;
 
         public string YNSSDE;
 
         public string CYRS;
 
         [System.Xml.Serialization.XmlElementAttribute("ZCZE")]
-        public string TotalAssets;
+        public string ZCZE;
 
         public string SSHY;
 
         [System.Xml.Serialization.XmlElementAttribute("XZJZ")]
-        public string RegionType;
+        public string XZJZ;
 
         [System.Xml.Serialization.XmlElementAttribute("QYXB")]
         public string QYXB;
 
         [System.Xml.Serialization.XmlElementAttribute("FHXXWL")]
-        public string ComplianceRelatedParty;
+        public string FHXXWL;
 
         [System.Xml.Serialization.XmlElementAttribute("XSXXWL")]
-        public string SalesRelatedParty;
+        public string XSXXWL;
     }
 
     public class ExemptionNoticeNo

@@ -225,7 +225,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
         public string NSRMC;
     }
 
-    public class ProductSales
+    public class XfsYanSBBodyDataJYB
     {
         [XmlElement("DataHead", Form = XmlSchemaForm.Unqualified)]
         public XfsYanSBBodyDataJYBDataHead DataHead;
@@ -284,7 +284,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
         public string NSRMC;
     }
 
-    public class ProductPurchase
+    public class XfsYanSBBodyDataJGB
     {
         [XmlElement("DataHead", Form = XmlSchemaForm.Unqualified)]
         public XfsYanSBBodyDataJGBDataHead DataHead;
@@ -296,37 +296,37 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
     /// <summary>
     /// One row of the price schedule, written as FB074Row inside DataRows.
     /// </summary>
-    public class TaxItemRow
+    public class XfsYanSBBodyDataNDSXMXDataRowsNDSXMXRow
     {
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XH")]
-        public string SerialNumber;
+        public string XH;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "JYTBZSPTM")]
-        public string GoodsCode;
+        public string JYTBZSPTM;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "JYPHGG")]
-        public string GoodsSpecification;
+        public string JYPHGG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "CL")]
-        public string Model;
+        public string CL;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XL")]
-        public string Series;
+        public string XL;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XSJG")]
-        public string SellingPrice;
+        public string XSJG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "TBJG")]
-        public string ReportedPrice;
+        public string TBJG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XFSJSJG")]
-        public string ConsumerTaxPrice;
+        public string XFSJSJG;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "XSE")]
-        public string SalesAmount;
+        public string XSE;
 
         [XmlElement(Form = XmlSchemaForm.Unqualified, ElementName = "BZ")]
-        public string Remark;
+        public string BZ;
     }
     public class XfsYanSBBodyDataNDSXMXDataHead
     {
@@ -347,14 +347,14 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
 
     }
 
-    public class TaxItems
+    public class XfsYanSBBodyDataNDSXMX
     {
         [XmlElement("DataHead", Form = XmlSchemaForm.Unqualified)]
         public XfsYanSBBodyDataNDSXMXDataHead DataHead;
 
         [XmlArray("DataRows", Form = XmlSchemaForm.Unqualified)]
         [XmlArrayItem("FB074Row", Form = XmlSchemaForm.Unqualified, IsNullable = false)]
-        public TaxItemRow[] DataRows;
+        public XfsYanSBBodyDataNDSXMXDataRowsNDSXMXRow[] DataRows;
 
     }
 

@@ -76,13 +76,13 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB059
         public InputTaxCredit DataKCB;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB067", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ProductSales DataJYB;
+        public XfsYanSBBodyDataJYB DataJYB;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB071", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ProductPurchase DataJGB;
+        public XfsYanSBBodyDataJGB DataJGB;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB074", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public TaxItems DataNDSXMX;
+        public XfsYanSBBodyDataNDSXMX DataNDSXMX;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFBJM")]
         public Bravotix.Qyd.Data.Zenmetor07.SB061.Deduction Deduction;

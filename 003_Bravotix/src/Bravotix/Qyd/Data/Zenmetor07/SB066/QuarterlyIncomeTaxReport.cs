@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB066
     /// A级居民企业所得税月（季）度预缴纳税申报表（特定纳税人适用）
     /// </summary>
     [XmlRoot("QysdsjdsbFjmJssb")]
-    public class QuarterlyIncomeTaxReport
+    public class SB066
     {
         /// <summary>
         /// 表头

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB069
 	/// 	房产税（纳税人个人无租金住房）附表申报表 SB069
 	/// </summary>
     [XmlRootAttribute("Dzfcs")]
-    public class HousePropertyReturn
+    public class SB069
     {
         /// <summary>
         /// No attributes, so Head, Body and CASign serialize under their field names in this order,

@@ -10,7 +10,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB072
 	/// 土地增值税预缴报 SB072
 	/// </summary>
 	[XmlRootAttribute("TdzzsYjsb")]  
-	public class LandValueTaxReturn 
+	public class SB072 
 	{
         /// <summary>
         /// Land value tax prepayment root TdzzsYjsb; the children serialize in field order.

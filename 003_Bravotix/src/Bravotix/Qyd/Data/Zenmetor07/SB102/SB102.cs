@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB102
 	/// 增值税及附加税费申报表（小规模纳税人适用）-1002-01-1.2.申报表(SB102-2)
 	/// </summary>
     [XmlRootAttribute("Xgmzzs")]
-    public class VatSmallScaleReturn
+    public class SB102
     {
         /// <summary>
         /// Reuses the general taxpayer Head so both returns share one header layout.
@@ -56,7 +56,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB102
         /// DJSEMX comes before SZHD and DJSEMXNEW here, an order that differs from the general
         /// return.
         /// </summary>
-        public Bravotix.Qyd.Data.Zenmetor07.SB101.TaxPaymentDetail DJSEMX;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.DJSEMX DJSEMX;
 
         public Bravotix.Qyd.Data.Zenmetor07.SB101.TaxHolding SZHD;
 
@@ -64,7 +64,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB102
 
         public Bravotix.Qyd.Data.Zenmetor07.SB101.CulturalFeeSchedule WHSYJSF;
 
-        public Bravotix.Qyd.Data.Zenmetor07.SB101.CulturalFeeDeductionList WHSYJSEYSFWKCXMQD;
+        public Bravotix.Qyd.Data.Zenmetor07.SB101.WHSYJSFYSFWKCXMQD WHSYJSEYSFWKCXMQD;
 
         /// <summary>
         /// 增值税及附加税费申报表减免

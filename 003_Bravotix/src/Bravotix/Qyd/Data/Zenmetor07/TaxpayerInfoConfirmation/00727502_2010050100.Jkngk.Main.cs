@@ -1,4 +1,4 @@
-namespace Bravotix.Qyd.Data.Zenmetor07.TaxpayerInfoConfirmation
+namespace Bravotix.Qyd.Data.Zenmetor07.FB201
 {
     using Bravotix.Qyd.Data.Zenmetor07;
 
@@ -10,7 +10,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.TaxpayerInfoConfirmation
     /// it in field order, and any that is null is left out.
     /// </summary>
     [XmlRootAttribute("NSRXXQRBHBCSJ", Namespace="", IsNullable=false)]
-    public class TaxpayerInfoConfirmationForm
+    public class NSRXXQRBHBCSJ
     {
         public Head Head;
         public Body Body;

@@ -9,7 +9,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB101
 	/// </summary>
 
     [XmlRootAttribute("ZZS")]
-    public class VatReturn2
+    public class SB101
     {
         /// <summary>
         /// Root ZZS; the sections below serialize in field order and each is named after its field
@@ -61,14 +61,14 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB101
         /// Two prepaid tax detail variants exist side by side; DJSEMXNEW uses the HC, balance and
         /// deduction columns instead of the payment voucher columns.
         /// </summary>
-        public TaxPaymentDetail DJSEMX;
+        public DJSEMX DJSEMX;
 
         public TaxPaymentDetailNew DJSEMXNEW;
 
         /// <summary>
         /// 抵扣固定资产进项税额情况表
         /// </summary>
-        public FixedAssetInputTaxDeduction GDZCJXSEDK;
+        public GDZCJXSEDK GDZCJXSEDK;
 
         /// <summary>
         /// The cultural fee schedule uses WHDataHead, which has the same fields as FBDataHead in a
@@ -76,7 +76,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB101
         /// </summary>
         public CulturalFeeSchedule WHSYJSF;
 
-        public CulturalFeeDeductionList WHSYJSEYSFWKCXMQD;
+        public WHSYJSFYSFWKCXMQD WHSYJSEYSFWKCXMQD;
 
         /// <summary>
         /// Has no header, only rows.
@@ -505,7 +505,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB101
     /// Older prepaid tax detail with a withholding unit, voucher number and payment date for each
     /// row.
     /// </summary>
-    public class TaxPaymentDetail
+    public class DJSEMX
     {
         public FBDataHead DataHead;
 
@@ -637,7 +637,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB101
         public string BNLJ;
     }
 
-    public class CulturalFeeDeductionList
+    public class WHSYJSFYSFWKCXMQD
     {
         /// <summary>
         /// 表头
@@ -648,10 +648,10 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB101
         /// 主体
         /// </summary>
         [XmlArrayItem("WhsyjsfysfwkcxmqdRows")]
-        public CulturalFeeDeductionRow[] DataRows;
+        public WHSYJSFYSFWKCXMQDRow[] DataRows;
     }
 
-    public class CulturalFeeDeductionRow
+    public class WHSYJSFYSFWKCXMQDRow
     {
         public string HC;
 
@@ -690,16 +690,16 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB101
     /// <summary>
     /// 抵扣固定资产进项税额情况表
     /// </summary>
-    public class FixedAssetInputTaxDeduction
+    public class GDZCJXSEDK
     {
         public FBDataHead DataHead;
 
         [XmlArrayItem("GdzcsedkRow")]
-        public FixedAssetInputTaxRow[] DataRows;
+        public GDZCJXSEDKRow[] DataRows;
 
     }
 
-    public class FixedAssetInputTaxRow
+    public class GDZCJXSEDKRow
     {
         /// <summary>
         /// 序号

@@ -151,7 +151,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
     /// DataHead is written as DataHead. Only XmlArrayItem is given, so the wrapper element takes
     /// the field name DataRows, and renaming the field renames the wrapper.
     /// </summary>
-    public class CpyFb612Section
+    public class XfsCPYSBBodyDataFB612
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -167,7 +167,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
     /// DataRows wrapper as FB062Row items, then the stock rows inside an FBKCMX wrapper as
     /// FBKCMXRow items. A null array leaves out its wrapper.
     /// </summary>
-    public class CpyFb610Section
+    public class XfsCPYSBBodyDataFB610
     {
         public FBDataHead DataHead;
 
@@ -176,7 +176,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
 
         [System.Xml.Serialization.XmlArrayAttribute("FBKCMX")]
         [System.Xml.Serialization.XmlArrayItemAttribute("FBKCMXRow", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public CpyFb610StockRow[] FBKCMX;
+        public XfsCPYSBBodyDataFB610FBKCMXRow[] FBKCMX;
     }
 
 
@@ -187,13 +187,13 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061
     public class CpyFb610StockList
     {
         [System.Xml.Serialization.XmlElementAttribute("FBKCMXRow", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public CpyFb610StockRow StockRow;
+        public XfsCPYSBBodyDataFB610FBKCMXRow StockRow;
     }
 
     /// <summary>
     /// One stock line of the FB610 section. Every quantity and amount is a string written verbatim.
     /// </summary>
-    public class CpyFb610StockRow
+    public class XfsCPYSBBodyDataFB610FBKCMXRow
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DQCCL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]

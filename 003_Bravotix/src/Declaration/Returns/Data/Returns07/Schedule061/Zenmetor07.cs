@@ -203,7 +203,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061 {
     }
 
     /// <remarks/>
-    public class DetailRow2 {
+    public class XfsCPYSBBodyDataMxRow {
 
         /// <summary>
         /// ZSXMDM is declared first, so it is written as the first child of each DatamxRow. Keep
@@ -300,7 +300,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DatamxRow", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public DetailRow2[] mxRow;
+        public XfsCPYSBBodyDataMxRow[] mxRow;
     }
     
 	#endregion
@@ -404,7 +404,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061 {
     /// rows sit inside a DataRows element, each one as FB075Row. A null DataRows leaves the
     /// DataRows element out, and an empty array writes it with no rows.
     /// </summary>
-    public class Fb075Schedule {
+    public class FB075 {
         /// <summary>
         /// Deduction uses the same FBDataHead type, so a change to it reaches both schedules.
         /// </summary>
@@ -501,16 +501,16 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB061 {
         public SummarySection Datazb;
 		
 		/// <remarks/>
-		public Fb075Schedule DataFB075;
+		public FB075 DataFB075;
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataFB062", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public CpyFb610Section DataFB610;
+        public XfsCPYSBBodyDataFB610 DataFB610;
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataFB063", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public Fb611Schedule DataFB611;
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataFB064", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public CpyFb612Section DataFB612;
+        public XfsCPYSBBodyDataFB612 DataFB612;
 
 		/// <remarks/>
 		[System.Xml.Serialization.XmlElementAttribute("DataFBJM")]

@@ -383,6 +383,6 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB062 {
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("DataFBJM")]
-        public Schedule061.Deduction Deduction;
+        public SB061.Deduction Deduction;
     }
 }

@@ -195,10 +195,10 @@ namespace Bravotix.Qyd.Data.Zenmetor.SB039 {
     public class YysBodyDatajcmx {
         public YysFBDataHead DataHead;
         [XmlArrayItem("FB035Row")]
-        public DeductionDetailRow[] DataRows;
+        public YysBodyDatajcmxRow[] DataRows;
     }
 
-    public class DeductionDetailRow {
+    public class YysBodyDatajcmxRow {
         [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string XH;
         [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]

@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.CpyGxcmxb
     /// The root element is written with no namespace.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
-    public class OilStockDetailReport 
+    public class CpyGxcmxb 
     {
         public TypeHead Head;
         
@@ -43,9 +43,9 @@ namespace Bravotix.Qyd.Data.Zenmetor.CpyGxcmxb
 		/// Loading goes through StaticLib.DeSerialize. The as cast yields null instead of throwing
 		/// when the result is not an OilStockDetailReport.
 		/// </summary>
-		public static void DeSerial(string fileName, out OilStockDetailReport dataobject)
+		public static void DeSerial(string fileName, out CpyGxcmxb dataobject)
 		{
-			dataobject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(OilStockDetailReport)) as OilStockDetailReport;
+			dataobject = Bravotix.Qyd.Util.StaticLib.DeSerialize(fileName, typeof(CpyGxcmxb)) as CpyGxcmxb;
 		}
     }
 

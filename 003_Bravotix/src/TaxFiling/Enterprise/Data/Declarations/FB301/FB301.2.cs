@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB301
         [XmlElementAttribute("C3")]
         public string Column3;
     }
-    public class InputTaxDetail
+    public class JXSEMX
     {
         public FBDataHead DataHead;
         /// <summary>
@@ -41,7 +41,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB301
         [XmlElementAttribute("C6")]
         public string Column6;
     }
-    public class OutputTaxDetail
+    public class JCXMMX
     {
         public FBDataHead DataHead;
         /// <summary>

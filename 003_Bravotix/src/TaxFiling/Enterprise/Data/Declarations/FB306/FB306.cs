@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB306
     /// names under Sfblsbb. Renaming any of them changes the file format.
     /// </summary>
     [XmlRootAttribute("Sfblsbb")]
-    public class EnterpriseIncomeTaxReturn
+    public class FB306
     {
         public ZenmetorHead Head;
         public Body Body;

@@ -6,7 +6,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB731
     /// document type from context, not from the root tag.
     /// </summary>
     [XmlRoot("Kjbb")]
-    public class ReturnDocument731
+    public class FB731
     {
         //头部
         public ZenmetorHead Head;

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB741
     /// when reading.
     /// </summary>
     [XmlRoot("Kjbb")]
-    public class ReturnDocument741
+    public class FB741
     {
         //头部
         public ZenmetorHead Head;

@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB751
     /// so names like Zcfzb do not clash across forms.
     /// </summary>
     [XmlRoot("Kjbb")]
-    public class ReturnDocument751
+    public class FB751
     {
         //头部
         public ZenmetorHead Head;
@@ -23,9 +23,9 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB751
         //◎资产负债表
         public Zcfzb ZCFZB;
         //◎利润表
-        public IncomeStatement751 LRB;
+        public Lrb LRB;
         //◎现金流量表
-        public CashFlowStatement751 XJLLB;
+        public Xjllb XJLLB;
         //◎所有者权益变动表
         public OwnerEquityChangeStatement751 SYZQYBDB;
     }
@@ -65,7 +65,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB751
         public string NCYE;
     }
     //利润表
-    public class IncomeStatement751
+    public class Lrb
     {
         //◎利润表头 同资产负债表
         public ZcfzbHead LrbHead;
@@ -86,7 +86,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB751
         public string SQJE;
     }
     //现金流量表
-    public class CashFlowStatement751
+    public class Xjllb
     {
         //◎现金流量表头 同资产负债表
         public ZcfzbHead XjllbHead;

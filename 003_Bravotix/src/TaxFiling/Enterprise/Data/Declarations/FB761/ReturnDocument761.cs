@@ -6,7 +6,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB761
     /// The root tag is shared with the other Kjbb forms, so reading needs the concrete type.
     /// </summary>
     [XmlRoot("Kjbb")]
-    public class ReturnDocument761
+    public class FB761
     {
         //头部
         public ZenmetorHead Head;
@@ -26,7 +26,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB761
         /// These three sections have no element attribute, so each element name is the field name:
         /// YYFPB, CYQYBDB and CYZH.
         /// </summary>
-        public OperatingDistribution761 YYFPB;
+        public Yyfpb YYFPB;
         public ParticipantEquityChange761 CYQYBDB;
         public ParticipantAccount761 CYZH;
     }
@@ -101,7 +101,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB761
     /// The distribution statement uses the wrapperless repeated row pattern, one YyfpbRow element
     /// per array item.
     /// </summary>
-    public class OperatingDistribution761
+    public class Yyfpb
     {
         public YyfpbHead YyfpbHead;
         [XmlElement("YyfpbRow")]

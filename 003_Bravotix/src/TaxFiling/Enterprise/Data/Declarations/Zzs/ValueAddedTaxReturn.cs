@@ -426,19 +426,19 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Zzs
 
         [XmlArray("QD003", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         [XmlArrayItem("QD003Rows", IsNullable = false)]
-        public QdmxPb003Rows[] PB003;
+        public QDMXPB003ROWS[] PB003;
 
         [XmlArray("QD003JB", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         [XmlArrayItem("QD003Rows", IsNullable = false)]
-        public QdmxPb003Rows[] PB003JB;
+        public QDMXPB003ROWS[] PB003JB;
 
         [XmlArrayItem("QD004Rows", IsNullable = false)]
         [XmlArray("QD004", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public QdmxPb004Rows[] PB004;
+        public QDMXPB004ROWS[] PB004;
 
         [XmlArray("QD004JB", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         [XmlArrayItem("QD004Rows", IsNullable = false)]
-        public QdmxPb004Rows[] PB004JB;
+        public QDMXPB004ROWS[] PB004JB;
 
         [XmlArrayItem("QD011Rows", IsNullable = false)]
         [XmlArray("QD011", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -483,7 +483,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Zzs
     /// <summary>
     /// 清单下的 QD004
     /// </summary>
-    public class QdmxPb004Rows
+    public class QDMXPB004ROWS
     {
         /// <summary>
         /// This is the row layout for QD004 and QD004JB. With no namespace set anywhere,
@@ -514,7 +514,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Zzs
     /// <summary>
     /// 清单下的 QD003
     /// </summary>
-    public class QdmxPb003Rows
+    public class QDMXPB003ROWS
     {
         /// <summary>
         /// This is the row layout for QD003 and QD003JB.
