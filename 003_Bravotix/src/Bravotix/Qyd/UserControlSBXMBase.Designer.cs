@@ -40,10 +40,10 @@ namespace Bravotix.Qyd.Data
         protected Panel panelContent;
         public NsrBasicInfor NsrBasicInfor;
         public object ZenmetorData;
-        public Hd07.DJ_SZPM Declaration07;
-        public Hd.DJ_SZPM Declaration;
-        public DateTime PeriodStart;
-        public DateTime PeriodEnd;
+        public Hd07.DJ_SZPM DJ_SZPM07;
+        public Hd.DJ_SZPM DJ_SZPM;
+        public DateTime SSQS;
+        public DateTime SSQZ;
         public bool ZenmetorControlLoaded;
         private SbxmBase parentSbxmBase = null;
         private bool fullScreen = false;

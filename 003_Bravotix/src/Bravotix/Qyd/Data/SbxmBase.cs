@@ -305,9 +305,10 @@ namespace Bravotix.Qyd.Data
 		}
 
 		/// <summary>
-		/// 读取核定的税种品目（最新的DJ_SZPM文件），设定所属期与ExistHeDing：the first item of this
-		/// form's tax that its helper accepts for the month gives SSQS and SSQZ. Null when there is no
-		/// such file; showMessage tells the user so.
+		/// 读取核定的税种品目：the items of the latest DJ_SZPM file that belong to this form, those
+		/// of its tax that its helper accepts for the month (ReportHelper.ValidateSZPM) and that the
+		/// form accepts (ValidateSZPM). The first such item gives SSQS and SSQZ, and ExistHeDing
+		/// tells whether there is one. Null when there is no such file; showMessage tells the user so.
 		/// </summary>
 		public DJ_SZPM LoadSZPM(bool showMessage)
 		{
@@ -325,19 +326,31 @@ namespace Bravotix.Qyd.Data
 				return szpm;
 			if (Helper != null)
 				Helper.DJ_SZPM = szpm;
+			ArrayList rows = new ArrayList();
 			foreach (DJ_SZPMRow row in szpm.SZPM)
 			{
 				if (Helper != null ? !Helper.ValidateSZPM(row) : row.ZSXMDM != NsrEnvironment.SBSZDM)
 					continue;
-				if (Helper != null)
+				if (!ValidateSZPM(row))
+					continue;
+				if (rows.Count == 0 && Helper != null)
 				{
 					SSQS = Helper.SSQS;
 					SSQZ = Helper.SSQZ;
 				}
-				ExistHeDing = true;
-				break;
+				rows.Add(row);
 			}
-			return szpm;
+			ExistHeDing = rows.Count > 0;
+			DJ_SZPM result = new DJ_SZPM();
+			result.TaxpayerId = szpm.TaxpayerId;
+			result.SZPM = (DJ_SZPMRow[])rows.ToArray(typeof(DJ_SZPMRow));
+			return result;
+		}
+
+		/// <summary>本申报表是否填报该税种品目（LoadSZPM）</summary>
+		public virtual bool ValidateSZPM(DJ_SZPMRow szpmRow)
+		{
+			return true;
 		}
 
 		public DJ_SZPM LoadSZPM()

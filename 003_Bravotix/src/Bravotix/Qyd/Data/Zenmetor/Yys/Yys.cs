@@ -17,6 +17,52 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public TypeFj FJ;
         public TypeBody Body;
         public CASign CASign;
+
+        /// <summary>
+        /// 序列化类：writes this return to filename as GB2312 XML, replacing the file.
+        /// </summary>
+        public void Serial(string filename)
+        {
+            System.IO.TextWriter writer = null;
+            try
+            {
+                XmlSerializer ser = new XmlSerializer(this.GetType());
+                writer = new System.IO.StreamWriter(filename, false, System.Text.Encoding.GetEncoding("gb2312"));
+                XmlSerializerNamespaces xns = new XmlSerializerNamespaces();
+                xns.Add("", "");
+                ser.Serialize(writer, this, xns);
+            }
+            finally
+            {
+                if (writer != null) writer.Close();
+            }
+        }
+
+        /// <summary>
+        /// 反序列化类：reads filename into dataobject; the XML declaration decides the decoding.
+        /// </summary>
+        public static void DeSerial(string filename, ref Yys dataobject)
+        {
+            System.IO.FileStream fs = null;
+            try
+            {
+                XmlSerializer ser = new XmlSerializer(typeof(Yys));
+                fs = new System.IO.FileStream(filename, System.IO.FileMode.Open);
+                dataobject = (Yys)ser.Deserialize(fs);
+            }
+            finally
+            {
+                if (fs != null) fs.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The same return under the name the 07 forms use for it (root Yys as well).
+    /// </summary>
+    [XmlRoot("Yys")]
+    public class BusinessTaxReturnData : Yys
+    {
     }
 
     public class TypeHead

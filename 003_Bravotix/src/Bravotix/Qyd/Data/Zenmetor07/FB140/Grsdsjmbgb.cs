@@ -89,7 +89,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB140
         [XmlElement("SFZJLX")]
         public string IDType;
         [XmlElement("SFZJHM")]
-        public string Id;
+        public string ID;
         [XmlElement("JMSX")]
         public string DeductionCode;
         [XmlElement("JMSE")]

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 
-namespace Bravotix.Qyd.Sbxm07.SB069
+namespace Bravotix.Qyd.Data
 {
 	/// <summary>
 	/// Summary description for FormImportResult.
