@@ -476,13 +476,13 @@ namespace Bravotix.Qyd.Data
 
 		#region 静态函数
 		/// <summary>
-		/// 申报表摘要的样式表（签名与验签用）：the embedded Bravotix.Qyd.Data.Zenmetor07.Xsl.&lt;xslKey&gt;.xsl,
-		/// else the one for all forms, Default.xsl.
+		/// 申报表摘要的样式表（签名与验签用）：the embedded Bravotix.Qyd.Data.Zenmetor07.Xsl.&lt;申报项目代码&gt;&lt;表单代码&gt;.xsl
+		/// (the names XTCS.RefreshXml reads too), else the one for all forms, Default.xsl.
 		/// </summary>
 		public static Stream GetXsl(string sbxmdm, string xslKey)
 		{
 			Assembly assembly = typeof(SbxmBase).Assembly;
-			Stream stream = assembly.GetManifestResourceStream("Bravotix.Qyd.Data.Zenmetor07.Xsl." + xslKey + ".xsl");
+			Stream stream = assembly.GetManifestResourceStream("Bravotix.Qyd.Data.Zenmetor07.Xsl." + sbxmdm + xslKey + ".xsl");
 			if (stream == null)
 				stream = assembly.GetManifestResourceStream("Bravotix.Qyd.Data.Zenmetor07.Xsl.Default.xsl");
 			return stream;
