@@ -1,0 +1,27 @@
+// Stand-in for DevExpress (DevExpress.Data), written from its callers.
+using System;
+
+namespace DevExpress.Data
+{
+	public enum SummaryItemType { None, Sum, Min, Max, Count, Average, Custom }
+
+	public enum ColumnSortOrder { None, Ascending, Descending }
+
+	/// <summary>新行建立后、提交前</summary>
+	public class InitNewRowEventArgs : EventArgs
+	{
+		private int rowHandle;
+
+		public InitNewRowEventArgs(int rowHandle)
+		{
+			this.rowHandle = rowHandle;
+		}
+
+		public int RowHandle
+		{
+			get { return rowHandle; }
+		}
+	}
+
+	public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+}
