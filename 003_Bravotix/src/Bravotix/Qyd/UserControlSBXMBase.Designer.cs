@@ -18,6 +18,7 @@ using System.Reflection;
 using Bravotix.Qyd.Data.Print;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.AppForms;
 using Point=System.Drawing.Point;
 using Bravotix.Qyd;
 using Bravotix.Qyd.CA;

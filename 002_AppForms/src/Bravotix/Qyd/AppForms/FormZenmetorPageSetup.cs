@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
+using ZenmetorPrintSetup = Bravotix.Qyd.Data.ZenmetorPrintSetup;
 using Bravotix.Qyd.Util;
 using DevExpress.XtraPrinting;
 using System.Drawing.Printing;

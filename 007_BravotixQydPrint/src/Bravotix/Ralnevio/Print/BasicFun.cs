@@ -16,11 +16,11 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPrinting;
 
-using Bravotix.Ralnevio.WinControls;
-using Bravotix.Ralnevio.Forms;
-using Bravotix.Ralnevio.Data;
+using Bravotix.Qyd.WinControls;
+using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.Data;
 
-namespace Bravotix.Ralnevio.Print
+namespace Bravotix.Qyd.Print
     {
     /// <summary>
     /// Draws a form's controls as DevExpress printing bricks. Every position and size is multiplied
@@ -40,6 +40,12 @@ namespace Bravotix.Ralnevio.Print
         /// 10 × 0.5 × 3.5 = 17.5 instead of 15.75.
         /// </summary>
         public Boolean Zoom9 = false;
+        /// <summary>
+        /// 表头、表尾：panels of the container that the caller prints on their own, so that
+        /// DrawContainerControls leaves them out of the container.
+        /// </summary>
+        public Control HeadPanel;
+        public Control FootPanel;
         private static Hashtable ControlsName;
 
         public BasicFun ( )
@@ -1463,7 +1469,7 @@ namespace Bravotix.Ralnevio.Print
                         // Alignment.
                         try
                             {
-                            columnAlignment = ( ( Bravotix.Ralnevio.Forms.GridColumn ) colstyle[colNo] ).CellAlignment;
+                            columnAlignment = ( ( Bravotix.Qyd.Forms.GridColumn ) colstyle[colNo] ).CellAlignment;
                             }
                         catch
                             {
@@ -1594,6 +1600,8 @@ namespace Bravotix.Ralnevio.Print
             // are not drawn.
             for ( int i = ctl.Controls.Count - 1 ; i >= 0 ; i-- )
                 {
+                if ( ctl.Controls[i] == HeadPanel || ctl.Controls[i] == FootPanel )
+                    continue;
                 DrawControl ( ctl.Controls[i] , containertopleft , printingsystem , zoomfactor );
                 if ( ctl.Controls[i].Controls.Count > 0 )
                     {
@@ -1653,8 +1661,8 @@ namespace Bravotix.Ralnevio.Print
                 {
                 ControlsName = new Hashtable ( 28 , 0.5f );
                 ControlsName.Add ( "DevExpress.XtraEditors.MRUEdit" , 0 );
-                ControlsName.Add ( "Bravotix.Ralnevio.WinControls.TopLeftLabel" , 1 );
-                ControlsName.Add ( "Bravotix.Ralnevio.Forms.ScaleLabel" , 2 );
+                ControlsName.Add ( "Bravotix.Qyd.WinControls.TopLeftLabel" , 1 );
+                ControlsName.Add ( "Bravotix.Qyd.Forms.ScaleLabel" , 2 );
                 ControlsName.Add ( "System.Windows.Forms.DateTimePicker" , 3 );
                 ControlsName.Add ( "DevExpress.XtraEditors.CalcEdit" , 4 );
                 ControlsName.Add ( "System.Windows.Forms.TextBox" , 5 );
@@ -1662,9 +1670,9 @@ namespace Bravotix.Ralnevio.Print
                 ControlsName.Add ( "System.Windows.Forms.CheckBox" , 7 );
                 ControlsName.Add ( "DevExpress.XtraEditors.TextEdit" , 8 );
                 ControlsName.Add ( "DevExpress.XtraEditors.LookUpEdit" , 9 );
-                ControlsName.Add ( "Bravotix.Ralnevio.Forms.EditBox" , 10 );
+                ControlsName.Add ( "Bravotix.Qyd.Forms.EditBox" , 10 );
                 ControlsName.Add ( "System.Windows.Forms.ComboBox" , 11 );
-                ControlsName.Add ( "Bravotix.Ralnevio.Forms.UserControlSlash" , 12 );
+                ControlsName.Add ( "Bravotix.Qyd.Forms.UserControlSlash" , 12 );
                 ControlsName.Add ( "System.Windows.Forms.TabPage" , 13 );
                 }
             //去掉不可见的控件

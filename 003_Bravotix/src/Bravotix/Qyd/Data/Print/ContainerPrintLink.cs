@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using System.Windows.Forms;
+using Bravotix.Qyd.Print;
 
 namespace Bravotix.Qyd.Data.Print
 {
@@ -28,6 +29,13 @@ namespace Bravotix.Qyd.Data.Print
 		private float fZoomFactor;
 
 		public BasicFun.CustomDrawCellHandler CustomDrawCellText;
+
+		/// <summary>在printingSystem上打印容器</summary>
+		public ContainerPrintLink(PrintingSystem printingSystem)
+		{
+			this.printingSystem = printingSystem;
+			basicFun = new BasicFun();
+		}
 
 		public PrintingSystem PrintingSystem
 		{

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraPrinting;
 using System.Windows.Forms;
+using Bravotix.Qyd.Print;
 
 namespace Bravotix.Qyd.Data.Print
 {
@@ -27,6 +28,13 @@ namespace Bravotix.Qyd.Data.Print
 
 		public Control DetailLeftControl;
 		public UserControlSBXMBase UserControlSBXM;
+
+		/// <summary>在printingSystem上打印含网格的申报表</summary>
+		public GridReportLink(PrintingSystem printingSystem)
+		{
+			this.printingSystem = printingSystem;
+			basicFun = new BasicFun();
+		}
 
 		public Control HeadContainer
 		{

@@ -38,7 +38,7 @@ namespace Bravotix.Qyd.Data.ZenmetorPrintSetup
 		/// FileMode.Open throws if the file is missing. The stream is still closed before any
 		/// exception reaches the caller.
 		/// </summary>
-		public static void DeSerial(string filename,out PrintSetup dataobject)
+		public static void DeSerial(string filename,ref PrintSetup dataobject)
 		{
 			FileStream fReader = null;
 			try
