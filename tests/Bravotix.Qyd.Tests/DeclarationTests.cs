@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Xml;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Data.Hd07;
+using Bravotix.Qyd.Util;
+using Bravotix.Qyd.Data.Zenmetor07.FB201;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    public class DeclarationTests
+    {
+        [Fact]
+        public void DeclarationDataRoundTripsThroughItsXmlSerializer()
+        {
+            NSRXXQRBHBCSJ data = new NSRXXQRBHBCSJ();
+            data.Head = new Head();
+            data.Head.NSRSBH = "310101000000001";
+            data.Head.NSRMC = "上海示例有限公司";
+            data.Head.SBBDM = "FB201";
+            data.Head.SSQS = "20240301";
+            data.Body = new Body();
+            data.Body.DataHead = new DataHead();
+            data.Body.DataHead.NSRNM = "00012345";
+            ZbRow row = new ZbRow();
+            row.NSRMC = "上海示例有限公司";
+            row.JYDZ = "上海市黄浦区示例路1号";
+            data.Body.Datazb = new ZbRow[] { row };
+            data.CASign = new CASign();
+            data.CASign.BDList = new CASignItem[] { new CASignItem() };
+            data.CASign.BDList[0].BDID = "FB201";
+            data.CASign.BDList[0].SignStr = "c2lnbg==";
+
+            string file = Path.Combine(Path.GetTempPath(), "SB1_310101000000001_FB201_FB201_202403.xml");
+            try
+            {
+                StaticLib.Serial(data, file);
+                XmlDocument document = new XmlDocument();
+                document.Load(file);
+                Assert.Equal("NSRXXQRBHBCSJ", document.DocumentElement.Name);
+
+                NSRXXQRBHBCSJ back = (NSRXXQRBHBCSJ)StaticLib.DeSerialize(file, typeof(NSRXXQRBHBCSJ));
+                Assert.Equal("上海示例有限公司", back.Head.NSRMC);
+                Assert.Equal("20240301", back.Head.SSQS);
+                Assert.Equal("00012345", back.Body.DataHead.NSRNM);
+                Assert.Equal("上海市黄浦区示例路1号", back.Body.Datazb[0].JYDZ);
+                Assert.Equal("c2lnbg==", back.CASign.BDList[0].SignStr);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>A helper for the item, its tax item assessed with the given filing period code.</summary>
+        private static ReportHelper Helper(string sbxmdm, string zsxmdm, string nsqxdm, DateTime sbny)
+        {
+            ReportHelper helper = new ReportHelper();
+            helper.ID = sbxmdm;
+            helper.Type = zsxmdm;
+            helper.NsrEnvironment = new NsrEnvironment();
+            helper.NsrEnvironment.SBNY = sbny;
+            helper.DJ_SZPM = new DJ_SZPM();
+            DJ_SZPMRow row = new DJ_SZPMRow();
+            row.ZSXMDM = zsxmdm;
+            row.NSQXDM = nsqxdm;
+            helper.DJ_SZPM.SZPM = new DJ_SZPMRow[] { row };
+            return helper;
+        }
+
+        [Fact]
+        public void MonthlyItemIsFiledInTheFirstHalfOfTheMonthForTheMonthBefore()
+        {
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "SB004");
+            ReportHelper helper = Helper("SB004", row.SBSZDM, "06", new DateTime(2024, 3, 1));
+
+            DateTime[] period = helper.GetPeriod(row);
+            Assert.Equal(new DateTime[] { new DateTime(2024, 3, 1), new DateTime(2024, 3, 15) }, period);
+            Assert.Equal(new DateTime(2024, 2, 1), helper.SSQS);
+            Assert.Equal(new DateTime(2024, 2, 29), helper.SSQZ);
+
+            Assert.True(helper.ValidateZenmetor(row, new DateTime(2024, 3, 10)));
+            Assert.False(helper.ValidateZenmetor(row, new DateTime(2024, 3, 16)));
+            Assert.Equal("不在申报期", row.Status);
+        }
+
+        [Fact]
+        public void QuarterlyItemIsFiledInTheFirstMonthOfTheQuarterForTheQuarterBefore()
+        {
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "SB066");
+            ReportHelper helper = Helper("SB066", row.SBSZDM, "30", new DateTime(2024, 4, 1));
+
+            Assert.True(helper.ValidateZenmetor(row, new DateTime(2024, 4, 12)));
+            Assert.Equal(new DateTime(2024, 1, 1), helper.SSQS);
+            Assert.Equal(new DateTime(2024, 3, 31), helper.SSQZ);
+
+            helper.NsrEnvironment.SBNY = new DateTime(2024, 5, 1);
+            Assert.Equal(new DateTime[] { new DateTime(2024, 4, 1), new DateTime(2024, 4, 15) }, helper.GetPeriod(row));
+            Assert.False(helper.ValidateZenmetor(row, new DateTime(2024, 5, 10)));
+        }
+
+        [Fact]
+        public void YearlyItemIsFiledInJanuaryForTheYearBefore()
+        {
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "SB052");
+            ReportHelper helper = Helper("SB052", row.SBSZDM, "40", new DateTime(2024, 1, 1));
+
+            Assert.True(helper.ValidateZenmetor(row, new DateTime(2024, 1, 5)));
+            Assert.Equal(new DateTime(2023, 1, 1), helper.SSQS);
+            Assert.Equal(new DateTime(2023, 12, 31), helper.SSQZ);
+
+            helper.NsrEnvironment.SBNY = new DateTime(2024, 6, 1);
+            Assert.False(helper.ValidateZenmetor(row, new DateTime(2024, 6, 3)));
+        }
+
+        [Fact]
+        public void ItemWithoutAssessmentOfItsTaxCannotBeFiled()
+        {
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "SB004");
+            ReportHelper helper = Helper("SB004", row.SBSZDM, "06", new DateTime(2024, 3, 1));
+            helper.DJ_SZPM.SZPM[0].ZSXMDM = "01";
+
+            Assert.Null(helper.GetPeriod(row));
+            Assert.False(helper.ValidateZenmetor(row, new DateTime(2024, 3, 10)));
+            Assert.Equal("不存在当期的核定数据", row.Status);
+        }
+    }
+}
