@@ -491,8 +491,8 @@ namespace Bravotix.Qyd.Data
         /// 在后台打印报表时加载印章图片
         /// </summary>
         /// <param name="graphics">打印用图形控件</param>
-        /// <param name="rate">屏幕显示与打印机显示的比例</param>
-        public void DrawCAImage(BrickGraphics graphics, float rate)
+        /// <param name="rate">屏幕显示与打印机显示的比例；缺省为印章打印所用的 1/3.5</param>
+        public void DrawCAImage(BrickGraphics graphics, float rate = 0.2857143F)
         {
             try
             {

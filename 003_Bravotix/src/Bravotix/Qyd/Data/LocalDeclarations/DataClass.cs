@@ -1003,7 +1003,7 @@ namespace Bravotix.Qyd.Data.Hd
 	public class DM_DJ_ZSXMDZXM
 	{
 		[System.Xml.Serialization.XmlElementAttribute("Row")]
-		public TaxItemAddressCodeRow[] Row;
+		public TypeDmZsxmdzxm[] Row;
 
 		/// <summary>
 		/// Overwrites filename as GB2312 XML.
@@ -1049,7 +1049,7 @@ namespace Bravotix.Qyd.Data.Hd
 		}
 	}
 
-	public class TaxItemAddressCodeRow
+	public class TypeDmZsxmdzxm
 	{
 		[XmlElementAttribute("ZSXMDM")]
 		public string ZSXMDM;
@@ -1060,7 +1060,7 @@ namespace Bravotix.Qyd.Data.Hd
 		[XmlElementAttribute("DZZSXMDM_MC")]
 		public string MappedTaxItemName;
 		[XmlElementAttribute("DZLXDM")]
-		public string AddressTypeCode;
+		public string DZLXDM;
 		[XmlElementAttribute("DZLXDM_MC")]
 		public string AddressTypeName;
 	}

@@ -273,9 +273,9 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
         /// may be present, and a null sheet is not written.
         /// </summary>
         [XmlElement("Xxwlxxb")]
-        public SmallProfitSheetA Xxwlxxb;
+        public Xxwlxxb Xxwlxxb;
         [XmlElement("XxwlxxbNew")]
-        public SmallProfitSheetB XxwlxxbNew;
+        public XxwlxxbNew XxwlxxbNew;
 
         [XmlElement("JMWSH")]
         public Bravotix.Qyd.Data.Zenmetor07.SB056.ExemptionNoticeNo ExemptionForm;
@@ -284,7 +284,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
     /// <summary>
     /// Holds a single FB116Row rather than an array, so at most one row per sheet.
     /// </summary>
-    public class SmallProfitSheetA
+    public class Xxwlxxb
     {
         public FBDataHead DataHead;
 
@@ -295,7 +295,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB057
     /// <summary>
     /// Holds a single FB120Row rather than an array, so at most one row per sheet.
     /// </summary>
-    public class SmallProfitSheetB
+    public class XxwlxxbNew
     {
 
         public FBDataHead DataHead;
