@@ -40,6 +40,8 @@ namespace DevExpress.XtraExport
 				sb.Append("</div>\n");
 			}
 			sb.Append("</body>\n</html>\n");
+			if (encoding is UTF8Encoding)
+				encoding = new UTF8Encoding(false);
 			File.WriteAllText(filePath, sb.ToString(), encoding);
 		}
 
@@ -132,7 +134,7 @@ namespace DevExpress.XtraExport
 			return a == StringAlignment.Far ? "flex-end" : a == StringAlignment.Center ? "center" : "flex-start";
 		}
 
-		private static string Encode(string s)
+		internal static string Encode(string s)
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach (char c in s)
@@ -210,8 +212,7 @@ namespace DevExpress.XtraExport
 				using (Graphics g = Graphics.FromImage(bmp))
 				{
 					g.Clear(Color.White);
-					g.PageUnit = GraphicsUnit.Inch;
-					g.PageScale = 0.01f;
+					DocumentPage.Prepare(g, Dpi, Dpi, 1f);
 					page.Draw(g);
 				}
 				using (MemoryStream ms = new MemoryStream())
@@ -348,7 +349,7 @@ namespace DevExpress.XtraExport
 				for (int i = 0; i < row.Cells.Length; i++)
 				{
 					string align = row.Alignments[i] == StringAlignment.Far ? "right" : row.Alignments[i] == StringAlignment.Center ? "center" : "left";
-					string text = System.Net.WebUtility.HtmlEncode(row.Cells[i]);
+					string text = HtmlExporter.Encode(row.Cells[i]);
 					if (text.Length == 0)
 						text = "&nbsp;";
 					if (row.Header)

@@ -34,7 +34,7 @@ namespace DevExpress.XtraGrid
 
 		public GridControl()
 		{
-			grid = new DataGridView();
+			grid = new GridDataGridView(this);
 			grid.Dock = DockStyle.Fill;
 			grid.AutoGenerateColumns = false;
 			grid.AllowUserToDeleteRows = false;
@@ -178,6 +178,33 @@ namespace DevExpress.XtraGrid
 		{
 			if (initializing == 0 && mainView != null)
 				mainView.LayoutChanged();
+		}
+
+		/// <summary>显示数据的 DataGridView：离开无效的行时不移开，回车可移到下一列</summary>
+		private class GridDataGridView : DataGridView
+		{
+			private GridControl owner;
+
+			public GridDataGridView(GridControl owner)
+			{
+				this.owner = owner;
+			}
+
+			protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+			{
+				GridView view = owner.mainView as GridView;
+				if (view != null && CurrentCell != null && rowIndex >= 0 && rowIndex != CurrentCell.RowIndex && !view.CanLeaveRow(CurrentCell.RowIndex))
+					return false;
+				return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+			}
+
+			protected override bool ProcessDialogKey(Keys keyData)
+			{
+				GridView view = owner.mainView as GridView;
+				if ((keyData & Keys.KeyCode) == Keys.Enter && (keyData & Keys.Modifiers) == 0 && view != null && view.MoveNextColumnOnEnter())
+					return true;
+				return base.ProcessDialogKey(keyData);
+			}
 		}
 
 		/// <summary>表格下方的合计行</summary>

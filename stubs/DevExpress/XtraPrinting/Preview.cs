@@ -255,11 +255,8 @@ namespace DevExpress.XtraPrinting
 					e.Graphics.FillRectangle(b, r);
 				e.Graphics.DrawRectangle(Pens.Black, r);
 				System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
-				float k = 100f / e.Graphics.DpiX;
-				e.Graphics.PageUnit = GraphicsUnit.Inch;
-				e.Graphics.PageScale = 0.01f;
-				e.Graphics.TranslateTransform(x * k, y * k);
-				e.Graphics.ScaleTransform(zoom * 96f / e.Graphics.DpiX, zoom * 96f / e.Graphics.DpiX);
+				e.Graphics.TranslateTransform(x, y);
+				DocumentPage.Prepare(e.Graphics, 96f, 96f, zoom);
 				SizeF paper = printingSystem.PageSettings.PaperSizeF;
 				e.Graphics.SetClip(new RectangleF(0, 0, paper.Width, paper.Height));
 				((DocumentPage)pages[pageIndex + c]).Draw(e.Graphics);

@@ -255,8 +255,7 @@ namespace DevExpress.XtraPrinting
 					e.HasMorePages = false;
 					return;
 				}
-				e.Graphics.PageUnit = GraphicsUnit.Inch;
-				e.Graphics.PageScale = 0.01f;
+				DocumentPage.Prepare(e.Graphics, e.Graphics.DpiX, e.Graphics.DpiY, 1f);
 				e.Graphics.TranslateTransform(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY);
 				((DocumentPage)ps.Pages[index]).Draw(e.Graphics);
 				index++;

@@ -512,7 +512,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public bool ShowBands
 		{
 			get { return showBands; }
-			set { showBands = value; }
+			set
+			{
+				showBands = value;
+				OnChanged();
+			}
 		}
 	}
 
@@ -523,7 +527,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		public bool PrintBandHeader
 		{
 			get { return printBandHeader; }
-			set { printBandHeader = value; }
+			set
+			{
+				printBandHeader = value;
+				OnChanged();
+			}
 		}
 	}
 

@@ -218,7 +218,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			sorted.Sort(new SortComparer());
 			foreach (GridColumn c in sorted)
 				if (FindProperty(c.FieldName) != null)
-					keys.Add("[" + c.FieldName + "]" + (c.SortOrder == ColumnSortOrder.Descending ? " DESC" : " ASC"));
+					keys.Add(FindProperty(c.FieldName).Name + (c.SortOrder == ColumnSortOrder.Descending ? " DESC" : " ASC"));
 			string sort = string.Join(",", (string[])keys.ToArray(typeof(string)));
 			if ((source.Sort == null ? "" : source.Sort) != sort)
 				source.Sort = sort.Length == 0 ? null : sort;
@@ -428,13 +428,17 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>在末尾加一个新行（引发 InitNewRow 后提交），并使它成为当前行</summary>
 		public void AddNewRow()
 		{
-			UpdateCurrentRow();
+			if (!UpdateCurrentRow())
+				return;
 			if (!source.AllowNew)
 				return;
 			object item = source.AddNew();
 			int h = source.IndexOf(item);
 			RaiseInitNewRow(h);
-			source.EndEdit();
+			((ICancelAddNew)source).EndNew(h);
+			IEditableObject editable = item as IEditableObject;
+			if (editable != null)
+				editable.EndEdit();
 			h = IndexOfItem(item);
 			FocusedRowHandle = h;
 		}
@@ -462,12 +466,17 @@ namespace DevExpress.XtraGrid.Views.Base
 			{
 				CancelDisplayEdit();
 				source.RemoveAt(rowHandle);
+				OnRowDeleted(rowHandle);
 			}
 			else if (rowHandle == NewItemRowHandle)
 				CancelDisplayEdit();
 		}
 
 		internal virtual void CancelDisplayEdit()
+		{
+		}
+
+		internal virtual void OnRowDeleted(int rowHandle)
 		{
 		}
 

@@ -64,6 +64,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 			optionsPrint = CreateOptionsPrint();
 			optionsView = CreateOptionsView();
 			viewStylesInfo = new GridViewStyles(this);
+			EventHandler changed = new EventHandler(OptionsChanged);
+			optionsBehavior.Changed += changed;
+			optionsCustomization.Changed += changed;
+			optionsHint.Changed += changed;
+			optionsMenu.Changed += changed;
+			optionsNavigation.Changed += changed;
+			optionsPrint.Changed += changed;
+			optionsSelection.Changed += changed;
+			optionsView.Changed += changed;
+		}
+
+		private void OptionsChanged(object sender, EventArgs e)
+		{
+			LayoutChanged();
 		}
 
 		internal virtual GridOptionsPrint CreateOptionsPrint()
@@ -225,7 +239,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.CellFormatting += new DataGridViewCellFormattingEventHandler(GridCellFormatting);
 			grid.CellValueChanged += new DataGridViewCellEventHandler(GridCellValueChanged);
 			grid.CurrentCellChanged += new EventHandler(GridCurrentCellChanged);
-			grid.RowValidating += new DataGridViewCellCancelEventHandler(GridRowValidating);
 			grid.CellBeginEdit += new DataGridViewCellCancelEventHandler(GridCellBeginEdit);
 			grid.CellValidating += new DataGridViewCellValidatingEventHandler(GridCellValidating);
 			grid.CellClick += new DataGridViewCellEventHandler(GridCellClick);
@@ -252,7 +265,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridCellFormatting);
 				grid.CellValueChanged -= new DataGridViewCellEventHandler(GridCellValueChanged);
 				grid.CurrentCellChanged -= new EventHandler(GridCurrentCellChanged);
-				grid.RowValidating -= new DataGridViewCellCancelEventHandler(GridRowValidating);
 				grid.CellBeginEdit -= new DataGridViewCellCancelEventHandler(GridCellBeginEdit);
 				grid.CellValidating -= new DataGridViewCellValidatingEventHandler(GridCellValidating);
 				grid.CellClick -= new DataGridViewCellEventHandler(GridCellClick);
@@ -516,12 +528,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 			try
 			{
 				grid.CurrentCell = grid[c, r];
-				return grid.CurrentCell != null && grid.CurrentCell.RowIndex == r;
 			}
 			catch (InvalidOperationException)
 			{
-				return false;
 			}
+			return true;
 		}
 
 		private int FirstVisibleColumnIndex()
@@ -569,6 +580,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (rows.Count == 0)
 				return base.GetSelectedRows();
 			return (int[])rows.ToArray(typeof(int));
+		}
+
+		/// <summary>删去末行后，当前行落在上一行（而不是新行录入行）</summary>
+		internal override void OnRowDeleted(int rowHandle)
+		{
+			if (grid != null && grid.CurrentRow != null && grid.CurrentRow.IsNewRow && DataRowCount > 0)
+				SetDisplayFocusedRow(Math.Min(rowHandle, DataRowCount - 1));
 		}
 
 		internal override void CancelDisplayEdit()
@@ -800,22 +818,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 			}
 		}
 
-		private void GridRowValidating(object sender, DataGridViewCellCancelEventArgs e)
+		/// <summary>当前行改过时，先校验；无效则不离开（提示由 CheckRow 给出）</summary>
+		internal bool CanLeaveRow(int rowIndex)
 		{
 			if (building)
-				return;
-			int h = RowHandleOf(e.RowIndex);
+				return true;
+			int h = RowHandleOf(rowIndex);
 			if (h != modifiedRowHandle || !IsDataRowHandle(h))
-				return;
+				return true;
 			if (grid.IsCurrentCellInEditMode && !grid.EndEdit())
-			{
-				e.Cancel = true;
-				return;
-			}
-			if (CheckRow(h))
-				modifiedRowHandle = InvalidRowHandle;
-			else
-				e.Cancel = true;
+				return false;
+			if (!CheckRow(h))
+				return false;
+			modifiedRowHandle = InvalidRowHandle;
+			return true;
 		}
 
 		private void GridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -964,24 +980,33 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		private void GridKeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Enter && optionsNavigation.EnterMoveNextColumn && grid.CurrentCell != null)
-			{
-				int c = grid.CurrentCell.ColumnIndex + 1;
-				int r = grid.CurrentCell.RowIndex;
-				if (c >= grid.Columns.Count)
-				{
-					c = 0;
-					r = optionsNavigation.AutoMoveRowFocus ? Math.Min(r + 1, grid.Rows.Count - 1) : r;
-				}
-				try
-				{
-					grid.CurrentCell = grid[c, r];
-				}
-				catch (InvalidOperationException)
-				{
-				}
+			if (e.KeyCode == Keys.Enter && e.Modifiers == Keys.None && MoveNextColumnOnEnter())
 				e.Handled = true;
+		}
+
+		/// <summary>EnterMoveNextColumn 时回车移到下一列（行末时按 AutoMoveRowFocus 到下一行）</summary>
+		internal bool MoveNextColumnOnEnter()
+		{
+			if (!optionsNavigation.EnterMoveNextColumn || grid == null || grid.CurrentCell == null)
+				return false;
+			if (grid.IsCurrentCellInEditMode && !grid.EndEdit())
+				return true;
+			int c = grid.CurrentCell.ColumnIndex + 1;
+			int r = grid.CurrentCell.RowIndex;
+			if (c >= grid.Columns.Count)
+			{
+				c = 0;
+				if (optionsNavigation.AutoMoveRowFocus)
+					r = Math.Min(r + 1, grid.Rows.Count - 1);
 			}
+			try
+			{
+				grid.CurrentCell = grid[c, r];
+			}
+			catch (InvalidOperationException)
+			{
+			}
+			return true;
 		}
 		#endregion
 
@@ -1019,18 +1044,34 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
 
-	public class GridOptionsBehavior
+	/// <summary>视图选项的基类：改了选项即通知视图重排</summary>
+	public class ViewOptions
+	{
+		internal event EventHandler Changed;
+
+		internal void OnChanged()
+		{
+			if (Changed != null)
+				Changed(this, EventArgs.Empty);
+		}
+	}
+
+	public class GridOptionsBehavior : ViewOptions
 	{
 		private bool editable = true;
 
 		public bool Editable
 		{
 			get { return editable; }
-			set { editable = value; }
+			set
+			{
+				editable = value;
+				OnChanged();
+			}
 		}
 	}
 
-	public class GridOptionsCustomization
+	public class GridOptionsCustomization : ViewOptions
 	{
 		private bool allowFilter = true;
 		private bool allowGroup = true;
@@ -1039,34 +1080,50 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AllowFilter
 		{
 			get { return allowFilter; }
-			set { allowFilter = value; }
+			set
+			{
+				allowFilter = value;
+				OnChanged();
+			}
 		}
 
 		public bool AllowGroup
 		{
 			get { return allowGroup; }
-			set { allowGroup = value; }
+			set
+			{
+				allowGroup = value;
+				OnChanged();
+			}
 		}
 
 		public bool AllowSort
 		{
 			get { return allowSort; }
-			set { allowSort = value; }
+			set
+			{
+				allowSort = value;
+				OnChanged();
+			}
 		}
 	}
 
-	public class GridOptionsHint
+	public class GridOptionsHint : ViewOptions
 	{
 		private bool showColumnHeaderHints = true;
 
 		public bool ShowColumnHeaderHints
 		{
 			get { return showColumnHeaderHints; }
-			set { showColumnHeaderHints = value; }
+			set
+			{
+				showColumnHeaderHints = value;
+				OnChanged();
+			}
 		}
 	}
 
-	public class GridOptionsMenu
+	public class GridOptionsMenu : ViewOptions
 	{
 		private bool enableColumnMenu = true;
 		private bool enableFooterMenu = true;
@@ -1075,24 +1132,36 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool EnableColumnMenu
 		{
 			get { return enableColumnMenu; }
-			set { enableColumnMenu = value; }
+			set
+			{
+				enableColumnMenu = value;
+				OnChanged();
+			}
 		}
 
 		public bool EnableFooterMenu
 		{
 			get { return enableFooterMenu; }
-			set { enableFooterMenu = value; }
+			set
+			{
+				enableFooterMenu = value;
+				OnChanged();
+			}
 		}
 
 		public bool EnableGroupPanelMenu
 		{
 			get { return enableGroupPanelMenu; }
-			set { enableGroupPanelMenu = value; }
+			set
+			{
+				enableGroupPanelMenu = value;
+				OnChanged();
+			}
 		}
 	}
 
 	/// <summary>回车移到下一列；到行末时是否移到下一行</summary>
-	public class GridOptionsNavigation
+	public class GridOptionsNavigation : ViewOptions
 	{
 		private bool autoMoveRowFocus = true;
 		private bool enterMoveNextColumn;
@@ -1100,18 +1169,26 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool AutoMoveRowFocus
 		{
 			get { return autoMoveRowFocus; }
-			set { autoMoveRowFocus = value; }
+			set
+			{
+				autoMoveRowFocus = value;
+				OnChanged();
+			}
 		}
 
 		public bool EnterMoveNextColumn
 		{
 			get { return enterMoveNextColumn; }
-			set { enterMoveNextColumn = value; }
+			set
+			{
+				enterMoveNextColumn = value;
+				OnChanged();
+			}
 		}
 	}
 
 	/// <summary>打印哪些部分</summary>
-	public class GridOptionsPrint
+	public class GridOptionsPrint : ViewOptions
 	{
 		private bool printFooter = true;
 		private bool printGroupFooter = true;
@@ -1121,41 +1198,61 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool PrintFooter
 		{
 			get { return printFooter; }
-			set { printFooter = value; }
+			set
+			{
+				printFooter = value;
+				OnChanged();
+			}
 		}
 
 		public bool PrintGroupFooter
 		{
 			get { return printGroupFooter; }
-			set { printGroupFooter = value; }
+			set
+			{
+				printGroupFooter = value;
+				OnChanged();
+			}
 		}
 
 		public bool PrintHeader
 		{
 			get { return printHeader; }
-			set { printHeader = value; }
+			set
+			{
+				printHeader = value;
+				OnChanged();
+			}
 		}
 
 		public bool UsePrintStyles
 		{
 			get { return usePrintStyles; }
-			set { usePrintStyles = value; }
+			set
+			{
+				usePrintStyles = value;
+				OnChanged();
+			}
 		}
 	}
 
-	public class GridOptionsSelection
+	public class GridOptionsSelection : ViewOptions
 	{
 		private bool multiSelect;
 
 		public bool MultiSelect
 		{
 			get { return multiSelect; }
-			set { multiSelect = value; }
+			set
+			{
+				multiSelect = value;
+				OnChanged();
+			}
 		}
 	}
 
 	/// <summary>显示哪些部分</summary>
-	public class GridOptionsView
+	public class GridOptionsView : ViewOptions
 	{
 		private bool columnAutoWidth = true;
 		private bool showColumnHeaders = true;
@@ -1170,55 +1267,91 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public bool ColumnAutoWidth
 		{
 			get { return columnAutoWidth; }
-			set { columnAutoWidth = value; }
+			set
+			{
+				columnAutoWidth = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowColumnHeaders
 		{
 			get { return showColumnHeaders; }
-			set { showColumnHeaders = value; }
+			set
+			{
+				showColumnHeaders = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowDetailButtons
 		{
 			get { return showDetailButtons; }
-			set { showDetailButtons = value; }
+			set
+			{
+				showDetailButtons = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowFilterPanel
 		{
 			get { return showFilterPanel; }
-			set { showFilterPanel = value; }
+			set
+			{
+				showFilterPanel = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowFooter
 		{
 			get { return showFooter; }
-			set { showFooter = value; }
+			set
+			{
+				showFooter = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowGroupPanel
 		{
 			get { return showGroupPanel; }
-			set { showGroupPanel = value; }
+			set
+			{
+				showGroupPanel = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowGroupedColumns
 		{
 			get { return showGroupedColumns; }
-			set { showGroupedColumns = value; }
+			set
+			{
+				showGroupedColumns = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowIndicator
 		{
 			get { return showIndicator; }
-			set { showIndicator = value; }
+			set
+			{
+				showIndicator = value;
+				OnChanged();
+			}
 		}
 
 		public bool ShowNewItemRow
 		{
 			get { return showNewItemRow; }
-			set { showNewItemRow = value; }
+			set
+			{
+				showNewItemRow = value;
+				OnChanged();
+			}
 		}
 	}
 

@@ -40,7 +40,17 @@ namespace DevExpress.XtraPrinting.Native
 		internal ArrayList Bricks = new ArrayList();
 		internal SizeF PaperSize;
 
-		/// <summary>在 g 上画这一页（g 的单位为百分之一英寸，原点在纸的左上角）</summary>
+		/// <summary>
+		/// 让 g 以百分之一英寸为单位：页单位取像素，再按设备分辨率缩放（文字也随之缩放）。
+		/// zoom 为预览的缩放比例。
+		/// </summary>
+		internal static void Prepare(Graphics g, float dpiX, float dpiY, float zoom)
+		{
+			g.PageUnit = GraphicsUnit.Pixel;
+			g.ScaleTransform(dpiX / 100f * zoom, dpiY / 100f * zoom);
+		}
+
+		/// <summary>在 g 上画这一页（g 已由 Prepare 设为百分之一英寸，原点在纸的左上角）</summary>
 		internal void Draw(Graphics g)
 		{
 			foreach (PlacedBrick p in Bricks)
