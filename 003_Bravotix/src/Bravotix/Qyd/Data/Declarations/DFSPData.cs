@@ -1,4 +1,4 @@
-namespace Bravotix.Qyd.Data.Declarations
+namespace Bravotix.Qyd.Data.Hd07
 {
     using Bravotix.Qyd.Util;
     using System;
@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Data.Declarations
     /// name in no namespace.
     /// </summary>
     [XmlType(Namespace="")]
-    public class TaxItemCodeRow
+    public class DM_SB_ZSPMRow
     {
         public string ZSXMDM;
         public string ZSXMDM_MC;

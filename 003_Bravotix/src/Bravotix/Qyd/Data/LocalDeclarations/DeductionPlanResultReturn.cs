@@ -1,13 +1,13 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Six summary rows of FS, JE and SE, then four detail lists that use the same item element
 	/// names as ReconciliationReturn.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_DKJHJG")]
-	public class DeductionPlanResultReturn {
+	public class SB_DKJHJG {
 		public string NSRNM;
 		public string SSQ;
 		public TypeDkjhjgRow ZZS;

@@ -1,8 +1,8 @@
 using System.Xml.Serialization;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("SB_ZJYJE")]
-	public class ExemptAmountReturn {
+	public class SB_ZJYJE {
 		public string NSRNM;
 		
 		public string SSQZ;
@@ -13,11 +13,11 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 	}
 
 	/// <summary>
-	/// No namespace, unlike the NewDataSet in Bravotix.Qyd.Data.Declarations. It lists SB_ZJYJE
+	/// No namespace, unlike the NewDataSet in Bravotix.Qyd.Data.Hd07. It lists SB_ZJYJE
 	/// elements.
 	/// </summary>
 	public class NewDataSet {
 		[System.Xml.Serialization.XmlElement("SB_ZJYJE")]
-		public ExemptAmountReturn[] Items;
+		public SB_ZJYJE[] Items;
 	}
 }

@@ -1,12 +1,12 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Flat record with no nested rows; every value is a string element.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_QCSJ",Namespace="",IsNullable=false)]
-	public class OpeningTaxDataReturn {
+	public class SB_QCSJ {
 		public string NSRNM;
 		
 		public string SSQ;

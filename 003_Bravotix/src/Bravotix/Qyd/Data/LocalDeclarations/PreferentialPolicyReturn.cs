@@ -3,13 +3,13 @@ using Bravotix.Qyd;
 using System.IO;
 using System.Xml;
 using System.Text;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	[System.Xml.Serialization.XmlRootAttribute("WS_YHJHPJ")]
-	public class PreferentialPolicyReturn {
+	public class WS_YHJHPJ {
 		public string NSRNM;
 		[System.Xml.Serialization.XmlArrayItemAttribute("Row", IsNullable=false)]
-		public PreferentialRow[] YHJHPJ;
+		public TypeYhjhpjRow[] YHJHPJ;
 
 		/// <summary>
 		/// Overwrites the file and writes GB2312 without xsi or xsd namespace declarations.
@@ -32,15 +32,15 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 			}
 		}
 
-		public static void DeSerial(string filename,out PreferentialPolicyReturn dataobject)
+		public static void DeSerial(string filename,out WS_YHJHPJ dataobject)
 		{
 			System.IO.FileStream fs=null;
 			try
 			{
-				dataobject = new PreferentialPolicyReturn();
-				XmlSerializer ser = new XmlSerializer(typeof(PreferentialPolicyReturn));
+				dataobject = new WS_YHJHPJ();
+				XmlSerializer ser = new XmlSerializer(typeof(WS_YHJHPJ));
 				fs = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-				dataobject =  (PreferentialPolicyReturn)ser.Deserialize(fs);
+				dataobject =  (WS_YHJHPJ)ser.Deserialize(fs);
 			}
 			finally
 			{
@@ -53,7 +53,7 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 	/// <summary>
 	/// SSRQS and SSRQZ are kept as raw strings, and no date format is enforced here.
 	/// </summary>
-	public class PreferentialRow {
+	public class TypeYhjhpjRow {
 		public string JMYYDM;
 		public string JMYYDM_MC;
 		public string ZSXMDM;

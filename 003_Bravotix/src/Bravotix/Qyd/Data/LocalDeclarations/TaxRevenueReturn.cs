@@ -1,14 +1,14 @@
 using System.Xml.Serialization;
 using System.Text;
 using System.Xml;
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// Saved and loaded with the same GB2312 write and file read as RdQcldReturn. Each LSZS entry
 	/// is a Row element.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_LSZS")]
-	public class TaxRevenueReturn {
+	public class SB_LSZS {
 		public string NSRNM;
 		
 		[System.Xml.Serialization.XmlArrayItemAttribute("Row", IsNullable=false)]
@@ -32,17 +32,17 @@ namespace Bravotix.Qyd.Data.LocalDeclarations
 			}
 		}
 
-		public static void DeSerial(string fileName,out TaxRevenueReturn tempObject)
+		public static void DeSerial(string fileName,out SB_LSZS tempObject)
 		{
 			System.IO.FileStream fs=null;
 			try
 			{
 				// This placeholder is replaced on success. On failure the exception propagates
 				// after the stream is closed.
-				tempObject=new TaxRevenueReturn();
-				XmlSerializer ser = new XmlSerializer(typeof(TaxRevenueReturn));
+				tempObject=new SB_LSZS();
+				XmlSerializer ser = new XmlSerializer(typeof(SB_LSZS));
 				fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-				tempObject = (TaxRevenueReturn)ser.Deserialize(fs);
+				tempObject = (SB_LSZS)ser.Deserialize(fs);
 			}
 			finally
 			{

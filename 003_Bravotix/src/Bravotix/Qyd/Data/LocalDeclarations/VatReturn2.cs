@@ -1,13 +1,13 @@
 using System.Xml.Serialization;
 
-namespace Bravotix.Qyd.Data.LocalDeclarations
+namespace Bravotix.Qyd.Data.Hd
 {
 	/// <summary>
 	/// YBBNLJ and JZJTBNLJ share VatCumulativeRow, so both write identical child element names
 	/// under different parents.
 	/// </summary>
 	[System.Xml.Serialization.XmlRootAttribute("SB_ZZSSB")]
-	public class VatReturn2 {
+	public class SB_ZZSSB {
 		public string NSRNM;
 		
 		public string SSQS;

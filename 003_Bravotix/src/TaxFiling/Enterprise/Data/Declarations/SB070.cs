@@ -2,13 +2,13 @@ using System.Xml.Serialization;
 using Bravotix.Qyd;
 using Bravotix.Qyd.Data;
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
 	/// <summary>
 	/// 消费税(一般所有企业) SB070
 	/// </summary>
 	[XmlRootAttribute("XfsTlSB")]  
-	public class ConsumptionTaxReturn 
+	public class SB070 
 	{
         /// <summary>
         /// Head, Body and CASign serialize under their field names in this order beneath the

@@ -2,13 +2,13 @@ using System.Xml.Serialization;
 using Bravotix.Qyd;
 using Bravotix.Qyd.Data;
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
 	/// <summary>
 	/// 消费税(生产企业委托加工的应税消费品) SB071
 	/// </summary>
 	[XmlRootAttribute("XfsDcSB")]  
-	public class ConsumptionTaxDeclaration 
+	public class SB071 
 	{
         /// <summary>
         /// Same layout as SB070 but under the XfsDcSB root, with the schedules named FB078 and
@@ -34,10 +34,10 @@ namespace TaxFiling.Enterprise.Data.Declarations
         /// differ.
         /// </summary>
         [XmlElement("DataFB078")]
-        public DeclarationDeductionSection Deduction;
+        public FB078 Deduction;
 
         [XmlElement("DataFB079")]
-        public DeclarationAgencySection Agency;
+        public FB079 Agency;
 
         /// <summary>
         /// 减免
@@ -49,7 +49,7 @@ namespace TaxFiling.Enterprise.Data.Declarations
     /// <summary>
     /// Rows are written as FB078Row items under DataRows.
     /// </summary>
-    public class DeclarationDeductionSection
+    public class FB078
     {
         public FBDataHead DataHead;
 
@@ -57,7 +57,7 @@ namespace TaxFiling.Enterprise.Data.Declarations
         public ConsumptionDeductionRow[] Rows;
     }
 
-    public class DeclarationAgencySection
+    public class FB079
     {
         public FBDataHead DataHead;
 

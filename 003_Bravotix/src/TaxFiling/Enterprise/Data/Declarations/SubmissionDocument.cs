@@ -1,13 +1,13 @@
 using System.Xml.Serialization;
 
 
-namespace TaxFiling.Enterprise.Data.Declarations
+namespace Bravotix.Qyd.Data.Zenmetor07
 {
     /// <summary>
     /// The root is ZDSYSB in no namespace. Head, Body or CASign are omitted when null.
     /// </summary>
     [XmlRootAttribute("ZDSYSB", Namespace = "", IsNullable = false)]
-    public class SubmissionDocument
+    public class ZDSYSB
     {
         public ZDSYSBHead Head;	// Class
         public ZDSYSBBody Body;	// Class

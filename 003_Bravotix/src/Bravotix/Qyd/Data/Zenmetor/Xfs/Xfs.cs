@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Xfs
     /// Xfsbb的根类
     /// </summary>
     [XmlRoot("Xfs")]
-    public class ConsumptionTaxReturn
+    public class Xfs
     {
         /// <summary>
         /// The root element is Xfs, set by XmlRoot, so the class name never appears in the XML. The
@@ -49,7 +49,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Xfs
         public string WJLJS;
     }
 
-    public class ConsumptionTaxItem
+    public class TypeXfsZspm
     {
         public string XH;
         public string ZSPMDM;
@@ -88,7 +88,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Xfs
         /// entry is skipped rather than written as nil.
         /// </summary>
         [XmlArrayItem("Row", IsNullable = false)]
-        public ConsumptionTaxItem[] DataRows;
+        public TypeXfsZspm[] DataRows;
 
         public TypeDataXj DataXj;
     }

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
     /// Yys的根类
     /// </summary>
     [XmlRoot("Yys")]
-    public class BusinessTaxReturn
+    public class Yys
     {
         /// <summary>
         /// The root element is Yys. FJ sits between Head and Body in the output because of this
@@ -17,6 +17,52 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public TypeFj FJ;
         public TypeBody Body;
         public CASign CASign;
+
+        /// <summary>
+        /// 序列化类：writes this return to filename as GB2312 XML, replacing the file.
+        /// </summary>
+        public void Serial(string filename)
+        {
+            System.IO.TextWriter writer = null;
+            try
+            {
+                XmlSerializer ser = new XmlSerializer(this.GetType());
+                writer = new System.IO.StreamWriter(filename, false, System.Text.Encoding.GetEncoding("gb2312"));
+                XmlSerializerNamespaces xns = new XmlSerializerNamespaces();
+                xns.Add("", "");
+                ser.Serialize(writer, this, xns);
+            }
+            finally
+            {
+                if (writer != null) writer.Close();
+            }
+        }
+
+        /// <summary>
+        /// 反序列化类：reads filename into dataobject; the XML declaration decides the decoding.
+        /// </summary>
+        public static void DeSerial(string filename, ref Yys dataobject)
+        {
+            System.IO.FileStream fs = null;
+            try
+            {
+                XmlSerializer ser = new XmlSerializer(typeof(Yys));
+                fs = new System.IO.FileStream(filename, System.IO.FileMode.Open);
+                dataobject = (Yys)ser.Deserialize(fs);
+            }
+            finally
+            {
+                if (fs != null) fs.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The same return under the name the 07 forms use for it (root Yys as well).
+    /// </summary>
+    [XmlRoot("Yys")]
+    public class BusinessTaxReturnData : Yys
+    {
     }
 
     public class TypeHead
@@ -45,7 +91,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public string WJLJS;
     }
 
-    public class BusinessTaxItem
+    public class TypeYysZspm
     {
         public string XH;
         public string ZSPMDM;
@@ -83,7 +129,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public TypeYysHead DataHead;
 
         [XmlArrayItem("Row", IsNullable = false)]
-        public BusinessTaxItem[] DataRows;
+        public TypeYysZspm[] DataRows;
 
         public TypeDataXj DataXj;
 
@@ -95,7 +141,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         public BusinessTaxDetailBody Datajcmx;
     }
 
-    public class BusinessTaxAttachment
+    public class TypeFjmx
     {
         public string FJMC;
 
@@ -118,8 +164,8 @@ namespace Bravotix.Qyd.Data.Zenmetor.Yys
         /// The element names PB006 and PB011 come from these field names, so renaming a field
         /// changes the file layout.
         /// </summary>
-        public BusinessTaxAttachment PB006;
-        public BusinessTaxAttachment PB011;
+        public TypeFjmx PB006;
+        public TypeFjmx PB011;
     }
 
     public class YysFBDataHead

@@ -1,11 +1,11 @@
 namespace Bravotix.Qyd.Data.Zenmetor07.FB140
 {
-    using TaxFiling.Enterprise.Data.Declarations;
+    using Bravotix.Qyd.Data.Zenmetor07;
 
     using System.Xml.Serialization;
 
     [XmlRootAttribute("Grsdsjmbgb")]
-    public class TaxExemptionForm
+    public class FB140
     {
         public ZenmetorHead Head;
         /// <summary>
@@ -89,7 +89,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.FB140
         [XmlElement("SFZJLX")]
         public string IDType;
         [XmlElement("SFZJHM")]
-        public string Id;
+        public string ID;
         [XmlElement("JMSX")]
         public string DeductionCode;
         [XmlElement("JMSE")]

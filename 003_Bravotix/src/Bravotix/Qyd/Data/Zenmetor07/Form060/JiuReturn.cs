@@ -1,25 +1,25 @@
 using System.Text;
 
-namespace Bravotix.Qyd.Data.Zenmetor07.Form060
+namespace Bravotix.Qyd.Data.Zenmetor07.SB060
 {
     using System.Xml.Serialization;
     using System.IO;
     using Bravotix.Qyd.Util;
-    using TaxFiling.Enterprise.Data.Declarations;
+    using Bravotix.Qyd.Data.Zenmetor07;
 
     /// <summary>
     /// Root of the alcohol return file, written as XfsJiuSB with no namespace. Head, Body and
     /// CASign appear in that order because the serializer follows field order.
     /// </summary>
     [System.Xml.Serialization.XmlRootAttribute("XfsJiuSB", Namespace = "", IsNullable = false)]
-    public class JiuReturn
+    public class BeerWineDeclaration
     {
 
         [System.Xml.Serialization.XmlElementAttribute("Head", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuReturnHeader Head;
+        public DeclarationHead Head;
 
         [System.Xml.Serialization.XmlElementAttribute("Body", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuReturnBody Body;
+        public DeclarationBody Body;
 
         /// <summary>
         /// This field has no attribute, so its element is named CASign after the field. Renaming
@@ -59,9 +59,9 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
         /// Loads an alcohol return from fileName. The as cast sets dataobject to null, rather than
         /// throwing, when the loaded object is not a JiuReturn.
         /// </summary>
-        public static void DeSerial(string fileName, out JiuReturn dataobject)
+        public static void DeSerial(string fileName, out BeerWineDeclaration dataobject)
         {
-            dataobject = StaticLib.DeSerialize(fileName, typeof(JiuReturn)) as JiuReturn;
+            dataobject = StaticLib.DeSerialize(fileName, typeof(BeerWineDeclaration)) as BeerWineDeclaration;
         }
     }
 
@@ -69,13 +69,13 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
     /// Header of the return file. Every value, amounts and dates included, is a string written
     /// verbatim, so formatting and rounding are up to the caller.
     /// </summary>
-    public class JiuReturnHeader
+    public class DeclarationHead
     {
         [System.Xml.Serialization.XmlElementAttribute("NSRSBH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerId;
+        public string NSRSBH;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SBBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string ReturnFormCode;
@@ -90,13 +90,13 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
         public string ReturnPeriod;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQS", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodStart;
+        public string SSQS;
 
         [System.Xml.Serialization.XmlElementAttribute("SSQZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodEnd;
+        public string SSQZ;
 
         [System.Xml.Serialization.XmlElementAttribute("SBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ReturnDate;
+        public string SBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSXMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string TaxItemCode;
@@ -115,49 +115,49 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
     public class XfsJiuSBBodyDataFB068DataRowsFB068Row
     {
         [System.Xml.Serialization.XmlElementAttribute("MXXH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string DetailNo;
+        public string MXXH;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsCode;
+        public string ZSPMDM;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsName;
+        public string ZSPMMC;
 
         [System.Xml.Serialization.XmlElementAttribute("SCSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ProducedQuantity;
+        public string SCSL;
 
         [System.Xml.Serialization.XmlElementAttribute("XSSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string SoldQuantity;
+        public string XSSL;
 
         [System.Xml.Serialization.XmlElementAttribute("WTJGZJXSSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ConsignedQuantity;
+        public string WTJGZJXSSL;
 
         [System.Xml.Serialization.XmlElementAttribute("WTJGZJXSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ConsignedAmount;
+        public string WTJGZJXSE;
 
         [System.Xml.Serialization.XmlElementAttribute("CKMSXSSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ExportQuantity;
+        public string CKMSXSSL;
 
         [System.Xml.Serialization.XmlElementAttribute("CKMSXSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ExportAmount;
+        public string CKMSXSE;
     }
 
     public class XfsJiuSBBodyDataFB068DataHead
     {
         [System.Xml.Serialization.XmlElementAttribute("FBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQS", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodStart;
+        public string SKSSQS;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQZ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriodEnd;
+        public string SKSSQZ;
 
         [System.Xml.Serialization.XmlElementAttribute("TBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PreparedDate;
+        public string TBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     /// <summary>
@@ -165,7 +165,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
     /// With IsNullable false, null entries are skipped rather than written as nil elements, and a
     /// null array leaves out DataRows entirely.
     /// </summary>
-    public class JiuFb068Section
+    public class SpiritFb068Data
     {
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public XfsJiuSBBodyDataFB068DataHead DataHead;
@@ -181,19 +181,19 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
     public class XfsJiuSBBodyDataFB601DataRowsFB601Row
     {
         [System.Xml.Serialization.XmlElementAttribute("MXXH", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string DetailNo;
+        public string MXXH;
 
         [System.Xml.Serialization.XmlElementAttribute("FPHM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string InvoiceNumber;
+        public string FPHM;
 
         [System.Xml.Serialization.XmlElementAttribute("KPRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string IssueDate;
+        public string KPRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("SL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxRate;
+        public string SL;
 
         [System.Xml.Serialization.XmlElementAttribute("DJ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string UnitPrice;
+        public string DJ;
 
         /// <summary>
         /// Without a name, the element is called DESL after the field, so renaming the field
@@ -203,29 +203,29 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
         public string DESL;
 
         [System.Xml.Serialization.XmlElementAttribute("LB", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Category;
+        public string LB;
     }
 
     public class XfsJiuSBBodyDataFB601DataHead
     {
         [System.Xml.Serialization.XmlElementAttribute("FBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriod;
+        public string SKSSQ;
 
         [System.Xml.Serialization.XmlElementAttribute("TBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PreparedDate;
+        public string TBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     /// <summary>
     /// Written under DataFB061 with FB061Row items. The type and field names say 601, but only the
     /// XML names are read back, so those must be kept.
     /// </summary>
-    public class JiuFb601Section
+    public class XfsJiuSBBodyDataFB601
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -244,47 +244,47 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
     {
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsCode;
+        public string ZSPMDM;
 
         [System.Xml.Serialization.XmlElementAttribute("ZSPMMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxGoodsName;
+        public string ZSPMMC;
 
         [System.Xml.Serialization.XmlElementAttribute("QCKCWGSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string OpeningStockQuantity;
+        public string QCKCWGSL;
 
         [System.Xml.Serialization.XmlElementAttribute("DQGJSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PurchasedQuantity;
+        public string DQGJSL;
 
         [System.Xml.Serialization.XmlElementAttribute("QMKCWGSL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string ClosingStockQuantity;
+        public string QMKCWGSL;
 
         [System.Xml.Serialization.XmlElementAttribute("SL", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxRate;
+        public string SL;
 
         [System.Xml.Serialization.XmlElementAttribute("DQZYDJWGYNSE", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string CurrentTaxPayable;
+        public string DQZYDJWGYNSE;
     }
 
     public class XfsJiuSBBodyDataFB600DataHead
     {
         [System.Xml.Serialization.XmlElementAttribute("FBDM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string FormCode;
+        public string FBDM;
 
         [System.Xml.Serialization.XmlElementAttribute("SKSSQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxPeriod;
+        public string SKSSQ;
 
         [System.Xml.Serialization.XmlElementAttribute("TBRQ", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string PreparedDate;
+        public string TBRQ;
 
         [System.Xml.Serialization.XmlElementAttribute("NSRMC", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string TaxpayerName;
+        public string NSRMC;
     }
 
     /// <summary>
     /// Written under DataFB060 with FB060Row items inside a DataRows wrapper. A null array leaves
     /// out the wrapper.
     /// </summary>
-    public class JiuFb600Section
+    public class DeductionSection
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -389,7 +389,7 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
     /// Taxpayer block of the alcohol body, with the same elements and order as the tobacco body.
     /// The name is written as NSRNM, unlike the header's NSRMC.
     /// </summary>
-    public class JiuBodyHeader
+    public class DataHeadSection
     {
 
         [System.Xml.Serialization.XmlElementAttribute("NSRNM", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -439,11 +439,11 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
     /// Body of the alcohol return. The element order here is the file order, and each schedule
     /// section is left out when its field is null.
     /// </summary>
-    public class JiuReturnBody
+    public class DeclarationBody
     {
 
         [System.Xml.Serialization.XmlElementAttribute("DataHead", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuBodyHeader DataHead;
+        public DataHeadSection DataHead;
 
         [System.Xml.Serialization.XmlElementAttribute("Datamx", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public JiuDetailSection Datamx;
@@ -452,18 +452,18 @@ namespace Bravotix.Qyd.Data.Zenmetor07.Form060
         public JiuSummarySection Datazb;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB060", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuFb600Section DataFB600;
+        public DeductionSection DataFB600;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB061", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuFb601Section DataFB601;
+        public XfsJiuSBBodyDataFB601 DataFB601;
 
         [System.Xml.Serialization.XmlElementAttribute("DataFB068", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public JiuFb068Section DataFB068;
+        public SpiritFb068Data DataFB068;
 
         /// <summary>
         /// The tobacco body uses the same Deduction type, so changing it changes both files.
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("DataFBJM")]
-        public Declaration.Returns.Data.Returns07.Schedule061.Deduction Deduction;
+        public Bravotix.Qyd.Data.Zenmetor07.SB061.Deduction Deduction;
     }
 }

@@ -1,11 +1,11 @@
 using System.Xml.Serialization;
 using System.IO;
 using System.Text;
-using TaxFiling.Enterprise.Data.Declarations;
+using Bravotix.Qyd.Data.Zenmetor07;
 namespace Bravotix.Qyd.Data.Zenmetor07.SB064
 {
 	[XmlRoot("Dkdj")]
-	public class DeclarationForm
+	public class Dkdj
 	{
 		public TypeHead Head;
 		public TypeBody Body;

@@ -1,4 +1,4 @@
-namespace Tax.Filing.Data.Declaration.Form039 {
+namespace Bravotix.Qyd.Data.Zenmetor.SB039 {
     using System.Xml.Serialization;
 
     /// <summary>
@@ -6,7 +6,7 @@ namespace Tax.Filing.Data.Declaration.Form039 {
     /// root has this exact name and no namespace, and a serialized instance always starts with it.
     /// </summary>
     [XmlRoot(ElementName = "Yys", Namespace = "", IsNullable = false)]
-    public class ReturnDocument {
+    public class Yys {
         /// <summary>
         /// The three parts are written in this order: Head, Body, CASign. Keep the order if the
         /// receiving schema checks element sequence.
@@ -192,13 +192,13 @@ namespace Tax.Filing.Data.Declaration.Form039 {
     /// <summary>
     /// Deduction detail schedule. Its items are written as "FB035Row".
     /// </summary>
-    public class DeductionDetailSection {
+    public class YysBodyDatajcmx {
         public YysFBDataHead DataHead;
         [XmlArrayItem("FB035Row")]
-        public DeductionDetailRow[] DataRows;
+        public YysBodyDatajcmxRow[] DataRows;
     }
 
-    public class DeductionDetailRow {
+    public class YysBodyDatajcmxRow {
         [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string XH;
         [XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace Tax.Filing.Data.Declaration.Form039
+namespace Bravotix.Qyd.Data.Zenmetor.SB039
 {
     #region ====大头数据===========
 
@@ -144,7 +144,7 @@ namespace Tax.Filing.Data.Declaration.Form039
         public ComputationSection Datajz;
 
         [XmlElement("Datajcmx", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public DeductionDetailSection Datajcmx;
+        public YysBodyDatajcmx Datajcmx;
 
         [XmlElement("Datajcmxhz", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public DeductionSummarySection Datajcmxhz;
@@ -177,7 +177,7 @@ namespace Tax.Filing.Data.Declaration.Form039
         /// <summary>
         /// 单位抬头信息
         /// </summary>
-        public TaxFiling.Enterprise.Data.Declarations.FBDataHead DataHead;
+        public Bravotix.Qyd.Data.Zenmetor07.FBDataHead DataHead;
 
         /// <summary>
         /// 单位明细数据

@@ -1,13 +1,13 @@
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.FB306
+namespace Bravotix.Qyd.Data.Zenmetor07.FB306
 {
     /// <summary>
     /// Head, Body and CASign carry no element attributes, so their field names are the element
     /// names under Sfblsbb. Renaming any of them changes the file format.
     /// </summary>
     [XmlRootAttribute("Sfblsbb")]
-    public class EnterpriseIncomeTaxReturn
+    public class FB306
     {
         public ZenmetorHead Head;
         public Body Body;

@@ -1,12 +1,12 @@
 using System.Xml.Serialization;
-namespace TaxFiling.Enterprise.Data.Declarations.FB731
+namespace Bravotix.Qyd.Data.Zenmetor07.FB731
 {
     /// <summary>
     /// The root element is Kjbb, the same name the other report forms use. The reader must pick the
     /// document type from context, not from the root tag.
     /// </summary>
     [XmlRoot("Kjbb")]
-    public class ReturnDocument731
+    public class FB731
     {
         //头部
         public ZenmetorHead Head;

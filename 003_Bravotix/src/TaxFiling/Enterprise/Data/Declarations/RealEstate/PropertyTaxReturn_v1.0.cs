@@ -1,14 +1,14 @@
 using System; 
 using System.Xml.Serialization;
 
-namespace TaxFiling.Enterprise.Data.Declarations.RealEstate
+namespace Bravotix.Qyd.Data.Zenmetor07.RealEstate
 {
     /// <summary>
     /// IsNullable false means a null root is not written with xsi:nil. An empty Namespace keeps the
     /// elements unqualified.
     /// </summary>
     [XmlRoot("Fcs", Namespace = "", IsNullable = false)]
-    public class PropertyTaxReturn
+    public class Fcs
     {
         //头部
         public FcsHead Head;
