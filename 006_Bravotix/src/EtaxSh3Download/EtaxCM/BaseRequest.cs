@@ -47,7 +47,13 @@ namespace EtaxSh3Download.EtaxCM
         /// </summary>
         public bool ExcuteResult = false;
 
-        private string eTaxCMUrl = "http://203.0.113.10:80";
+        /// <summary>
+        /// eTaxCM服务地址（如 http://主机:端口）：set from the Manager's settings (EtaxCMURL) by
+        /// EtaxSh3Download.DownLoad; the address once fixed here was http://203.0.113.10:80.
+        /// </summary>
+        public static string ETaxCMUrl = string.Empty;
+
+        private string eTaxCMUrl = ETaxCMUrl;
 
         /// <summary>
         /// 请求xml文档

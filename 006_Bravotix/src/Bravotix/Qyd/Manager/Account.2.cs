@@ -10,9 +10,6 @@ using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data.Hd07;
-using Bravotix.Qyd.MonitorManager;
-using Bravotix.Qyd.MonitorManager.Request;
-using MonitorManager;
 namespace Bravotix.Qyd.Manager
 {
 	/// <summary>

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd07;
-using Bravotix.Qyd.Dataswsb;
 
 namespace Bravotix.Qyd.Manager
 {

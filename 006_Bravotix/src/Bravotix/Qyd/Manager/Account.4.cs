@@ -8,7 +8,6 @@ using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Net;
 using Bravotix.Qyd.Data.XTCS;
 using Bravotix.Qyd.Util;
-using Bravotix.Qyd.Util.Excel;
 
 namespace Bravotix.Qyd.Manager
 {

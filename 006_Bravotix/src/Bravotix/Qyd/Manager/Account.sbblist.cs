@@ -8,11 +8,7 @@ using System.Xml;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd;
 using Bravotix.Qyd.Data.Hd07;
-using Bravotix.Qyd.ToSend;
 using Bravotix.Qyd.Util;
-using Bravotix.FolderChecker;
-using Bravotix.Qyd.ZenmetorXtdrl;
-using Bravotix.Qyd.MonitorManager;
 
 namespace Bravotix.Qyd.Manager
 {

@@ -1,5 +1,4 @@
 using System.Xml;
-using Bravotix.Qyd.MonitorManager;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.CA;
 

@@ -12,7 +12,6 @@ using System.Data;
 using System.Reflection;
 using System.Web;
 using Bravotix.Qyd.Util;
-using Bravotix.Qyd.MonitorManager;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.CA;
 

@@ -351,7 +351,7 @@ namespace Bravotix.Qyd.Data.Hd07
 	public class DJ_SBZGRDBZ
 	{
 		[System.Xml.Serialization.XmlElementAttribute("NSRSBM")]
-		public string TaxpayerId;
+		public string NSRSBM;
 		[System.Xml.Serialization.XmlArrayItem("Row")]
 		[System.Xml.Serialization.XmlArrayAttribute("RDBZ")]
 		public SBZGRDBZRow [] RDBZ;
