@@ -186,6 +186,10 @@ namespace Bravotix.Qyd.CA
                     if (keyFile == null)
                         throw new CAException(CA_ERR_NOCERT, keyFileName);
                     key = new X509Certificate2(File.ReadAllBytes(keyFile), password ?? "");
+                    // Mono may also read a key file opened with a wrong password as its
+                    // certificate alone.
+                    if (!key.HasPrivateKey)
+                        throw new CAException(CA_ERR_PASSWORD);
                 }
             }
             catch (CryptographicException)

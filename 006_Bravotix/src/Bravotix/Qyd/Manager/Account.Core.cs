@@ -199,9 +199,15 @@ namespace Bravotix.Qyd.Manager
 			return path;
 		}
 
+		/// <summary>The account's files are named after its folder, which is created on first access.</summary>
 		private string FilePrefix
 		{
-			get { return Path.Combine(RootDirectory, new DirectoryInfo(RootDirectory).Name); }
+			get
+			{
+				if(!Directory.Exists(RootDirectory))
+					Directory.CreateDirectory(RootDirectory);
+				return Path.Combine(RootDirectory, new DirectoryInfo(RootDirectory).Name);
+			}
 		}
 
 		public string ConfigFile
