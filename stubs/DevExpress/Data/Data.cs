@@ -3,16 +3,16 @@ using System;
 
 namespace DevExpress.Data
 {
-	public enum SummaryItemType { None, Sum, Min, Max, Count, Average, Custom }
+	public enum SummaryItemType { None, Sum, Count, Custom }
 
-	public enum ColumnSortOrder { None, Ascending, Descending }
+	public enum ColumnSortOrder { None, Ascending }
 
 	/// <summary>新行建立后、提交前</summary>
 	public class InitNewRowEventArgs : EventArgs
 	{
 		private int rowHandle;
 
-		public InitNewRowEventArgs(int rowHandle)
+		internal InitNewRowEventArgs(int rowHandle)
 		{
 			this.rowHandle = rowHandle;
 		}

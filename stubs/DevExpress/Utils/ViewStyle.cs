@@ -9,7 +9,7 @@ namespace DevExpress.Utils
 {
 	public enum HorzAlignment { Default, Near, Center, Far }
 
-	public enum VertAlignment { Default, Top, Center, Bottom }
+	public enum VertAlignment { Center }
 
 	/// <summary>哪些样式项生效</summary>
 	[Flags]
@@ -52,7 +52,7 @@ namespace DevExpress.Utils
 		}
 
 		/// <summary>按格式得到值的文字；空值为空串</summary>
-		public string GetDisplayText(object value)
+		internal string GetDisplayText(object value)
 		{
 			if (value == null || value is DBNull)
 				return "";
@@ -147,7 +147,7 @@ namespace DevExpress.Utils
 			set { backColor = value; }
 		}
 
-		public Color ForeColor
+		internal Color ForeColor
 		{
 			get { return foreColor; }
 			set { foreColor = value; }
@@ -243,7 +243,7 @@ namespace DevExpress.Utils
 				Changed(this, EventArgs.Empty);
 		}
 
-		public ViewStyle this[string name]
+		internal ViewStyle this[string name]
 		{
 			get { return name == null ? null : styles[name] as ViewStyle; }
 		}

@@ -50,15 +50,6 @@ namespace DevExpress.XtraEditors.Controls
 			this.appearance = appearance;
 		}
 
-		internal bool Visible
-		{
-			get { return visible; }
-		}
-
-		internal bool Enabled
-		{
-			get { return enabled; }
-		}
 	}
 
 	public class EditorButtonCollection : CollectionBase
@@ -72,18 +63,6 @@ namespace DevExpress.XtraEditors.Controls
 		internal EditorButton this[int index]
 		{
 			get { return (EditorButton)List[index]; }
-		}
-
-		/// <summary>有无可见的下拉按钮</summary>
-		internal bool HasVisibleButton
-		{
-			get
-			{
-				foreach (EditorButton b in List)
-					if (b.Visible)
-						return true;
-				return false;
-			}
 		}
 	}
 
@@ -147,41 +126,15 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>组合框的选项</summary>
 	public class ComboBoxItemCollection : CollectionBase
 	{
-		internal event EventHandler Changed;
-
 		public void AddRange(object[] items)
 		{
 			foreach (object o in items)
 				InnerList.Add(o);
-			OnChanged();
-		}
-
-		public int Add(object item)
-		{
-			int i = InnerList.Add(item);
-			OnChanged();
-			return i;
-		}
-
-		public object this[int index]
-		{
-			get { return InnerList[index]; }
 		}
 
 		internal object[] ToArray()
 		{
 			return InnerList.ToArray();
-		}
-
-		protected override void OnClearComplete()
-		{
-			OnChanged();
-		}
-
-		private void OnChanged()
-		{
-			if (Changed != null)
-				Changed(this, EventArgs.Empty);
 		}
 	}
 
@@ -190,7 +143,7 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		private object value;
 
-		public QueryResultValueEventArgs(object value)
+		internal QueryResultValueEventArgs(object value)
 		{
 			this.value = value;
 		}
@@ -210,7 +163,7 @@ namespace DevExpress.XtraEditors.Controls
 		private object editValue;
 		private string displayText;
 
-		public QueryDisplayTextEventArgs(object editValue, string displayText)
+		internal QueryDisplayTextEventArgs(object editValue, string displayText)
 		{
 			this.editValue = editValue;
 			this.displayText = displayText;
@@ -234,14 +187,9 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		private EditorButton button;
 
-		public ButtonPressedEventArgs(EditorButton button)
+		internal ButtonPressedEventArgs(EditorButton button)
 		{
 			this.button = button;
-		}
-
-		public EditorButton Button
-		{
-			get { return button; }
 		}
 	}
 

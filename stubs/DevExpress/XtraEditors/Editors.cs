@@ -654,16 +654,8 @@ namespace DevExpress.XtraEditors
 			dropDown.Items.Add(host);
 			dropDown.Closing += new ToolStripDropDownClosingEventHandler(DropDownClosing);
 			dropDown.Closed += new ToolStripDropDownClosedEventHandler(DropDownClosed);
-			popup.OwnerEdit = this;
 			accept = true;
 			dropDown.Show(this, new Point(0, Height));
-		}
-
-		/// <summary>关闭弹出框并接受其结果</summary>
-		internal void ClosePopup()
-		{
-			if (dropDown != null && dropDown.Visible)
-				dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
 		}
 
 		private void DropDownClosing(object sender, ToolStripDropDownClosingEventArgs e)
@@ -692,18 +684,10 @@ namespace DevExpress.XtraEditors
 	/// <summary>弹出容器编辑框弹出的面板</summary>
 	public class PopupContainerControl : Panel
 	{
-		private PopupContainerEdit ownerEdit;
-
 		public PopupContainerControl()
 		{
 			BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			Visible = false;
-		}
-
-		internal PopupContainerEdit OwnerEdit
-		{
-			get { return ownerEdit; }
-			set { ownerEdit = value; }
 		}
 	}
 }

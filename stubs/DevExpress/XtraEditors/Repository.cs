@@ -374,17 +374,6 @@ namespace DevExpress.XtraEditors.Repository
 			return row == null ? null : GetFieldValue(row, displayMember);
 		}
 
-		internal object GetKeyValueByDisplayText(string text)
-		{
-			IList list = List;
-			if (list == null)
-				return null;
-			foreach (object row in list)
-				if (Convert.ToString(GetFieldValue(row, displayMember)) == text)
-					return GetFieldValue(row, valueMember);
-			return null;
-		}
-
 		internal override string GetDisplayText(object value)
 		{
 			if (value == null || value is DBNull)

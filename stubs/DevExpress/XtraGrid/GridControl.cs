@@ -45,6 +45,10 @@ namespace DevExpress.XtraGrid
 			footer.Visible = false;
 			Controls.Add(grid);
 			Controls.Add(footer);
+			grid.Click += new EventHandler(GridClick);
+			grid.DoubleClick += new EventHandler(GridDoubleClick);
+			grid.MouseDown += new MouseEventHandler(GridMouseDown);
+			grid.GotFocus += new EventHandler(GridGotFocus);
 			styles.Changed += new EventHandler(StylesChanged);
 			RegisterAvailableViews();
 			MainView = CreateDefaultView();
@@ -172,6 +176,27 @@ namespace DevExpress.XtraGrid
 			ColumnView view = mainView as ColumnView;
 			if (view != null)
 				view.Bind(dataSource, dataMember);
+		}
+
+		// 表格上的点击与焦点作为本控件的事件
+		private void GridClick(object sender, EventArgs e)
+		{
+			OnClick(e);
+		}
+
+		private void GridDoubleClick(object sender, EventArgs e)
+		{
+			OnDoubleClick(e);
+		}
+
+		private void GridMouseDown(object sender, MouseEventArgs e)
+		{
+			OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + grid.Left, e.Y + grid.Top, e.Delta));
+		}
+
+		private void GridGotFocus(object sender, EventArgs e)
+		{
+			OnGotFocus(e);
 		}
 
 		private void StylesChanged(object sender, EventArgs e)
@@ -334,7 +359,7 @@ namespace DevExpress.XtraGrid
 		}
 	}
 
-	public enum FormatConditionEnum { None, Equal, NotEqual }
+	public enum FormatConditionEnum { Equal }
 
 	/// <summary>条件样式：某列的值满足条件时，单元格（或整行）用指定样式</summary>
 	public class StyleFormatCondition
@@ -381,15 +406,7 @@ namespace DevExpress.XtraGrid
 			object v = view.GetRowCellValue(rowHandle, column);
 			bool equal = v != null && !(v is DBNull) && value1 != null
 				&& (v.Equals(value1) || Convert.ToString(v) == Convert.ToString(value1));
-			switch (condition)
-			{
-				case FormatConditionEnum.Equal:
-					return equal;
-				case FormatConditionEnum.NotEqual:
-					return !equal;
-				default:
-					return false;
-			}
+			return condition == FormatConditionEnum.Equal && equal;
 		}
 	}
 

@@ -91,17 +91,6 @@ namespace DevExpress.XtraPrinting
 			else if (b == bar.btnClosePreview)
 				Close();
 		}
-
-		protected override void OnFormClosing(FormClosingEventArgs e)
-		{
-			base.OnFormClosing(e);
-			if (e.CloseReason == CloseReason.UserClosing && Modal)
-			{
-				e.Cancel = true;
-				Hide();
-				DialogResult = DialogResult.Cancel;
-			}
-		}
 	}
 
 	/// <summary>预览窗口的工具栏</summary>
@@ -112,7 +101,7 @@ namespace DevExpress.XtraPrinting
 		public readonly ToolBarButton btnPageSetup = new ToolBarButton("页面设置");
 		public readonly ToolBarButton btnHeaderFooter = new ToolBarButton("页眉页脚");
 		public readonly ToolBarButton btnCustomize = new ToolBarButton("自定义");
-		public readonly ToolBarButton btnSeparator = new ToolBarButton();
+		internal readonly ToolBarButton btnSeparator = new ToolBarButton();
 		public readonly ToolBarButton btnSeparator2 = new ToolBarButton();
 		public readonly ToolBarButton btnMagnifier = new ToolBarButton("放大镜");
 		public readonly ToolBarButton btnZoomOut = new ToolBarButton("缩小");

@@ -104,11 +104,6 @@ namespace DevExpress.XtraTreeList.Nodes
 			get { return id; }
 		}
 
-		internal object[] Values
-		{
-			get { return values; }
-		}
-
 		internal TreeNode TreeNode
 		{
 			get { return treeNode; }

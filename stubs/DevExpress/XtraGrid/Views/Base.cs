@@ -218,7 +218,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			sorted.Sort(new SortComparer());
 			foreach (GridColumn c in sorted)
 				if (FindProperty(c.FieldName) != null)
-					keys.Add(FindProperty(c.FieldName).Name + (c.SortOrder == ColumnSortOrder.Descending ? " DESC" : " ASC"));
+					keys.Add(FindProperty(c.FieldName).Name + " ASC");
 			string sort = string.Join(",", (string[])keys.ToArray(typeof(string)));
 			if ((source.Sort == null ? "" : source.Sort) != sort)
 				source.Sort = sort.Length == 0 ? null : sort;
@@ -640,7 +640,6 @@ namespace DevExpress.XtraGrid.Views.Base
 				return null;
 			int count = 0;
 			decimal sum = 0m;
-			decimal? min = null, max = null;
 			PropertyDescriptor pd = FindProperty(fieldName);
 			for (int i = 0; i < source.Count; i++)
 			{
@@ -661,10 +660,6 @@ namespace DevExpress.XtraGrid.Views.Base
 					continue;
 				count++;
 				sum += d;
-				if (min == null || d < min)
-					min = d;
-				if (max == null || d > max)
-					max = d;
 			}
 			switch (type)
 			{
@@ -672,12 +667,6 @@ namespace DevExpress.XtraGrid.Views.Base
 					return count;
 				case SummaryItemType.Sum:
 					return sum;
-				case SummaryItemType.Min:
-					return min.HasValue ? (object)min.Value : null;
-				case SummaryItemType.Max:
-					return max.HasValue ? (object)max.Value : null;
-				case SummaryItemType.Average:
-					return count == 0 ? null : (object)(sum / count);
 			}
 			return null;
 		}
@@ -730,7 +719,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		private GridColumn column;
 		private object value;
 
-		public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+		internal CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
 		{
 			this.rowHandle = rowHandle;
 			this.column = column;
@@ -760,7 +749,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		private int prevFocusedRowHandle;
 		private int focusedRowHandle;
 
-		public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+		internal FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
 		{
 			this.prevFocusedRowHandle = prevFocusedRowHandle;
 			this.focusedRowHandle = focusedRowHandle;
@@ -779,7 +768,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		private GridColumn prevFocusedColumn;
 		private GridColumn focusedColumn;
 
-		public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+		internal FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
 		{
 			this.prevFocusedColumn = prevFocusedColumn;
 			this.focusedColumn = focusedColumn;
@@ -801,7 +790,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		private bool valid = true;
 		private string errorText = "";
 
-		public ValidateRowEventArgs(int rowHandle, object row)
+		internal ValidateRowEventArgs(int rowHandle, object row)
 		{
 			this.rowHandle = rowHandle;
 			this.row = row;
@@ -833,7 +822,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		private string windowCaption = "错误";
 		private int rowHandle;
 
-		public InvalidRowExceptionEventArgs(string errorText, int rowHandle)
+		internal InvalidRowExceptionEventArgs(string errorText, int rowHandle)
 		{
 			this.errorText = errorText == null || errorText.Length == 0 ? "行中的数据无效。" : errorText;
 			this.rowHandle = rowHandle;
@@ -861,7 +850,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		private GridColumn column;
 		private string displayText;
 
-		public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, string displayText)
+		internal RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, string displayText)
 		{
 			this.rowHandle = rowHandle;
 			this.column = column;

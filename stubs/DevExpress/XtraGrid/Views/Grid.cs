@@ -1042,7 +1042,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		#endregion
 	}
 
-	public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
+	public enum DrawFocusRectStyle { CellFocus, RowFocus }
 
 	/// <summary>视图选项的基类：改了选项即通知视图重排</summary>
 	public class ViewOptions
@@ -1394,7 +1394,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private GridColumn column;
 		private RepositoryItem repositoryItem;
 
-		public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+		internal CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
 		{
 			this.rowHandle = rowHandle;
 			this.column = column;

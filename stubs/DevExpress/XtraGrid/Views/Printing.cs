@@ -35,7 +35,7 @@ namespace DevExpress.XtraGrid.Views.Printing
 	public class PrintColumnInfo
 	{
 		public Rectangle Bounds;
-		public GridColumn Column;
+		internal GridColumn Column;
 
 		internal PrintColumnInfo(GridColumn column, Rectangle bounds)
 		{
