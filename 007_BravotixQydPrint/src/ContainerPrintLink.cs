@@ -38,6 +38,14 @@ namespace Bravotix.Qyd.Print
         public BasicFun.CustomDrawCellHandler CustomDrawCellText;
 
         /// <summary>
+        /// 在printingSystem上打印容器
+        /// </summary>
+        public ContainerPrintLink(DevExpress.XtraPrinting.PrintingSystem printingSystem)
+        {
+            this.printingSystem = printingSystem;
+        }
+
+        /// <summary>
         /// 打印系统
         /// </summary>
         public DevExpress.XtraPrinting.PrintingSystem PrintingSystem

@@ -53,6 +53,18 @@ namespace Bravotix.Qyd.Print
         public System.Windows.Forms.Control[] FootControls;
 
         /// <summary>
+        /// 打印dataGrid的全部列：缩放比例按表格宽度定
+        /// </summary>
+        public DataGridLink(DevExpress.XtraPrinting.PrintingSystem printingSystem, System.Windows.Forms.DataGrid dataGrid)
+        {
+            this.printingSystem = printingSystem;
+            this.dataGrid = dataGrid;
+            iEndCol = dataGrid.TableStyles[0].GridColumnStyles.Count - 1;
+            GetWidth();
+            InitPage();
+        }
+
+        /// <summary>
         /// 表格的头部
         /// </summary>
         public System.Windows.Forms.Control HeadContainer

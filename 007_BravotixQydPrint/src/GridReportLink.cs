@@ -56,6 +56,26 @@ namespace Bravotix.Qyd.Print
         public UserControlSBXMBase UserControlSBXM = null;
 
         /// <summary>
+        /// 打印gridControl所在的申报表：缩放比例按表格各列的宽度定
+        /// </summary>
+        public GridReportLink(PrintingSystem printingSystem, GridControl gridControl)
+        {
+            this.printingSystem = printingSystem;
+            this.gridControl = gridControl;
+            GetWidth();
+            InitPage();
+        }
+
+        /// <summary>
+        /// 无表格时：打印UserControlSBXM的PanelContent（除去表头、表尾容器），缩放比例取1/3.5
+        /// </summary>
+        public GridReportLink(PrintingSystem printingSystem)
+        {
+            this.printingSystem = printingSystem;
+            InitPage();
+        }
+
+        /// <summary>
         /// 主管额容器
         /// </summary>
         public Control HeadContainer
@@ -244,7 +264,10 @@ namespace Bravotix.Qyd.Print
             DrawHead();
             // The grid is drawn under the same modifier as the head, not as detail.
             printingSystem.Graph.Modifier = BrickModifier.MarginalHeader;
-            DrawGridWithLeftDetail();
+            if (gridControl != null)
+                DrawGridWithLeftDetail();
+            else
+                DrawDetail();
             if (this.UserControlSBXM != null)
                 this.UserControlSBXM.DrawCAImage(printingSystem.Graph, 0.2857143f);
             printingSystem.Graph.Modifier = BrickModifier.ReportHeader;
@@ -279,6 +302,17 @@ namespace Bravotix.Qyd.Print
                 int iDetailTop = basicFun.DrawGridColHead(gridControl, printingSystem, fZoomFactor, iGridLeft, iStartCol, iEndCol);
                 basicFun.DrawGridViewDetail(gridControl, printingSystem, fZoomFactor, iGridLeft, iDetailTop, iStartCol, iEndCol);
             }
+        }
+
+        /// <summary>
+        /// Requires UserControlSBXM. Its PanelContent is drawn from the origin, without the head
+        /// and foot containers, which are drawn on their own.
+        /// </summary>
+        private void DrawDetail()
+        {
+            basicFun.FootPanel = containerFoot;
+            basicFun.HeadPanel = containerHead;
+            basicFun.DrawContainerControls(UserControlSBXM.PanelContent, new Point(0, 0), printingSystem, fZoomFactor);
         }
 
         /// <summary>

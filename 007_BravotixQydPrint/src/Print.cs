@@ -13,21 +13,6 @@ using Bravotix.Qyd.Data;
 
 namespace Bravotix.Qyd.Print
 {
-	public class CustomDrawCellArg
-	{  
-		public int RowHandle;
-		public BandedGridColumn Column;
-		public string Text;
-	}
-
-	public class CustomDrawBandArg
-	{
-		public RectangleF Bounds;
-		public BrickGraphics Graphics;
-		public GridBand Band;
-		public bool Handled = false;
-	}
-
 	public class ZenmetorPrintLink : PrintableComponentLink
 	{
 		public Control HeadControl;

@@ -15,7 +15,7 @@ using System.Xml.Xsl;
 using System.Text;
 using Bravotix.Qyd.CA;
 using System.Reflection;
-using Bravotix.Qyd.Data.Print;
+using Bravotix.Qyd.Print;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.AppForms;

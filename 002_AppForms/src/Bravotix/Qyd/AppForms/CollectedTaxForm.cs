@@ -376,7 +376,7 @@ namespace Bravotix.Qyd.AppForms
 			{
 				Bravotix.Qyd.Data.Hd.DJ_SZDZ.DeSerial(szdzFiles[szdzFiles.Length-1],out dj_szdz);
 				Bravotix.Qyd.Data.Hd.DM_DJ_ZSXMDZXM.DeSerial(dzxmFiles[dzxmFiles.Length-1],out dm_dzzsxmdm);
-				Bravotix.Qyd.Data.Hd.SzpmLookup hdxx = new Bravotix.Qyd.Data.Hd.SzpmLookup();
+				Bravotix.Qyd.Data.Hd.Hdxx hdxx = new Bravotix.Qyd.Data.Hd.Hdxx();
 				Bravotix.Qyd.Data.Hd.DJ_SZPM dj_szpm = hdxx.GetSzpm( this.TaxItemCode,hdsjdir,this.DeclarationPeriod.ToString("yyyyMM"));
 				if (dj_szdz!=null && dj_szdz.SZDZ!=null && dm_dzzsxmdm!=null && dm_dzzsxmdm.Row!=null)
 				{
@@ -451,7 +451,7 @@ namespace Bravotix.Qyd.AppForms
 			{
 				Bravotix.Qyd.Data.Hd.DJ_SZDZ.DeSerial(szdzFiles[szdzFiles.Length-1],out dj_szdz);
 				Bravotix.Qyd.Data.Hd.DM_DJ_ZSXMDZXM.DeSerial(dzxmFiles[dzxmFiles.Length-1],out dm_dzzsxmdm);
-				Bravotix.Qyd.Data.Hd.SzpmLookup hdxx = new Bravotix.Qyd.Data.Hd.SzpmLookup();
+				Bravotix.Qyd.Data.Hd.Hdxx hdxx = new Bravotix.Qyd.Data.Hd.Hdxx();
 				Bravotix.Qyd.Data.Hd.DJ_SZPM dj_szpm = hdxx.GetSzpm( this.TaxItemCode,hdsjdir,this.DeclarationPeriod.ToString("yyyyMM"));
 				if (dj_szdz!=null && dj_szdz.SZDZ!=null && dm_dzzsxmdm!=null && dm_dzzsxmdm.Row!=null)
 				{
@@ -526,7 +526,7 @@ namespace Bravotix.Qyd.AppForms
 				// are collapsed to a single total row below.
 				szdzsz = dj_nsrxx.PMDZSZ;
 				Bravotix.Qyd.Data.Hd.DM_DJ_ZSXMDZXM.DeSerial(dzxmFiles[dzxmFiles.Length-1],out dm_dzzsxmdm);
-				Bravotix.Qyd.Data.Hd.SzpmLookup hdxx = new Bravotix.Qyd.Data.Hd.SzpmLookup();
+				Bravotix.Qyd.Data.Hd.Hdxx hdxx = new Bravotix.Qyd.Data.Hd.Hdxx();
 				Bravotix.Qyd.Data.Hd.DJ_SZPM dj_szpm = hdxx.GetSzpm( this.TaxItemCode,hdsjdir,this.DeclarationPeriod.ToString("yyyyMM"));
 				if (dj_szdz!=null && dj_szdz.SZDZ!=null && dm_dzzsxmdm!=null && dm_dzzsxmdm.Row!=null)
 				{
@@ -916,7 +916,7 @@ namespace Bravotix.Qyd.AppForms
 				dj_nsrxx= StaticLib.DeSerialize(nsrxxFiles[nsrxxFiles.Length-1],typeof(Bravotix.Qyd.Data.Hd.DJ_NSRXX)) as Bravotix.Qyd.Data.Hd.DJ_NSRXX ; 
 				szdzsz = dj_nsrxx.PMDZSZ;
 				dm_dzzsxmdm =StaticLib.DeSerialize(dzxmFiles[dzxmFiles.Length-1],typeof(Bravotix.Qyd.Data.Hd.DM_DJ_ZSXMDZXM)) as Bravotix.Qyd.Data.Hd.DM_DJ_ZSXMDZXM ; 
-				Bravotix.Qyd.Data.Hd.SzpmLookup hdxx = new Bravotix.Qyd.Data.Hd.SzpmLookup();
+				Bravotix.Qyd.Data.Hd.Hdxx hdxx = new Bravotix.Qyd.Data.Hd.Hdxx();
 				Bravotix.Qyd.Data.Hd.DJ_SZPM dj_szpm = hdxx.GetSzpm("01", hdsjpath,nsrEnvironment.SBNY.ToString("yyyyMM"));
 				if (dj_szdz!=null && dj_szdz.SZDZ!=null && dm_dzzsxmdm!=null && dm_dzzsxmdm.Row!=null)
 				{
@@ -1218,7 +1218,7 @@ namespace Bravotix.Qyd.AppForms
 				dj_nsrxx= StaticLib.DeSerialize(nsrxxFiles[nsrxxFiles.Length-1],typeof(Bravotix.Qyd.Data.Hd.DJ_NSRXX)) as Bravotix.Qyd.Data.Hd.DJ_NSRXX ; 
 				szdzsz = dj_nsrxx.PMDZSZ;
 				dm_dzzsxmdm =StaticLib.DeSerialize(dzxmFiles[dzxmFiles.Length-1],typeof(Bravotix.Qyd.Data.Hd.DM_DJ_ZSXMDZXM)) as Bravotix.Qyd.Data.Hd.DM_DJ_ZSXMDZXM ; 
-				Bravotix.Qyd.Data.Hd.SzpmLookup hdxx = new Bravotix.Qyd.Data.Hd.SzpmLookup();
+				Bravotix.Qyd.Data.Hd.Hdxx hdxx = new Bravotix.Qyd.Data.Hd.Hdxx();
 				Bravotix.Qyd.Data.Hd.DJ_SZPM dj_szpm = hdxx.GetSzpm( this.TaxItemCode,hdsjdir,this.DeclarationPeriod.ToString("yyyyMM"));
 				if (dj_szdz!=null && dj_szdz.SZDZ!=null && dm_dzzsxmdm!=null && dm_dzzsxmdm.Row!=null)
 				{

@@ -102,6 +102,14 @@ namespace Bravotix.Qyd.AppForms
       {
         return this.myControl;
       }
+      set
+      {
+        // Position and size are taken from the control at the current Rate, so Rate is set
+        // first where it matters.
+        this.myControl = value;
+        this.point = new Point((int) Math.Round((double) value.Left * this.rate), (int) Math.Round((double) value.Top * this.rate));
+        this.size = new Size((int) Math.Round((double) value.Width * this.rate), (int) Math.Round((double) value.Height * this.rate));
+      }
     }
 
     public double Rate
