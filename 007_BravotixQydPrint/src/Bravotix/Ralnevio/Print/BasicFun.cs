@@ -1653,6 +1653,13 @@ namespace Bravotix.Qyd.Print
                     }
                 }
             }
+        /// <summary>
+        /// 不缩放地打印一个控件：一个像素画作 Graph.PageUnit 的一个单位
+        /// </summary>
+        public void DrawControl ( Control ctl , Point containerTopLeft , PrintingSystem printingsystem )
+            {
+            DrawControl ( ctl , containerTopLeft , printingsystem , 1 );
+            }
         public void DrawControl ( Control ctl , Point containerTopLeft , PrintingSystem printingsystem , float zoomfactor )
             {
             //列出可能出现的控件，这儿是为了缩短控件typeof的判断时间，
