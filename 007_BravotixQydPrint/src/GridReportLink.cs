@@ -67,7 +67,7 @@ namespace Bravotix.Qyd.Print
         }
 
         /// <summary>
-        /// 无表格时：打印UserControlSBXM的PanelContent（除去表头、表尾容器），缩放比例取1/3.5
+        /// 无表格时：打印UserControlSBXM的PanelContent（表头、表尾容器另画）
         /// </summary>
         public GridReportLink(PrintingSystem printingSystem)
         {

@@ -1408,10 +1408,12 @@ namespace Bravotix.Qyd.Print
             {
             // Reads the grid's current table style from the non-public DataGrid field
             // "myGridTable", because the public TableStyles collection can be empty while the grid
-            // still shows columns. If that field does not exist, GetField returns null and the
-            // next line throws.
+            // still shows columns. Mono's DataGrid keeps it in "current_style".
             FieldInfo fieldInfo = typeof ( System.Windows.Forms.DataGrid ).GetField ( "myGridTable" ,
                 BindingFlags.NonPublic | BindingFlags.Instance );
+            if ( fieldInfo == null )
+                fieldInfo = typeof ( System.Windows.Forms.DataGrid ).GetField ( "current_style" ,
+                    BindingFlags.NonPublic | BindingFlags.Instance );
             return ( DataGridTableStyle ) ( fieldInfo.GetValue ( dataGrid ) );
             }
         public void DrawDataGridDetail ( DataGrid grd , PrintingSystem printingsystem ,
