@@ -33,7 +33,7 @@ namespace Bravotix.Qyd.Data
 	/// <summary>
 	/// UserControlSBXMBase 申报相关的UserControl的基类
 	/// </summary>
-	public class UserControlSBXMBase : System.Windows.Forms.UserControl
+	public partial class UserControlSBXMBase : System.Windows.Forms.UserControl
 	{   
         public Color BackGroundColor;
 		public NsrEnvironment NsrEnvironment;

@@ -4,7 +4,7 @@ namespace Bravotix.Qyd.Data
 	/// 纳税人基本信息：the registration details of the account's taxpayer that the forms print on
 	/// their heads. The account fills it when it opens a form.
 	/// </summary>
-	public class NsrBasicInfor
+	public partial class NsrBasicInfor
 	{
 		/// <summary>纳税人识别号</summary>
 		public string Nsrsbh;

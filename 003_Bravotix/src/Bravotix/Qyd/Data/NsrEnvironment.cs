@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Data
 	/// fills it when it opens a form (Account.InitializeSbxmBase); the form and its pages read it,
 	/// and the main frame changes SBNY, SBXH and SentDirectory to show one sent declaration.
 	/// </summary>
-	public class NsrEnvironment
+	public partial class NsrEnvironment
 	{
 		/// <summary>电子报税帐户号</summary>
 		public string Dzbszhh;

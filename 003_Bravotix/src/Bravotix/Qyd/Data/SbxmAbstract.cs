@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Data
 	/// it. Each form fills it from its data (GetSbxmAbstract); dates are yyyyMMdd and the month
 	/// yyyyMM, amounts as text.
 	/// </summary>
-	public class SbxmAbstract
+	public partial class SbxmAbstract
 	{
 		/// <summary>纳税人识别号</summary>
 		public string Nsrsbh;

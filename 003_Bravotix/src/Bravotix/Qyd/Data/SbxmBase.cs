@@ -21,7 +21,7 @@ namespace Bravotix.Qyd.Data
 	/// The part saves through TriggerSaveEvent (OnSave), asks for the CA password and signature
 	/// through GetCAPassword / GetCASignString, and sends through TrigSendZenmetorEvent.
 	/// </summary>
-	public class SbxmBase : System.Windows.Forms.Form
+	public partial class SbxmBase : System.Windows.Forms.Form
 	{
 		#region 颜色
 		/// <summary>申报表底色</summary>
