@@ -15,7 +15,7 @@ using System.Xml.Xsl;
 using System.Text;
 using Bravotix.Qyd.CA;
 using System.Reflection;
-using Bravotix.Qyd.Data.Print;
+using Bravotix.Qyd.Print;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.AppForms;
@@ -33,7 +33,7 @@ namespace Bravotix.Qyd.Data
 	/// <summary>
 	/// UserControlSBXMBase 申报相关的UserControl的基类
 	/// </summary>
-	public class UserControlSBXMBase : System.Windows.Forms.UserControl
+	public partial class UserControlSBXMBase : System.Windows.Forms.UserControl
 	{   
         public Color BackGroundColor;
 		public NsrEnvironment NsrEnvironment;

@@ -1408,10 +1408,12 @@ namespace Bravotix.Qyd.Print
             {
             // Reads the grid's current table style from the non-public DataGrid field
             // "myGridTable", because the public TableStyles collection can be empty while the grid
-            // still shows columns. If that field does not exist, GetField returns null and the
-            // next line throws.
+            // still shows columns. Mono's DataGrid keeps it in "current_style".
             FieldInfo fieldInfo = typeof ( System.Windows.Forms.DataGrid ).GetField ( "myGridTable" ,
                 BindingFlags.NonPublic | BindingFlags.Instance );
+            if ( fieldInfo == null )
+                fieldInfo = typeof ( System.Windows.Forms.DataGrid ).GetField ( "current_style" ,
+                    BindingFlags.NonPublic | BindingFlags.Instance );
             return ( DataGridTableStyle ) ( fieldInfo.GetValue ( dataGrid ) );
             }
         public void DrawDataGridDetail ( DataGrid grd , PrintingSystem printingsystem ,
@@ -1652,6 +1654,13 @@ namespace Bravotix.Qyd.Print
                         }
                     }
                 }
+            }
+        /// <summary>
+        /// 不缩放地打印一个控件：一个像素画作 Graph.PageUnit 的一个单位
+        /// </summary>
+        public void DrawControl ( Control ctl , Point containerTopLeft , PrintingSystem printingsystem )
+            {
+            DrawControl ( ctl , containerTopLeft , printingsystem , 1 );
             }
         public void DrawControl ( Control ctl , Point containerTopLeft , PrintingSystem printingsystem , float zoomfactor )
             {
