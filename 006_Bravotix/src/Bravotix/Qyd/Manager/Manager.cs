@@ -132,7 +132,11 @@ namespace Bravotix.Qyd.Manager
 
 				XmlNode httpNode = root.SelectSingleNode("HttpConfig");
 				if(httpNode != null)
-					HttpClient.Config = (HttpConfig)new XmlSerializer(typeof(HttpConfig)).Deserialize(new XmlNodeReader(httpNode));
+				{
+					HttpConfig config = (HttpConfig)new XmlSerializer(typeof(HttpConfig)).Deserialize(new XmlNodeReader(httpNode));
+					config.ProxyPassword = StaticLib.Decrypt(config.ProxyPassword);
+					HttpClient.Config = config;
+				}
 			}
 			catch(Exception ex)
 			{
@@ -161,16 +165,14 @@ namespace Bravotix.Qyd.Manager
 			foreach(DictionaryEntry d in versions)
 				AddElement(versionsNode, "Version", d.Value as string).SetAttribute("SWJGDM", d.Key as string);
 
+			// The address comes from the site, not from the settings; the proxy password is kept
+			// encrypted as the account's CA password is.
 			HttpConfig config = HttpClient.Config;
-			string url = config.Url;
-			config.Url = null;	// the address comes from the site, not from the settings
-			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
-			ns.Add("", "");
-			StringWriter sw = new StringWriter();
-			new XmlSerializer(typeof(HttpConfig)).Serialize(sw, config, ns);
-			config.Url = url;
+			HttpConfig saved = (HttpConfig)new XmlSerializer(typeof(HttpConfig)).Deserialize(new StringReader(ToXml(config)));
+			saved.Url = null;
+			saved.ProxyPassword = StaticLib.Encrypt(config.ProxyPassword);
 			XmlDocument httpDoc = new XmlDocument();
-			httpDoc.LoadXml(sw.ToString());
+			httpDoc.LoadXml(ToXml(saved));
 			root.AppendChild(doc.ImportNode(httpDoc.DocumentElement, true));
 
 			XmlElement wz = TypeWzdm.GetXmlElement(doc, WZ);
@@ -180,6 +182,15 @@ namespace Bravotix.Qyd.Manager
 			if(!Directory.Exists(RootDirectory))
 				Directory.CreateDirectory(RootDirectory);
 			doc.Save(ConfigFile);
+		}
+
+		private static string ToXml(HttpConfig config)
+		{
+			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
+			ns.Add("", "");
+			StringWriter sw = new StringWriter();
+			new XmlSerializer(typeof(HttpConfig)).Serialize(sw, config, ns);
+			return sw.ToString();
 		}
 
 		private static XmlElement AddElement(XmlNode parent, string name, string text)
