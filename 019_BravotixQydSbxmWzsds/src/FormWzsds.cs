@@ -2,6 +2,7 @@ namespace Bravotix.Qyd.Sbxm.Wzsds {
 	using Bravotix.Qyd.Data;
 	using Bravotix.Qyd.Data.Hd;
 	using Bravotix.Qyd.Util;
+	using Bravotix.Qyd.Sbxm07.Wzsds;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;

@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Bravotix.Qyd.Data;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>
+    /// Issue 18's scenarios: an account folder (ToSend, Sent, Data, Hedsj) for one taxpayer, the
+    /// forms opened from the catalog as the opener does, and the message boxes they show answered
+    /// and recorded.
+    /// </summary>
+    public class Issue18Account
+    {
+        public readonly string Dir;
+        public readonly ArrayList Messages = new ArrayList();
+        public int Saves;
+        public DialogResult Answer = DialogResult.OK;
+        private readonly Timer timer = new Timer();
+
+        public Issue18Account(string dir)
+        {
+            Dir = Path.GetFullPath(dir);
+            foreach (string sub in new[] { "ToSend", "Sent", "Data", "Hedsj" })
+                Directory.CreateDirectory(Path.Combine(Dir, sub));
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in new ArrayList(Application.OpenForms))
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        Messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.DialogResult = Answer;
+                    }
+            };
+            timer.Start();
+        }
+
+        /// <summary>An assessment or code file in Hedsj.</summary>
+        public void Hd(string name, string xml)
+        {
+            File.WriteAllText(Path.Combine(Dir, "Hedsj", name), "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + xml);
+        }
+
+        public NsrEnvironment Env(string code, string name, DateTime sbny, FolderType folder)
+        {
+            NsrEnvironment env = new NsrEnvironment();
+            env.Dzbszhh = "310000000000001";
+            env.SBNY = sbny;
+            env.CurDate = sbny.AddDays(9);
+            env.SBXMDM = code;
+            env.SBXMMC = name;
+            env.CurFolder = folder;
+            env.AccountDirectory = Dir;
+            env.ToSendDirectory = Path.Combine(Dir, "ToSend");
+            env.SentDirectory = Path.Combine(Dir, "Sent");
+            env.HedsjDirectory = Path.Combine(Dir, "Hedsj");
+            env.DataDirectory = Path.Combine(Dir, "Data");
+            return env;
+        }
+
+        public static NsrBasicInfor Taxpayer()
+        {
+            NsrBasicInfor info = new NsrBasicInfor();
+            info.Nsrsbh = "310000000000001";
+            info.Nsrmc = "上海测试有限公司";
+            info.Nsrnm = "12345678";
+            info.Djlxmc = "外商独资";
+            info.Jydz = "上海市某路1号";
+            return info;
+        }
+
+        /// <summary>Creates the item's form from the catalog and loads it, as the opener does.</summary>
+        public SbxmBase Open(string version, string code, string name, DateTime sbny, FolderType folder)
+        {
+            SbxmBase form = SbxmBase.GetSbxmBase(version, code);
+            form.NsrEnvironment = Env(code, name, sbny, folder);
+            form.NsrBasicInfor = Taxpayer();
+            form.OnSave += delegate { Saves++; };
+            form.LoadZenmetorData();
+            form.LoadZenmetorControl();
+            return form;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            Control[] found = parent.Controls.Find(name, true);
+            Assert.True(found.Length > 0, name + " not found");
+            return (T)found[0];
+        }
+
+        /// <summary>Clicks the form's toolbar button of that text.</summary>
+        public static void Click(Form form, string text)
+        {
+            foreach (ToolBar bar in form.Controls.Find("toolBar", true))
+                foreach (ToolBarButton button in bar.Buttons)
+                    if (button.Text == text)
+                    {
+                        typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(button) });
+                        return;
+                    }
+            Assert.Fail("no button " + text);
+        }
+    }
+}

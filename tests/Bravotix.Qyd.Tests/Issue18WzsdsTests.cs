@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.Sbxm07.Wzsds;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>Parts 088 and 019: SB007, the foreign-invested enterprise's income tax return.</summary>
+    public class Issue18WzsdsTests
+    {
+        const string Name = "外资企业和外国企业常驻代表机构纳税申报表";
+        static readonly DateTime Sbny = new DateTime(2007, 4, 1);
+
+        static void Assess(Issue18Account a)
+        {
+            a.Hd("DJ_SZPM_1.xml", "<DJ_SZPM><SZPM><Row><ZSXMDM>05</ZSXMDM><ZSPMDM>0501</ZSPMDM><SL>0.3</SL><JSSBNY /></Row>"
+                + "<Row><ZSXMDM>05</ZSXMDM><ZSPMDM>0502</ZSPMDM><SL>0.03</SL><JSSBNY /></Row></SZPM></DJ_SZPM>");
+            a.Hd("DM1_SB_WZDQBZ_1.xml", "<DM_SB_WZDQBZ><Row><ZSXMDM>05</ZSXMDM><ZSPMDM>0501</ZSPMDM><DQBZ>1</DQBZ></Row>"
+                + "<Row><ZSXMDM>05</ZSXMDM><ZSPMDM>0502</ZSPMDM><DQBZ>2</DQBZ></Row></DM_SB_WZDQBZ>");
+        }
+
+        [Fact]
+        public void FilledSavedAndReopened() => ProgramFolder.Run(GetType(), nameof(FillScenario), "1");
+
+        [Fact]
+        public void OldTwinFilledSavedAndReopened() => ProgramFolder.Run(GetType(), nameof(FillScenario), "0");
+
+        public static void FillScenario(string[] args)
+        {
+            string version = args[0];
+            Issue18Account a = new Issue18Account("acct");
+            Assess(a);
+            SbxmBase form = a.Open(version, "SB007", Name, Sbny, FolderType.ToSend);
+            form.Show();
+            Issue18Account.Find<EditBox>(form, "XSYYTZ").Value = 800000;
+            Issue18Account.Find<EditBox>(form, "LRTZ").Value = 100000;
+            Issue18Account.Find<EditBox>(form, "YJQY").Value = 5000;
+            Issue18Account.Click(form, "保存");
+            Assert.Equal(1, a.Saves);
+            Assert.Equal(30000m, Issue18Account.Find<EditBox>(form, "SJQYSE").Value);
+            Assert.Equal(25000m, Issue18Account.Find<EditBox>(form, "LJYJQYSE").Value);
+            Assert.Equal("28000.00", form.GetSbxmAbstract().SE);
+            Assert.Equal("20070101", form.GetSbxmAbstract().SSQS);
+            string[] files = form.GetDataFileList();
+            Assert.Single(files);
+            Assert.StartsWith("SB" + version + "_310000000000001_SB007_SB007_200704", Path.GetFileName(files[0]));
+            string outDir = Directory.CreateDirectory("out").FullName;
+            Assert.Equal(Path.GetFileName(files[0]), form.GenerateSBKZRows(outDir)[0].FILENAME);
+            form.Close();
+
+            SbxmBase again = a.Open(version, "SB007", Name, Sbny, FolderType.ToSend);
+            again.Show();
+            Assert.Equal(100000m, Issue18Account.Find<EditBox>(again, "LRTZ").Value);
+            Assert.Equal(0.03m, Issue18Account.Find<EditBox>(again, "DFSL").Value);
+            Assert.Equal("上海测试有限公司", Issue18Account.Find<System.Windows.Forms.TextBox>(again, "NSRNM").Text);
+            Assert.Empty(a.Messages);
+            again.Close();
+        }
+
+        [Fact]
+        public void WithoutAssessmentItCannotBeFilled() => ProgramFolder.Run(GetType(), nameof(NoAssessmentScenario));
+
+        public static void NoAssessmentScenario(string[] args)
+        {
+            Issue18Account a = new Issue18Account("acct");
+            a.Hd("DJ_SZPM_1.xml", "<DJ_SZPM><SZPM><Row><ZSXMDM>05</ZSXMDM><ZSPMDM>0501</ZSPMDM><SL>0.3</SL></Row></SZPM></DJ_SZPM>");
+            SbxmBase form = a.Open("1", "SB007", Name, Sbny, FolderType.ToSend);
+            form.Show();
+            Assert.Equal("本月该申报表无核定信息，不能填写。", Assert.Single(a.Messages));
+            Assert.False(Issue18Account.Find<EditBox>(form, "LRTZ").Parent.Enabled);
+        }
+
+        [Fact]
+        public void TaxableIncomeTakesTheAssessedFigureFirstAndTheActualRateWhenGiven()
+        {
+            UserControlWzsds page = new UserControlWzsds();
+            page.curEnv = new Issue18Account(Path.Combine(Path.GetTempPath(), "qyd18-" + Guid.NewGuid().ToString("N"))).Env("SB007", Name, Sbny, FolderType.ToSend);
+            page.basicInfo = Issue18Account.Taxpayer();
+            page.Zspm_SL = "0.3";
+            page.Zspm_DF_SL = "0.03";
+            page.ZenmetorInit();
+            page.SetSsq();
+            Issue18Account.Find<EditBox>(page, "LRTZ").Value = 100000;
+            Issue18Account.Find<EditBox>(page, "HDSDE").Value = 40000;
+            Issue18Account.Find<EditBox>(page, "QYSJZSL").Value = 0.15m;
+            page.Save(page.curEnv.DataDirectory);
+            Assert.Equal(40000m, Issue18Account.Find<EditBox>(page, "YNSSDE").Value);
+            Assert.Equal(12000m, Issue18Account.Find<EditBox>(page, "YNQYSE").Value);
+            Assert.Equal(6000m, Issue18Account.Find<EditBox>(page, "SJQYSE").Value);
+            Assert.Equal(6000m, Issue18Account.Find<EditBox>(page, "JMQYSE").Value);
+            Assert.Equal(1200m, Issue18Account.Find<EditBox>(page, "SJDFSE").Value);
+            Assert.Equal(0m, Issue18Account.Find<EditBox>(page, "JMDFSE").Value);
+        }
+    }
+}
