@@ -6,7 +6,7 @@ namespace Tax.Declaration.ForeignIncomeB
 	/// <summary>
 	/// 外资所得税年度申报表（B类）
 	/// </summary>
-	public class ForeignIncomeReturnForm : Bravotix.Qyd.Sbxm.SbxmBase
+	public class ForeignIncomeReturnForm : Bravotix.Qyd.Data.SbxmBase
 	{
 		/// <summary>
 		/// 必需的设计器变量。
@@ -194,7 +194,7 @@ namespace Tax.Declaration.ForeignIncomeB
 
 			fileNames = System.IO.Directory.GetFiles(NsrEnvironment.HedsjDirectory,"*DJ_SZPM*.xml");
 
-			Bravotix.Qyd.Data.Hd.TaxItemRateSet szpm;
+			Bravotix.Qyd.Data.Hd.DJ_SZPM szpm;
 			if(fileNames.Length == 0)
 			{
 				Bravotix.Qyd.Util.StaticLib.WarningMsg("系统找不到税种项目核定信息文件");
@@ -202,7 +202,7 @@ namespace Tax.Declaration.ForeignIncomeB
 			}
 			// Only the first matching file is read. Which file that is depends on the order
 			// GetFiles returns.
-			Bravotix.Qyd.Data.Hd.TaxItemRateSet.DeSerial(fileNames[0],out szpm);
+			Bravotix.Qyd.Data.Hd.DJ_SZPM.DeSerial(fileNames[0],out szpm);
 
 			// Only entries whose ZSXMDM is "05" count. The first such entry with a rate above 0.03
 			// fills the 15% item, and the first with a rate below 0.04 fills the 5% item. A rate

@@ -8,6 +8,8 @@ using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd;
 using Bravotix.Qyd.AppForms;
+using TaxItemApprovals = Bravotix.Qyd.Data.Hd.DJ_SZPM;
+using ControlRow = Bravotix.Qyd.Data.SBKZRow;
 
 namespace ForeignIncomeReturn
 {
@@ -210,7 +212,7 @@ namespace ForeignIncomeReturn
 			}
 			else
 			{
-				TaxItemApprovals.DeSerial(strFiles[0],ref DJ_SZPMhd);
+				TaxItemApprovals.DeSerial(strFiles[0],out DJ_SZPMhd);
 				for(int i=0;i<DJ_SZPMhd.SZPM.Length;i++)
 				{
 					if(DJ_SZPMhd.SZPM[i].ZSXMDM=="05")
@@ -468,7 +470,7 @@ namespace ForeignIncomeReturn
 		#endregion
 
 		#region GenerateSBKZRows，获得申报表对应的备案文件及申报文件信息
-		public override Bravotix.Qyd.Data.ControlRow[] GenerateSBKZRows(string path)
+		public override ControlRow[] GenerateSBKZRows(string path)
 		{
 			string[] Files=GenerateSbFiles(path);
 			if(Files==null)
