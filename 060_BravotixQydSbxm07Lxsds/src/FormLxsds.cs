@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using Bravotix.Qyd.Data;
 namespace Bravotix.Qyd.Sbxm07.Lxsds
 {
 	/// <summary>
