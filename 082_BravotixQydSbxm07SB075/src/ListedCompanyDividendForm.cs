@@ -8,6 +8,7 @@ using System.Data;
 using System.IO;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data;
+using DeclarationControlRow = Bravotix.Qyd.Data.SBKZRow;
 using Bravotix.Qyd.Print;
 using Bravotix.Qyd.AppForms;
 using DevExpress.XtraEditors;

@@ -93,17 +93,27 @@ namespace Bravotix.Qyd.Tests
         }
 
         /// <summary>Clicks the form's toolbar button of that text.</summary>
-        public static void Click(Form form, string text)
+        public static void Click(Control parent, string text)
         {
-            foreach (ToolBar bar in form.Controls.Find("toolBar", true))
-                foreach (ToolBarButton button in bar.Buttons)
-                    if (button.Text == text)
-                    {
-                        typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(button) });
-                        return;
-                    }
-            Assert.Fail("no button " + text);
+            Assert.True(TryClick(parent, text), "no button " + text);
+        }
+
+        static bool TryClick(Control parent, string text)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is ToolBar)
+                    foreach (ToolBarButton button in ((ToolBar)c).Buttons)
+                        if (button.Text == text)
+                        {
+                            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .Invoke(c, new object[] { new ToolBarButtonClickEventArgs(button) });
+                            return true;
+                        }
+                if (TryClick(c, text))
+                    return true;
+            }
+            return false;
         }
     }
 }
