@@ -368,6 +368,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 				// Encoding.Default reads the file in the system's ANSI code page.
 				StreamReader sr=new StreamReader(files[files.Length-1],System.Text.Encoding.Default);
 				dom.LoadXml(sr.ReadToEnd());
+				sr.Close();
 				// Names and codes are cleared together to keep their indexes aligned.
 				this.comboBoxNSR.Items.Clear();
 				this.listBoxNSRDM.Items.Clear();
@@ -397,6 +398,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 				{
 					StreamReader srA=new StreamReader(filesA[filesA.Length-1],System.Text.Encoding.Default);
 					dom.LoadXml(srA.ReadToEnd());
+					srA.Close();
 					comboBoxZSXM.Items.Clear();
 					listBoxZSXMDM.Items.Clear();
 					foreach(XmlNode node in dom.SelectNodes("/DM_SB_ZSXM/Row"))
@@ -601,6 +603,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 				XmlDocument dom=new XmlDocument();
 				dom.XmlResolver=null;
 				dom.LoadXml(sr.ReadToEnd());
+				sr.Close();
 				comboBoxZSPM.Items.Clear();
 				listBoxZSPMDM.Items.Clear();
 				listBoxSL.Items.Clear();

@@ -11,10 +11,9 @@ using Bravotix.Qyd.AppForms;
 using Bravotix.Qyd.Sbxm;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Data;
-using Bravotix.Qyd.Data.Query;
 using ZenmetorDkdj = Bravotix.Qyd.Data.Zenmetor.Dkdj;
 using Hd = Bravotix.Qyd.Data.Hd;
-using Bravotix.Qyd.Sbxm.XkjkCommon;
+using Bravotix.Qyd.UIControl;
 using DevExpress.XtraPrinting;
 using Bravotix.Qyd.Print;
 namespace Bravotix.Qyd.Sbxm.Dkdj
@@ -898,7 +897,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
                 Hd.SB_LSZS hdsj = new Hd.SB_LSZS();
                 // Only the last file that matches the pattern is read; the control counts as
                 // having assessed data only when it holds at least one LSZS entry.
-                Hd.SB_LSZS.DeSerial(files[files.Length - 1], ref hdsj);
+                Hd.SB_LSZS.DeSerial(files[files.Length - 1], out hdsj);
                 if (hdsj != null && hdsj.LSZS != null && hdsj.LSZS.Length > 0)
                     return true;
                 else
@@ -1043,7 +1042,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
                 linkLabel1.Visible=true;
                 return;
             }
-            ZenmetorDkdj.Dkdj.DeSerial(file, ref zenmetorXml);
+            ZenmetorDkdj.Dkdj.DeSerial(file, out zenmetorXml);
 
             if (zenmetorXml == null)
                 return;

@@ -3,8 +3,6 @@ using System.IO;
 using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data;
-using Bravotix.Qyd.Data.XML;
-using Bravotix.Qyd.Data.Hd41;
 
 namespace Bravotix.Qyd.Sbxm07.Dkdj
 {

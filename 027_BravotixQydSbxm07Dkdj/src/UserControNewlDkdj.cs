@@ -14,6 +14,7 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 	using DevExpress.XtraPrinting;
 	using Bravotix.Qyd.Data.Hd07;
 	using Bravotix.Qyd.AppForms;
+	using Bravotix.Qyd.UIControl;
 
 	/// <summary>
 	/// 代扣代缴税费选配目录，存放代扣代缴税费录入界面(适用于该类型申报表)
@@ -1090,14 +1091,13 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 				{
 					return false;
 				}
-				// ZenmetorData is replaced here only when signing. Without a signature the parent keeps
-				// the data from the last load.
 				this.ZenmetorData = this.ParentSbxmBase.ZenmetorData = DkdjZENMETOR;
 				this.ParentSbxmBase.ZenmetorStream = new MemoryStream();
 				StaticLib.Serial(DkdjZENMETOR,this.ParentSbxmBase.ZenmetorStream);
 				DkdjZENMETOR.CASign = new CASign();
 				DkdjZENMETOR.CASign.BDList = new CASignItem[] {this.GetCASignItem(password)};	
 			}
+			this.ZenmetorData = this.ParentSbxmBase.ZenmetorData = DkdjZENMETOR;
 
 			try
 			{

@@ -19,6 +19,9 @@ namespace Bravotix.Qyd.Tests
         public readonly ArrayList Messages = new ArrayList();
         public int Saves;
         public DialogResult Answer = DialogResult.OK;
+        /// <summary>Fills in and closes each other modal dialog that opens (a row dialog).</summary>
+        public Action<Form> Dialog;
+        private readonly ArrayList handled = new ArrayList();
         private readonly Timer timer = new Timer();
 
         public Issue18Account(string dir)
@@ -34,6 +37,11 @@ namespace Bravotix.Qyd.Tests
                     {
                         Messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         f.DialogResult = Answer;
+                    }
+                    else if (f.Modal && Dialog != null && !handled.Contains(f))
+                    {
+                        handled.Add(f);
+                        Dialog(f);
                     }
             };
             timer.Start();
