@@ -17,7 +17,8 @@ namespace Bravotix.Qyd.Forms
 	/// in the outbox and Save(path) to write the declaration file for sending. A derived page lays
 	/// out its cells (AddTitle, AddTextRow, AddRow), each named after the field of its data class
 	/// that it shows (ReadFields / WriteFields copy them), and calculates in Calculate, which runs
-	/// after each edit. Print and PrintPreview print the page as shown; OnPrintPage adds to it.
+	/// after each edit. PrintPreview shows the page as laid out on paper (the print links of the
+	/// core); Print sends it to the printer, where OnPrintPage may add to each page.
 	/// </summary>
 	public class ZenmetorControl : System.Windows.Forms.UserControl
 	{
@@ -390,23 +391,28 @@ namespace Bravotix.Qyd.Forms
 		#endregion
 
 		#region 打印
+		/// <summary>直接打印到打印机（PrintDocument；OnPrintPage追加内容）</summary>
 		public void Print()
 		{
 			printDocument.Print();
 		}
 
+		/// <summary>打印预览：本页按申报表的页面设置排在一页上</summary>
 		public void PrintPreview()
 		{
-			PrintPreviewDialog dialog = new PrintPreviewDialog();
-			dialog.Document = printDocument;
-			dialog.ShowDialog(this);
+			DevExpress.XtraPrinting.PrintingSystem printingSystem = new DevExpress.XtraPrinting.PrintingSystem();
+			new Bravotix.Qyd.AppForms.FormZenmetorPageSetup(BDDM, curEnv.AccountDirectory).ZenmetorPageSetup(ref printingSystem);
+			Bravotix.Qyd.Print.ContainerPrintLink link = new Bravotix.Qyd.Print.ContainerPrintLink(printingSystem);
+			link.DrawAreaSize = new Size(Width + 4, Height);
+			link.Container = this;
+			link.ContainerTopLeft = new Point(0, 0);
+			link.PrintPreview(this);
 		}
 
+		/// <summary>申报表的页面设置（存在帐户目录中）</summary>
 		public void PageSetup()
 		{
-			PageSetupDialog dialog = new PageSetupDialog();
-			dialog.Document = printDocument;
-			dialog.ShowDialog(this);
+			new Bravotix.Qyd.AppForms.FormZenmetorPageSetup(BDDM, curEnv.AccountDirectory).ShowDialog(this);
 		}
 
 		/// <summary>本页按页宽缩放打印在一页上，再由派生类追加</summary>

@@ -70,7 +70,7 @@ namespace Bravotix.Qyd.Tests
             SbxmBase again = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
             again.Show();
             DataGrid grid = Issue18Account.Find<DataGrid>(again, "dataGrid1");
-            System.Data.DataTable rows = ((System.Data.DataSet)grid.DataSource).Tables["TableDJDK"];
+            System.Data.DataTable rows = ((System.Data.DataSet)grid.DataSource).Tables[grid.DataMember];
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal(500m, rows.Rows[1]["YSYE"]);
             Assert.Equal(3m, rows.Rows[1]["SLSE"]);
