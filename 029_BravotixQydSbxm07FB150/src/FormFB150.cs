@@ -15,7 +15,7 @@ namespace Bravotix.Qyd.Sbxm07.FB150
 	/// <summary>
 	/// 印花税纳税申报（报告）表窗体
 	/// </summary>
-	public class FormFB150 : Bravotix.Qyd.Forms.SbxmBase
+	public partial class FormFB150 : Bravotix.Qyd.Data.SbxmBase
 	{
         private System.Windows.Forms.Panel panelContent;
         private System.Windows.Forms.ToolBar toolBar1;
