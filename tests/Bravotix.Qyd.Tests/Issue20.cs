@@ -21,14 +21,18 @@ namespace Bravotix.Qyd.Tests
         /// <summary>How a message box is answered.</summary>
         public static DialogResult Answer = DialogResult.OK;
 
-        /// <summary>An account folder with its ToSend, Sent, Data and Hedsj directories; files: name, content of Hedsj files.</summary>
+        /// <summary>
+        /// An account folder as the account keeps it (SBSJ/ToSend, SBSJ/Sent, HDSJ/version);
+        /// hedsjFiles: name, content of assessment files (put under both versions).
+        /// </summary>
         public static string Account(string dir, params string[] hedsjFiles)
         {
             string account = Path.Combine(dir, Nsrsbh);
-            foreach (string sub in new[] { "ToSend", "Sent", "Data", "Hedsj" })
+            foreach (string sub in new[] { "SBSJ/ToSend", "SBSJ/Sent", "HDSJ/0", "HDSJ/1" })
                 Directory.CreateDirectory(Path.Combine(account, sub));
             for (int i = 0; i < hedsjFiles.Length; i += 2)
-                File.WriteAllText(Path.Combine(account, "Hedsj", hedsjFiles[i]), hedsjFiles[i + 1]);
+                foreach (string version in new[] { "0", "1" })
+                    File.WriteAllText(Path.Combine(account, "HDSJ", version, hedsjFiles[i]), hedsjFiles[i + 1]);
             return account;
         }
 
@@ -61,10 +65,10 @@ namespace Bravotix.Qyd.Tests
             env.SBSZDM = row.SBSZDM;
             env.CurFolder = folder;
             env.AccountDirectory = account;
-            env.ToSendDirectory = Path.Combine(account, "ToSend");
-            env.SentDirectory = Path.Combine(account, "Sent");
-            env.DataDirectory = Path.Combine(account, "Data");
-            env.HedsjDirectory = Path.Combine(account, "Hedsj");
+            env.DataDirectory = Path.Combine(account, "SBSJ");
+            env.ToSendDirectory = Path.Combine(env.DataDirectory, "ToSend");
+            env.SentDirectory = Path.Combine(env.DataDirectory, "Sent");
+            env.HedsjDirectory = Path.Combine(account, "HDSJ", version);
             form.NsrEnvironment = env;
             form.NsrBasicInfor = new NsrBasicInfor();
             form.NsrBasicInfor.Nsrsbh = Nsrsbh;

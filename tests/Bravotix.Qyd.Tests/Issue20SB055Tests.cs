@@ -44,7 +44,7 @@ namespace Bravotix.Qyd.Tests
 
             Issue20.Click(form, "保存");
             Assert.Contains("申报表保存成功！\r\n税额：1,600.00元", Issue20.Messages);
-            Yhs saved = (Yhs)StaticLib.DeSerialize(Path.Combine(account, "ToSend", "SB1_310101000000020_SB055_SB055_202404.xml"), typeof(Yhs));
+            Yhs saved = (Yhs)StaticLib.DeSerialize(Path.Combine(account, "SBSJ", "ToSend", "SB1_310101000000020_SB055_SB055_202404.xml"), typeof(Yhs));
             Assert.Equal("1600.00", saved.Head.SE);
             Assert.Equal("20240301", saved.Head.SSQS);
             Assert.Equal("1602", saved.Body.DataRows[1].ZSPMDM);
