@@ -10,7 +10,7 @@ using System.Collections;
 
 namespace Declarations.WasteFund
 {
-	public class FormSB074 : SbxmBase
+	public partial class FormSB074 : SbxmBase
 	{
 		private System.Windows.Forms.ToolBar toolBar1;
 		private System.Windows.Forms.ToolBarButton toolBarSave;

@@ -27,7 +27,7 @@ namespace Bravotix.Qyd.Sbxm07.SB074
         /// <summary>
         /// A missing header or row array stays null, since nothing here sets a default.
         /// </summary>
-        public Data.DataHead DataHead;
+        public Data.Zenmetor07.DataHead DataHead;
         public Rows[] DataZenmetor;
     }
 
