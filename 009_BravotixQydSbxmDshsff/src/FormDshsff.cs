@@ -8,12 +8,6 @@ using System.IO;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Forms;
-using Bravotix.Qyd.BLL;
-using Bravotix.Qyd.BLL.BasicInfo;
-using Bravotix.Qyd.BLL.SBSS;
-using Bravotix.Qyd.BLL.SBSS.QT;
-using Bravotix.Qyd.BLL.SBSS.FunctionCode;
-using Bravotix.Qyd.BLL.SBSS.CommonCode;
 
 namespace Bravotix.Qyd.Sbxm.Dshsff
 {
