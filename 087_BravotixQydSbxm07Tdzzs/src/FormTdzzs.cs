@@ -235,7 +235,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 				return false;
 			}
 			// Only the first file matching the pattern is read; any further files are ignored.
-			Bravotix.Qyd.Data.Hd07.DJ_SZPM.DeSerial(colhdsjFile[0],ref DJ_SZPM);
+			Bravotix.Qyd.Data.Hd07.DJ_SZPM.DeSerial(colhdsjFile[0],out DJ_SZPM);
 			for(int n=0;n<DJ_SZPM.SZPM.Length;n++)
 			{
 				if(DJ_SZPM.SZPM[n].ZSXMDM=="15")
