@@ -16,7 +16,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 	/// <summary>
 	/// FormTdsys 的摘要说明。
 	/// </summary>
-	public class FormTdsys : SbxmBase
+	public partial class FormTdsys : SbxmBase
 	{
 		private System.Windows.Forms.ToolBar toolBar1;
 		private System.Windows.Forms.ToolBarButton toolBarSave;

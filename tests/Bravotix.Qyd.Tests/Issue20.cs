@@ -79,8 +79,9 @@ namespace Bravotix.Qyd.Tests
             helper.NsrEnvironment = env;
             helper.NsrBasicInfor = form.NsrBasicInfor;
             helper.ReportForm = form;
-            string[] szpm = Directory.GetFiles(env.HedsjDirectory, "*DJ_SZPM*.xml");
-            helper.DJ_SZPM = szpm.Length == 0 ? null : (Bravotix.Qyd.Data.Hd07.DJ_SZPM)Util.StaticLib.DeSerialize(szpm[0], typeof(Bravotix.Qyd.Data.Hd07.DJ_SZPM));
+            helper.DJ_SZPM = (Bravotix.Qyd.Data.Hd07.DJ_SZPM)Assessment(env, "DJ_SZPM", typeof(Bravotix.Qyd.Data.Hd07.DJ_SZPM));
+            helper.DJ_FCS = (Bravotix.Qyd.Data.Hd07.DJ_FCS)Assessment(env, "DJ_FCS", typeof(Bravotix.Qyd.Data.Hd07.DJ_FCS));
+            helper.DJ_TDSYS = (Bravotix.Qyd.Data.Hd07.DJ_TDSYS)Assessment(env, "DJ_TDSYS", typeof(Bravotix.Qyd.Data.Hd07.DJ_TDSYS));
             helper.GetPeriod(row);
             form.Helper = helper;
             form.SSQS = helper.SSQS;
@@ -93,6 +94,14 @@ namespace Bravotix.Qyd.Tests
                 Application.DoEvents();
             });
             return form;
+        }
+
+        /// <summary>The account's assessment of this kind (its latest file), as the account gives it to a helper.</summary>
+        private static object Assessment(NsrEnvironment env, string kind, Type type)
+        {
+            string[] files = Directory.GetFiles(env.HedsjDirectory, "*" + kind + "*.xml");
+            Array.Sort(files);
+            return files.Length == 0 ? null : Util.StaticLib.DeSerialize(files[files.Length - 1], type);
         }
 
         /// <summary>Runs an action that may show message boxes: each is read into Messages and answered with Answer.</summary>
@@ -156,15 +165,20 @@ namespace Bravotix.Qyd.Tests
         /// <summary>The first control of this type on the form, searched depth-first.</summary>
         public static T Find<T>(Control parent) where T : Control
         {
+            List<T> all = FindAll<T>(parent);
+            return all.Count == 0 ? null : all[0];
+        }
+
+        /// <summary>The controls of this type on the form (not those inside them), depth-first.</summary>
+        public static List<T> FindAll<T>(Control parent) where T : Control
+        {
+            List<T> found = new List<T>();
             foreach (Control control in parent.Controls)
-            {
                 if (control is T)
-                    return (T)control;
-                T found = Find<T>(control);
-                if (found != null)
-                    return found;
-            }
-            return null;
+                    found.Add((T)control);
+                else
+                    found.AddRange(FindAll<T>(control));
+            return found;
         }
 
         /// <summary>A private or protected field of a page or form.</summary>
