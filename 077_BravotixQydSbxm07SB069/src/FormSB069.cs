@@ -553,6 +553,8 @@ namespace Bravotix.Qyd.Sbxm07.SB069
                 // The file name uses the loop's taxpayer id, so every imported taxpayer gets a
                 // separate file in that taxpayer's own outbox.
                 StaticLib.Serial(sbxm, System.IO.Path.Combine(parentPath, ReportFileName(nsrsbh)));
+                if (ZenmetorData == null || nsrsbh == NsrEnvironment.Dzbszhh)
+                    ZenmetorData = sbxm;
             }
             // Raised once, after all files are written.
             TriggerSaveEvent();

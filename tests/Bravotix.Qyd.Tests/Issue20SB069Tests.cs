@@ -46,6 +46,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("200.00", saved.Head.SE);
             Assert.Equal("20240301", saved.Head.SSQS);
             Assert.Equal("2", saved.Body.DataRows[1].XH);
+            Assert.Equal("200.00", form.GetSbxmAbstract().SE);
 
             SbxmBase again = Issue20.Open("1", "SB069", account, April, FolderType.ToSend);
             GridView view2 = Issue20.Field<GridView>(Issue20.Find<UserControlSBXMBase>(again), "gridView");
