@@ -599,6 +599,7 @@ namespace Bravotix.Qyd.Sbxm07.SB072
             // attached. The name must match SBFileName, which LoadZenmetorData, GetDataFileList and
             // GenerateSBKZRows all use to find it.
             StaticLib.Serial(sb072, Path.Combine(NsrEnvironment.ToSendDirectory, this.SBFileName));
+            ZenmetorData = sb072;
 
             this.TriggerSaveEvent();
             MessageBox.Show(this, "保存成功！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
