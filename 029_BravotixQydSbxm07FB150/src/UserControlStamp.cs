@@ -195,7 +195,7 @@ namespace Bravotix.Qyd.Sbxm07.FB150
 		public override void EditorValidated(object sender, EventArgs e)
 		{
 			EditBox box = sender as EditBox;
-			if (box == null || calculating || box.ReadOnly || !ZenmetorControlLoaded)
+			if (box == null || calculating || box.ReadOnly || !box.IsModified || !ZenmetorControlLoaded)
 				return;
 			Calculate(GetRowByControlName(box.Name), GetColumnByControlName(box.Name));
 			TrigZenmetorChangedEvent();

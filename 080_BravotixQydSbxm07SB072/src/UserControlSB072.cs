@@ -226,7 +226,7 @@ namespace Bravotix.Qyd.Sbxm07.SB072
         public override void EditorValidated(object sender, EventArgs e)
         {
             EditBox box = sender as EditBox;
-            if (loading || box == null)
+            if (loading || box == null || !box.IsModified)
                 return;
             Recalculate(box);
             TrigZenmetorChangedEvent();

@@ -207,7 +207,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 		public override void EditorValidated(object sender, EventArgs e)
 		{
 			EditBox box = sender as EditBox;
-			if (loading || box == null || box.ReadOnly)
+			if (loading || box == null || box.ReadOnly || !box.IsModified)
 				return;
 			Calculate();
 			Modified = true;

@@ -227,7 +227,7 @@ namespace Declarations.WasteFund
 
 		public override void EditorValidated(object sender, EventArgs e)
 		{
-			if (loading || (sender as TextBox).ReadOnly)
+			if (loading || (sender as EditBox).ReadOnly || !(sender as EditBox).IsModified)
 				return;
 			CalculateSummary();
 			Modified = true;
