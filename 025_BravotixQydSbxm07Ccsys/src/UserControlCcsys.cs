@@ -88,11 +88,22 @@ namespace Bravotix.Qyd.Sbxm07.Ccsys {
             set { NsrEnvironment = value; }
         }
 
-        /// <summary>申报表文件名：SB版本_纳税人识别号_SB019_SB019_申报月份.xml（版本取自窗体，尚未放入窗体时为07版）</summary>
+        /// <summary>
+        /// 申报表文件名：SB版本_纳税人识别号_SB019_SB019_申报月份.xml. The version is the form's; before
+        /// the form puts the page on itself (in its Load) it is that of the saved file, if any.
+        /// </summary>
         public string SBFileName {
             get {
-                string version = ParentSbxmBase == null || ParentSbxmBase.Version == null ? "1" : ParentSbxmBase.Version;
-                return "SB" + version + "_" + NsrBasicInfor.Nsrsbh + "_" + NsrEnvironment.SBXMDM + "_" + NsrEnvironment.SBXMDM + "_" + NsrEnvironment.SBNY.ToString("yyyyMM") + ".xml";
+                string name = "_" + NsrBasicInfor.Nsrsbh + "_" + NsrEnvironment.SBXMDM + "_" + NsrEnvironment.SBXMDM + "_" + NsrEnvironment.SBNY.ToString("yyyyMM") + ".xml";
+                if (ParentSbxmBase != null && ParentSbxmBase.Version != null)
+                    return "SB" + ParentSbxmBase.Version + name;
+                foreach (string folder in new string[] { NsrEnvironment.ToSendDirectory, NsrEnvironment.SentDirectory })
+                    if (folder != null && Directory.Exists(folder)) {
+                        string[] files = Directory.GetFiles(folder, "SB?" + name);
+                        if (files.Length > 0)
+                            return Path.GetFileName(files[files.Length - 1]);
+                    }
+                return "SB1" + name;
             }
         }
 

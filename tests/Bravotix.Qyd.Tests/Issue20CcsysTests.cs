@@ -12,14 +12,14 @@ namespace Bravotix.Qyd.Tests
     {
         static readonly DateTime April = new DateTime(2024, 4, 1);
 
-        static SbxmBase Open()
+        static SbxmBase Open(string version = "1")
         {
             string vehicles = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_CCSYS><NSRSBM>310101000000020</NSRSBM><CCSYS>"
                 + "<Row><CJHM>1</CJHM><ZSPMDM>0201</ZSPMDM><ZSPMDM_MC>载货汽车</ZSPMDM_MC><SL>96</SL><CLZLDM_MC>货车</CLZLDM_MC><CLPH>沪A12345</CLPH><ZZZDW>10</ZZZDW><NSQXDM>40</NSQXDM></Row>"
                 + "<Row><CJHM>2</CJHM><ZSPMDM>0101</ZSPMDM><ZSPMDM_MC>乘用车</ZSPMDM_MC><SL>360</SL><CLZLDM_MC>轿车</CLZLDM_MC><CLPH>沪B54321</CLPH><NSQXDM>40</NSQXDM></Row>"
                 + "</CCSYS></DJ_CCSYS>";
             string account = Issue20.Account(Path.GetFullPath("data"), "310101000000020_DJ_CCSYS_20240401.xml", vehicles);
-            return Issue20.Open("1", "SB019", account, April, FolderType.ToSend);
+            return Issue20.Open(version, "SB019", account, April, FolderType.ToSend);
         }
 
         static GridView View(SbxmBase form)
@@ -27,15 +27,17 @@ namespace Bravotix.Qyd.Tests
             return Issue20.Field<GridView>(Issue20.Find<UserControlSBXMBase>(form), "gridView");
         }
 
-        [Fact]
-        public void VehicleTaxIsCalculatedSavedAndLoadedBack()
+        [Theory]
+        [InlineData("1")]
+        [InlineData("0")]
+        public void VehicleTaxIsCalculatedSavedAndLoadedBack(string version)
         {
-            ProgramFolder.Run(typeof(Issue20CcsysTests), nameof(FillSaveReload));
+            ProgramFolder.Run(typeof(Issue20CcsysTests), nameof(FillSaveReload), version);
         }
 
         public static void FillSaveReload(string[] args)
         {
-            SbxmBase form = Open();
+            SbxmBase form = Open(args[0]);
             GridView view = View(form);
             Assert.Equal(960m, view.GetRowCellValue(0, view.Columns["YNSE"]));
             Assert.Equal(360m, view.GetRowCellValue(1, view.Columns["YNSE"]));
@@ -44,7 +46,7 @@ namespace Bravotix.Qyd.Tests
 
             Issue20.Click(form, "保存");
             Assert.Contains("申报表保存成功！\r\n税额：2,280.00元", Issue20.Messages);
-            string file = Path.Combine(form.NsrEnvironment.ToSendDirectory, "SB1_310101000000020_SB019_SB019_202404.xml");
+            string file = Path.Combine(form.NsrEnvironment.ToSendDirectory, "SB" + args[0] + "_310101000000020_SB019_SB019_202404.xml");
             Ccsys saved;
             Ccsys.DeSerial(file, out saved);
             Assert.Equal("2280.00", saved.Head.SE);
@@ -52,7 +54,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("沪B54321", saved.Body.DataRows[1].CLPH);
             Assert.Equal("2280.00", form.GetSbxmAbstract().SE);
 
-            SbxmBase again = Open();
+            SbxmBase again = Open(args[0]);
             GridView view2 = View(again);
             Assert.Equal(2m, view2.GetRowCellValue(0, view2.Columns["CLS"]));
             Assert.Equal(1920m, view2.GetRowCellValue(0, view2.Columns["YNSE"]));
