@@ -20,7 +20,7 @@ public class Nsrxx
      return null;
    }
    // Uses the last path in the array GetFiles returns.
-   DJ_NSRXX.DeSerial(nsrxx_files[nsrxx_files.Length-1],ref dj_nsrxx);
+   DJ_NSRXX.DeSerial(nsrxx_files[nsrxx_files.Length-1],out dj_nsrxx);
   }
   return dj_nsrxx;
  }
