@@ -8,6 +8,8 @@ using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Data.Zenmetor.Zzs2;
 using Bravotix.Qyd.Data.Zenmetor;
+using CarInvoiceStubList = Bravotix.Qyd.Data.Zenmetor.Zzs2.SmallScaleVatVehicleCostForm;
+using AttachmentDetail = Bravotix.Qyd.Data.Zenmetor.Zzs2.SmallScaleVatAttachment;
 
 namespace App.Tax.Attachments
 {
