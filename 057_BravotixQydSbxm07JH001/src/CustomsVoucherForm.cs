@@ -6,6 +6,7 @@ using System.IO;
 using DevExpress.XtraPrinting;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Util;
+using DeclarationFileRow = Bravotix.Qyd.Data.SBKZRow;
 
 namespace Bravotix.Qyd.Sbxm07.JH001
 {
