@@ -21,7 +21,7 @@ namespace Bravotix.Qyd.Sbxm07.FP005
 	/// <summary>
 	/// FormFP005 的摘要说明。
 	/// </summary>
-	public class FormFP005 : SbxmBase
+	public partial class FormFP005 : SbxmBase
 	{
 		private Panel panel1;
 		private Button buttonOK;
