@@ -1459,7 +1459,7 @@ namespace Bravotix.Qyd.Sbxm.Zzs
 				StaticLib.WarningMsg("系统找不到税种项目核定信息文件");
 			else
 			{
-				DM_SB_YPXH.DeSerial(files[0],ref xmlobj);
+				DM_SB_YPXH.DeSerial(files[0],out xmlobj);
 				for(int i=0;i<xmlobj.Row.Length;i++)
 				{
 					DataRow xmDataRow=datasetDM.DM_YPXH.NewRow();

@@ -1541,7 +1541,7 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
             }
             else
             {
-                DM_SB_YPXH.DeSerial(xmlFiles[0], ref dmypxh);
+                DM_SB_YPXH.DeSerial(xmlFiles[0], out dmypxh);
 
                 for (int i = 0; i < dmypxh.Row.Length; i++)
                 {
@@ -1692,7 +1692,7 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
             Bravotix.Qyd.Data.Hd.DM_SB_YPXH dmypxh = new Bravotix.Qyd.Data.Hd.DM_SB_YPXH();
             if (xmlFiles.Length != 0)
             {
-                Bravotix.Qyd.Data.Hd.DM_SB_YPXH.DeSerial(xmlFiles[0], ref dmypxh);
+                Bravotix.Qyd.Data.Hd.DM_SB_YPXH.DeSerial(xmlFiles[0], out dmypxh);
                 formInput.cboYpxh.Items.Clear();
                 formInput.cboYpxh.Items.Add("--请选择--");
                 for (int i = 0; i < dmypxh.Row.Length; i++)
