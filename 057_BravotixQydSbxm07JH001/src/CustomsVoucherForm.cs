@@ -10,7 +10,7 @@ using DeclarationFileRow = Bravotix.Qyd.Data.SBKZRow;
 
 namespace Bravotix.Qyd.Sbxm07.JH001
 {
-	public class CustomsVoucherForm : Bravotix.Qyd.Data.SbxmBase
+	public partial class CustomsVoucherForm : Bravotix.Qyd.Data.SbxmBase
 	{
 		private System.Windows.Forms.ContextMenu contextMenu1;
 		private System.Windows.Forms.MenuItem menuItem1;

@@ -92,7 +92,9 @@ namespace Bravotix.Qyd.Tests
                 if (text != null)
                 {
                     Messages.Add(text.GetValue(form));
-                    form.DialogResult = Answer;
+                    FieldInfo buttons = form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
+                    MessageBoxButtons kind = buttons == null ? MessageBoxButtons.OK : (MessageBoxButtons)buttons.GetValue(form);
+                    form.DialogResult = kind == MessageBoxButtons.OK || kind == MessageBoxButtons.OKCancel ? DialogResult.OK : Answer;
                     continue;
                 }
                 Action<Form> handler = OnDialog;
