@@ -441,8 +441,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (grid.RowTemplate.Height != h)
 				{
 					grid.RowTemplate.Height = h;
-					foreach (DataGridViewRow row in grid.Rows)
-						row.Height = h;
+					// 按下标设置：Mono 设行高时会换掉共享的行（如新行录入行），枚举器随之失效
+					for (int i = 0; i < grid.Rows.Count; i++)
+						grid.Rows[i].Height = h;
 				}
 				GridControl.Footer.Visible = optionsView.ShowFooter;
 				GridControl.Footer.Height = footerPanelHeight > 0 ? footerPanelHeight : DataRowHeight;
