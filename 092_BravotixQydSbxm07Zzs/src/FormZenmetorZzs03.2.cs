@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
     using System.Resources;
     using System.Windows.Forms;
 
-    public partial class FormZenmetorZzs03 : SbxmBase
+    public partial class FormZenmetorZzs03 : Bravotix.Qyd.Data.SbxmBase
     {
         /// <summary>
         /// Builds the form's controls; docking order in each Controls.Add sets the layout.

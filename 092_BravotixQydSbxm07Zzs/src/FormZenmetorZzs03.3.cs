@@ -10,6 +10,8 @@ using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.Data.Zenmetor07.Zzs;
 using Bravotix.Qyd.AppForms;
 using Bravotix.Qyd.Data.Hd;
+using DJ_SZPM = Bravotix.Qyd.Data.Hd07.DJ_SZPM;
+using DJ_NSRBZ = Bravotix.Qyd.Data.Hd.DJ_NSRBZ;
 
 namespace Bravotix.Qyd.Sbxm07.Zzs {
   public partial class FormZenmetorZzs03 : SbxmBase {

@@ -15,7 +15,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
 	/// <summary>
 	/// FormZenmetorZzs03 的摘要说明。
 	/// </summary>
-	public partial class FormZenmetorZzs03 : Bravotix.Qyd.SbxmBase
+	public partial class FormZenmetorZzs03 : Bravotix.Qyd.Data.SbxmBase
 	{
 		private void AddFj()
 		{

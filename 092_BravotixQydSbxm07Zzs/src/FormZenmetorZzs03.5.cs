@@ -4,27 +4,17 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Bravotix.Qyd.AppForms;
 using Bravotix.Qyd.Util;
-using Bravotix.Qyd.GDCommon.Xml;
-using Bravotix.Qyd.GDCommon.FileXml;
-using Bravotix.Qyd.Exceptions;
 using Bravotix.Qyd.Data;
-using Bravotix.Qyd.Data.Fb;
-using Bravotix.Qyd.Data.Fb.Zzs;
 using Bravotix.Qyd.Data.Zenmetor;
 using Bravotix.Qyd.Data.Zenmetor.Zzs;
 using Bravotix.Qyd.Data.Zenmetor07;
 using Bravotix.Qyd.Data.Zenmetor07.Zzs;
 using Bravotix.Qyd.Data.Print;
-using Bravotix.Qyd.Data.Print.Zzs;
-using Bravotix.Qyd.Sbxm.Zzs;
 using Bravotix.Qyd.Sbxm07.ZzsJdc;
-using Bravotix.Qyd.Sbxm07.ZzsGLJGM;
-using Bravotix.Qyd.Sbxm07.Zzsfb1;
-using Bravotix.Qyd.Sbxm07.Zzsfb2;
 
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
-    public partial class FormZenmetorZzs03 : Bravotix.Qyd.SbxmBase
+    public partial class FormZenmetorZzs03 : Bravotix.Qyd.Data.SbxmBase
     {
         /// <summary>
         /// 键盘消息处理主程序

@@ -4,15 +4,13 @@ using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.Forms;
-using Bravotix.Qyd.Sbxm07.Zzsfb1;
-using Bravotix.Qyd.Sbxm07.Zzsfb2;
 using Bravotix.Qyd.Sbxm07.ZzsJdc;
 using Bravotix.Qyd.Data.Zenmetor07.Zzs;
 
 //申报本表
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
-    public partial class FormZenmetorZzs03 : Bravotix.Qyd.SbxmBase
+    public partial class FormZenmetorZzs03 : Bravotix.Qyd.Data.SbxmBase
     {
 		private System.Windows.Forms.TreeView treeViewZenmetor;
 		private System.Windows.Forms.Panel panelBody;

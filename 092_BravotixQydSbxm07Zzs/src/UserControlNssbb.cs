@@ -11,8 +11,6 @@ using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd;
 using Bravotix.Qyd.Data.Zenmetor07.Zzs;
 using Bravotix.Qyd.Print;
-using Bravotix.Qyd.Sbxm07.Zzsfb1;
-using Bravotix.Qyd.Sbxm07.Zzsfb2;
 using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.Sbxm07.Zzs {

@@ -321,12 +321,6 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
             this.dataGrid1.ReadOnly = true;
             this.dataGrid1.Size = new System.Drawing.Size(524, 343);
             this.dataGrid1.TabIndex = 0;
-            this.dataGrid1.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
-            this.dataGridTableStyleFB006,
-            this.dataGridTableStylePB002,
-            this.dataGridTableStylePB003,
-            this.dataGridTableStylePB004,
-            this.dataGridTableStyleFB008});
             this.dataGrid1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dataGrid1_MouseUp);
             // 
             // dataGridTableStyleFB006
@@ -707,6 +701,14 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
             this.dataGridTextBoxColumn32});
             this.dataGridTableStyleFB008.HeaderForeColor = System.Drawing.SystemColors.ControlText;
             this.dataGridTableStyleFB008.MappingName = "TableFB008";
+            // The styles join the grid once their mapping names are set: Mono refuses a second style
+            // of one mapping name, and before they are set all five have the empty one.
+            this.dataGrid1.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
+            this.dataGridTableStyleFB006,
+            this.dataGridTableStylePB002,
+            this.dataGridTableStylePB003,
+            this.dataGridTableStylePB004,
+            this.dataGridTableStyleFB008});
             this.dataGridTableStyleFB008.ReadOnly = true;
             this.dataGridTableStyleFB008.RowHeadersVisible = false;
             // 

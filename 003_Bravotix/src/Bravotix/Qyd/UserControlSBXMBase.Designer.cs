@@ -924,7 +924,7 @@ namespace Bravotix.Qyd.Data
         DETAIL = ToSend, Draft = ToSend, DummyFolder = ToSend, Dzswj = ToSend, Edited = ToSend,
         Editing = ToSend, Err = ToSend, FFOLDERBASIX = ToSend, FJX = ToSend, FJXFolder = ToSend,
         Folder_New = ToSend, Folder_Normal = ToSend, Folder_Saved = ToSend, h0_Temp = ToSend,
-        HD = ToSend, Hd = ToSend, HE_DING_BAO_BIAO = ToSend, HeDuiBack = ToSend, HGD = ToSend,
+        HD = ToSend, Hd = ToSend, HE_DING_BAO_BIAO = ToSend, HeDuiBack = ToSend,
         Hold = ToSend, Input = ToSend, JSBJ = ToSend, MainFolder = ToSend, none = ToSend,
         Nsr = ToSend, Outbox = ToSend, OutBox = ToSend, RBB = ToSend, Report = ToSend,
         SAVEROOT = ToSend, sb = ToSend, SB = ToSend, Sb = ToSend, Sbtop = ToSend, sendBox = ToSend,
@@ -944,7 +944,7 @@ namespace Bravotix.Qyd.Data
         ReportedFolder = Sent, ReSb = Sent, result = Sent, Root = Sent, send = Sent,
         Sendbox = Sent, SendFolder = Sent, SENT = Sent, sent = Sent, SENT_TYPE = Sent,
         SentBox = Sent, sentBox = Sent, sentbox = Sent, SentFolder = Sent, SENTVIEW = Sent,
-        SetFolder = Sent, SolicitDispose = Sent, SwUser = Sent, TJBJ = Sent, Undeclared = Sent,
+        SetFolder = Sent, SolicitDispose = Sent, HGD = Sent, SwUser = Sent, TJBJ = Sent, Undeclared = Sent,
         WB = Sent, YBB = Sent, yjs = Sent, ZQB = Sent, 企业所得税纳税人 = Sent, 历史目录 = Sent, 已发件箱 = Sent,
         已发送 = Sent, 已报 = Sent, 已申报 = Sent, 申报确定目录 = Sent
     }
