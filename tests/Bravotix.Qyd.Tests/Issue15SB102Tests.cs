@@ -89,6 +89,17 @@ namespace Bravotix.Qyd.Tests
             page.EditorValidated(box, EventArgs.Empty);
         }
 
+        private static DataGridView FirstGrid(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                DataGridView grid = child as DataGridView ?? FirstGrid(child);
+                if (grid != null)
+                    return grid;
+            }
+            return null;
+        }
+
         private static bool Save(FormSB102 form)
         {
             return (bool)typeof(FormSB102).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
@@ -169,6 +180,18 @@ namespace Bravotix.Qyd.Tests
             Assert.False(Save(form));
             Assert.Equal("增值税纳税申报表（适用于小规模纳税人）附列资料第1行的本期实际抵减税额不能大于本期应抵减税额，请检查。", S.LastMessage);
             Assert.False(File.Exists(file));
+
+            // Visiting the new-item row of the reliefs' grid adds no row: the return saves.
+            Type(UserControlZZSNSSBBFLZL.Instance, 1, 4, 100m);
+            Crownwood.Magic.Controls.TabControl tabs = (Crownwood.Magic.Controls.TabControl)typeof(FormSB102).GetField("tabControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            tabs.SelectedIndex = tabs.TabPages.Count - 1;
+            Application.DoEvents();
+            DataGridView reliefs = FirstGrid(UserControlDeduction.Instance);
+            reliefs.CurrentCell = reliefs[1, reliefs.NewRowIndex];
+            Application.DoEvents();
+            Assert.True(Save(form));
+            Return data = (Return)StaticLib.DeSerialize(file, typeof(Return));
+            Assert.Empty(data.Body.Deduction.DataRows);
             form.Close();
 
             // Without an assessment of the month the return cannot be filled in.

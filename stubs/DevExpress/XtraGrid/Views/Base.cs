@@ -170,6 +170,9 @@ namespace DevExpress.XtraGrid.Views.Base
 			get { return formatConditions; }
 		}
 
+		/// <summary>AddNewRow 正在加行（不是表格的新行录入行加的）</summary>
+		internal bool addingNewRow;
+
 		internal BindingSource Source
 		{
 			get { return source; }
@@ -432,7 +435,16 @@ namespace DevExpress.XtraGrid.Views.Base
 				return;
 			if (!source.AllowNew)
 				return;
-			object item = source.AddNew();
+			addingNewRow = true;
+			object item;
+			try
+			{
+				item = source.AddNew();
+			}
+			finally
+			{
+				addingNewRow = false;
+			}
 			int h = source.IndexOf(item);
 			RaiseInitNewRow(h);
 			((ICancelAddNew)source).EndNew(h);

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -45,6 +46,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private int lastRowHandle = InvalidRowHandle;
 		private GridColumn lastColumn;
 		private int modifiedRowHandle = InvalidRowHandle;
+		/// <summary>进入新行录入行时表格加上而还没有填写过的行（Mono 的表格进入新行时即提交一行）</summary>
+		private ArrayList untouchedNewRows = new ArrayList();
+		private bool gridAddingNew;
 		private IPrintingSystem printInfoSystem;
 
 		/// <summary>打印时排版的对象</summary>
@@ -64,6 +68,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			optionsPrint = CreateOptionsPrint();
 			optionsView = CreateOptionsView();
 			viewStylesInfo = new GridViewStyles(this);
+			Source.AddingNew += new AddingNewEventHandler(SourceAddingNew);
+			Source.ListChanged += new ListChangedEventHandler(SourceListChanged);
 			EventHandler changed = new EventHandler(OptionsChanged);
 			optionsBehavior.Changed += changed;
 			optionsCustomization.Changed += changed;
@@ -600,6 +606,43 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			if (grid != null && grid.IsCurrentCellInEditMode)
 				grid.EndEdit();
+			DropUntouchedNewRows();
+		}
+
+		private void SourceAddingNew(object sender, AddingNewEventArgs e)
+		{
+			gridAddingNew = !addingNewRow;
+		}
+
+		private void SourceListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (e.ListChangedType != ListChangedType.ItemAdded || !gridAddingNew)
+				return;
+			gridAddingNew = false;
+			if (e.NewIndex >= 0 && e.NewIndex < Source.Count)
+				untouchedNewRows.Add(RowOf(Source[e.NewIndex]));
+		}
+
+		private static object RowOf(object item)
+		{
+			DataRowView drv = item as DataRowView;
+			return drv != null ? drv.Row : item;
+		}
+
+		/// <summary>新行录入行中没有填写过的行不留在数据中</summary>
+		private void DropUntouchedNewRows()
+		{
+			if (untouchedNewRows.Count == 0)
+				return;
+			object[] rows = untouchedNewRows.ToArray();
+			untouchedNewRows.Clear();
+			for (int i = Source.Count - 1; i >= 0; i--)
+				if (Array.IndexOf(rows, RowOf(Source[i])) >= 0)
+				{
+					if (grid != null && grid.IsCurrentCellInEditMode)
+						grid.CancelEdit();
+					Source.RemoveAt(i);
+				}
 		}
 
 		public override void PostEditor()
@@ -619,6 +662,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				modifiedRowHandle = InvalidRowHandle;
 			}
 			Source.EndEdit();
+			DropUntouchedNewRows();
 			return true;
 		}
 
@@ -795,6 +839,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 				return;
 			int h = RowHandleOf(e.RowIndex);
 			modifiedRowHandle = h;
+			if (IsDataRowHandle(h))
+				untouchedNewRows.Remove(RowOf(Source[h]));
 			RaiseCellValueChanged(h, column, GetRowCellValue(h, column));
 			GridControl.Footer.Invalidate();
 		}
