@@ -351,6 +351,12 @@ namespace Bravotix.Qyd.Util
 			return GetRangeFilterString(column, first, first.AddYears(1));
 		}
 
+		/// <summary>年份为四位数字 year 的过滤条件</summary>
+		public static string GetYearFilterString(string column, string year)
+		{
+			return GetYearFilterString(column, new DateTime(int.Parse(year, CultureInfo.InvariantCulture), 1, 1));
+		}
+
 		private static string GetRangeFilterString(string column, DateTime from, DateTime to)
 		{
 			return "(" + column + ">=#" + from.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# AND "

@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 using Bravotix.Qyd.Manager;
-using Bravotix.Qyd.UIControl.Dialogs;
 
 namespace Bravotix.Qyd.UIControl {
 	/// <summary>

@@ -8,6 +8,7 @@ using System.Collections;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Manager;
 using Bravotix.Qyd.Data;
+using Report = Bravotix.Qyd.Data.ReportHelper;
 
 namespace Bravotix.Qyd.UIControl
 {

@@ -4,12 +4,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Bravotix.Ralnevio.Util;
-using Bravotix.Ralnevio.CA;
-using Bravotix.Ralnevio.Business;
-using Bravotix.Ralnevio.Data;
+using Bravotix.Qyd.Util;
+using Bravotix.Qyd.CA;
+using Bravotix.Qyd.Data;
 
-namespace Bravotix.Ralnevio.UIControl
+namespace Bravotix.Qyd.UIControl
 {
     /// <summary>
     /// ServerURL, WZDM and ExpireDate must be set before the form is shown, because Load reads

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Bravotix.Ralnevio.UIControl
+namespace Bravotix.Qyd.UIControl
 {
 	public class UserControlNavBarItem : UserControl
 	{
@@ -58,7 +58,7 @@ namespace Bravotix.Ralnevio.UIControl
 			g.FillRectangle(bg, this.DisplayRectangle);
 			// 图标
 			if (this.Image != null) pevent.Graphics.DrawImage(this.Image, 8, 8, 32, 32);
-			else pevent.Graphics.DrawImage(Bravotix.Ralnevio.UIControl.Resources.accountDetail, 16, 8, 32, 32);
+			else pevent.Graphics.DrawImage(Bravotix.Qyd.UIControl.Resources.accountDetail, 16, 8, 32, 32);
 			// 线条
 			pevent.Graphics.DrawLine((this.selected ? System.Drawing.Pens.White : (this.hovered ? this.penH : this.pen)), 1, this.Height - 1 , this.Width - 2, this.Height - 1);
 		}
@@ -113,12 +113,12 @@ namespace Bravotix.Ralnevio.UIControl
 								// Clearing a sibling goes through its own Selected setter, which
 								// only repaints it, because false never reaches the group walk or
 								// the event.
-								if (!uc.Equals(this) && uc is Bravotix.Ralnevio.UIControl.UserControlNavBarItem && (uc as Bravotix.Ralnevio.UIControl.UserControlNavBarItem).Selected) {
-									(uc as Bravotix.Ralnevio.UIControl.UserControlNavBarItem).Selected = false;
+								if (!uc.Equals(this) && uc is Bravotix.Qyd.UIControl.UserControlNavBarItem && (uc as Bravotix.Qyd.UIControl.UserControlNavBarItem).Selected) {
+									(uc as Bravotix.Qyd.UIControl.UserControlNavBarItem).Selected = false;
 								}
 							}
 						}
-						(this.Parent.Parent as Bravotix.Ralnevio.UIControl.UserControlNavBar).TrigSelectChangedEvent(this, null);
+						(this.Parent.Parent as Bravotix.Qyd.UIControl.UserControlNavBar).TrigSelectChangedEvent(this, null);
 					}
 				}
 			}

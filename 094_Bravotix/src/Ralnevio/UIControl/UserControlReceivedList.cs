@@ -1,13 +1,12 @@
-namespace Bravotix.Ralnevio.UIControl 
+namespace Bravotix.Qyd.UIControl 
 {
 	using System;
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Data;
-	using Bravotix.Ralnevio.Manager;
-	using Bravotix.Ralnevio.WinControls;
-	using Bravotix.Ralnevio.Sys;
+	using Bravotix.Qyd.Manager;
+	using Bravotix.Qyd.WinControls;
 
 	/// <summary>
 	/// Summary description for UserControlReceivedList.
@@ -22,7 +21,7 @@ namespace Bravotix.Ralnevio.UIControl
 		public string HZHM;
 
 		private System.Windows.Forms.ContextMenu contextMenu1;
-		private Bravotix.Ralnevio.WinControls.UserControlMailList dataGrid1;
+		private Bravotix.Qyd.WinControls.UserControlMailList dataGrid1;
 		private System.Windows.Forms.DataGridTableStyle dataGridTableStyle1;
 		private DataGridFormattableTextBoxColumn dataGridTextBoxColumnREAD;
 		private DataGridFormattableTextBoxColumn dataGridTextBoxColumnHZHM;
@@ -32,7 +31,7 @@ namespace Bravotix.Ralnevio.UIControl
 		private DataGridFormattableTextBoxColumn dataGridTextBoxColumnSDSJ;
 		private DataGridFormattableTextBoxColumn dataGridTextBoxColumnERRCOUNT;
 		private DataGridFormattableTextBoxColumn dataGridTextBoxColumnSBXH;
-		private Bravotix.Ralnevio.UIControl.UserControlHZ userControlHZ;
+		private Bravotix.Qyd.UIControl.UserControlHZ userControlHZ;
 		private System.Windows.Forms.Splitter split;
 		private ControlTitlePanel panelTitle;
 		private System.Windows.Forms.Timer timerNewMail;
@@ -114,12 +113,12 @@ namespace Bravotix.Ralnevio.UIControl
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.panelTitle = new Bravotix.Ralnevio.UIControl.ControlTitlePanel();
+			this.panelTitle = new Bravotix.Qyd.UIControl.ControlTitlePanel();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
 			this.menuItemDeleteReceivedItem = new System.Windows.Forms.MenuItem();
-			this.dataGrid1 = new Bravotix.Ralnevio.WinControls.UserControlMailList();
+			this.dataGrid1 = new Bravotix.Qyd.WinControls.UserControlMailList();
 			this.split = new System.Windows.Forms.Splitter();
-			this.userControlHZ = new Bravotix.Ralnevio.UIControl.UserControlHZ();
+			this.userControlHZ = new Bravotix.Qyd.UIControl.UserControlHZ();
 			this.dataGridTableStyle1 = new System.Windows.Forms.DataGridTableStyle();
 			this.dataGridTextBoxColumnREAD = new DataGridFormattableTextBoxColumn(0);
 			this.dataGridTextBoxColumnHZHM = new DataGridFormattableTextBoxColumn(1);
@@ -732,13 +731,13 @@ namespace Bravotix.Ralnevio.UIControl
 		{
 			StringFormat formatLeftVerCenter = new StringFormat();
 			formatLeftVerCenter.Alignment = StringAlignment.Near;
-			e.Graphics.DrawImage(Bravotix.Ralnevio.UIControl.Resources.DataFolder, 16, 8, 32, 32);
+			e.Graphics.DrawImage(Bravotix.Qyd.UIControl.Resources.DataFolder, 16, 8, 32, 32);
 			e.Graphics.DrawString("收件箱", this.titleFont, this.titleBrush, new Rectangle(52, 10, this.Width - 36, 48), formatLeftVerCenter);
 			// Both header lines share a left edge 36 pixels plus the support image width plus
 			// maxWidth in from the right edge. The phone line sits at the bottom and the company
 			// line one text height above it.
-			e.Graphics.DrawString(phone, this.Font, this.titleBrush, panelTitle.Width - 36 - Bravotix.Ralnevio.UIControl.Resources.support.Width - maxWidth, panelTitle.Height-size2.Height-2);
-			e.Graphics.DrawString(company, this.Font, this.titleBrush, panelTitle.Width - 36 - Bravotix.Ralnevio.UIControl.Resources.support.Width - maxWidth, panelTitle.Height-size2.Height-size1.Height-4);
+			e.Graphics.DrawString(phone, this.Font, this.titleBrush, panelTitle.Width - 36 - Bravotix.Qyd.UIControl.Resources.support.Width - maxWidth, panelTitle.Height-size2.Height-2);
+			e.Graphics.DrawString(company, this.Font, this.titleBrush, panelTitle.Width - 36 - Bravotix.Qyd.UIControl.Resources.support.Width - maxWidth, panelTitle.Height-size2.Height-size1.Height-4);
 		}
 		#endregion
 	}

@@ -4,11 +4,12 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using Bravotix.Ralnevio.Manager;
-using Bravotix.Ralnevio.Util;
-using Bravotix.Ralnevio.WinControls;
+using Bravotix.Qyd.Manager;
+using Bravotix.Qyd.Util;
+using Bravotix.Qyd.WinControls;
+using Properties = Bravotix.Qyd.UIControl;
 
-namespace Bravotix.Ralnevio.UIControl
+namespace Bravotix.Qyd.UIControl
 {
     /// <summary>
     /// 涉税事项办理情况
@@ -18,9 +19,9 @@ namespace Bravotix.Ralnevio.UIControl
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.ComboBox comboBox1;
         private System.Windows.Forms.Label label1;
-        private Bravotix.Ralnevio.WinControls.UserControlMailList dataGrid1; 
+        private Bravotix.Qyd.WinControls.UserControlMailList dataGrid1; 
         private System.Windows.Forms.DataGridTableStyle dataGridTableStyle1;
-        private Bravotix.Ralnevio.WinControls.DataGridNoActiveCellColumn dataGridTextBoxColumnSBXMDM;
+        private Bravotix.Qyd.WinControls.DataGridNoActiveCellColumn dataGridTextBoxColumnSBXMDM;
         private DataGridFormattableTextBoxColumn dataGridTextBoxColumnSBXMMC;
         private DataGridNoActiveCellColumn dataGridTextBoxColumnSBRQ;
         private DataGridFormattableTextBoxColumn dataGridTextBoxColumnSBQK;
@@ -75,13 +76,13 @@ namespace Bravotix.Ralnevio.UIControl
         /// </summary>
         private void InitializeComponent()
         {
-            this.panelTitle = new Bravotix.Ralnevio.WinControls.ControlTitlePanel();
+            this.panelTitle = new Bravotix.Qyd.UIControl.ControlTitlePanel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.comboBox2 = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.dataGrid1 = new Bravotix.Ralnevio.WinControls.UserControlMailList();
+            this.dataGrid1 = new Bravotix.Qyd.WinControls.UserControlMailList();
             this.dataGridTableStyle1 = new System.Windows.Forms.DataGridTableStyle();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGrid1)).BeginInit();
@@ -163,7 +164,7 @@ namespace Bravotix.Ralnevio.UIControl
 
         private void InitGridColumn()
         {
-            this.dataGridTextBoxColumnSBXMDM = new Bravotix.Ralnevio.WinControls.DataGridNoActiveCellColumn();
+            this.dataGridTextBoxColumnSBXMDM = new Bravotix.Qyd.WinControls.DataGridNoActiveCellColumn();
             this.dataGridTextBoxColumnSBXMMC = new DataGridFormattableTextBoxColumn(1);
             this.dataGridTextBoxColumnSBRQ = new DataGridNoActiveCellColumn();
             this.dataGridTextBoxColumnSBQK = new DataGridFormattableTextBoxColumn(3);

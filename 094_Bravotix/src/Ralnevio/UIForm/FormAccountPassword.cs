@@ -2,12 +2,12 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Bravotix.Ralnevio.Manager;
-using Bravotix.Ralnevio.UIControl;
-using Bravotix.Ralnevio.Util;
-using Bravotix.Ralnevio.CA;
+using Bravotix.Qyd.Manager;
+using Bravotix.Qyd.UIControl;
+using Bravotix.Qyd.Util;
+using Bravotix.Qyd.CA;
 
-namespace Bravotix.Ralnevio.UIForm
+namespace Bravotix.Qyd.UIForm
 {
 	/// <summary>
 	/// Summary description for FormAccountPassword.

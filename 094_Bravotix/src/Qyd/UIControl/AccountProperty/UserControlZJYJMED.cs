@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using Bravotix.Qyd.Manager;
 using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd;
-using Bravotix.Qyd.MonitorManager;
 using Bravotix.Qyd.Data;
-using Bravotix.Qyd.UIControl.Detail;
 using Aga.Controls.Tree;
 namespace Bravotix.Qyd.UIControl.AccountProperty
 {

@@ -5,9 +5,7 @@ namespace Bravotix.Qyd.UIForm
 	using Bravotix.Qyd.Data;
 	using Bravotix.Qyd.Data.Hd07;
 	using Bravotix.Qyd.Manager;
-	using Bravotix.Qyd.MonitorManager.Data;
 	using Bravotix.Qyd.UIControl;
-	using Bravotix.Qyd.WebHzkj;
 	using System;
 	using System.Collections;
 	using System.Drawing;

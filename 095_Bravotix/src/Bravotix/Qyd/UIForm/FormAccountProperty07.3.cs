@@ -9,9 +9,12 @@ using Bravotix.Qyd.Manager;
 using Bravotix.Qyd.Print;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.UIControl;
+using Hd07 = Bravotix.Qyd.Data.Hd07;
 
 namespace Bravotix.Qyd.UIForm
 {
+	using Net = Bravotix.Qyd.Data.Net;
+
 	public partial class FormAccountProperty07 : Form
 	{
 		#region "私有过程"
