@@ -1,7 +1,7 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-namespace Bravotix.Ralnevio.Sbxm07.SB064
+namespace Bravotix.Qyd.UIControl
 {
     /// <summary>
     /// Handlers receive the cell being formatted through DataGridFormatCellEventArgs.
