@@ -291,8 +291,7 @@ namespace Bravotix.Qyd.UIControl
 			{
 				StaticLib.WriteLog("删除发件箱报表" + sbxmdm + "的文件：" + ex.ToString());
 			}
-			row.Delete();
-			row.Table.AcceptChanges();
+			row.Table.Rows.Remove(row);
 			account.SerializePartitionFile();
 			UpdateToSendRows();
 		}
