@@ -1,0 +1,50 @@
+using System.Data;
+using System.Windows.Forms;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>The tabbed statement forms of the 07 catalog (041 FB731, 042 FB741, 043 FB751, 044 FB761 ...).</summary>
+    public partial class Issue21Tests
+    {
+        private static EditBox Box(Control form, string name)
+        {
+            return (EditBox)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void FB751SumsItsBalanceSheetSavesFourStatementsAndLoadsThemBack()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB751Scenario));
+        }
+
+        public static void FB751Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB751");
+            Box(form, "editBoxQMYE1").Value = 100m;
+            Box(form, "editBoxQMYE2").Value = 50m;
+            Box(form, "editBoxQMYE30").Value = 80m;
+            Box(form, "editBoxQMYE33").Value = 10m;
+            Box(form, "editBoxNCYE17").Value = 300m;
+            Box(form, "editBoxBQJE0").Value = 500m;
+            DataTable syzqybdb = (DataTable)Get(Find(form, "UserControlSYZQYBDB"), "Table");
+            syzqybdb.Rows.Add("1", "上年年末余额", 1000m, 0m, 0m, 100m, 50m, 1150m);
+            syzqybdb.Rows.Add("2", "本年年末余额", 1000m, 0m, 0m, 120m, 80m, 1200m);
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+
+            SbxmBase again = Open("1", "FB751");
+            Assert.Equal(150m, Box(again, "editBoxQMYE16").Value);     // 16 = 1..15
+            Assert.Equal(70m, Box(again, "editBoxQMYE37").Value);      // 37 = 30..36 less row 33 (a deduction)
+            Assert.Equal(300m, Box(again, "editBoxNCYE29").Value);     // 29 = 17..28
+            Assert.Equal(370m, Box(again, "editBoxNCYE38").Value + Box(again, "editBoxQMYE38").Value);
+            Assert.Equal(500m, Box(again, "editBoxBQJE0").Value);
+            string[][] rows = (string[][])Invoke(Find(again, "UserControlSYZQYBDB"), "GetRows");
+            Assert.Equal("本年年末余额", rows[1][1]);
+            Assert.Equal("1200", rows[1][7]);
+            CloseAll();
+        }
+    }
+}
