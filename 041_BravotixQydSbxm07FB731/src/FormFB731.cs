@@ -15,7 +15,7 @@ using Bravotix.Qyd.AppForms;
 
 namespace Bravotix.Qyd.Sbxm07.FB731
 {
-    public class FormFB731 : Bravotix.Qyd.Forms.SbxmBase
+    public class FormFB731 : Bravotix.Qyd.Data.SbxmBase
 	{
 		private System.Windows.Forms.Panel panelContent;
 		private System.Windows.Forms.ToolBar toolBar;

@@ -46,5 +46,31 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("1200", rows[1][7]);
             CloseAll();
         }
+    
+        [Fact]
+        public void FB731SavesItsBalanceSheetAndIncomeDistributionRowsAndLoadsThemBack()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB731Scenario));
+        }
+
+        public static void FB731Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB731");
+            DataTable zcfzb = (DataTable)Get(Find(form, "UserControlZCFZB"), "Table");
+            DataTable syfpb = (DataTable)Get(Find(form, "UserControlSYFPB"), "Table");
+            zcfzb.Rows.Add("1", "货币资金", 5000m, 6200m);
+            zcfzb.Rows.Add("32", "资产总计", 5000m, 6200m);
+            syfpb.Rows.Add("1", "经营收入", 3000m);
+            syfpb.Rows.Add("2", "经营支出", 1800m);
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+
+            SbxmBase again = Open("1", "FB731");
+            string[][] rows = (string[][])Invoke(Find(again, "UserControlZCFZB"), "GetRows");
+            Assert.Equal(new string[] { "32", "资产总计", "5000", "6200" }, rows[1]);
+            Assert.Equal(1800m, Invoke(Find(again, "UserControlSYFPB"), "GetAmount", "经营支出", 0));
+            Assert.Equal("FB731,FB732,FB733", again.GetSbxmAbstract().Sbbdm);
+            CloseAll();
+        }
     }
 }
