@@ -72,5 +72,30 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("FB731,FB732,FB733", again.GetSbxmAbstract().Sbbdm);
             CloseAll();
         }
+    
+        [Fact]
+        public void FB761HostsItsBalanceSheetBesideTheSurplusStatementAndLoadsBoth()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB761Scenario));
+        }
+
+        public static void FB761Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB761");
+            DataTable zcfzb = (DataTable)Get(Find(form, "UserControlZCFZB"), "Table");
+            zcfzb.Rows.Add("1", "货币资金", 800m, 950m);
+            zcfzb.Rows.Add("2", "应收款", 20m, 35m);
+            Box(form, "editBoxJE1").Value = 12000m;
+            Box(form, "editBoxJE15").Value = 2100m;
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+
+            SbxmBase again = Open("1", "FB761");
+            Assert.Equal(2, ((string[][])Invoke(Find(again, "UserControlZCFZB"), "GetRows")).Length);
+            Assert.Equal(12000m, Box(again, "editBoxJE1").Value);
+            Assert.Equal(2100m, Get(Find(again, "UserControlYYFPB"), "LRZE"));
+            Assert.Equal("FB761,FB762", again.GetSbxmAbstract().Sbbdm);
+            CloseAll();
+        }
     }
 }
