@@ -3,8 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor07.FB741;
-using Bravotix.Qyd.Data.TableModel;
-using Bravotix.Qyd.Forms.EnumExtention;
 
 
 namespace Bravotix.Qyd.Sbxm07.FB741
@@ -271,6 +269,8 @@ namespace Bravotix.Qyd.Sbxm07.FB741
             SSQS = dateTimePickerSsq.Value;
             if (b != null) b(this, null);
         }
+
+        private EventHandler b;
 
         internal event EventHandler SSQChanged
         {

@@ -97,5 +97,35 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("FB761,FB762", again.GetSbxmAbstract().Sbbdm);
             CloseAll();
         }
+    
+        [Fact]
+        public void FB741TotalsItsBalanceSheetAndKeepsItsActivityRows()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB741Scenario));
+        }
+
+        public static void FB741Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB741");
+            Box(form, "editBoxQMS1").Value = 100m;
+            Box(form, "editBoxQMS2").Value = 20m;
+            Box(form, "editBoxQMS31").Value = 500m;
+            Box(form, "editBoxQMS32").Value = 100m;
+            Box(form, "editBoxQMS62").Value = 70m;
+            Box(form, "editBoxQMS101").Value = 450m;
+            DataTable ywhdb = (DataTable)Get(Find(form, "UserControlYWHDB"), "Table");
+            ywhdb.Rows.Add("1", "捐赠收入", 300m, 50m, 350m, 900m, 150m, 1050m);
+            ywhdb.Rows.Add("2", "会费收入", 40m, 0m, 40m, 120m, 0m, 120m);
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+
+            SbxmBase again = Open("1", "FB741");
+            Assert.Equal(120m, Box(again, "editBoxQMS20").Value);   // 流动资产合计
+            Assert.Equal(400m, Box(again, "editBoxQMS33").Value);   // 31 less 32
+            Assert.Equal(520m, Box(again, "editBoxQMS60").Value);   // 资产总计 20+30+40+41+51
+            Assert.Equal(520m, Box(again, "editBoxQMS120").Value);  // 负债和净资产总计 100+110
+            Assert.Equal(1050m, Invoke(Find(again, "UserControlYWHDB"), "GetAmount", "捐赠收入", 5));
+            CloseAll();
+        }
     }
 }
