@@ -129,6 +129,12 @@ namespace Bravotix.Qyd.Tests
             return null;
         }
 
+        /// <summary>A field of the object, private ones too (the pages a form keeps before it shows them).</summary>
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
         /// <summary>A public property or field of the object.</summary>
         public static object Get(object target, string name)
         {

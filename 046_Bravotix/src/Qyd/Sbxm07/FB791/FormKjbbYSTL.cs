@@ -13,6 +13,7 @@ using System.Text;
 using Bravotix.Qyd.AppForms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Util;
+using Bravotix.Qyd.Sbxm.KjbbXqyNew;
 
 namespace Bravotix.Qyd.Sbxm07.FB791
 {

@@ -1,7 +1,7 @@
-using Bravotix.Ralnevio.Data;
+using Bravotix.Qyd.Data;
 using System.Xml.Serialization;
 
-namespace Bravotix.Ralnevio.Sbxm07.FB791
+namespace Bravotix.Qyd.Sbxm07.FB791
 {
     /// <summary>
     /// Root object of the filing; XmlSerializer writes the fields as elements in declaration order,

@@ -1,0 +1,95 @@
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Bravotix.Qyd.Data;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>
+    /// The statement forms with a tree of pages (balance sheet, income statement) that check
+    /// before they save: 046 FB791 and the forms written after it (047, 048, 012-014, 036, 037, 039).
+    /// </summary>
+    public partial class Issue21Tests
+    {
+        [Fact]
+        public void FB791CalculatesChecksSavesAndLoadsBack()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB791Scenario));
+        }
+
+        public static void FB791Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB791");
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Box(zcfzb, "cellQms1").Value = 1000m;
+            Box(zcfzb, "cellQms4").Value = 500m;
+            Box(zcfzb, "cellQms5").Value = 50m;
+            Box(zcfzb, "cellQms46").Value = 450m;
+            Box(zcfzb, "cellQms81").Value = 1000m;
+            DataTable syb = (DataTable)Get(Field(form, "zenmetorSyb"), "Table");
+            syb.Rows.Add("1", "营业收入", 100m, 300m);
+            syb.Rows.Add("18", "利润总额", 20m, 60m);
+            Assert.True((bool)Invoke(form, "SaveZenmetor"));
+            Assert.True(Said("报表保存成功"));
+
+            SbxmBase again = Open("1", "FB791");
+            zcfzb = (Control)Field(again, "zenmetorZcfzb");
+            Assert.Equal(450m, Box(zcfzb, "cellQms6").Value);      // 6 = 4 - 5
+            Assert.Equal(1450m, Box(zcfzb, "cellQms21").Value);    // 1..20 without 4 and 5
+            Assert.Equal(1450m, Box(zcfzb, "cellQms45").Value);
+            Assert.Equal(1450m, Box(zcfzb, "cellQms90").Value);    // 80 + 87
+            Assert.Equal(60m, Get(Field(again, "zenmetorSyb"), "LRZE"));
+            CloseAll();
+        }
+
+        [Fact]
+        public void FB791RefusesToSaveAnUnbalancedSheetAndWarnsOfANegativeAsset()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB791CheckScenario));
+        }
+
+        public static void FB791CheckScenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB791");
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Box(zcfzb, "cellQms1").Value = 100m;
+            Box(zcfzb, "cellQms2").Value = -5m;
+            Assert.False((bool)Invoke(form, "SaveZenmetor"));
+            Assert.True(Said("审核结果中存在错误信息，请修改后再保存。"));
+            Assert.Contains("第45行“资产总计”的期末数应与第90行“负债及所有者权益(或股东权益)总计”的期末数相等", ((ArrayList)Get(form, "ErrorList")).ToArray());
+            Assert.Contains("第2行流动资产类各项科目应非负数", ((ArrayList)Get(form, "WarnList")).ToArray());
+            Assert.False(File.Exists(Path.Combine(form.NsrEnvironment.ToSendDirectory, "SB1_310101000000021_FB791_FB791_202403.xml")));
+            CloseAll();
+        }
+
+        [Fact]
+        public void StatementImportReadsATextFileIntoTheBalanceSheet()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(ImportScenario));
+        }
+
+        public static void ImportScenario(string[] args)
+        {
+            string file = Path.Combine(Application.StartupPath, "zcfzb.txt");
+            File.WriteAllText(file, "1,1200,1000\r\n46,200,150\r\n81,1000,850\r\n", Encoding.GetEncoding("gb2312"));
+            Form import = new Bravotix.Qyd.Sbxm.KjbbXqyNew.FormCwbbImport("ZCFZB");
+            ((TextBox)import.Controls.Find("txtFilePath", true)[0]).Text = file;
+            Invoke(import, "btnImport_Click", null, null);
+            ArrayList lines = (ArrayList)Get(import, "arrData");
+            Assert.Equal(new object[] { "1,1200,1000", "46,200,150", "81,1000,850" }, lines.ToArray());
+
+            SbxmBase form = Open("1", "FB791");
+            form.GetType().GetField("dataList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, lines);
+            Invoke(form, "SetValue", "ZCFZB");
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Assert.Equal(1200m, Box(zcfzb, "cellNcs1").Value);
+            Assert.Equal(1000m, Box(zcfzb, "cellQms1").Value);
+            Assert.Equal(1200m, Box(zcfzb, "cellNcs45").Value);   // calculated after the import
+            Assert.Equal(1200m, Box(zcfzb, "cellNcs90").Value);
+            CloseAll();
+        }
+    }
+}
