@@ -10,7 +10,6 @@ using System.Drawing.Printing;
 using DevExpress.XtraPrinting;
 
 using Bravotix.Qyd.Data;
-using Bravotix.Qyd.Extension;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Print;
 using Bravotix.Qyd.Util;

@@ -91,5 +91,89 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(1200m, Box(zcfzb, "cellNcs90").Value);
             CloseAll();
         }
+    
+        [Fact]
+        public void FB801TakesLastMonthsOpeningBalancesTotalsAndSaves()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB801Scenario));
+        }
+
+        public static void FB801Scenario(string[] args)
+        {
+            // 上月（2024年1月所属期，2月申报）已发送的报表
+            Bravotix.Qyd.Sbxm07.FB801.Kjbb last = new Bravotix.Qyd.Sbxm07.FB801.Kjbb();
+            last.Head = new Bravotix.Qyd.Sbxm07.FB801.Head();
+            last.Head.SSQZ = "20240131";
+            last.Body = new Bravotix.Qyd.Sbxm07.FB801.Body();
+            last.Body.ZCFZB = new Bravotix.Qyd.Sbxm07.FB801.ZcfzbBody();
+            last.Body.ZCFZB.ZcfzbRow = new Bravotix.Qyd.Sbxm07.FB801.ZcfzbRow[135];
+            for (int i = 0; i < 135; i++)
+            {
+                last.Body.ZCFZB.ZcfzbRow[i] = new Bravotix.Qyd.Sbxm07.FB801.ZcfzbRow();
+                last.Body.ZCFZB.ZcfzbRow[i].NCS = i == 0 || i == 67 ? "500.00" : "0.00";     // as the form writes them
+                last.Body.ZCFZB.ZcfzbRow[i].NMS = "0.00";
+            }
+            string sent = Path.Combine(Application.StartupPath, "Account", "Sent", "1");
+            Directory.CreateDirectory(sent);
+            Bravotix.Qyd.Util.StaticLib.Serial(last, Path.Combine(sent, "SB1_310101000000021_FB801_FB801_202402.xml"));
+
+            SbxmBase form = Open("1", "FB801");
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Assert.Equal(500m, Box(zcfzb, "cellNcs1").Value);       // 年初数 from last month
+            Box(zcfzb, "cellQms1").Value = 800m;
+            Box(zcfzb, "cellQms2").Value = 200m;
+            Box(zcfzb, "cellQms68").Value = 300m;
+            Box(zcfzb, "cellQms114").Value = 700m;
+            Assert.True((bool)Invoke(form, "SaveZenmetor"));
+
+            SbxmBase again = Open("1", "FB801");
+            zcfzb = (Control)Field(again, "zenmetorZcfzb");
+            Assert.Equal(1000m, Box(zcfzb, "cellQms31").Value);     // 1..30
+            Assert.Equal(1000m, Box(zcfzb, "cellQms67").Value);
+            Assert.Equal(300m, Box(zcfzb, "cellQms113").Value);     // 100 + 109 + 110..112
+            Assert.Equal(1000m, Box(zcfzb, "cellQms135").Value);    // 113 + 121
+            Assert.Equal(500m, Box(zcfzb, "cellNcs135").Value);
+
+            Box(zcfzb, "cellQms118").Value = 10m;
+            Box(zcfzb, "cellQms119").Value = 20m;
+            Box(zcfzb, "cellQms114").Value = 690m;
+            Assert.False((bool)Invoke(again, "SaveZenmetor"));
+            Assert.True(Said("审核结果中存在提示信息，请检查并确认是否继续保存？"));
+            Assert.Contains("第118行盈余公积应大于第119行公益金", ((ArrayList)Get(again, "WarnList")).ToArray());
+            CloseAll();
+        }
+
+        [Fact]
+        public void FB811TotalsItsLinesAroundTheFiftyDashLines()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB811Scenario));
+        }
+
+        public static void FB811Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB811");
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Box(zcfzb, "cellQms1").Value = 600m;
+            Box(zcfzb, "cellQms4").Value = 300m;
+            Box(zcfzb, "cellQms6").Value = 100m;
+            Box(zcfzb, "cellQms50_2").Value = 77m;
+            Box(zcfzb, "cellQms51").Value = 250m;
+            Box(zcfzb, "cellQms55").Value = 40m;
+            Box(zcfzb, "cellQms91").Value = 550m;
+            DataTable syb = (DataTable)Get(Field(form, "zenmetorSyb"), "Table");
+            syb.Rows.Add("1", "电信业务收入", 900m, 2700m);
+            syb.Rows.Add("2", "电信业务成本", 600m, 1800m);
+            Assert.True((bool)Invoke(form, "SaveZenmetor"));
+
+            SbxmBase again = Open("1", "FB811");
+            zcfzb = (Control)Field(again, "zenmetorZcfzb");
+            Assert.Equal(200m, Box(zcfzb, "cellQms7").Value);       // 4 - 6
+            Assert.Equal(800m, Box(zcfzb, "cellQms20").Value);
+            Assert.Equal(77m, Box(zcfzb, "cellQms50_2").Value);
+            Assert.Equal(250m, Box(zcfzb, "cellQms70").Value);      // 51..69 without 55 and 56
+            Assert.Equal(800m, Box(zcfzb, "cellQms100").Value);     // 90 + 96 (with 55)
+            Assert.Equal(2, ((DataTable)Get(Field(again, "zenmetorSyb"), "Table")).Rows.Count);
+            CloseAll();
+        }
     }
 }
