@@ -122,7 +122,7 @@ namespace Bravotix.Qyd.Sbxm.Kjbbqy
                     // properties of TypeZcfzbData.
                     string c2 = typeof(TypeZcfzbData).InvokeMember((dateTimePickerSsq.Value.Month == 1 ? "B" : "A") + r.ToString(),
                                                                    System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic |
-                                                                   System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.GetProperty,
+                                                                   System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.GetField,
                                                                    null, parentForm.PreMonthZenmetor.Body.ZCFZB.ZcfzbRow, null) as string;
                     if (string.Compare(c1, c2) != 0)
                         parentForm.WarnList.Add("资产负债表第" + rowindex.Replace('_', '-') + (dateTimePickerSsq.Value.Month == 1 ? "行本年1月年初数与上年12月期末数不相同" : "行本月年初数与上月年初数不相同"));
@@ -142,7 +142,7 @@ namespace Bravotix.Qyd.Sbxm.Kjbbqy
                     // warning below is added only when every editable period-end cell matches.
                     string c2 = typeof(TypeZcfzbData).InvokeMember("B" + r.ToString(),
                                                                    System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic |
-                                                                   System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.GetProperty,
+                                                                   System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.GetField,
                                                                    null, parentForm.PreMonthZenmetor.Body.ZCFZB.ZcfzbRow, null) as string;
                     if (string.Compare(c1, c2) != 0)
                         return;
@@ -555,8 +555,8 @@ namespace Bravotix.Qyd.Sbxm.Kjbbqy
             // the next month and subtracting one day, e.g. 15 March becomes 31 March. If that
             // would reach the filing month, the date is capped at the last day of the month before
             // it.
-            if (dateTimePickerSsq.Value.AddMonths(1).ToString("yyyyMM").CompareTo(Bravotix.Qyd.AppForms.NsrEnvironment.SBNY.ToString("yyyyMM")) > 0)
-                dateTimePickerSsq.Value = DateTime.ParseExact(Bravotix.Qyd.AppForms.NsrEnvironment.SBNY.ToString("yyyyMM"), "yyyyMM", null).AddDays(-1);
+            if (dateTimePickerSsq.Value.AddMonths(1).ToString("yyyyMM").CompareTo(NsrEnvironment.SBNY.ToString("yyyyMM")) > 0)
+                dateTimePickerSsq.Value = DateTime.ParseExact(NsrEnvironment.SBNY.ToString("yyyyMM"), "yyyyMM", null).AddDays(-1);
             else
                 dateTimePickerSsq.Value = DateTime.ParseExact(dateTimePickerSsq.Value.AddMonths(1).ToString("yyyyMM"), "yyyyMM", null).AddDays(-1);
             Modified = true;

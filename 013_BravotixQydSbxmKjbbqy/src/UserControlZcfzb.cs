@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using Bravotix.Qyd.Util;
-using Bravotix.Qyd.Name;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Print;
 using Bravotix.Qyd.Data;

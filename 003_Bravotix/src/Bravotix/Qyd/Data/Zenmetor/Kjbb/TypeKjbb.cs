@@ -1230,7 +1230,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Kjbb {
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("ZCFZB")]
-        public TypeZcfzbBody BalanceSheet;
+        public TypeZcfzbBody ZCFZB;
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("SYB")]

@@ -1,0 +1,47 @@
+using System.Collections;
+using System.IO;
+using System.Windows.Forms;
+using Bravotix.Qyd.Data;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>The old catalog's statement forms (version "0": 012 FB501, 013 FB521, 014 FB561).</summary>
+    public partial class Issue21Tests
+    {
+        [Fact]
+        public void FB521SumsTheEnterpriseBalanceSheetAndRefusesASmallerSurplusReserve()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB521Scenario));
+        }
+
+        public static void FB521Scenario(string[] args)
+        {
+            SbxmBase form = Open("0", "FB521");
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Box(zcfzb, "cellQms1").Value = 1000m;
+            Box(zcfzb, "cellQms24").Value = 200m;
+            Box(zcfzb, "cellQms68").Value = 300m;
+            Box(zcfzb, "cellQms115").Value = 1000m;
+            Box(zcfzb, "cellQms116").Value = 100m;
+            Control syb = (Control)Field(form, "zenmetorSyb");
+            Box(syb, "cellBys1").Value = 420m;
+            Box(syb, "cellBnljs1").Value = 1260m;
+            Assert.True((bool)Invoke(form, "SaveZenmetor"));
+            Assert.True(File.Exists(Path.Combine(form.NsrEnvironment.ToSendDirectory, "SB0_310101000000021_FB521_FB521_202403.xml")));
+
+            SbxmBase again = Open("0", "FB521");
+            zcfzb = (Control)Field(again, "zenmetorZcfzb");
+            Assert.Equal(1200m, Box(zcfzb, "cellQms31").Value);    // 流动资产合计
+            Assert.Equal(900m, Box(zcfzb, "cellQms117").Value);    // 115 - 116
+            Assert.Equal(1200m, Box(zcfzb, "cellQms135").Value);   // 114 + 122
+            Assert.Equal(1260m, Box((Control)Field(again, "zenmetorSyb"), "cellBnljs1").Value);
+
+            Box(zcfzb, "cellQms119").Value = 10m;
+            Box(zcfzb, "cellQms120").Value = 20m;
+            Assert.False((bool)Invoke(again, "SaveZenmetor"));
+            Assert.Contains("第119行盈余公积应大于等于第120行法定公益金", ((ArrayList)Get(again, "ErrorList")).ToArray());
+            CloseAll();
+        }
+    }
+}
