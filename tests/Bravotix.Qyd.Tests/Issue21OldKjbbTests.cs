@@ -43,5 +43,38 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains("第119行盈余公积应大于等于第120行法定公益金", ((ArrayList)Get(again, "ErrorList")).ToArray());
             CloseAll();
         }
+    
+        /// <summary>资产总计、负债及所有者权益总计、所有者权益合计、实收资本、盈余公积、其中公益金 of each statement</summary>
+        [Theory]
+        [InlineData("FB501", "45", "90", "88", "81", "83", "84")]
+        [InlineData("FB561", "50", "100", "90", "85", "87", "88")]
+        public void OldStatementTotalsItsLinesAndKeepsItsSupplementaryFigures(string code, string assets, string total, string equity, string capital, string reserve, string welfare)
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(OldStatementScenario), code, assets, total, equity, capital, reserve, welfare);
+        }
+
+        public static void OldStatementScenario(string[] args)
+        {
+            SbxmBase form = Open("0", args[0]);
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Box(zcfzb, "cellQms1").Value = 700m;
+            Box(zcfzb, "cellQms4").Value = 400m;
+            Box(zcfzb, "cellQms5").Value = 100m;    // 6 = 4 - 5
+            Box(zcfzb, "cellQms41").Value = 50m;
+            Box(zcfzb, "cellQms" + args[4]).Value = 1045m;
+            Box(zcfzb, "cellQms" + args[5]).Value = 5m;
+            Box(zcfzb, "cellQms" + args[6]).Value = 5m;     // 其中：公益金, within 盈余公积
+            Box(zcfzb, "editBoxBczl2").Value = 33m;
+            Assert.True((bool)Invoke(form, "SaveZenmetor"));
+
+            SbxmBase again = Open("0", args[0]);
+            zcfzb = (Control)Field(again, "zenmetorZcfzb");
+            Assert.Equal(300m, Box(zcfzb, "cellQms6").Value);
+            Assert.Equal(1050m, Box(zcfzb, "cellQms" + args[1]).Value);
+            Assert.Equal(1050m, Box(zcfzb, "cellQms" + args[3]).Value);
+            Assert.Equal(1050m, Box(zcfzb, "cellQms" + args[2]).Value);
+            Assert.Equal(33m, Box(zcfzb, "editBoxBczl2").Value);
+            CloseAll();
+        }
     }
 }
