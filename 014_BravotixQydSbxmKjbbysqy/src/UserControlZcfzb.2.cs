@@ -113,7 +113,7 @@ namespace Bravotix.Qyd.Sbxm.Kjbbysqy
                     // built from the position in rows2Save, not the row label, so index i must
                     // match the A/B numbering.
                     string thePreSaveValueNcs = typeof(TypeZcfzbData).InvokeMember((dateTimePickerSsq.Value.Month == 1 ? "B" : "A") + i.ToString(),
-                         System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetProperty, null,
+                         System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetField, null,
                          parentForm.PreMonthZenmetor.Body.ZCFZB.ZcfzbRow, null) as string;
                     // The comparison is by text, so the decimal's string form must match the
                     // stored string exactly; for example "100.00" and "100" count as different.
@@ -131,7 +131,7 @@ namespace Bravotix.Qyd.Sbxm.Kjbbysqy
                     // differing row returns early, so the warning below is raised only when every
                     // editable row equals last month's.
                     string thePreSaveValueQms = typeof(TypeZcfzbData).InvokeMember("B" + i.ToString(),
-                        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetProperty, null,
+                        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetField, null,
                         parentForm.PreMonthZenmetor.Body.ZCFZB.ZcfzbRow, null) as string;
                     if (string.Compare(qms, thePreSaveValueQms) != 0)
                         return;
