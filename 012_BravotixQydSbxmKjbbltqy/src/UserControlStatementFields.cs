@@ -166,27 +166,44 @@ namespace Bravotix.Qyd.Sbxm.Kjbbltqy
 
 		#region 行次数据
 		/// <summary>
-		/// 从数据行读入：第i行两列取字段 fieldA+i 与 fieldB+i（文本，空或不能识别时为0）
+		/// 从数据行读入：第i行两列取元素 fieldA+i 与 fieldB+i（文本，空或不能识别时为0）
 		/// </summary>
 		public void SetFields(object row, string fieldA, string fieldB)
+		{
+			SetColumn(row, fieldA, 0);
+			SetColumn(row, fieldB, 1);
+		}
+
+		/// <summary>从数据行读入一列（column：0、1）：第i行取元素 field+i</summary>
+		public void SetColumn(object row, string field, int column)
 		{
 			if (row == null)
 				return;
 			for (int i = 1; i <= rowCount; i++)
-			{
-				cells[i, 0].Value = StaticLib.ToDecimal(row.GetType().GetField(fieldA + i).GetValue(row) as string);
-				cells[i, 1].Value = StaticLib.ToDecimal(row.GetType().GetField(fieldB + i).GetValue(row) as string);
-			}
+				cells[i, column].Value = StaticLib.ToDecimal(FieldOf(row, field + i).GetValue(row) as string);
 		}
 
-		/// <summary>写入数据行：字段 fieldA+i 与 fieldB+i 取第i行两列的金额</summary>
+		/// <summary>写入数据行：元素 fieldA+i 与 fieldB+i 取第i行两列的金额</summary>
 		public void GetFields(object row, string fieldA, string fieldB)
 		{
 			for (int i = 1; i <= rowCount; i++)
 			{
-				row.GetType().GetField(fieldA + i).SetValue(row, cells[i, 0].Value.ToString());
-				row.GetType().GetField(fieldB + i).SetValue(row, cells[i, 1].Value.ToString());
+				FieldOf(row, fieldA + i).SetValue(row, cells[i, 0].Value.ToString());
+				FieldOf(row, fieldB + i).SetValue(row, cells[i, 1].Value.ToString());
 			}
+		}
+
+		/// <summary>数据行中写作元素 element 的字段（字段名或其 XmlElement 名）</summary>
+		private static FieldInfo FieldOf(object row, string element)
+		{
+			FieldInfo field = row.GetType().GetField(element);
+			if (field != null)
+				return field;
+			foreach (FieldInfo each in row.GetType().GetFields())
+				foreach (System.Xml.Serialization.XmlElementAttribute attribute in each.GetCustomAttributes(typeof(System.Xml.Serialization.XmlElementAttribute), false))
+					if (attribute.ElementName == element)
+						return each;
+			throw new MissingFieldException(row.GetType().Name, element);
 		}
 
 		/// <summary>设置某行次的两个金额（导入时调用）；没有这一行次时不变</summary>
