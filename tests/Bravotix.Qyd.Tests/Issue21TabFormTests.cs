@@ -127,5 +127,30 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(1050m, Invoke(Find(again, "UserControlYWHDB"), "GetAmount", "捐赠收入", 5));
             CloseAll();
         }
+    
+        [Fact]
+        public void FB601SavesItsBalanceSheetAndTheIncomeStatementOfItsData()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB601Scenario));
+        }
+
+        public static void FB601Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB601");
+            Box(form, "cellNcs1").Value = 1200m;
+            Box(form, "cellNms103").Value = 3400m;
+            Box(form, "cellBys1").Value = 56m;
+            Box(form, "cellBnljs69").Value = 789m;
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+
+            SbxmBase again = Open("1", "FB601");
+            Assert.Equal(1200m, Box(again, "cellNcs1").Value);
+            Assert.Equal(3400m, Box(again, "cellNms103").Value);
+            Assert.Equal(56m, Box(again, "cellBys1").Value);
+            Assert.Equal(789m, Box(again, "cellBnljs69").Value);
+            Assert.Equal("20240229", again.GetSbxmAbstract().SSQZ);
+            CloseAll();
+        }
     }
 }
