@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Forms;
@@ -150,6 +151,34 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(56m, Box(again, "cellBys1").Value);
             Assert.Equal(789m, Box(again, "cellBnljs69").Value);
             Assert.Equal("20240229", again.GetSbxmAbstract().SSQZ);
+            CloseAll();
+        }
+    
+        [Fact]
+        public void FB611MapsImportedLinesChecksTheTotalsAndSaves()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB611Scenario));
+        }
+
+        public static void FB611Scenario(string[] args)
+        {
+            SbxmBase form = Open("1", "FB611");
+            object zcfzb = Field(form, "userControlZcfzb");
+            Invoke(zcfzb, "SetCellValue", "40", 100m, 200m);     // printed line 40 is the page's 34th
+            Invoke(zcfzb, "SetCellValue", "90", 100m, 150m);
+            Assert.Equal(200m, Box(form, "cellQm34").Value);
+            Invoke(form, "Save");
+            Assert.True(Said("校验错误！第40行“资产总计”的期末数应与第90行“负债及所有者权益总计”的期末数相等。"));
+            Assert.False(File.Exists(Path.Combine(form.NsrEnvironment.ToSendDirectory, "SB1_310101000000021_FB611_FB611_202403.xml")));
+
+            Invoke(zcfzb, "SetCellValue", "90", 100m, 200m);
+            Box(form, "cellBys29").Value = 15m;
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+
+            SbxmBase again = Open("1", "FB611");
+            Assert.Equal(200m, Box(again, "cellQm63").Value);
+            Assert.Equal(15m, Box(again, "cellBys29").Value);
             CloseAll();
         }
     }
