@@ -234,9 +234,11 @@ namespace Bravotix.Qyd.Sbxm07.FB671
 		/// </summary>
 		public void SetCellValue(string line, decimal value1, decimal value2)
 		{
+			// 行次如“50-1”，导入时写作“50_1”
+			line = line.Replace('_', '-');
 			DataRow dataRow = null;
 			foreach (DataRow row in table.Rows)
-				if (row.RowState != DataRowState.Deleted && (row["HC"] as string) == line)
+				if (row.RowState != DataRowState.Deleted && (row["HC"] as string ?? string.Empty).Replace('_', '-') == line)
 					dataRow = row;
 			if (dataRow == null)
 			{

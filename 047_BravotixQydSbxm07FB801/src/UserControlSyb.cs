@@ -54,6 +54,15 @@ namespace Bravotix.Qyd.Sbxm07.FB801
 			return lrb;
 		}
 
+		/// <summary>
+		/// 设置某行次的金额（导入时调用）：the import (FormCwbbImport) gives each line as 行次, 本年累计数,
+		/// 本月数, in that order.
+		/// </summary>
+		public new void SetCellValue(string line, decimal bnljs, decimal bys)
+		{
+			base.SetCellValue(line, bys, bnljs);
+		}
+
 		/// <summary>利润总额（本年累计数）：the row whose 项目 names it</summary>
 		public decimal LRZE
 		{
