@@ -12,10 +12,11 @@ using Bravotix.Qyd.Data;
 using Bravotix.Qyd.AppForms;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Util;
+using Bravotix.Qyd.Sbxm.KjbbXqyNew;
 
 namespace Declaration.BankQuarterly
 {
-	public class BankQuarterlyReportForm:SbxmBase
+	public partial class BankQuarterlyReportForm:SbxmBase
 	{
 		private TextBox textBoxError;
 		private Splitter splitter2;

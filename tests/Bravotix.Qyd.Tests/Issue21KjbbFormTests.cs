@@ -209,5 +209,34 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(9500m, Box(zcfzb, "cellQms45").Value);
             CloseAll();
         }
+    
+        [Fact]
+        public void FB701IsFiledInTheMonthAfterAQuarterAndImportsItsLines()
+        {
+            ProgramFolder.Run(typeof(Issue21Tests), nameof(FB701Scenario));
+        }
+
+        public static void FB701Scenario(string[] args)
+        {
+            Assert.Equal("该表为季度申报，本月不能填写！", Open("1", "FB701").GetLoadError());
+
+            SbxmBase form = Open("1", "FB701", new System.DateTime(2024, 4, 10));
+            Assert.Equal("", form.GetLoadError());
+            form.GetType().GetField("dataList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, new ArrayList(new string[] { "1,1200,1000", "2,300,250" }));
+            Invoke(form, "SetValue", "ZCFZB");       // 行次, 期末, 年初 as the statement import gives them
+            DataTable syb = (DataTable)Get(Field(form, "zenmetorSyb"), "Table");
+            syb.Rows.Add("1", "利息净收入", 90m, 260m);
+            syb.Rows.Add("2", "营业利润", 40m, 110m);
+            Assert.True((bool)Invoke(form, "SaveZenmetor"));
+            Assert.True(Said("报表保存成功"));
+
+            SbxmBase again = Open("1", "FB701", new System.DateTime(2024, 4, 10));
+            string[][] rows = (string[][])Invoke(Field(again, "zenmetorZcfzb"), "GetRows");
+            Assert.Equal(new string[] { "1", "", "1200", "1000" }, rows[0]);      // 期末数, 年初数
+            Assert.Equal(2, ((DataTable)Get(Field(again, "zenmetorSyb"), "Table")).Rows.Count);
+            Assert.Equal("20240101", again.GetSbxmAbstract().SSQS);
+            Assert.Equal("20240331", again.GetSbxmAbstract().SSQZ);
+            CloseAll();
+        }
     }
 }

@@ -25,13 +25,18 @@ namespace Bravotix.Qyd.Tests
         /// </summary>
         public static SbxmBase Open(string version, string sbxmdm)
         {
+            return Open(version, sbxmdm, new DateTime(2024, 3, 15));
+        }
+
+        public static SbxmBase Open(string version, string sbxmdm, DateTime sbny)
+        {
             SbxmBase form = SbxmBase.GetSbxmBase(version, sbxmdm);
             string account = Path.Combine(Application.StartupPath, "Account");
             NsrEnvironment env = new NsrEnvironment();
             env.Dzbszhh = "310101000000021";
             env.Nsrmc = "上海报表示例有限公司";
-            env.SBNY = new DateTime(2024, 3, 15);
-            env.CurDate = new DateTime(2024, 3, 15);
+            env.SBNY = sbny;
+            env.CurDate = sbny;
             env.SBXMDM = sbxmdm;
             env.SBXMMC = ZenmetorSetRow.GetZenmetorSetRow(version, sbxmdm).SBXMMC;
             env.CurFolder = FolderType.ToSend;
