@@ -308,9 +308,6 @@ namespace Bravotix.Qyd.Sbxm07.FB691
 		#endregion
 
 		/// <summary>
-		/// 应用程序的主入口点。
-		/// </summary>
-		/// <summary>
 		/// 取表数据源文件
 		/// </summary>
 		/// <returns></returns>

@@ -306,9 +306,6 @@ namespace Bravotix.Qyd.Sbxm07.FB801
 		#endregion
 
 		/// <summary>
-		/// 应用程序的主入口点。
-		/// </summary>
-		/// <summary>
 		/// 取表数据源文件
 		/// </summary>
 		/// <returns></returns>
