@@ -173,9 +173,24 @@ namespace DevExpress.XtraGrid
 		{
 			if (initializing > 0)
 				return;
+			// A DataSet still in its designer initialisation holds its tables only from its
+			// EndInit on: bind once it is initialised.
+			ISupportInitializeNotification notification = dataSource as ISupportInitializeNotification;
+			if (notification != null && !notification.IsInitialized)
+			{
+				notification.Initialized -= DataSourceInitialized;
+				notification.Initialized += DataSourceInitialized;
+				return;
+			}
 			ColumnView view = mainView as ColumnView;
 			if (view != null)
 				view.Bind(dataSource, dataMember);
+		}
+
+		private void DataSourceInitialized(object sender, EventArgs e)
+		{
+			((ISupportInitializeNotification)sender).Initialized -= DataSourceInitialized;
+			Rebind();
 		}
 
 		// 表格上的点击与焦点作为本控件的事件
