@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Bravotix.Qyd.Data;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>030 FB152, 营业税纳税人全部改征增值税申报报告表（纳税人经营项目采集）.</summary>
+    public partial class Issue16Tests
+    {
+        /// <summary>
+        /// The 营改增 assessment (DJ_YGZDCHDNSRPM) of a general taxpayer: one business tax item
+        /// assessed monthly and one VAT item assessed after the change (read-only in the form).
+        /// </summary>
+        private static SbxmBase OpenFB152(string dir)
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "Hedsj"));
+            File.WriteAllText(Path.Combine(dir, "Hedsj", "310101000000116_DJ_YGZDCHDNSRPM_20160501.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_YGZDCHDNSRPM><ZZSNSRLX>01</ZZSNSRLX>"
+                + "<Row><ZSXMDM>02</ZSXMDM><ZSPMDM>5010</ZSPMDM><PMMC>服务业</PMMC><NSQXDM>20</NSQXDM><SL>0.05</SL><HDZZRQ>20160430</HDZZRQ></Row>"
+                + "<Row><ZSXMDM>01</ZSXMDM><ZSPMDM>0901</ZSPMDM><PMMC>贷款服务</PMMC><NSQXDM>20</NSQXDM><SL>0.06</SL><HDZZRQ></HDZZRQ></Row>"
+                + "</DJ_YGZDCHDNSRPM>");
+            SbxmBase form = OpenForm(dir, "1", "FB152", new DateTime(2016, 5, 1));
+            form.OnGetCAPassword += delegate { return "ca"; };
+            form.OnGetCASignString += delegate (string source) { return "sign:" + source.Length; };
+            form.LoadZenmetorData();
+            form.LoadZenmetorControl();
+            return form;
+        }
+
+        public static void FB152Scenario(string[] args)
+        {
+            string dir = args[0];
+            SbxmBase form = OpenFB152(dir);
+            GridView yys = (GridView)Find<GridControl>(form, "gridControl1").MainView;
+            GridView ygz = (GridView)Find<GridControl>(form, "gridControl2").MainView;
+            Assert.Equal("服务业", yys.GetRowCellValue(0, yys.Columns["ZSPMMC"]));
+            Assert.Equal("月", yys.GetRowCellValue(0, yys.Columns["NSQX"]));
+            Assert.Equal(1, ygz.DataRowCount);
+            Assert.Equal(true, ygz.GetRowCellValue(0, ygz.Columns["READONLY"]));
+
+            // 增加两个品目：建筑服务选简易计税方式及其简易征收项目，保险服务只能一般计税
+            Call(form, "buttonAdd_Click", null, EventArgs.Empty);
+            ygz.SetRowCellValue(1, ygz.Columns["ZSPM"], "0701");
+            Assert.Equal(DBNull.Value, ygz.GetRowCellValue(1, ygz.Columns["JSFS"]));
+            ygz.SetRowCellValue(1, ygz.Columns["JSFS"], "简易计税方式");
+            Assert.Equal(0.03m, ygz.GetRowCellValue(1, ygz.Columns["SL"]));
+            Call(form, "buttonAdd_Click", null, EventArgs.Empty);
+            ygz.SetRowCellValue(2, ygz.Columns["ZSPM"], "0903");
+            Assert.Equal("一般计税方式", ygz.GetRowCellValue(2, ygz.Columns["JSFS"]));
+            Assert.Equal(0.06m, ygz.GetRowCellValue(2, ygz.Columns["SL"]));
+            Assert.Equal("--", ygz.GetRowCellValue(2, ygz.Columns["JYZSFS"]));
+            Assert.Equal("月", ygz.GetRowCellValue(2, ygz.Columns["NSQX"]));
+
+            int saves = 0;
+            form.OnSave += delegate { saves++; };
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+            {
+                // 一般纳税人选择简易计税方式的品目，必须选择简易征收项目
+                Call(form, "buttonSave_Click", null, EventArgs.Empty);
+                Assert.Equal("“简易征收项目”栏不能为空！", boxes.All);
+                Assert.Equal(0, saves);
+
+                ygz.SetRowCellValue(1, ygz.Columns["JYZSFS"], "02");
+                Call(form, "buttonSave_Click", null, EventArgs.Empty);
+                Assert.Contains("申报表保存成功！", boxes.All);
+            }
+            Assert.Equal(1, saves);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+
+            SbxmBase again = OpenFB152(dir);
+            GridView back = (GridView)Find<GridControl>(again, "gridControl2").MainView;
+            Assert.Equal(3, back.DataRowCount);
+            Assert.Equal("0701 | 建筑服务", back.GetRowCellDisplayText(1, back.Columns["ZSPM"]));
+            Assert.Equal("简易计税方式", back.GetRowCellValue(1, back.Columns["JSFS"]));
+            Assert.Equal("02", back.GetRowCellValue(1, back.Columns["JYZSFS"]));
+            Assert.Equal("一般计税方式", back.GetRowCellValue(2, back.Columns["JSFS"]));
+            Assert.Equal(false, back.GetRowCellValue(2, back.Columns["READONLY"]));
+        }
+
+        [Fact]
+        public void FB152ListsTheItemsTakesTheChosenVatItemsAndSavesThem()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "qyd16-fb152-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            ProgramFolder.Run(typeof(Issue16Tests), nameof(FB152Scenario), dir);
+            string text = File.ReadAllText(Path.Combine(dir, "ToSend", "SB1_310101000000116_FB152_FB152_201605.xml"));
+            Assert.Contains("<ZSPM>5010</ZSPM>", text);
+            Assert.Contains("<JYZSXM>02</JYZSXM>", text);
+            Assert.Contains("<SignStr>sign:", text);
+        }
+    }
+}
