@@ -13,12 +13,9 @@ using Bravotix.Qyd;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor07;
-using Bravotix.Qyd.Data.Zenmetor.ZZS;
 using Bravotix.Qyd.Data.Zenmetor.Yys;
-using Bravotix.Qyd.Data.Zenmetor.SXS;
 using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.AppForms;
-using Bravotix.Qyd.Sbxm07.Common;
 using Bravotix.Qyd.Util;
 using Bravotix.Qyd.Print;
 
@@ -694,7 +691,7 @@ namespace Bravotix.Qyd.Sbxm07.Yys
         /// </summary>
         public static void ReCalculateZenmetor(SbxmBase zenmetorInstance, System.Xml.XmlDocument xmlDocument, bool mz)
         {
-            Bravotix.Qyd.Data.Hd07.AttachmentServiceData yhjhpj = null;
+            Bravotix.Qyd.Data.Hd07.WS_YHJHPJ yhjhpj = null;
             // When there are several files, the last one after an ordinal sort is used, so the
             // file names must sort by age for the newest data to win. With no file, no row gets a
             // reduction.
@@ -702,7 +699,7 @@ namespace Bravotix.Qyd.Sbxm07.Yys
             if (yhjFiles.Length > 0)
             {
                 Array.Sort(yhjFiles);
-                yhjhpj = Bravotix.Qyd.Util.StaticLib.DeSerialize(yhjFiles[yhjFiles.Length-1], typeof(Bravotix.Qyd.Data.Hd07.AttachmentServiceData)) as Bravotix.Qyd.Data.Hd07.AttachmentServiceData;
+                yhjhpj = Bravotix.Qyd.Util.StaticLib.DeSerialize(yhjFiles[yhjFiles.Length-1], typeof(Bravotix.Qyd.Data.Hd07.WS_YHJHPJ)) as Bravotix.Qyd.Data.Hd07.WS_YHJHPJ;
             }
             decimal yjdys = 0;
             decimal wjdys = 0;

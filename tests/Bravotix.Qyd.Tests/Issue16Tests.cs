@@ -46,13 +46,17 @@ namespace Bravotix.Qyd.Tests
             form.NsrBasicInfor.Nsrsbh = "310101000000116";
             form.NsrBasicInfor.Nsrmc = env.Nsrmc;
             form.NsrBasicInfor.Nsrnm = "00116";
-            if (row.HelperClassName != null && row.HelperClassName.Length > 0)
+            // The opener's helper: the item's assessment and period (ReportHelper.GetPeriod).
+            form.Helper = ReportHelper.GetHelper(sbxmdm);
+            form.Helper.NsrEnvironment = env;
+            form.Helper.NsrBasicInfor = form.NsrBasicInfor;
+            string[] szpm = Directory.GetFiles(env.HedsjDirectory, "*DJ_SZPM*.xml");
+            if (szpm.Length > 0)
             {
-                form.Helper = (ReportHelper)form.GetType().Assembly.CreateInstance(row.HelperClassName);
-                form.Helper.ID = sbxmdm;
-                form.Helper.Type = row.SBSZDM;
-                form.Helper.NsrEnvironment = env;
-                form.Helper.NsrBasicInfor = form.NsrBasicInfor;
+                form.Helper.DJ_SZPM = (DJ_SZPM)StaticLib.DeSerialize(szpm[0], typeof(DJ_SZPM));
+                form.Helper.GetPeriod(row);
+                form.SSQS = form.Helper.SSQS;
+                form.SSQZ = form.Helper.SSQZ;
             }
             return form;
         }

@@ -17,7 +17,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("02", row.SBSZDM);
             Assert.True(row.JZCFSB);
 
-            Assert.Equal("Bravotix.Qyd.Sbxm.Yys.FormYys", ZenmetorSetRow.GetZenmetorSetRow("0", "SB004").CLASSNAME);
+            Assert.Equal("Bravotix.Qyd.Sbxm07.Yys.FormYys", ZenmetorSetRow.GetZenmetorSetRow("0", "SB004").CLASSNAME);
             Assert.Null(ZenmetorSetRow.GetZenmetorSetRow("0", "SB101"));
             Assert.Equal("营业税纳税申报表", ZenmetorSetRow.GetSBXMMC("SB004"));
             Assert.Equal("纳税人基础信息确认表", ZenmetorSetRow.GetSbxmmc("1", "FB201"));
@@ -44,7 +44,8 @@ namespace Bravotix.Qyd.Tests
         [Fact]
         public void VersionCheckOnlyWhereTheFormsDiffer()
         {
-            Assert.True(ZenmetorSetRow.NeedCheckVersion("SB004"));
+            Assert.True(ZenmetorSetRow.NeedCheckVersion("SB039"));
+            Assert.False(ZenmetorSetRow.NeedCheckVersion("SB004"));
             Assert.True(ZenmetorSetRow.NeedCheckVersion("SB101"));
             Assert.False(ZenmetorSetRow.NeedCheckVersion("SB018"));
             Assert.True(ZenmetorSetRow.IsFB("FB201"));
