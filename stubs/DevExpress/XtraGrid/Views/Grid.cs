@@ -441,8 +441,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (grid.RowTemplate.Height != h)
 				{
 					grid.RowTemplate.Height = h;
-					foreach (DataGridViewRow row in grid.Rows)
-						row.Height = h;
+					// By index: under Mono a row's new height may add to the row list (the new-item
+					// row), which an enumerator would not survive.
+					for (int i = 0; i < grid.Rows.Count; i++)
+						grid.Rows[i].Height = h;
 				}
 				GridControl.Footer.Visible = optionsView.ShowFooter;
 				GridControl.Footer.Height = footerPanelHeight > 0 ? footerPanelHeight : DataRowHeight;
