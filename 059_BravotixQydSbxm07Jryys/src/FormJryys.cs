@@ -22,7 +22,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
 	/// <summary>
 	/// FormJryys 的摘要说明。
 	/// </summary>
-	public class FormJryys : Bravotix.Qyd.AppForms.SbxmBase
+	public class FormJryys : Bravotix.Qyd.Data.SbxmBase
     {
         const int deductionPageIndex = 3;
         
@@ -383,7 +383,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
         /// re-signs it. It is also called by reflection on the same-period returns, so its public
         /// static name and (SbxmBase, XmlDocument, bool) signature must not change.
         /// </summary>
-        public static void ReCalculateZenmetor(Bravotix.Qyd.AppForms.SbxmBase zenmetorInstance, XmlDocument xmlDocument, bool mz)
+        public static void ReCalculateZenmetor(Bravotix.Qyd.Data.SbxmBase zenmetorInstance, XmlDocument xmlDocument, bool mz)
         {
             decimal totalSE = new decimal(0);
             decimal totalYBTSE = new decimal(0);
@@ -428,7 +428,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
             // existing SB018 item; if none exists, node is null and setting SignStr throws.
             XmlNode node = xmlDocument.DocumentElement.SelectSingleNode("/Jryys/CASign/BDList/Item[BDID='SB018']");
             XslTransform transform = new XslTransform();
-            XmlTextReader reader = new XmlTextReader(Bravotix.Qyd.AppForms.SbxmBase.GetXsl("SB018", "SB018"));
+            XmlTextReader reader = new XmlTextReader(Bravotix.Qyd.Data.SbxmBase.GetXsl("SB018", "SB018"));
             transform.Load(reader, new XmlUrlResolver(), null);
             MemoryStream zenmetorStream1 = new MemoryStream();
             XmlTextWriter writer = new XmlTextWriter(zenmetorStream1, System.Text.Encoding.Default);

@@ -15,6 +15,8 @@ using Bravotix.Qyd.Print;
 
 namespace Bravotix.Qyd.Sbxm07.Jryys
 {
+	using Jryys = Bravotix.Qyd.Data.Zenmetor.Jryys.Jryys;
+	using TypeHead = Bravotix.Qyd.Data.Zenmetor.Jryys.TypeHead;
 	/// <summary>
 	/// UserControlDKYWSQB 的摘要说明。
 	/// </summary>

@@ -17,10 +17,17 @@ namespace Bravotix.Qyd.Tests
     {
         private static readonly DateTime YysMonth = new DateTime(2016, 4, 1);
 
-        private static SbxmBase OpenSB004(string dir)
+        /// <summary>The business tax items of the month's returns (SB004: 4x 5x 8x 9x, SB018: 3x) and a VAT item.</summary>
+        private static void WriteYysSzpm(string dir)
         {
             WriteSzpm(dir, new string[] { "02", "5010", "服务业", "0.05" }, new string[] { "02", "5020", "租赁业", "0.05" },
-                new string[] { "02", "3300", "金融业", "0.05" }, new string[] { "01", "0101", "货物", "0.17" });
+                new string[] { "02", "3200", "金融业", "0.05" }, new string[] { "02", "3300", "保险业", "0.05" },
+                new string[] { "02", "3111", "一般贷款", "0.05" }, new string[] { "01", "0101", "货物", "0.17" });
+        }
+
+        private static SbxmBase OpenSB004(string dir)
+        {
+            WriteYysSzpm(dir);
             SbxmBase form = OpenForm(dir, "1", "SB004", YysMonth);
             form.LoadZenmetorData();
             form.LoadZenmetorControl();

@@ -86,7 +86,7 @@ namespace Bravotix.Qyd.Data
 		private static decimal GetYYSYye(XmlDocument document)
 		{
 			decimal yye = 0;
-			foreach (XmlNode node in document.SelectNodes("/Yys/Body/DataRows/Row/YYE | /Jryys/Body/DataRows/YSQBSR14"))
+			foreach (XmlNode node in document.SelectNodes("/Yys/Body/DataRows/Row/YYE | /Jryys/Body/DataRows/Row/YSQBSR14"))
 				yye += Bravotix.Qyd.Util.StaticLib.ToDecimal(node.InnerText);
 			return yye;
 		}

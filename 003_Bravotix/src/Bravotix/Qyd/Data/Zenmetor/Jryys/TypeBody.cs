@@ -17,7 +17,7 @@ namespace Bravotix.Qyd.Data.Zenmetor.Jryys {
         /// 简易征税征收率的销售额明细
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("Datadkmx")]
-        public DataDKMX LoanDeductionDetail;
+        public DataDKMX Datadkmx;
         /// <summary>
         /// 差额征税开具发票的销售额及扣除额明细
         /// </summary>
