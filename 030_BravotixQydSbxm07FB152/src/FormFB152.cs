@@ -1010,5 +1010,51 @@ namespace Bravotix.Qyd.Sbxm07.FB152
         {
             
         }    
+
+        #region 营改增采集确认
+        /// <summary>
+        /// 纳税人经营项目采集的确认：the main window calls it each time an account is selected
+        /// (written from that caller). When the rules offer FB152 to the account (NeedConfirmFB152),
+        /// the collection form opens as the opener opens a declaration, with the main window's
+        /// handlers; 退出 leaves it for the next time.
+        /// </summary>
+        public static void ConfirmFB152(Bravotix.Qyd.Manager.Account account, EventHandler save, GetCAPasswordEventHandler getPass,
+            GetCASignStringEventHandler getSign, EventHandler send)
+        {
+            if (!NeedConfirmFB152(account))
+                return;
+            string version = Bravotix.Qyd.Manager.Manager.GetManagerInstance().GetVersion(account.SWJGDM);
+            if (ZenmetorSetRow.GetZenmetorSetRow(version, "FB152") == null)
+                return;
+            SbxmBase form = GetSbxmBase(version, "FB152");
+            account.InitializeSbxmBase(form, "FB152", FolderType.ToSend);
+            if (save != null)
+                form.OnSave += save;
+            if (getPass != null)
+                form.OnGetCAPassword += getPass;
+            if (getSign != null)
+                form.OnGetCASignString += getSign;
+            if (send != null)
+                form.OnSendZenmetor += send;
+            form.LoadZenmetorData();
+            form.LoadZenmetorControl();
+            form.ShowDialog();
+        }
+
+        /// <summary>
+        /// 需要采集：the account's items select FB152 (the selection rules select it for a taxpayer of
+        /// the 营改增 assessment), and the account has not yet sent it nor chosen it for sending
+        /// (Account.IsFB152Sent).
+        /// </summary>
+        public static bool NeedConfirmFB152(Bravotix.Qyd.Manager.Account account)
+        {
+            if (account == null || account.ZenmetorSetRowList == null)
+                return false;
+            foreach (ZenmetorSetRow row in account.ZenmetorSetRowList)
+                if (row.SBXMDM == "FB152")
+                    return row.SelectFlag && !account.IsFB152Sent();
+            return false;
+        }
+        #endregion
 	}
 }

@@ -1,7 +1,10 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Manager;
+using Bravotix.Qyd.Sbxm07.FB152;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
@@ -15,14 +18,21 @@ namespace Bravotix.Qyd.Tests
         /// The 营改增 assessment (DJ_YGZDCHDNSRPM) of a general taxpayer: one business tax item
         /// assessed monthly and one VAT item assessed after the change (read-only in the form).
         /// </summary>
-        private static SbxmBase OpenFB152(string dir)
+        private static void WriteYgzAssessment(string hedsj)
         {
-            Directory.CreateDirectory(Path.Combine(dir, "Hedsj"));
-            File.WriteAllText(Path.Combine(dir, "Hedsj", "310101000000116_DJ_YGZDCHDNSRPM_20160501.xml"),
+            Directory.CreateDirectory(hedsj);
+            File.WriteAllText(Path.Combine(hedsj, "310101000000116_DJ_YGZDCHDNSR_20160501.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_YGZDCHDNSR><BZ>1</BZ></DJ_YGZDCHDNSR>");
+            File.WriteAllText(Path.Combine(hedsj, "310101000000116_DJ_YGZDCHDNSRPM_20160501.xml"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_YGZDCHDNSRPM><ZZSNSRLX>01</ZZSNSRLX>"
                 + "<Row><ZSXMDM>02</ZSXMDM><ZSPMDM>5010</ZSPMDM><PMMC>服务业</PMMC><NSQXDM>20</NSQXDM><SL>0.05</SL><HDZZRQ>20160430</HDZZRQ></Row>"
                 + "<Row><ZSXMDM>01</ZSXMDM><ZSPMDM>0901</ZSPMDM><PMMC>贷款服务</PMMC><NSQXDM>20</NSQXDM><SL>0.06</SL><HDZZRQ></HDZZRQ></Row>"
                 + "</DJ_YGZDCHDNSRPM>");
+        }
+
+        private static SbxmBase OpenFB152(string dir)
+        {
+            WriteYgzAssessment(Path.Combine(dir, "Hedsj"));
             SbxmBase form = OpenForm(dir, "1", "FB152", new DateTime(2016, 5, 1));
             form.OnGetCAPassword += delegate { return "ca"; };
             form.OnGetCASignString += delegate (string source) { return "sign:" + source.Length; };
@@ -90,6 +100,61 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains("<ZSPM>5010</ZSPM>", text);
             Assert.Contains("<JYZSXM>02</JYZSXM>", text);
             Assert.Contains("<SignStr>sign:", text);
+        }
+    
+        /// <summary>
+        /// The main window's check at an account's selection: the rules select FB152 for a
+        /// taxpayer of the 营改增 assessment, the collection form opens until FB152 is sent.
+        /// </summary>
+        public static void ConfirmFB152Scenario(string[] args)
+        {
+            Manager.Manager manager = Manager.Manager.GetManagerInstance();
+            manager.RootDirectory = args[0];
+            manager.RunAsProxy = false;
+            manager.ServerDate = new DateTime(2016, 5, 10);
+            manager.LoadGroups();
+            Account account = Account.CreateNewAccount("310101000000116", "上海营改增示例有限公司");
+            account.WZ = new Bravotix.Qyd.Data.XTCS.TypeWzdm { WZDM = "SH", WZMC = "上海", MainURL = "http://127.0.0.1:1" };
+            manager.DefaultGroup.AddAccount(account);
+            manager.CurrentAccount = account;
+            Directory.CreateDirectory(account.HDSJDirectory);
+
+            account.UpdateSbListByHd();
+            Assert.False(FormFB152.NeedConfirmFB152(account));
+            WriteYgzAssessment(account.HDSJDirectory);
+            account.UpdateSbListByHd();
+            Assert.True(FormFB152.NeedConfirmFB152(account));
+
+            string shown = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    if (form is FormFB152)
+                    {
+                        GridView yys = (GridView)Find<GridControl>(form, "gridControl1").MainView;
+                        shown = form.Text + ":" + yys.GetRowCellValue(0, yys.Columns["ZSPMMC"]);
+                        Find<Button>(form, "buttonSkip").PerformClick();
+                    }
+            };
+            timer.Start();
+            FormFB152.ConfirmFB152(account, null, null, null, null);
+            timer.Stop();
+            Assert.Equal("发件箱\\2016年5月\\纳税人经营项目采集:服务业", shown);
+
+            DataRow sent = manager.DataSetManager.DataTableSBQKList.NewRow();
+            sent["Dzbszhh"] = account.Dzbszhh;
+            sent["SBXMDM"] = "FB152";
+            sent["SBNY"] = new DateTime(2016, 5, 1);
+            sent["SBQKDM"] = "0000";
+            manager.DataSetManager.DataTableSBQKList.Rows.Add(sent);
+            Assert.False(FormFB152.NeedConfirmFB152(account));
+        }
+
+        [Fact]
+        public void FB152IsAskedForAtAnAccountsSelectionUntilItIsSent()
+        {
+            ProgramFolder.Run(typeof(Issue16Tests), nameof(ConfirmFB152Scenario), Path.Combine(Path.GetTempPath(), "qyd16-fb152m-" + Guid.NewGuid().ToString("N").Substring(0, 6)));
         }
     }
 }
