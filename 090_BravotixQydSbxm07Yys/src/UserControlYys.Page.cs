@@ -731,9 +731,9 @@ namespace Bravotix.Qyd.Sbxm07.Yys
 		{
 			EditBox editBox = sender as EditBox;
 			int row = int.Parse(editBox.Name.Substring(5));
+			// 先选择征税项目：the item cell opens the list of items
 			if (cellB[row].Text.Length == 0)
 			{
-				StaticLib.PromptMsg("请先选择征税项目");
 				editBox.LeaveMeSetColor();
 				ActiveControl = cellB[row];
 				return;
