@@ -473,8 +473,10 @@ namespace Bravotix.Qyd.Sbxm07.Yys
 
 		#region 导入与打印
 		/// <summary>
-		/// 从Excel导入明细：the first sheet, read through System.Data.OleDb (Jet), one voucher a
-		/// row after the heading (应税项目代码, 凭证种类代码, 凭证号码, 开具金额, 开具日期, 本期应减除金额).
+		/// 从Excel导入明细：the first sheet, read through the OleDb provider (Jet), one voucher a row
+		/// after the heading (应税项目代码, 凭证种类代码, 凭证号码, 开具金额, 开具日期, 本期应减除金额).
+		/// The provider is asked for by its name (DbProviderFactories), so that where it is missing
+		/// (Mono has no OleDb) the import ends with its message rather than the program.
 		/// </summary>
 		public void ImportExcel(string fileName)
 		{
@@ -482,12 +484,16 @@ namespace Bravotix.Qyd.Sbxm07.Yys
 			try
 			{
 				DataTable sheet = new DataTable();
-				using (System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(connection))
+				System.Data.Common.DbProviderFactory factory = System.Data.Common.DbProviderFactories.GetFactory("System.Data.OleDb");
+				using (System.Data.Common.DbConnection conn = factory.CreateConnection())
 				{
+					conn.ConnectionString = connection;
 					conn.Open();
-					DataTable tables = conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, null);
-					string table = (string)tables.Rows[0]["TABLE_NAME"];
-					new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [" + table.Replace("]", "]]") + "]", conn).Fill(sheet);
+					string table = (string)conn.GetSchema("Tables").Rows[0]["TABLE_NAME"];
+					System.Data.Common.DbDataAdapter adapter = factory.CreateDataAdapter();
+					adapter.SelectCommand = conn.CreateCommand();
+					adapter.SelectCommand.CommandText = "SELECT * FROM [" + table.Replace("]", "]]") + "]";
+					adapter.Fill(sheet);
 				}
 				foreach (DataRow source in sheet.Rows)
 				{

@@ -99,6 +99,12 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(20000m, Cell(back, "D", 0));
             Assert.Equal(2000m, Cell(back, "L", 1));
             Assert.True((bool)Call(UserControlJCMXGridSB004.Instance, "ExistRecords"));
+            // 导入申报表文件（XML）：the figures of the file, recalculated, count as a change
+            ((EditBox[])Field(back, "cellC"))[0].Value = 1m;
+            Call(back, "LoadZenmetorFile", Bravotix.Qyd.Util.StaticLib.DeSerialize(Path.Combine(dir, "ToSend", "SB1_310101000000116_SB004_SB004_201604.xml"),
+                typeof(Bravotix.Qyd.Data.Zenmetor.Yys.BusinessTaxReturnData)), true);
+            Assert.Equal(100000m, Cell(back, "C", 0));
+            Assert.True((bool)back.GetType().GetProperty("Modified").GetValue(back, null));
             SbxmAbstract abstr = again.GetSbxmAbstract();
             Assert.Equal("5000.00", abstr.SE);
             Assert.Equal("150000.00", abstr.YYE);
@@ -130,6 +136,11 @@ namespace Bravotix.Qyd.Tests
                 EnterDeduction(UserControlJCMXGridSB004.Instance, "5010", 100m, 100m);
                 Assert.False((bool)Call(form, "Save"));
                 Assert.Equal("如需零申报，请选择一个征收项目后再保存。", boxes.All);
+                boxes.Texts.Clear();
+
+                // 明细表从Excel导入：System.Data.OleDb has no Jet provider here
+                Call(UserControlJCMXGridSB004.Instance, "ImportExcel", Path.Combine(args[0], "明细.xls"));
+                Assert.StartsWith("导入失败：", boxes.All);
             }
             Assert.Empty(Directory.GetFiles(Path.Combine(args[0], "ToSend")));
         }
