@@ -6,10 +6,11 @@ using System.IO;
 using DevExpress.XtraPrinting;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Util;
+using DeclarationFileRow = Bravotix.Qyd.Data.SBKZRow;
 
 namespace Bravotix.Qyd.Sbxm07.JH001
 {
-	public class CustomsVoucherForm : Bravotix.Qyd.Data.SbxmBase
+	public partial class CustomsVoucherForm : Bravotix.Qyd.Data.SbxmBase
 	{
 		private System.Windows.Forms.ContextMenu contextMenu1;
 		private System.Windows.Forms.MenuItem menuItem1;
