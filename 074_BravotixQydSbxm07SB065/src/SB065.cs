@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Sbxm07.SB065
 	/// <summary>
 	/// 非居民企业所得税季度申报表（核定征收）
 	/// </summary>
-	public class FormSB065 : Util.SbxmBase
+	public partial class FormSB065 : Data.SbxmBase
 	{
 		private System.Windows.Forms.ContextMenu contextMenu;
 		private System.Windows.Forms.ToolBar toolBar;
@@ -449,6 +449,7 @@ namespace Bravotix.Qyd.Sbxm07.SB065
 			// The saved file goes to ToSendDirectory under sbFileName, the same path that
 			// LoadZenmetorData (DBB) and GenerateSBKZRows read from.
 			Util.StaticLib.Serial(data,Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
+			this.ZenmetorData = data;
 			TriggerSaveEvent();
 			System.Windows.Forms.MessageBox.Show(this,"申报表保存成功！\r\n税额："+userControlSB065.SE.ToString("#,##0.#0") + "元", System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
