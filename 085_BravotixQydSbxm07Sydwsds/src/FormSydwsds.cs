@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Security.Principal;
 
 using Bravotix.Qyd;
-using Bravotix.Qyd.Sbxm;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.AppForms;	  
 using Bravotix.Qyd.Util;
@@ -281,7 +280,7 @@ namespace Bravotix.Qyd.Sbxm07.Sydwsds
             else
             {
                 // Only the first matching file is read when several files match the pattern.
-                DJ_SZPM.DeSerial(filename[0], ref hdszpm);
+                DJ_SZPM.DeSerial(filename[0], out hdszpm);
                 for (int i = 0; i < hdszpm.SZPM.Length; i++)
                 {
                     if (hdszpm.SZPM[i].ZSXMDM == "04" && Convert.ToDouble(hdszpm.SZPM[i].SL) > 0.03)

@@ -30,6 +30,7 @@ namespace Bravotix.Qyd.Tests
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
             psi.WorkingDirectory = dir;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all"; // the code's backslash paths, as the README starts the program
             using (Process p = Process.Start(psi))
             {
                 string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
