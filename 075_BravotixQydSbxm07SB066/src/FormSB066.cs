@@ -17,7 +17,7 @@ namespace Bravotix.Qyd.Sbxm07.SB066
     /// 非居民企业所得税申报表
     /// 申报类型=0，申报表=SB066
     /// </summary>
-    public class FormSB066 : SbxmBase
+    public partial class FormSB066 : SbxmBase
     {
         #region 成员变量
 

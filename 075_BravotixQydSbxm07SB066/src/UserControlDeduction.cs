@@ -1169,7 +1169,7 @@ namespace Bravotix.Qyd.Sbxm07.SB066
                     // 设置Sbb的数值
                     zenmetor.Body.Datafb.DataRows[c - 1].GetType().InvokeMember(
                         helper.GetDeductionField(r),
-                        BindingFlags.Default | BindingFlags.SetProperty |
+                        BindingFlags.Default | BindingFlags.SetField |
                         BindingFlags.Instance | BindingFlags.Public,
                         null, zenmetor.Body.Datafb.DataRows[c - 1],
                         new string[] { this.FindControl(r, c).Value.ToString() });
@@ -1178,7 +1178,7 @@ namespace Bravotix.Qyd.Sbxm07.SB066
                         // 设置Sbb的“其他项目减免额”数值
                         zenmetor.Body.Datafb.DataRows[c - 1].GetType().InvokeMember(
                             helper.GetOtherDeductionField(r),
-                            BindingFlags.Default | BindingFlags.SetProperty |
+                            BindingFlags.Default | BindingFlags.SetField |
                             BindingFlags.Instance | BindingFlags.Public,
                             null, zenmetor.Body.Datafb.DataRows[c - 1],
                             new string[] { (this.FindContainerEditByRow(r).EditValue) as string });
@@ -1229,7 +1229,7 @@ namespace Bravotix.Qyd.Sbxm07.SB066
                             // 反射属性
                             object v = row.GetType().InvokeMember(
                                 helper.GetDeductionField(r),
-                                BindingFlags.Default | BindingFlags.GetProperty |
+                                BindingFlags.Default | BindingFlags.GetField |
                                 BindingFlags.Instance | BindingFlags.Public,
                                 null, row, new object[0]);
                             // A property that reads back as null is shown as 0.
@@ -1241,7 +1241,7 @@ namespace Bravotix.Qyd.Sbxm07.SB066
                                 // 设置Sbb的“其他项目减免额”数值
                                 controlContainer.EditValue = (row.GetType().InvokeMember(
                                     helper.GetOtherDeductionField(r),
-                                    BindingFlags.Default | BindingFlags.GetProperty |
+                                    BindingFlags.Default | BindingFlags.GetField |
                                     BindingFlags.Instance | BindingFlags.Public,
                                     null, row, new object[0])) as string;
                             }
@@ -1309,25 +1309,25 @@ namespace Bravotix.Qyd.Sbxm07.SB066
         private void Properties_QueryCloseUp(object sender, CancelEventArgs e)
         {
             if(sender is PopupContainerEdit)
-                (((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryCloseUp(e));
+                ((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryCloseUp(e);
         }
         /// <summary>控件查询将要显示的文本时激发</summary>
         private void Properties_QueryDisplayText(object sender, DevExpress.XtraEditors.Controls.QueryDisplayTextEventArgs e)
         {
             if (sender is PopupContainerEdit)
-                (((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryDisplayText(helper, e));
+                ((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryDisplayText(helper, e);
         }
         /// <summary>控件查询结果值时激发</summary>
         private void Properties_QueryResultValue(object sender, DevExpress.XtraEditors.Controls.QueryResultValueEventArgs e)
         {
             if (sender is PopupContainerEdit)
-                (((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryResultValue(e));
+                ((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryResultValue(e);
         }
         /// <summary>控件查询弹出树时激发</summary>
         private void Properties_QueryPopUp(object sender, CancelEventArgs e)
         {
             if (sender is PopupContainerEdit)
-                (((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryPopUp(e));
+                ((sender as PopupContainerEdit).Tag as UserControlDeductionList).QueryPopUp(e);
         }
         #endregion
     }

@@ -54,6 +54,13 @@ namespace DevExpress.XtraTreeList
 			return new object[] { nodeData };
 		}
 
+		/// <summary>选中的节点；没有时为 null</summary>
+		public TreeListNode FocusedNode
+		{
+			get { return tree.SelectedNode == null ? null : tree.SelectedNode.Tag as TreeListNode; }
+			set { tree.SelectedNode = value == null ? null : value.TreeNode; }
+		}
+
 		private static int CountNodes(TreeNodeCollection nodes)
 		{
 			int n = 0;
@@ -97,6 +104,18 @@ namespace DevExpress.XtraTreeList.Nodes
 			if (values.Length > 1 && Convert.ToString(values[1]).Length > 0)
 				text += "  " + Convert.ToString(values[1]);
 			treeNode.Text = text;
+		}
+
+		/// <summary>第 column 列的值；没有这一列时为 null</summary>
+		public object GetValue(int column)
+		{
+			return column >= 0 && column < values.Length ? values[column] : null;
+		}
+
+		/// <summary>有下级节点</summary>
+		public bool HasChildren
+		{
+			get { return treeNode.Nodes.Count > 0; }
 		}
 
 		internal int Id
