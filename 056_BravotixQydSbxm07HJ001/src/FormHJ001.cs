@@ -23,7 +23,7 @@ using Bravotix.Qyd.Zip;
 
 namespace Bravotix.Qyd.Sbxm07.HJ001
 {
-	public class FormHJ001 : Bravotix.Qyd.Sbxm07.HJ001.SbxmBase
+	public class FormHJ001 : Bravotix.Qyd.Data.SbxmBase
 	{
 		#region ------------------Constant
 

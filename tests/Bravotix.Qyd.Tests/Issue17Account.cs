@@ -32,6 +32,8 @@ namespace Bravotix.Qyd.Tests
             {
                 foreach (Form form in new ArrayList(Application.OpenForms))
                 {
+                    if (form.Text == "Open" && FileToOpen != null)
+                        OpenFile(form);
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text == null)
                         continue;
@@ -43,6 +45,24 @@ namespace Bravotix.Qyd.Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>The file an open-file dialog is answered with.</summary>
+        public string FileToOpen;
+
+        private void OpenFile(Control dialog)
+        {
+            ComboBox name = null;
+            Button open = null;
+            foreach (Control c in dialog.Controls)
+            {
+                if (c.GetType() == typeof(ComboBox))
+                    name = (ComboBox)c;
+                if (c is Button && c.Text == "Open")
+                    open = (Button)c;
+            }
+            name.Text = FileToOpen;
+            open.PerformClick();
         }
 
         public string Hedsj { get { return Path.Combine(Dir, "Hedsj"); } }

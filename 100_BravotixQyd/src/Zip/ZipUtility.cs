@@ -3,7 +3,7 @@ using System.Collections;
 using System.IO;
 
 namespace Bravotix.Qyd.Zip {
-    public class ZipUtility {
+    public partial class ZipUtility {
         private static ICSharpCode.SharpZipLib.Zip.ZipOutputStream zos;//将文件夹压缩为zip文件
         public ZipUtility() {
         }
