@@ -10,7 +10,7 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 	/// <summary>
 	/// FormSB058 的摘要说明。
 	/// </summary>
-	public class FormSB058 : Bravotix.Qyd.Data.SbxmBase
+	public partial class FormSB058 : Bravotix.Qyd.Data.SbxmBase
 	{
 		#region windows form designer
 		private Crownwood.Magic.Controls.TabControl tabControl1;

@@ -9,7 +9,7 @@ using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.Sbxm07.SB058 {
-	public class UserControlFPB : Data.UserControlSBXMBase, IPrintable {
+	public partial class UserControlFPB : Data.UserControlSBXMBase, IPrintable {
 		private DevExpress.XtraGrid.GridControl gridControl1;
 		private DevExpress.XtraGrid.Views.BandedGrid.BandedGridView bandedGridView1;
 		private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand1;

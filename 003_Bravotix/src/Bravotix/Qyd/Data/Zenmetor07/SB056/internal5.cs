@@ -435,10 +435,10 @@ namespace Bravotix.Qyd.Data.Zenmetor07.SB056
 
 
         [System.Xml.Serialization.XmlElementAttribute("Xxwlxxb")]
-        public Xxwlxxb RelatedPartyData;
+        public Xxwlxxb Xxwlxxb;
 
         [System.Xml.Serialization.XmlElementAttribute("XxwlxxbNew")]
-        public XxwlxxbNew RelatedPartyDataNew;
+        public XxwlxxbNew XxwlxxbNew;
 
         [System.Xml.Serialization.XmlElementAttribute("JMWSH")]
         public ExemptionNoticeNo ExemptionNotice;

@@ -1,0 +1,101 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Sbxm07.SB058;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>Part 067: SB058, the head office's A return with its branch allocation table.</summary>
+    public class Issue17SB058Tests
+    {
+        private static SbxmBase Open(Issue17Account account)
+        {
+            SbxmBase form = account.Open("1", "SB058", new DateTime(2024, 4, 1), new DateTime(2024, 1, 1), new DateTime(2024, 3, 31));
+            form.LoadZenmetorData();
+            return form;
+        }
+
+        private static DataTable Branches(UserControlFPB fpb)
+        {
+            return (DataTable)typeof(UserControlFPB).GetField("dataTable1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fpb);
+        }
+
+        [Fact]
+        public void HeadOfficeReturnWithBranchesIsFilledSavedAndOpenedAgain()
+        {
+            ProgramFolder.Run(typeof(Issue17SB058Tests), nameof(FillSaveReopen));
+        }
+
+        public static void FillSaveReopen(string[] args)
+        {
+            Issue17Account account = new Issue17Account(Path.GetFullPath("acct"));
+            account.Szpm("0.25", "30");
+            account.Hd("DJ_NSRXX", "<HZNSQYLB>0</HZNSQYLB><KDQSSZHBZ>1</KDQSSZHBZ>");
+            SbxmBase form = Open(account);
+            Assert.Equal("", form.GetLoadError());
+            form.LoadZenmetorControl();
+            UserControlSB058 main = Issue17Account.Find<UserControlSB058>(form);
+            UserControlFPB fpb = Issue17Account.Find<UserControlFPB>(form);
+            main["SRZE", 1] = 1000000; main["SRZE", 2] = 1000000;
+            main["LRZE", 1] = 400000; main["LRZE", 2] = 400000;
+            main["YJSDSE", 2] = 20000;
+            main["FPBL", 2] = 0.6M; main["FPSDSE", 2] = 24000;
+            main.Calculate();
+            Assert.Equal(80000M, main.KFTSDSE);
+            Assert.Equal(40000M, main.FZJGFTSDSE);
+            fpb.Controls.Find("textBoxNSRSBM", true)[0].Text = Issue17Account.Nsrsbh;
+            fpb.Controls.Find("textBoxJGMC", true)[0].Text = "上海示例有限公司";
+            Branches(fpb).Rows.Add("310101000000002", "北京分公司", 0M, 0M, 0M, 0M, 60M, 0M);
+            fpb.SetZbData(main.KFTSDSE, main.ZJGFTSDSE, main.ZJGCZJZFPSDSE, main.FZJGFTSDSE);
+            Assert.Equal(24000M, (decimal)Branches(fpb).Rows[0]["FPSE"]);
+
+            Issue17Account.Call(form, "Save");
+            Assert.Equal(1, account.Saves);
+            Assert.Contains("申报表保存成功！\r\n税额：80,000.00元", account.Messages);
+            Assert.Equal(1, account.Messages.Count);
+            Assert.Equal("80000.00", form.GetSbxmAbstract().SE);
+
+            SbxmBase again = Open(account);
+            again.LoadZenmetorControl();
+            main = Issue17Account.Find<UserControlSB058>(again);
+            Assert.Equal(100000M, main["YNSDSE", 2]);
+            Assert.Equal(20000M, main["ZJGFTSDSE", 2]);
+            Assert.Equal(1, Branches(Issue17Account.Find<UserControlFPB>(again)).Rows.Count);
+            Assert.Equal(60M, (decimal)Branches(Issue17Account.Find<UserControlFPB>(again)).Rows[0]["FPBL"]);
+        }
+
+        [Fact]
+        public void OnlyAHeadOfficeFilesAndItsTableIsChecked()
+        {
+            ProgramFolder.Run(typeof(Issue17SB058Tests), nameof(Checks));
+        }
+
+        public static void Checks(string[] args)
+        {
+            Issue17Account account = new Issue17Account(Path.GetFullPath("acct"));
+            account.Szpm("0.25", "30");
+            account.Hd("DJ_NSRXX", "<HZNSQYLB>1</HZNSQYLB><KDQSSZHBZ>1</KDQSSZHBZ>");
+            Assert.Equal("只有标志为“总机构”的可填写本申报表！", Open(account).GetLoadError());
+
+            account.Hd("DJ_NSRXX", "<HZNSQYLB>0</HZNSQYLB><KDQSSZHBZ>1</KDQSSZHBZ>");
+            SbxmBase form = Open(account);
+            form.LoadZenmetorControl();
+            UserControlSB058 main = Issue17Account.Find<UserControlSB058>(form);
+            main["SRZE", 1] = 500; main["SRZE", 2] = 100;
+            Issue17Account.Call(form, "Save");
+            Assert.Contains("第1行“营业收入”的累计金额不能小于本期金额！", account.Messages);
+            main["SRZE", 2] = 500;
+            Issue17Account.Call(form, "Save");
+            Assert.Contains("总机构纳税人识别号不能为空！", account.Messages);
+            UserControlFPB fpb = Issue17Account.Find<UserControlFPB>(form);
+            fpb.Controls.Find("textBoxNSRSBM", true)[0].Text = Issue17Account.Nsrsbh;
+            fpb.Controls.Find("textBoxJGMC", true)[0].Text = "上海示例有限公司";
+            Issue17Account.Call(form, "Save");
+            Assert.Contains("请填写分配表中的分支机构情况\r\n", account.Messages);
+            Assert.Equal(1, account.Saves);
+        }
+    }
+}
