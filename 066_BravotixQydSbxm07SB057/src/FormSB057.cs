@@ -18,7 +18,7 @@ namespace Bravotix.Qyd.Sbxm07.SB057
     using System.Windows.Forms;
     using System.Xml;
 
-    public class FormSB057 : SbxmBase
+    public partial class FormSB057 : SbxmBase
     {
         /// <summary>
         /// Tab indexes follow the order of the AddTabPage calls in the constructor: 0 main form, 1

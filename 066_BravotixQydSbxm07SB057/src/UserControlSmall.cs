@@ -2,10 +2,11 @@ namespace Bravotix.Qyd.Sbxm07.SB057
 {
     using Crownwood.Magic.Controls;
     using Bravotix.Qyd;
-    using Bravotix.Qyd.BaseTables;
     using Bravotix.Qyd.Data;
     using Bravotix.Qyd.Data.Zenmetor07.SB056;
     using Bravotix.Qyd.Data.Zenmetor07.SB057;
+    using Xxwlxxb = Bravotix.Qyd.Data.Zenmetor07.SB057.Xxwlxxb;
+    using XxwlxxbNew = Bravotix.Qyd.Data.Zenmetor07.SB057.XxwlxxbNew;
     using Bravotix.Qyd.Forms;
     using Bravotix.Qyd.Print;
     using System;

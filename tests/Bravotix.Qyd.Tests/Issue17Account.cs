@@ -79,7 +79,7 @@ namespace Bravotix.Qyd.Tests
         /// <summary>A DJ_SZPM with one enterprise income tax row (04) of the rate and period code.</summary>
         public void Szpm(string sl, string nsqxdm)
         {
-            Hd("DJ_SZPM", "<NSRSBM>" + Nsrsbh + "</NSRSBM><SZPM><Row><ZSXMDM>04</ZSXMDM><ZSPMDM>0401</ZSPMDM><SL>" + sl
+            Hd("DJ_SZPM", "<NSRSBM>" + Nsrsbh + "</NSRSBM><SZPM><Row><ZSXMDM>04</ZSXMDM><ZSPMDM>0401</ZSPMDM><ZSPMDM_MC>企业所得税</ZSPMDM_MC><JYXMDM>0101</JYXMDM><SL>" + sl
                 + "</SL><NSQXDM>" + nsqxdm + "</NSQXDM><JSSBNY></JSSBNY></Row></SZPM>");
         }
 
