@@ -7,6 +7,8 @@ namespace Bravotix.Qyd.Sbxm07.SB056
     using Bravotix.Qyd.Forms;
     using Bravotix.Qyd.Print;
     using Bravotix.Qyd.Util;
+    using Bravotix.Qyd.Sbxm07.SB057;
+    using Bravotix.Qyd.Sbxm07.SB058;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -18,7 +20,7 @@ namespace Bravotix.Qyd.Sbxm07.SB056
     using System.Windows.Forms;
     using System.Xml;
 
-    public class FormSB056 : SbxmBase
+    public partial class FormSB056 : SbxmBase
     {
         private const int depreciationPageIndex = 6;
         private MenuItem menuItemConvert2HTML;

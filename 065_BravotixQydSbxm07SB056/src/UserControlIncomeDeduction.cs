@@ -1460,7 +1460,7 @@ namespace Bravotix.Qyd.Sbxm07.SB056
 						// IncomeDeductionFields must hold at least rowCount property names in row
 						// order. Element c-1 of IncomeDeductionRows is column c. The property's
 						// text must parse as a decimal.
-						object o = typeof(IncomeDeductionRow).InvokeMember(SB056Helper.IncomeDeductionFields[r-1],System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetProperty,null,zenmetorData.Body.IncomeDeduction.IncomeDeductionRows[c-1],null);
+						object o = typeof(IncomeDeductionRow).InvokeMember(SB056Helper.IncomeDeductionFields[r-1],System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetField,null,zenmetorData.Body.IncomeDeduction.IncomeDeductionRows[c-1],null);
 						SetEditorValue(FindControl(r,c),decimal.Parse(o.ToString()));
 					}else
 						SetEditorValue(FindControl(r,c),0);
@@ -1507,7 +1507,7 @@ namespace Bravotix.Qyd.Sbxm07.SB056
 				// with Type "0".
 				zenmetorData.Body.IncomeDeduction.IncomeDeductionRows[c-1].Type = c==1?"1":"0";
 				for(int r=1;r<=rowCount;r++)
-					typeof(IncomeDeductionRow).InvokeMember(SB056Helper.IncomeDeductionFields[r-1],System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.SetProperty,null,zenmetorData.Body.IncomeDeduction.IncomeDeductionRows[c-1],new string[]{FindControl(r,c).Value.ToString()});
+					typeof(IncomeDeductionRow).InvokeMember(SB056Helper.IncomeDeductionFields[r-1],System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.SetField,null,zenmetorData.Body.IncomeDeduction.IncomeDeductionRows[c-1],new string[]{FindControl(r,c).Value.ToString()});
 			}
 		}
 

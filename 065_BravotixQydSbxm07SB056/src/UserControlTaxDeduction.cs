@@ -9,6 +9,7 @@ using Bravotix.Qyd.Data.Zenmetor07;
 using Bravotix.Qyd.Data.Zenmetor07.SB056;
 using System.Xml;
 using Bravotix.Qyd.AppForms;
+using Bravotix.Qyd.Sbxm07.SB057;
 
 namespace Bravotix.Qyd.Sbxm07.SB056 {	
     /// <summary> 

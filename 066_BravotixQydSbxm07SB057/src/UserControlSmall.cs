@@ -16,7 +16,7 @@ namespace Bravotix.Qyd.Sbxm07.SB057
     using System.Windows.Forms;
     using System.Xml;
 
-    public class UserControlSmall : UserControlSBXMBase
+    public partial class UserControlSmall : UserControlSBXMBase
     {
         private Label label14;
         private Panel panelRTF2;
@@ -1106,9 +1106,9 @@ this.labelMessage.Text = string.Empty; }
                 }
                 else this.ClearSection2Data();
             }
-            else if (this.ZenmetorData is QysdsydnssbB && (this.ZenmetorData as QysdsydnssbB).Body.Xxwlxxb != null)
+            else if (this.LastYearRow != null)
             {
-                FB115 row = (this.ZenmetorData as QysdsydnssbB).Body.Xxwlxxb.FB116Row;
+                FB115 row = this.LastYearRow;
                 this.labelRS.Text = row.CYRS;
                 this.labelYNSSDE.Text = row.YNSSDE;
                 this.labelZCZE.Text = row.ZCZE;
@@ -1124,9 +1124,9 @@ this.labelMessage.Text = string.Empty; }
             // Otherwise the edit boxes keep their previous values.
             if (NsrEnvironment.CurFolder == FolderType.企业所得税纳税人 || xb)
             {
-                if (this.ZenmetorData is QysdsydnssbB && (this.ZenmetorData as QysdsydnssbB).Body.XxwlxxbNew != null)
+                if (this.EstimateRow != null)
                 {
-                    FB115 row = (this.ZenmetorData as QysdsydnssbB).Body.XxwlxxbNew.FB120Row;
+                    FB115 row = this.EstimateRow;
                     this.editBoxCYRS.Value = decimal.Parse(row.CYRS);
                     this.editBoxYNSSDE.Value = decimal.Parse(row.YNSSDE);
                     this.editBoxZCZE.Value = decimal.Parse(row.ZCZE);

@@ -94,7 +94,7 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 			{
 				top += rowHeight;
 				NewLabel(row.ToString(), 0, top, 40, rowHeight, true);
-				NewLabel((string)Lines[row - 1, 1], 40, top, itemWidth, rowHeight, true).TextAlign = ContentAlignment.MiddleLeft;
+				NewLabel(LineName(row), 40, top, itemWidth, rowHeight, true).TextAlign = ContentAlignment.MiddleLeft;
 				for (int column = 1; column <= 2; column++)
 				{
 					EditBox editBox = new EditBox();
@@ -151,6 +151,12 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 		{
 			get { return FindEdior(Row(field), column).Value; }
 			set { SetEditorValue(FindEdior(Row(field), column), value); }
+		}
+
+		/// <summary>第row行的项目名称</summary>
+		protected virtual string LineName(int row)
+		{
+			return (string)Lines[row - 1, 1];
 		}
 
 		/// <summary>计算得出、不能编辑的栏</summary>
@@ -351,7 +357,7 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 		/// 应纳税所得额预缴的应纳所得税额＝本月（季）应纳税所得额×税率，实际应纳＝应纳－小型微利减免；
 		/// 总机构的应补（退）所得税额按25%、25%、50%分摊。
 		/// </summary>
-		public void Calculate()
+		public virtual void Calculate()
 		{
 			if (calculating)
 				return;

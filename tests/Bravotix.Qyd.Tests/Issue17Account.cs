@@ -36,7 +36,11 @@ namespace Bravotix.Qyd.Tests
                         OpenFile(form);
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text == null)
+                    {
+                        if (form.Modal && Dialog != null)
+                            Dialog(form);
                         continue;
+                    }
                     Messages.Add((string)text.GetValue(form));
                     bool question = false;
                     foreach (Control c in form.Controls)
@@ -46,6 +50,9 @@ namespace Bravotix.Qyd.Tests
             };
             timer.Start();
         }
+
+        /// <summary>Answers another modal dialog a form shows.</summary>
+        public Action<Form> Dialog;
 
         /// <summary>The file an open-file dialog is answered with.</summary>
         public string FileToOpen;

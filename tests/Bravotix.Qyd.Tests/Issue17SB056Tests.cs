@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.Sbxm07.SB056;
+using Bravotix.Qyd.Sbxm07.SB057;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>Part 065: SB056, the A return with its schedules (income deduction, depreciation, tax deduction, preferences).</summary>
+    public class Issue17SB056Tests
+    {
+        private static Issue17Account Account(string dir)
+        {
+            Issue17Account account = new Issue17Account(dir);
+            account.Szpm("0.25", "30");
+            account.Hd("DJ_NSRXX", "<ZCLXDM>159</ZCLXDM>");
+            account.Dialog = delegate (Form dialog)
+            {
+                FormAssetWizard wizard = dialog as FormAssetWizard;
+                if (wizard == null)
+                    return;
+                wizard.Industry.IndustryCode = "276";
+                wizard.AcceptButton.PerformClick();
+            };
+            return account;
+        }
+
+        private static SbxmBase Open(Issue17Account account, int month)
+        {
+            SbxmBase form = account.Open("1", "SB056", new DateTime(2024, month, 1), new DateTime(2024, 1, 1), new DateTime(2024, 3, 31));
+            form.LoadZenmetorData();
+            return form;
+        }
+
+        /// <summary>Enters a value into a cell of a schedule the way leaving the cell does.</summary>
+        private static void Enter(UserControlSBXMBase page, int row, int column, decimal value)
+        {
+            EditBox box = page.FindEdior(row, column);
+            box.Value = value;
+            Issue17Account.Call(page, "editBox_Validated", box, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ReturnWithSchedulesIsFilledSavedAndOpenedAgain()
+        {
+            ProgramFolder.Run(typeof(Issue17SB056Tests), nameof(FillSaveReopen));
+        }
+
+        public static void FillSaveReopen(string[] args)
+        {
+            Issue17Account account = Account(Path.GetFullPath("acct"));
+            SbxmBase form = Open(account, 4);
+            Assert.Equal("", form.GetLoadError());
+            form.LoadZenmetorControl();
+            SB056Helper helper = (SB056Helper)form.Helper;
+            Assert.Equal("276", helper.IndustryCode);
+            Assert.Equal("2014H01", helper.ImportantIndustryCode);
+            UserControlSB056 main = Issue17Account.Find<UserControlSB056>(form);
+            main["SRZE", 1] = 500000; main["SRZE", 2] = 1500000;
+            main["LRZE", 1] = 100000; main["LRZE", 2] = 300000;
+            main["YJSDSE", 2] = 10000;
+            main.Calculate();
+            Enter(UserControlIncomeDeduction.Instance, 4, 2, 20000);
+            Enter(UserControlDepreciation.Instance, 2, 5, 30000);
+            Enter(UserControlDepreciation.Instance, 2, 8, 10000);
+            Enter(UserControlDepreciation.Instance, 2, 6, 30000);
+            Enter(UserControlDepreciation.Instance, 2, 13, 10000);
+            ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex = 0;
+            Assert.Equal(20000M, main["MSSR", 2]);
+            Assert.Equal(20000M, main["GDZCJSZJTJE", 2]);
+            Assert.Equal(260000M, main.NetProfit);
+            Assert.Equal(65000M, main["YNSDSE", 2]);
+            Assert.Equal(39000M, main["XXWLQYJMSDSE", 2]);
+            Assert.Equal(16000M, main.SE);
+
+            Issue17Account.Call(form, "Save");
+            Assert.Equal(1, account.Saves);
+            Assert.Contains("申报表保存成功！\r\n税额：16,000.00元", account.Messages);
+            Assert.Equal("16000.00", form.GetSbxmAbstract().SE);
+
+            SbxmBase again = Open(account, 4);
+            again.LoadZenmetorControl();
+            Assert.Equal("276", ((SB056Helper)again.Helper).IndustryCode);
+            main = Issue17Account.Find<UserControlSB056>(again);
+            Assert.Equal(300000M, main["LRZE", 2]);
+            Assert.Equal(16000M, main.SE);
+            Assert.Equal(20000M, UserControlIncomeDeduction.Instance.Ending);
+            Assert.Equal(20000M, UserControlDepreciation.Instance.AccumulatedAjust);
+            Assert.Equal(39000M, UserControlTaxDeduction.Instance.FindEdior(1, 2).Value);
+            Assert.Equal(0, ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex);
+        }
+
+        [Fact]
+        public void NegativeScheduleFiguresAndMonthsOutsideTheQuarterAreRefused()
+        {
+            ProgramFolder.Run(typeof(Issue17SB056Tests), nameof(Checks));
+        }
+
+        public static void Checks(string[] args)
+        {
+            Issue17Account account = Account(Path.GetFullPath("acct"));
+            SbxmBase form = Open(account, 4);
+            form.LoadZenmetorControl();
+            ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex = 0;
+            Enter(UserControlIncomeDeduction.Instance, 4, 2, -100);
+            Issue17Account.Call(form, "Save");
+            Assert.Contains(UserControlIncomeDeduction.Instance.Title + "第4行累计金额不能为负数！", account.Messages);
+            Assert.Equal(0, account.Saves);
+            Assert.Equal("按季申报，不在申报期！", Open(account, 5).GetLoadError());
+        }
+    }
+}
