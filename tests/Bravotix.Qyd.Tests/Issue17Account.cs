@@ -30,22 +30,31 @@ namespace Bravotix.Qyd.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
+                // A modal window is answered once it has been shown for a few ticks, when it has settled.
                 foreach (Form form in new ArrayList(Application.OpenForms))
                 {
+                    if (!form.Modal || !form.Visible)
+                        continue;
+                    int ticks = shown.Contains(form) ? (int)shown[form] + 1 : 1;
+                    shown[form] = ticks;
+                    if (ticks != 3)
+                        continue;
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (form.Text == "Open" && FileToOpen != null)
                         OpenFile(form);
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text == null)
+                    else if (text == null)
                     {
-                        if (form.Modal && Dialog != null)
+                        if (Dialog != null)
                             Dialog(form);
-                        continue;
                     }
-                    Messages.Add((string)text.GetValue(form));
-                    bool question = false;
-                    foreach (Control c in form.Controls)
-                        question |= c.Text == "Yes";
-                    form.DialogResult = question ? Answer : DialogResult.OK;
+                    else
+                    {
+                        Messages.Add((string)text.GetValue(form));
+                        bool question = false;
+                        foreach (Control c in form.Controls)
+                            question |= c.Text == "Yes";
+                        form.DialogResult = question ? Answer : DialogResult.OK;
+                    }
                 }
             };
             timer.Start();
@@ -56,6 +65,8 @@ namespace Bravotix.Qyd.Tests
 
         /// <summary>The file an open-file dialog is answered with.</summary>
         public string FileToOpen;
+
+        private Hashtable shown = new Hashtable();
 
         private void OpenFile(Control dialog)
         {
@@ -122,7 +133,18 @@ namespace Bravotix.Qyd.Tests
             form.SSQS = helper.SSQS = ssqs;
             form.SSQZ = helper.SSQZ = ssqz;
             form.OnSave += delegate { Saves++; };
+            forms.Add(form);
             return form;
+        }
+
+        private ArrayList forms = new ArrayList();
+
+        /// <summary>Closes the forms the scenario opened (left to the finalizer, Mono's forms lay themselves out off the UI thread).</summary>
+        public void Done()
+        {
+            timer.Stop();
+            foreach (Form form in forms)
+                form.Dispose();
         }
 
         /// <summary>Calls a form's own private method (its save, its calculation).</summary>

@@ -63,6 +63,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("20150101", again.GetSbxmAbstract().SSQS);
             Assert.Equal(2, again.GetDataFileList().Length);
             Assert.Equal("SIGN", ((Bravotix.Qyd.Sbxm07.HJ001.CAObject)again.ZenmetorData).CASign.BDList[0].SignStr.Substring(0, 4));
+            account.Done();
         }
 
         [Fact]
@@ -81,6 +82,7 @@ namespace Bravotix.Qyd.Tests
             Issue17Account.Call(form, "buttonOK_Click", null, EventArgs.Empty);
             Assert.Contains("请添加2016年度企业所得税汇算清缴客户端！", account.Messages);
             Assert.Equal(0, account.Saves);
+            account.Done();
         }
     }
 }

@@ -91,6 +91,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(20000M, UserControlDepreciation.Instance.AccumulatedAjust);
             Assert.Equal(39000M, UserControlTaxDeduction.Instance.FindEdior(1, 2).Value);
             Assert.Equal(0, ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex);
+            account.Done();
         }
 
         [Fact]
@@ -110,6 +111,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains(UserControlIncomeDeduction.Instance.Title + "第4行累计金额不能为负数！", account.Messages);
             Assert.Equal(0, account.Saves);
             Assert.Equal("按季申报，不在申报期！", Open(account, 5).GetLoadError());
+            account.Done();
         }
     }
 }

@@ -68,6 +68,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("SB057,FB057,Xxwlxxb,FB120", again.GetSbxmAbstract().Sbbdm);
             Assert.Equal(2000000M, Issue17Account.Find<UserControlFB057>(again)["RevenueTotal"]);
             Assert.Equal(1, ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex);
+            account.Done();
         }
 
         [Fact]
@@ -86,6 +87,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains("所属行业不能为空！", account.Messages);
             Assert.Equal(0, account.Saves);
             Assert.Equal("根据市局通知，本表改为季度申报，具体情况请与你户的税务管理员联系！", Open(account, 5).GetLoadError());
+            account.Done();
         }
     }
 }

@@ -65,6 +65,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(20000M, main["ZJGFTSDSE", 2]);
             Assert.Equal(1, Branches(Issue17Account.Find<UserControlFPB>(again)).Rows.Count);
             Assert.Equal(60M, (decimal)Branches(Issue17Account.Find<UserControlFPB>(again)).Rows[0]["FPBL"]);
+            account.Done();
         }
 
         [Fact]
@@ -96,6 +97,7 @@ namespace Bravotix.Qyd.Tests
             Issue17Account.Call(form, "Save");
             Assert.Contains("请填写分配表中的分支机构情况\r\n", account.Messages);
             Assert.Equal(1, account.Saves);
+            account.Done();
         }
     }
 }

@@ -57,6 +57,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(20000M, page["Tax4CostMethod"]);
             Assert.Equal(10250M, page.SE);
             Assert.Single(again.GetDataFileList());
+            account.Done();
         }
 
         [Fact]
@@ -82,6 +83,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains("利润率、税率应小于1（如15%填0.15）！", account.Messages);
             Assert.Equal(0, account.Saves);
             Assert.Empty(Directory.GetFiles(account.ToSend));
+            account.Done();
         }
 
         [Fact]

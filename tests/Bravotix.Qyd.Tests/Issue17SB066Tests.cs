@@ -76,6 +76,7 @@ namespace Bravotix.Qyd.Tests
             PopupContainerEdit code = (PopupContainerEdit)deduction.Controls.Find("containerEdit07", true)[0];
             Assert.Equal("0004011001", code.EditValue);
             Assert.Equal("0004011001 国债利息收入免征", code.Text);
+            account.Done();
         }
 
         [Fact]
@@ -96,6 +97,7 @@ namespace Bravotix.Qyd.Tests
             Issue17Account.Call(form, "Save");
             Assert.Contains("请填写国家（地区）代码！", account.Messages);
             Assert.Equal(0, account.Saves);
+            account.Done();
         }
     }
 }

@@ -49,6 +49,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(52500M, page.SE);
             Assert.False(page.Modified);
             Assert.Single(again.GetDataFileList());
+            account.Done();
         }
 
         [Fact]
@@ -71,6 +72,7 @@ namespace Bravotix.Qyd.Tests
             Assert.False(page.SaveXml());
             Assert.Contains("分摊比例不能大于1！", account.Messages);
             Assert.Empty(Directory.GetFiles(account.ToSend));
+            account.Done();
         }
     }
 }
