@@ -11,10 +11,8 @@ using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor07.Zzs;
 using Bravotix.Qyd.Util;
-using Bravotix.Qyd.Data.Zenmetor07.Zzs.CK;
 using Crownwood.Magic.Controls;
 using Bravotix.Qyd.AppForms;
-using Bravotix.Qyd.Data.Zenmetor07.SBBBZ;
 using Bravotix.Qyd.CA;
 using System.Data;
 using DevExpress.XtraPrinting;
@@ -1794,17 +1792,17 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 						if (NsrEnvironment.SBXMDM == "SB103")
 						{
 							FormAddQuaterAttach fFjFjxz = new FormAddQuaterAttach();
-							fFjFjxz.Fjlx = dm;
+							fFjFjxz.AttachmentType = dm;
 							fFjFjxz.ZzsFjmx = fj;
 							fFjFjxz.Environment = FormSB101.Instance.NsrEnvironment;
-							fFjFjxz.FDQNSR = UserControlJXSEMX.Instance.FdqNsr;
+							fFjFjxz.IsTaxpayerFlag = UserControlJXSEMX.Instance.FdqNsr;
                             fFjFjxz.NsrBasicInfor = FormSB101.Instance.NsrBasicInfor;
 							f = fFjFjxz;
 						}
 						else
 						{
-							FormFjFjxz fFjFjxz = new FormFjFjxz();
-							fFjFjxz.Fjlx = dm;
+							AttachmentSelectForm fFjFjxz = new AttachmentSelectForm();
+							fFjFjxz.AttachmentType = dm;
 							fFjFjxz.ZzsFjmx = fj;
 							fFjFjxz.Environment = FormSB101.Instance.NsrEnvironment;
 							fFjFjxz.FDQNSR = UserControlJXSEMX.Instance.FdqNsr;

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Bravotix.Qyd.Xml;
-using Bravotix.Qyd.Excel;
 using Bravotix.Qyd.Print;
 using Bravotix.Qyd.AppForms;
 using Bravotix.Qyd.Data;

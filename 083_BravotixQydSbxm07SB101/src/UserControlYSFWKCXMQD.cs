@@ -739,7 +739,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                     if ((ctrl as Bravotix.Qyd.Forms.EditBox) != null)
                     {
                         (ctrl as Bravotix.Qyd.Forms.EditBox).Enabled = false;
-                        (ctrl as Bravotix.Qyd.Forms.EditBox).BackColor = Bravotix.Qyd.Forms.SbxmBase.InActiveTextBoxBackColor;
+                        (ctrl as Bravotix.Qyd.Forms.EditBox).BackColor = Bravotix.Qyd.Data.SbxmBase.InActiveTextBoxBackColor;
                     }
 
                 }
@@ -752,8 +752,8 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                     {
                         (ctrl as Bravotix.Qyd.Forms.EditBox).Enabled = true;
                         (ctrl as Bravotix.Qyd.Forms.EditBox).BackColor = ((ctrl as Bravotix.Qyd.Forms.EditBox).ReadOnly == true) ?
-                                                                     Bravotix.Qyd.Forms.SbxmBase.InActiveTextBoxBackColor : Color.White;
-                        (ctrl as Bravotix.Qyd.Forms.EditBox).EnterBackColor = Bravotix.Qyd.Forms.SbxmBase.ActiveTextBoxBackColor;
+                                                                     Bravotix.Qyd.Data.SbxmBase.InActiveTextBoxBackColor : Color.White;
+                        (ctrl as Bravotix.Qyd.Forms.EditBox).EnterBackColor = Bravotix.Qyd.Data.SbxmBase.ActiveTextBoxBackColor;
                     }
 
                 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Bravotix.Ralnevio.Sbxm07.SB101
+namespace Bravotix.Qyd.Sbxm07.SB101
 {
     /// <summary>
     /// 自定义用户控件下拉编辑框
