@@ -1456,6 +1456,8 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             // The file is written only after all signatures are collected, overwriting the file in
             // ToSendDirectory.
             StaticLib.Serial(zenmetor, Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
+            // The saved return is the form's data from now on: the save event's listing reads it (GetSbxmAbstract).
+            ZenmetorData = zenmetor;
             this.TriggerSaveEvent();
             Checked = true;
             Saved = true;

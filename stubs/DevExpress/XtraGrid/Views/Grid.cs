@@ -441,8 +441,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (grid.RowTemplate.Height != h)
 				{
 					grid.RowTemplate.Height = h;
-					foreach (DataGridViewRow row in grid.Rows)
-						row.Height = h;
+					// 按下标设置：Mono 设行高时会换掉共享的行（如新行录入行），枚举器随之失效
+					for (int i = 0; i < grid.Rows.Count; i++)
+						grid.Rows[i].Height = h;
 				}
 				GridControl.Footer.Visible = optionsView.ShowFooter;
 				GridControl.Footer.Height = footerPanelHeight > 0 ? footerPanelHeight : DataRowHeight;
@@ -617,7 +618,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 					return false;
 				modifiedRowHandle = InvalidRowHandle;
 			}
+			// 未动过的新行录入行（各值仍为列的缺省值）不提交，撤去
+			int last = Source.Count - 1;
+			if (last >= 0 && last != modifiedRowHandle && IsUntouchedNewRow(last))
+				((ICancelAddNew)Source).CancelNew(last);
 			Source.EndEdit();
+			return true;
+		}
+
+		private bool IsUntouchedNewRow(int h)
+		{
+			System.Data.DataRowView drv = IsNewItemRow(h) && IsDataRowHandle(h) ? Source[h] as System.Data.DataRowView : null;
+			if (drv == null)
+				return false;
+			foreach (System.Data.DataColumn c in drv.Row.Table.Columns)
+				if (!object.Equals(drv.Row[c], c.DefaultValue))
+					return false;
 			return true;
 		}
 
