@@ -58,7 +58,6 @@ namespace DevExpress.XtraTreeList
 		public TreeListNode FocusedNode
 		{
 			get { return tree.SelectedNode == null ? null : tree.SelectedNode.Tag as TreeListNode; }
-			set { tree.SelectedNode = value == null ? null : value.TreeNode; }
 		}
 
 		private static int CountNodes(TreeNodeCollection nodes)
