@@ -24,6 +24,12 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void AnAttachmentFillsItsLineOfScheduleTwoAndIsSentWithTheReturn()
+        {
+            ProgramFolder.Run(typeof(Issue15ZzsTests), nameof(AttachmentScenario));
+        }
+
+        [Fact]
         public void ChecksOfTheSchedulesAndOfTheTaxpayer()
         {
             ProgramFolder.Run(typeof(Issue15ZzsTests), nameof(ChecksScenario));
@@ -145,6 +151,52 @@ namespace Bravotix.Qyd.Tests
             Assert.StartsWith("SB001,FB011,FB012,FB013", summary.Sbbdm);
             Assert.Equal(file, Path.Combine(env.ToSendDirectory, again.GenerateSBKZRows(env.DataDirectory)[0].FILENAME));
             again.Close();
+        }
+
+        public static void AttachmentScenario(string[] args)
+        {
+            S.Watch();
+            NsrEnvironment env = Account(Path.Combine(Environment.CurrentDirectory, "account"), "1");
+            string list = Path.Combine(Environment.CurrentDirectory, "DKZZSZYFPDKL_202403.txt");
+            File.WriteAllText(list, "代开专用发票抵扣清单");
+            FormZenmetorZzs03 form = (FormZenmetorZzs03)S.Open("1", env);
+            Sale(form, 0, "ZZSFP", 10000m);
+
+            // The attachment dialog: 代开专用发票抵扣清单, its file, 2 invoices of 1000.00 with 170.00 tax.
+            S.OnDialog = delegate (Form f)
+            {
+                Field<ComboBox>(f, "comboType").SelectedItem = "PB001代开专用发票抵扣清单";
+                Field<TextBox>(f, "textFile").Text = list;
+                Field<NumericUpDown>(f, "numericFs").Value = 2;
+                Field<TextBox>(f, "textJe").Text = "1000";
+                Field<TextBox>(f, "textSe").Text = "170";
+                ((Button)f.AcceptButton).PerformClick();
+            };
+            typeof(FormZenmetorZzs03).GetMethod("AddFj", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            TreeView tree = Page<TreeView>(form, "treeViewZenmetor");
+            Assert.Equal("PB001代开专用发票抵扣清单", tree.SelectedNode.Text);
+            S.OnDialog = delegate (Form f) { f.Close(); };
+            Assert.True(Save(form));
+            UserControlJxsemx input = Page<UserControlJxsemx>(form, "zenmetorJxsemx");
+            Assert.Equal(2m, Cell(input, "cellFS5"));
+            Assert.Equal(170m, Cell(input, "cellSE5"));
+            Assert.True(((EditBox)input.Controls.Find("cellSE5", true)[0]).ReadOnly);
+            Assert.Equal(170m, Cell(Page<UserControlNssbb>(form, "zenmetorNssbb"), "cellA12"));
+            form.Close();
+
+            // A fresh form shows the attachment again, and sends its file with the return.
+            FormZenmetorZzs03 again = (FormZenmetorZzs03)S.Open("1", env);
+            Assert.Equal("附件", Page<TreeView>(again, "treeViewZenmetor").Nodes[1].Text);
+            Assert.Contains("PB001", again.GetSbxmAbstract().Sbbdm);
+            SBKZRow[] rows = again.GenerateSBKZRows(env.DataDirectory);
+            Assert.Equal("DKZZSZYFPDKL_202403.txt", rows[1].FILENAME);
+            Assert.True(File.Exists(Path.Combine(env.DataDirectory, "DKZZSZYFPDKL_202403.txt")));
+            again.Close();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         public static void ChecksScenario(string[] args)
