@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Bravotix.Qyd.Data.Net;
 using Bravotix.Qyd.Manager;
 using Bravotix.Qyd.UIForm;
-using Bravotix.Qyd.Data.UpdateData;
 using Bravotix.Qyd.UIControl;
 using Bravotix.Qyd.Util;
 using VelvaTo.Messenger;
@@ -214,8 +213,9 @@ namespace Bravotix.Qyd.MainFrame
 				FormNewAccount dlg = new FormNewAccount();
 				dlg.ShowInTaskbar = true;
 				// The splash is hidden while the new-account dialog is modal. Cancelling that
-				// dialog ends start-up with Close.
-				this.Hide();
+				// dialog ends start-up with Close. The splash belongs to the UI thread, so it is
+				// hidden there.
+				Invoke(new MethodInvoker(this.Hide));
 				if ( dlg.ShowDialog() != DialogResult.OK )
 					StartMode = QydStartMode.Close;
 				else

@@ -18,7 +18,8 @@ using Bravotix.Qyd.Data.Resources;
 using Bravotix.Qyd.UIForm;
 using Bravotix.Qyd.UIForm.TE;
 using Bravotix.Qyd.UIControl;
-using Bravotix.Qyd.Dlcx;
+using Declarations.Statistics;
+using FormSbqktj = Declarations.Statistics.DeclarationStatisticsForm;
 using System.Xml;
 
 namespace Bravotix.Qyd.MainFrame
@@ -2446,7 +2447,9 @@ namespace Bravotix.Qyd.MainFrame
 						continue;
 					(control as ControlToolBarButton).Disabled = true;
 				}
-				userControlGroup.Group = Manager.Manager.GetManagerInstance().CurrentGroup;
+				// The group overview exists only in proxy mode.
+				if(userControlGroup!=null)
+					userControlGroup.Group = Manager.Manager.GetManagerInstance().CurrentGroup;
                 #endregion
 			}
             #region 选中帐户
@@ -2559,7 +2562,7 @@ namespace Bravotix.Qyd.MainFrame
 			// list do not keep re-triggering each other.
 			if(!sender.Equals(this.treeViewAccountList))
 				this.treeViewAccountList.SelectGroupNode(Manager.Manager.GetManagerInstance().CurrentGroup,Manager.Manager.GetManagerInstance().CurrentAccount);
-			if(!sender.Equals(userControlGroup))
+			if(userControlGroup!=null && !sender.Equals(userControlGroup))
 				userControlGroup.Group=Manager.Manager.GetManagerInstance().CurrentGroup;
 			if(manager.RunAsProxy)
 				Bravotix.Qyd.Util.StaticLib.WrtieBusinessLog("帐户组名"+Manager.Manager.GetManagerInstance().CurrentGroup.GroupCaption+" 帐户组编号："+Manager.Manager.GetManagerInstance().CurrentGroup.GroupName);	
