@@ -887,7 +887,8 @@ namespace Bravotix.Qyd.MainFrame
 				milliseconds=0;
 			// Not getting the mutex means another instance is running. Without a link this start
 			// just ends; with one it goes on to the pipe hand-off below.
-			if(!mt.WaitOne(milliseconds, false))//多次启动不检查
+			// The named mutex holds only within its process under Mono; InstanceLock holds across them.
+			if(!mt.WaitOne(milliseconds, false) || !InstanceLock.WaitOne("Bravotix.Qyd", milliseconds))//多次启动不检查
 			{
 				if(actionParameter.Length==0)
 					return;

@@ -98,7 +98,8 @@ namespace Bravotix.Qyd.Shell
 		{
             //检查是否已经有exe运行
             Mutex objMutex = new Mutex(false, "Bravotix.Qyd");
-            if (!objMutex.WaitOne(10000 , false)) return;
+            // The named mutex holds only within its process under Mono; InstanceLock holds across them.
+            if (!objMutex.WaitOne(10000 , false) || !Bravotix.Qyd.Util.InstanceLock.WaitOne("Bravotix.Qyd", 10000)) return;
 
             bool isUpdate = false;//是否需要更新
             bool isUpdateWhatsnew = false;//是否需要更新whatsnew.htm
