@@ -441,8 +441,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (grid.RowTemplate.Height != h)
 				{
 					grid.RowTemplate.Height = h;
-					foreach (DataGridViewRow row in grid.Rows)
-						row.Height = h;
+					// By index: under Mono a row's new height may add to the row list (the new-item
+					// row), which an enumerator would not survive.
+					for (int i = 0; i < grid.Rows.Count; i++)
+						grid.Rows[i].Height = h;
 				}
 				GridControl.Footer.Visible = optionsView.ShowFooter;
 				GridControl.Footer.Height = footerPanelHeight > 0 ? footerPanelHeight : DataRowHeight;
@@ -617,7 +619,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 					return false;
 				modifiedRowHandle = InvalidRowHandle;
 			}
+			// 未动过的新行录入行（各值仍为列的缺省值）不提交，撤去
+			int last = Source.Count - 1;
+			if (last >= 0 && last != modifiedRowHandle && IsUntouchedNewRow(last))
+				((ICancelAddNew)Source).CancelNew(last);
 			Source.EndEdit();
+			return true;
+		}
+
+		private bool IsUntouchedNewRow(int h)
+		{
+			System.Data.DataRowView drv = IsNewItemRow(h) && IsDataRowHandle(h) ? Source[h] as System.Data.DataRowView : null;
+			if (drv == null)
+				return false;
+			foreach (System.Data.DataColumn c in drv.Row.Table.Columns)
+				if (!object.Equals(drv.Row[c], c.DefaultValue))
+					return false;
 			return true;
 		}
 
