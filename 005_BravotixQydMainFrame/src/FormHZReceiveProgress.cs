@@ -7,15 +7,17 @@ using System.Windows.Forms;
 using System.Xml;
 using Bravotix.Qyd.Data.Net;
 using Bravotix.Qyd.Manager;
+using Bravotix.Qyd.UIForm;
 using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.MainFrame
 {
 	/// <summary>
-	/// 收取回执的进度框（CA密码已输入）：显示后登录服务器，取回执列表（HttpClient.DownloadHzlb），
-	/// 逐份下载（DownloadHz）并交给 Account.ReceiveHZ（打开、按 MailSerializer 的文件名存入收件箱，
-	/// 申报情况随之更新），保存分区文件，然后关闭。PZ 时为电子缴款凭证（DownloadPzlb/DownloadPz），
-	/// 凭证行另记凭证号码及文件中的开户银行、银行帐号、合计金额。
+	/// 收取回执的进度框（CA密码已输入）：显示后登录服务器（LoginProgress），收取回执
+	/// （HZReceiveProgress：回执列表 HttpClient.DownloadHzlb，逐份 DownloadHz，由 Account.ReceiveHZ
+	/// 按 MailSerializer 的文件名存入收件箱，申报情况随之更新），然后关闭。PZ 时下载电子缴款凭证
+	/// （DownloadPzlb/DownloadPz，同样由 Account.ReceiveHZ 存入），凭证行另记凭证号码及凭证文件中的
+	/// 开户银行、银行帐号、合计金额，并保存凭证文件。
 	/// HZCount 为收到的份数；Message 为结果或原因（结束时总有内容）。
 	/// </summary>
 	public class FormHZReceiveProgress : Form
@@ -72,29 +74,53 @@ namespace Bravotix.Qyd.MainFrame
 				labelMessage.Refresh();
 		}
 
-		/// <summary>登录，取列表，逐份下载并存入帐户</summary>
+		/// <summary>登录，收取回执（HZReceiveProgress）或下载电子缴款凭证（ReceivePZ）</summary>
 		public void Receive()
 		{
 			HZCount = 0;
 			Message = string.Empty;
-			string what = PZ ? "电子缴款凭证" : "回执";
+			try
+			{
+				LoginProgress login = FormZenmetorSendProgress.Login(Account, this, labelMessage);
+				if(!login.LoginFlag)
+				{
+					Message = login.LoginProgressMessage;
+					return;
+				}
+			}
+			catch(Exception ex)
+			{
+				StaticLib.WriteLog("登录：" + ex.ToString());
+				Message = "登录失败：" + ex.Message;
+				return;
+			}
+			if(PZ)
+			{
+				ReceivePZ();
+				return;
+			}
+			HZReceiveProgress receive = new HZReceiveProgress();
+			receive.HZReceiveProgressForm = this;
+			receive.HZReceiveProgressLabel = labelMessage;
+			receive.Account = Account;
+			receive.Start();
+			HZCount = receive.HZCount;
+			Message = receive.Message;
+		}
+
+		/// <summary>已登录：取凭证列表，逐张下载并存入帐户，保存凭证文件</summary>
+		private void ReceivePZ()
+		{
 			Manager.Manager manager = Manager.Manager.GetManagerInstance();
 			ArrayList errors = new ArrayList();
 			try
 			{
-				Progress("正在登录……");
-				string refused;
-				if(!FormZenmetorSendProgress.Login(Account, out refused))
-				{
-					Message = "登录失败：" + refused;
-					return;
-				}
-				Progress("正在查询" + what + "……");
+				Progress("正在查询电子缴款凭证……");
 				HZXZQQ request = new HZXZQQ();
 				request.DZBSZHH = Account.Dzbszhh;
 				request.NSRSBH = Account.Nsrsbm;
 				request.CAXLH = Account.CAXLH;
-				HZXZQQXY list = PZ ? manager.HttpClient.DownloadPzlb(request) : manager.HttpClient.DownloadHzlb(request);
+				HZXZQQXY list = manager.HttpClient.DownloadPzlb(request);
 				if(list.CWXX != null && list.CWXX.Length > 0)
 				{
 					Message = list.CWXX;
@@ -102,38 +128,36 @@ namespace Bravotix.Qyd.MainFrame
 				}
 				if(list.HZH == null || list.HZH.Length == 0)
 				{
-					Message = "没有新的" + what + "！";
+					Message = "没有新的电子缴款凭证。";
 					return;
 				}
-				foreach(HZXZQQXYHZHHZHM hzhm in list.HZH)
+				foreach(HZXZQQXYHZHHZHM pzhm in list.HZH)
 				{
-					Progress("正在接收" + what + "：" + hzhm.Value + "……");
+					Progress("正在下载电子缴款凭证" + pzhm.Value + "……");
 					HZXZ hzxz = new HZXZ();
 					hzxz.DZBSZHH = Account.Dzbszhh;
 					hzxz.NSRSBH = Account.Nsrsbm;
-					hzxz.HZHM = hzhm.Value;
-					HZSJB hzsjb = PZ ? manager.HttpClient.DownloadPz(hzxz) : manager.HttpClient.DownloadHz(hzxz);
+					hzxz.HZHM = pzhm.Value;
+					HZSJB hzsjb = manager.HttpClient.DownloadPz(hzxz);
 					if(hzsjb.CWXX != null && hzsjb.CWXX.Length > 0)
 					{
-						errors.Add(hzhm.Value + "：" + hzsjb.CWXX);
+						errors.Add(pzhm.Value + "：" + hzsjb.CWXX);
 						continue;
 					}
-					DataRow row = Account.ReceiveHZ(hzsjb);
-					if(PZ)
-						SetPZColumns(row);
+					SetPZColumns(Account.ReceiveHZ(hzsjb));
 					HZCount++;
 				}
-				Message = PZ ? "共下载" + HZCount + "张电子缴款凭证。" : "共收到" + HZCount + "份回执。";
+				Message = "共下载" + HZCount + "张电子缴款凭证。";
 			}
 			catch(Exception ex)
 			{
-				StaticLib.WriteLog("接收" + what + "：" + ex.ToString());
-				Message = "接收" + what + "失败：" + ex.Message;
+				StaticLib.WriteLog("下载电子缴款凭证：" + ex.ToString());
+				Message = "下载电子缴款凭证失败：" + ex.Message;
 			}
 			finally
 			{
 				if(HZCount > 0)
-					Account.SerializePartitionFile();
+					Account.SerializePZFile();
 			}
 			if(errors.Count > 0)
 				Message += Environment.NewLine + string.Join(Environment.NewLine, (string[])errors.ToArray(typeof(string)));

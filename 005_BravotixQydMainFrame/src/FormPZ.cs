@@ -128,9 +128,9 @@ namespace Bravotix.Qyd.MainFrame
 			string answer;
 			try
 			{
-				string refused;
-				if(!FormZenmetorSendProgress.Login(Account, out refused))
-					return "登录失败：" + refused;
+				LoginProgress login = FormZenmetorSendProgress.Login(Account, this, null);
+				if(!login.LoginFlag)
+					return login.LoginProgressMessage;
 				answer = Manager.Manager.GetManagerInstance().HttpClient.Print(Account.Dzbszhh, Account.Nsrsbm, PZHM);
 			}
 			catch(Exception ex)

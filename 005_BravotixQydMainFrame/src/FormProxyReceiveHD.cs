@@ -30,9 +30,9 @@ namespace Bravotix.Qyd.MainFrame
 		{
 			try
 			{
-				string refused;
-				if(!FormZenmetorSendProgress.Login(account, out refused))
-					return "登录失败：" + refused;
+				LoginProgress login = FormZenmetorSendProgress.Login(account, this, null);
+				if(!login.LoginFlag)
+					return login.LoginProgressMessage;
 			}
 			catch(Exception ex)
 			{

@@ -5,6 +5,7 @@ using System.Net;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data.Net;
 using Bravotix.Qyd.Manager;
+using Bravotix.Qyd.UIForm;
 using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.MainFrame
@@ -74,17 +75,19 @@ namespace Bravotix.Qyd.MainFrame
 		}
 
 		/// <summary>
-		/// 登录服务器（帐户的CA密码在 Password 中）：true 时已登录；否则 message 为服务器拒绝的原因。
-		/// 网络与CA的错误作为异常抛出。
+		/// 登录（LoginProgress，服务器地址为网站在用的地址；帐户的CA密码在 Password 中）：LoginFlag
+		/// 为结果，LoginProgressMessage 为失败的原因。
 		/// </summary>
-		internal static bool Login(Account account, out string message)
+		internal static LoginProgress Login(Account account, Form form, Label label)
 		{
-			DLXY dlxy = Manager.Manager.GetManagerInstance().HttpClient.Login(account.GetDLQQ());
-			message = null;
-			if(dlxy.Result == DLResult.Success)
-				return true;
-			message = dlxy.CWXX != null && dlxy.CWXX.Length > 0 ? dlxy.CWXX : dlxy.FHXX;
-			return false;
+			Manager.Manager manager = Manager.Manager.GetManagerInstance();
+			LoginProgress login = new LoginProgress();
+			login.ServerURL = manager.WZ == null ? null : manager.WZ.ServerURL;
+			login.Account = account;
+			login.LoginReceiveProgressForm = form;
+			login.LoginProgressLabel = label;
+			login.Start();
+			return login;
 		}
 
 		/// <summary>
@@ -100,12 +103,11 @@ namespace Bravotix.Qyd.MainFrame
 			Manager.Manager manager = Manager.Manager.GetManagerInstance();
 			try
 			{
-				Progress("正在登录……");
-				string refused;
-				if(!Login(Account, out refused))
+				LoginProgress login = Login(Account, this, labelMessage);
+				if(!login.LoginFlag)
 				{
 					SendFlag = SendResult.Failed;
-					Message = "登录失败：" + refused;
+					Message = login.LoginProgressMessage;
 					return;
 				}
 				Progress("正在生成数据包……");
