@@ -20,6 +20,7 @@ using Bravotix.Qyd.UIForm.TE;
 using Bravotix.Qyd.UIControl;
 using Declarations.Statistics;
 using FormSbqktj = Declarations.Statistics.DeclarationStatisticsForm;
+using FormFB152 = Bravotix.Qyd.Sbxm07.FB152.FormFB152;
 using System.Xml;
 
 namespace Bravotix.Qyd.MainFrame
