@@ -7,7 +7,7 @@ using Bravotix.Qyd.Util;
 
 namespace Declarations.GroupMemberForms
 {
-	public class GroupMemberForm : Bravotix.Qyd.Data.SbxmBase
+	public partial class GroupMemberForm : Bravotix.Qyd.Data.SbxmBase
 	{
 		private System.Windows.Forms.ToolBar toolBar1;
 		private System.Windows.Forms.ToolBarButton toolBarSave;

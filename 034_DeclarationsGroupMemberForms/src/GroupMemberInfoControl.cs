@@ -293,8 +293,8 @@ namespace Declarations.GroupMemberForms
             {
                 // The Head dates replace SSQS and SSQZ. They must be in yyyyMMdd form, or
                 // ParseExact throws.
-                this.SSQS = DateTime.ParseExact(gcxxb.Head.SSQS, "yyyyMMdd", null);
-                this.SSQZ = DateTime.ParseExact(gcxxb.Head.SSQZ, "yyyyMMdd", null);
+                this.SSQS = DateTime.ParseExact(gcxxb.Head.TaxPeriodStart, "yyyyMMdd", null);
+                this.SSQZ = DateTime.ParseExact(gcxxb.Head.TaxPeriodEnd, "yyyyMMdd", null);
             }
             if (gcxxb.Datazb != null)
             {

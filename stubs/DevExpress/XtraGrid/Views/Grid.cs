@@ -41,6 +41,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private RepositoryItemTextEdit defaultEditor = new RepositoryItemTextEdit();
 		private DataGridView grid;
 		private bool building;
+		private bool newRowHidden;
 		private string layoutSignature;
 		private int lastRowHandle = InvalidRowHandle;
 		private GridColumn lastColumn;
@@ -255,7 +256,30 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.KeyDown += new KeyEventHandler(GridKeyDown);
 			layoutSignature = null;
 			grid.DataSource = Source;
+			Source.ListChanged += new ListChangedEventHandler(SourceListChanged);
 			LayoutChanged();
+		}
+
+		/// <summary>
+		/// Mono's DataGridView starts a new row of its own (AddNew) when rows come into a list it
+		/// had emptied while it shows the new-row line, and commits it when the focus leaves it; a
+		/// DevExpress grid adds no row the user has not typed into. So the new-row line is hidden
+		/// while the list is empty and shown again once a row has come in.
+		/// </summary>
+		private void SourceListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (grid == null)
+				return;
+			if (e.ListChangedType == ListChangedType.Reset && Source.Count == 0 && grid.AllowUserToAddRows)
+			{
+				grid.AllowUserToAddRows = false;
+				newRowHidden = true;
+			}
+			else if (e.ListChangedType == ListChangedType.ItemAdded && newRowHidden)
+			{
+				newRowHidden = false;
+				grid.AllowUserToAddRows = optionsView.ShowNewItemRow && optionsBehavior.Editable && Source.AllowNew;
+			}
 		}
 
 		internal override void Detach()
@@ -279,6 +303,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.Click -= new EventHandler(GridClick);
 				grid.DoubleClick -= new EventHandler(GridDoubleClick);
 				grid.KeyDown -= new KeyEventHandler(GridKeyDown);
+				Source.ListChanged -= new ListChangedEventHandler(SourceListChanged);
 				building = true;
 				try
 				{
