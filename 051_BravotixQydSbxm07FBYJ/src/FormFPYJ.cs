@@ -12,7 +12,7 @@ using System.Xml;
 
 namespace Bravotix.Qyd.Sbxm07.FBYJ
 {
-	public class FormFPYJ : Bravotix.Qyd.Sbxm07.FBYJ.SbxmBase
+	public class FormFPYJ : Bravotix.Qyd.Data.SbxmBase
 	{
 		private System.Windows.Forms.Button buttonADD;
 		private System.Windows.Forms.Label label1;

@@ -56,8 +56,8 @@ namespace Bravotix.Qyd.Data
 		public DateTime SSQS;
 		/// <summary>所属期止</summary>
 		public DateTime SSQZ;
-		/// <summary>回执文件名（查看已发送的申报表时）</summary>
-		public string HZWJM;
+		/// <summary>回执文件名（查看已发送的申报表时）；没有回执时为空串（FP001、FP002 的表按空串判断）</summary>
+		public string HZWJM = string.Empty;
 		/// <summary>已发送申报表的申报序号</summary>
 		public string SentSbxmNo;
 		/// <summary>上月申报序号与申报失败标志（个人所得税申报生成申报文件时用）</summary>
