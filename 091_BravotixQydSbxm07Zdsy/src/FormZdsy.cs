@@ -23,7 +23,7 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
 	/// <summary>
 	/// 重点税源申报表。
 	/// </summary>
-    public class FormZdsy : SbxmBase
+    public partial class FormZdsy : SbxmBase
     {
         private Crownwood.Magic.Controls.TabControl tabControl1;
         private System.Windows.Forms.ContextMenu contextMenu;

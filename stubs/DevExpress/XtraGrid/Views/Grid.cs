@@ -264,7 +264,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// Mono's DataGridView starts a new row of its own (AddNew) when rows come into a list it
 		/// had emptied while it shows the new-row line, and commits it when the focus leaves it; a
 		/// DevExpress grid adds no row the user has not typed into. So the new-row line is hidden
-		/// while the list is empty and shown again once a row has come in.
+		/// while the list is empty and shown again once a row has come in (and been committed).
 		/// </summary>
 		private void SourceListChanged(object sender, ListChangedEventArgs e)
 		{
@@ -275,11 +275,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.AllowUserToAddRows = false;
 				newRowHidden = true;
 			}
-			else if (e.ListChangedType == ListChangedType.ItemAdded && newRowHidden)
+			else if (newRowHidden && Source.Count > 0 && !AddingNew())
 			{
 				newRowHidden = false;
 				grid.AllowUserToAddRows = optionsView.ShowNewItemRow && optionsBehavior.Editable && Source.AllowNew;
 			}
+		}
+
+		/// <summary>a row added by AddNew is not yet committed (the line comes back once it is)</summary>
+		private bool AddingNew()
+		{
+			foreach (object item in Source)
+			{
+				System.Data.DataRowView row = item as System.Data.DataRowView;
+				if (row != null && row.IsNew)
+					return true;
+			}
+			return false;
 		}
 
 		internal override void Detach()
