@@ -9,6 +9,7 @@ namespace Bravotix.Qyd.Sbxm07.SB050
 	using Bravotix.Qyd.Data;
 	using Bravotix.Qyd.Data.Zenmetor07;
 	using Bravotix.Qyd.Forms;
+	using Bravotix.Qyd.Controls;
 
 	public class UserControlSB050Row : UserControl
 	{

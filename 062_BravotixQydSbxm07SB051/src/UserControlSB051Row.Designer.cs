@@ -5,6 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using Bravotix.Qyd.AppForms;
 using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.Controls;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor07.SB051;
 using Bravotix.Qyd.Util;
@@ -271,8 +272,8 @@ namespace Bravotix.Qyd.Sbxm07.SB051
             Enabled = NsrEnvironment.CurFolder == FolderType.Input;
             foreach (Control control in Controls)
             {
-                if (control is TextBox) (control as TextBox).BackColor = (control as TextBox).ReadOnly ? Bravotix.Qyd.AppForms.SbxmBase.InActiveTextBoxBackColor : Color.White;
-                else if (control is UserControlComboEditBox) (control as UserControlComboEditBox).TextBox.BackColor = Enabled ? Color.White : Bravotix.Qyd.AppForms.SbxmBase.InActiveTextBoxBackColor;
+                if (control is TextBox) (control as TextBox).BackColor = (control as TextBox).ReadOnly ? Bravotix.Qyd.Data.SbxmBase.InActiveTextBoxBackColor : Color.White;
+                else if (control is UserControlComboEditBox) (control as UserControlComboEditBox).TextBox.BackColor = Enabled ? Color.White : Bravotix.Qyd.Data.SbxmBase.InActiveTextBoxBackColor;
             }
         }
 

@@ -296,10 +296,14 @@ namespace Bravotix.Qyd.Util
 			return (int)Math.Truncate(ToDecimal(value));
 		}
 
+		/// <summary>
+		/// The text of a number box is a number: an empty box (an EditBox shows zero as empty) counts
+		/// as one, as 011's row dialog, the caller, reads it as zero right after.
+		/// </summary>
 		public static bool IsNumber(string value)
 		{
 			decimal d;
-			return value != null && decimal.TryParse(value.Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out d);
+			return value != null && (value.Trim().Length == 0 || decimal.TryParse(value.Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out d));
 		}
 
 		/// <summary>

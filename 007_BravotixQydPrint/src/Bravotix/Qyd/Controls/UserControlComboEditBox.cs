@@ -6,7 +6,7 @@ namespace Bravotix.Qyd.Controls
 	/// 可编辑的下拉框：打印时按其中的文本框打印（Print.cs、SB101 的打印链接按 TextBox 取文字）。
 	/// Written from its callers, which read only TextBox.
 	/// </summary>
-	public class UserControlComboEditBox : System.Windows.Forms.UserControl
+	public partial class UserControlComboEditBox : System.Windows.Forms.UserControl
 	{
 		private System.Windows.Forms.TextBox textBox1;
 
