@@ -20,6 +20,8 @@ using DevExpress.XtraPrinting;
 
 namespace Bravotix.Qyd.Sbxm07.SB071
 {
+	using SB071 = Bravotix.Qyd.Data.Zenmetor07.SB071;
+	using SB061 = Bravotix.Qyd.Data.Zenmetor07.SB061;
 	public class UserControlDeduction : UserControlSBXMBase
     {
         private Label labelTBRQ;

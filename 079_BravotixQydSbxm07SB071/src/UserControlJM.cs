@@ -14,6 +14,7 @@ using Bravotix.Qyd.Data.Zenmetor07;
 
 namespace Bravotix.Qyd.Sbxm07.SB071
 {
+	using SB071 = Bravotix.Qyd.Data.Zenmetor07.SB071;
 	/// <summary>
 	/// UserControlJM 的摘要说明。
 	/// </summary>

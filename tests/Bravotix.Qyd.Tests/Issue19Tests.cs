@@ -2,9 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Data.Hd07;
+using Bravotix.Qyd.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
@@ -45,6 +49,105 @@ namespace Bravotix.Qyd.Tests
             string text = string.Join("\n", Texts.ToArray());
             Texts.Clear();
             return text;
+        }
+    }
+
+    /// <summary>
+    /// An account folder in the scenario's program folder and a declaration form opened on it as
+    /// the program's opener does (the catalog creates the form; the account gives it its
+    /// environment, taxpayer and helper; LoadZenmetorData, LoadZenmetorControl, then shown).
+    /// </summary>
+    public static class Account
+    {
+        public static int Saves;
+
+        /// <summary>The folders of an account filing in month sbny; files (name, text) go to Hedsj.</summary>
+        public static NsrEnvironment Make(string sbxmdm, DateTime sbny, params string[] hedsjFiles)
+        {
+            NsrEnvironment env = new NsrEnvironment();
+            env.AccountDirectory = Path.Combine(Application.StartupPath, "account");
+            env.ToSendDirectory = Path.Combine(env.AccountDirectory, "ToSend");
+            env.SentDirectory = Path.Combine(env.AccountDirectory, "Sent");
+            env.DataDirectory = Path.Combine(env.AccountDirectory, "Data");
+            env.HedsjDirectory = Path.Combine(env.AccountDirectory, "Hedsj");
+            foreach (string dir in new string[] { env.ToSendDirectory, env.SentDirectory, env.DataDirectory, env.HedsjDirectory })
+                Directory.CreateDirectory(dir);
+            for (int i = 0; i < hedsjFiles.Length; i += 2)
+                File.WriteAllText(Path.Combine(env.HedsjDirectory, hedsjFiles[i]), "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + hedsjFiles[i + 1], Encoding.UTF8);
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow(sbxmdm);
+            env.Dzbszhh = env.Nsrmc = "示例卷烟电池有限公司";
+            env.SWJGDM = "131010";
+            env.SBXMDM = sbxmdm;
+            env.SBXMMC = row.SBXMMC;
+            env.SBSZDM = row.SBSZDM;
+            env.SBSZ = "消费税";
+            env.SBNY = sbny;
+            env.CurDate = sbny.AddDays(5);
+            env.CurFolder = FolderType.ToSend;
+            return env;
+        }
+
+        /// <summary>The DJ_SZPM file of the assessed items: code, name, rate, filing period code each.</summary>
+        public static string[] Assessed(string zsxmdm, params string[] codeNameRatePeriod)
+        {
+            StringBuilder xml = new StringBuilder("<DJ_SZPM><NSRSBM>310101000000019</NSRSBM><SZPM>");
+            for (int i = 0; i < codeNameRatePeriod.Length; i += 4)
+                xml.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSXMDM_MC>消费税</ZSXMDM_MC><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMDM_MC>"
+                    + codeNameRatePeriod[i + 1] + "</ZSPMDM_MC><SL>" + codeNameRatePeriod[i + 2] + "</SL><NSQXDM>" + codeNameRatePeriod[i + 3] + "</NSQXDM></Row>");
+            return new string[] { "HD_DJ_SZPM_310101000000019.xml", xml.Append("</SZPM></DJ_SZPM>").ToString() };
+        }
+
+        public static SbxmBase Open(string version, NsrEnvironment env)
+        {
+            SbxmBase form = SbxmBase.GetSbxmBase(version, env.SBXMDM);
+            form.NsrEnvironment = env;
+            form.NsrBasicInfor = new NsrBasicInfor();
+            form.NsrBasicInfor.Nsrsbh = "310101000000019";
+            form.NsrBasicInfor.Nsrmc = env.Nsrmc;
+            form.NsrBasicInfor.Nsrnm = "00019";
+            form.Helper = ReportHelper.GetHelper(env.SBXMDM);
+            form.Helper.NsrEnvironment = env;
+            form.Helper.NsrBasicInfor = form.NsrBasicInfor;
+            form.Helper.ReportForm = form;
+            form.OnSave += delegate { Saves++; };
+            form.LoadZenmetorData();
+            form.LoadZenmetorControl();
+            Assert.Equal("", form.GetLoadError());
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>Brings the tab holding the page to the front, as clicking its tab does.</summary>
+        public static void Select(Control page)
+        {
+            Control tab = page;
+            while (!(tab.Parent is Crownwood.Magic.Controls.TabControl) && !(tab.Parent is TabControl))
+                tab = tab.Parent;
+            tab.Parent.GetType().GetProperty("SelectedTab").SetValue(tab.Parent, tab, null);
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks a button of the form's tool bar.</summary>
+        public static void Press(Form form, string button)
+        {
+            ToolBarButton b = (ToolBarButton)form.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) });
+        }
+
+        /// <summary>A number box of a page by name (editBoxR01C03 ...), found anywhere in the page.</summary>
+        public static EditBox Box(Control page, string name)
+        {
+            Control[] found = page.Controls.Find(name, true);
+            return found.Length == 0 ? null : found[0] as EditBox;
+        }
+
+        /// <summary>Types a figure into a box and leaves it, as the user does.</summary>
+        public static void Type(EditBox box, decimal value)
+        {
+            box.Value = value;
+            MethodInfo validated = typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance);
+            validated.Invoke(box, new object[] { EventArgs.Empty });
         }
     }
 
@@ -192,5 +295,66 @@ namespace Bravotix.Qyd.Tests
             row51.Caculate();
             Assert.Equal(85m, row51.SE);
         }
-    }
+    
+        [Fact]
+        public void BatteryReturnSB071CalculatesChecksSavesAndLoadsBack()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(BatteryReturn));
+        }
+
+        /// <summary>
+        /// 079: SB071 from the catalog with two assessed battery items, one with a reduction. The
+        /// main table's tax is sales at 4%, the reductions table's total becomes the main table's
+        /// 本期减（免）税额; a reductions detail that does not add up to it is refused; once it
+        /// does, the return saves and a fresh form shows the same figures.
+        /// </summary>
+        public static void BatteryReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            string[] files = new string[] {
+                "WS_YHJHPJ_1.xml", "<WS_YHJHPJ><YHJHPJ><Row><ZSPMDM>1733</ZSPMDM><SSQS>20240101</SSQS><SSQZ></SSQZ></Row></YHJHPJ></WS_YHJHPJ>",
+                "DM1_SB_ZSPM.xml", "<DM_SB_ZSPM><Row><ZSXMDM>03</ZSXMDM><ZSPMDM>1733</ZSPMDM><ZSPMMC>锂原电池</ZSPMMC></Row></DM_SB_ZSPM>",
+                "DM1_SB_JMXZFLB.xml", "<DM_SB_JMXZFLB><Row><SRZLDM>02</SRZLDM><JMXZDLDM>01</JMXZDLDM><JMXZXLDM>01</JMXZXLDM><JMXZDLMC>支持其他各项事业</JMXZDLMC>"
+                    + "<JMXZXLMC>电池</JMXZXLMC><JMXZDM>0002064001</JMXZDM><JMXZMC>锂原电池免征消费税</JMXZMC><FBNF/><WH/><YHTK/><YXQQ/><YXQZ/><SXSM/><JMFS/><BZ/></Row></DM_SB_JMXZFLB>" };
+            List<string> hedsj = new List<string>(files);
+            hedsj.AddRange(Account.Assessed("03", "1731", "无汞原电池", "0.04", "06", "1733", "锂原电池", "0.04", "06"));
+            NsrEnvironment env = Account.Make("SB071", new DateTime(2024, 3, 1), hedsj.ToArray());
+            SbxmBase form = Account.Open("1", env);
+            UserControlSBXMBase main = Bravotix.Qyd.Sbxm07.SB071.UserControlBattery.Instance;
+            UserControlSBXMBase reductions = Bravotix.Qyd.Sbxm07.SB071.UserControlJM.Instance;
+            Account.Type(Account.Box(main, "editBoxR01C02"), 1000);
+            Account.Type(Account.Box(main, "editBoxR01C03"), 100000);
+            Account.Type(Account.Box(main, "editBoxR02C03"), 50000);
+            Account.Type(Account.Box(reductions, "editBoxR01C02"), 50000);
+            Assert.Equal(4000m, Account.Box(main, "editBoxR01C04").Value);
+            Assert.Equal(2000m, Bravotix.Qyd.Sbxm07.SB071.UserControlBattery.Instance.Deduction);
+            Assert.Equal(4000m, Bravotix.Qyd.Sbxm07.SB071.UserControlBattery.Instance.Tax);
+
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("本期减（免）税额明细表中“减（免）税额”应与主表“本期减（免）税额”栏数值一致！\r\n不可保存！", MessageBoxes.Take());
+            Assert.Equal(0, Account.Saves);
+
+            DevExpress.XtraGrid.Views.Base.ColumnView detail = (DevExpress.XtraGrid.Views.Base.ColumnView)Field(Bravotix.Qyd.Sbxm07.SB071.UserControlDeduction.Instance, "bandedGridView1");
+            DataTable rows = (DataTable)Field(Bravotix.Qyd.Sbxm07.SB071.UserControlDeduction.Instance, "dataTableDeduction");
+            rows.Rows.Add(rows.NewRow());
+            detail.SetRowCellValue(0, detail.Columns["CODE"], "1733");
+            detail.SetRowCellValue(0, detail.Columns["DEDUCTIONCODE"], "0002064001");
+            detail.SetRowCellValue(0, detail.Columns["PRICE"], 50000m);
+            Assert.Equal("锂原电池免征消费税", detail.GetRowCellValue(0, detail.Columns["DEDUCTIONNAME"]));
+            Assert.Equal(2000m, detail.GetRowCellValue(0, detail.Columns["TAX"]));
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：4,000.00元", MessageBoxes.Take());
+            Assert.Equal(1, Account.Saves);
+            Assert.True(File.Exists(Path.Combine(env.ToSendDirectory, "SB1_310101000000019_SB071_SB071_202403.xml")));
+            Assert.Equal("4000.00", form.GetSbxmAbstract().SE);
+            form.Hide();
+
+            form = Account.Open("1", env);
+            Assert.Equal(100000m, Account.Box(main, "editBoxR01C03").Value);
+            Assert.Equal(2000m, Account.Box(main, "editBoxR02C04").Value);
+            Assert.Equal(4000m, Bravotix.Qyd.Sbxm07.SB071.UserControlBattery.Instance.Tax);
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal(2000m, rows.Rows[0]["TAX"]);
+        }
+}
 }

@@ -173,9 +173,25 @@ namespace DevExpress.XtraGrid
 		{
 			if (initializing > 0)
 				return;
+			// A DataSet still being initialized (its designer code adds the tables only at its
+			// EndInit) is bound once it is initialized.
+			ISupportInitializeNotification notification = dataSource as ISupportInitializeNotification;
+			if (notification != null && !notification.IsInitialized)
+			{
+				notification.Initialized -= new EventHandler(DataSourceInitialized);
+				notification.Initialized += new EventHandler(DataSourceInitialized);
+				return;
+			}
 			ColumnView view = mainView as ColumnView;
 			if (view != null)
 				view.Bind(dataSource, dataMember);
+		}
+
+		private void DataSourceInitialized(object sender, EventArgs e)
+		{
+			((ISupportInitializeNotification)sender).Initialized -= new EventHandler(DataSourceInitialized);
+			if (sender == dataSource)
+				Rebind();
 		}
 
 		// 表格上的点击与焦点作为本控件的事件

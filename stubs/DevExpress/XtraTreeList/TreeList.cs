@@ -37,6 +37,13 @@ namespace DevExpress.XtraTreeList
 			return node;
 		}
 
+		/// <summary>当前节点；没有选中时为 null</summary>
+		public TreeListNode FocusedNode
+		{
+			get { return tree.SelectedNode == null ? null : tree.SelectedNode.Tag as TreeListNode; }
+			set { tree.SelectedNode = value == null ? null : value.TreeNode; }
+		}
+
 		private static object[] ToValues(object nodeData)
 		{
 			if (nodeData == null)
@@ -97,6 +104,18 @@ namespace DevExpress.XtraTreeList.Nodes
 			if (values.Length > 1 && Convert.ToString(values[1]).Length > 0)
 				text += "  " + Convert.ToString(values[1]);
 			treeNode.Text = text;
+		}
+
+		/// <summary>第 columnIndex 列的值；没有这一列时为 null</summary>
+		public object GetValue(int columnIndex)
+		{
+			return columnIndex >= 0 && columnIndex < values.Length ? values[columnIndex] : null;
+		}
+
+		/// <summary>有下级节点</summary>
+		public bool HasChildren
+		{
+			get { return treeNode.Nodes.Count > 0; }
 		}
 
 		internal int Id
