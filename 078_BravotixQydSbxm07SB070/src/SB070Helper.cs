@@ -7,6 +7,7 @@ using Bravotix.Qyd.Data.Hd07;
 
 namespace Bravotix.Qyd.Sbxm07.SB070
 {
+    using SB070 = Bravotix.Qyd.Data.Zenmetor07.SB070;
     /// <summary>
     /// Lists the tax items and deduction items shown on the return and looks up rates and rows for
     /// the form.

@@ -97,6 +97,7 @@ namespace Bravotix.Qyd.Tests
             return new string[] { "HD_DJ_SZPM_310101000000019.xml", xml.Append("</SZPM></DJ_SZPM>").ToString() };
         }
 
+        /// <summary>Opens the form; one that reports a load error (GetLoadError) is returned unshown.</summary>
         public static SbxmBase Open(string version, NsrEnvironment env)
         {
             SbxmBase form = SbxmBase.GetSbxmBase(version, env.SBXMDM);
@@ -112,7 +113,8 @@ namespace Bravotix.Qyd.Tests
             form.OnSave += delegate { Saves++; };
             form.LoadZenmetorData();
             form.LoadZenmetorControl();
-            Assert.Equal("", form.GetLoadError());
+            if (form.GetLoadError().Length > 0)
+                return form;
             form.Show();
             Application.DoEvents();
             return form;
@@ -355,6 +357,48 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(4000m, Bravotix.Qyd.Sbxm07.SB071.UserControlBattery.Instance.Tax);
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal(2000m, rows.Rows[0]["TAX"]);
+        }
+
+        [Fact]
+        public void CoatingReturnSB070CalculatesSavesAndLoadsBack()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(CoatingReturn));
+        }
+
+        /// <summary>
+        /// 078: SB070 cannot be filled without a coating item assessed; with one, the tax is the
+        /// sales at its rate, the tax to pay that less the prepaid tax, the unpaid tax at the end
+        /// the unpaid tax at the start plus the tax to pay less the earlier tax paid now; saved and
+        /// loaded back by a fresh form.
+        /// </summary>
+        public static void CoatingReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB070", new DateTime(2024, 3, 1), Account.Assessed("03", "1731", "无汞原电池", "0.04", "06"));
+            Assert.Equal("本期该申报表无核定信息，不能填写！", Account.Open("1", env).GetLoadError());
+
+            env = Account.Make("SB070", new DateTime(2024, 3, 1), Account.Assessed("03", "1831", "涂料", "0.04", "06", "1731", "无汞原电池", "0.04", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Control main = Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance;
+            Account.Type(Account.Box(main, "editBoxR01C02"), 80);
+            Account.Type(Account.Box(main, "editBoxR01C03"), 200000);
+            EditBox[] tax = (EditBox[])Field(main, "taxBoxes");
+            Account.Type(tax[5], 1000);
+            Account.Type(tax[3], 500);
+            Account.Type(tax[4], 500);
+            Assert.Equal(8000m, Account.Box(main, "editBoxR01C04").Value);
+            Assert.Equal(7000m, Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance.Tax);
+            Assert.Equal(7000m, tax[7].Value);
+            Assert.Null(Account.Box(main, "editBoxR02C03"));
+
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：7,000.00元", MessageBoxes.Take());
+            Assert.Equal("7000.00", form.GetSbxmAbstract().SE);
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(200000m, Account.Box(main, "editBoxR01C03").Value);
+            Assert.Equal(500m, tax[3].Value);
+            Assert.Equal(7000m, Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance.Tax);
         }
 }
 }
