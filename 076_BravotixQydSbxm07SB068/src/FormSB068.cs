@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using Bravotix.Qyd.Data;
 
 namespace Bravotix.Qyd.Sbxm07.SB068
 {

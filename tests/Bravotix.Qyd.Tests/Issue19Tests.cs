@@ -130,6 +130,17 @@ namespace Bravotix.Qyd.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Lets the program's timers and queued messages run for a while.</summary>
+        public static void Wait(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         /// <summary>Clicks a button of the form's tool bar.</summary>
         public static void Press(Form form, string button)
         {
@@ -399,6 +410,53 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(200000m, Account.Box(main, "editBoxR01C03").Value);
             Assert.Equal(500m, tax[3].Value);
             Assert.Equal(7000m, Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance.Tax);
+        }
+
+        [Fact]
+        public void CigaretteWholesaleReturnSB068TakesItsSalesFromTheMonthlyList()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(CigaretteWholesaleReturn));
+        }
+
+        /// <summary>
+        /// 076: SB068 reminds of the monthly sales list on opening and refuses sales without it;
+        /// the list imported from its XML file gives the main table's sales (its totals), taxed at
+        /// 11% and per case for the item taxed by quantity; saved and loaded back.
+        /// </summary>
+        public static void CigaretteWholesaleReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB068", new DateTime(2024, 3, 1),
+                Account.Assessed("03", "2012", "卷烟批发", "0.11", "06", "2013", "卷烟批发（从量）", "250", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Account.Wait(400);
+            Assert.Equal("卷烟批发企业从所属期2012年1月1日起，需填报“卷烟批发企业月份销售明细清单”！", MessageBoxes.Take());
+            Control main = Bravotix.Qyd.Sbxm07.SB068.UserControlSB068.Instance;
+            Account.Type(Account.Box(main, "editBoxR01C03"), 5000);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("卷烟批发企业从所属期2012年1月1日起，需填报“卷烟批发企业月份销售明细清单”，不可保存！", MessageBoxes.Take());
+
+            string file = Path.Combine(env.DataDirectory, "FB073.xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Jypf>"
+                + "<JypfYfMxxx><jyphgg>中华（硬）</jyphgg><bztm>6901028075022</bztm><xsjg>200</xsjg><xssl>10</xssl><xse>100000</xse></JypfYfMxxx>"
+                + "<JypfYfMxxx><jyphgg>红双喜</jyphgg><bztm>6901028118170</bztm><xsjg>80</xsjg><xssl>5</xssl><xse>20000</xse></JypfYfMxxx></Jypf>", Encoding.UTF8);
+            Bravotix.Qyd.Sbxm07.SB068.UserControlYlysxfpYFXSMXB.Instance.ImportXML(file);
+            Assert.Equal("导入成功！", MessageBoxes.Take());
+            DataTable rows = (DataTable)Field(Bravotix.Qyd.Sbxm07.SB068.UserControlYlysxfpYFXSMXB.Instance, "dataTableXSMX");
+            Assert.Equal(120000m, Account.Box(main, "editBoxR01C03").Value);
+            Assert.Equal(15m, Account.Box(main, "editBoxR02C02").Value);
+            Assert.Equal(13200m, Account.Box(main, "editBoxR01C04").Value);
+            Assert.Equal(3750m, Account.Box(main, "editBoxR02C04").Value);
+            Assert.Equal(16950m, Bravotix.Qyd.Sbxm07.SB068.UserControlSB068.Instance.SE);
+
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：16,950.00元", MessageBoxes.Take());
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(15m, Account.Box(main, "editBoxR02C02").Value);
+            Assert.Equal(16950m, Bravotix.Qyd.Sbxm07.SB068.UserControlSB068.Instance.SE);
+            Assert.Equal(2, rows.Rows.Count);
+            Assert.Equal("16950.00", form.GetSbxmAbstract().SE);
         }
 }
 }

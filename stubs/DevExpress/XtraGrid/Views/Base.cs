@@ -187,8 +187,15 @@ namespace DevExpress.XtraGrid.Views.Base
 			try
 			{
 				source.DataMember = "";
-				source.DataSource = dataSource;
-				source.DataMember = dataMember;
+				// A table of a DataSet is bound directly, the list changing once.
+				DataSet dataSet = dataSource as DataSet;
+				if (dataSet != null && dataMember != null && dataSet.Tables.Contains(dataMember))
+					source.DataSource = dataSet.Tables[dataMember];
+				else
+				{
+					source.DataSource = dataSource;
+					source.DataMember = dataMember;
+				}
 			}
 			catch (ArgumentException)
 			{

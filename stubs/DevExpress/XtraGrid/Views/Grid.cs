@@ -2,6 +2,7 @@
 // view, which shows its columns and the rows of the data source on the GridControl's
 // DataGridView, opens the columns' editors in the cells and raises the view's events.
 using System;
+using System.Data;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
@@ -441,8 +442,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (grid.RowTemplate.Height != h)
 				{
 					grid.RowTemplate.Height = h;
-					foreach (DataGridViewRow row in grid.Rows)
-						row.Height = h;
+					// By index: under Mono, sizing a shared row changes the collection being enumerated.
+					for (int i = 0; i < grid.Rows.Count; i++)
+						grid.Rows[i].Height = h;
 				}
 				GridControl.Footer.Visible = optionsView.ShowFooter;
 				GridControl.Footer.Height = footerPanelHeight > 0 ? footerPanelHeight : DataRowHeight;
@@ -611,13 +613,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			CloseEditor();
 			int h = FocusedRowHandle;
-			if (h == modifiedRowHandle && IsDataRowHandle(h))
+			bool modified = h == modifiedRowHandle;
+			if (modified && IsDataRowHandle(h))
 			{
 				if (!CheckRow(h))
 					return false;
 				modifiedRowHandle = InvalidRowHandle;
 			}
-			Source.EndEdit();
+			// The row the table started for its new-item row (Mono's DataGridView starts one when
+			// the current cell comes to it) stays out of the data until something is typed in it.
+			DataRowView current = Source.Count > 0 ? Source.Current as DataRowView : null;
+			if (!modified && current != null && current.IsNew)
+				current.CancelEdit();
+			else
+				Source.EndEdit();
 			return true;
 		}
 
