@@ -25,10 +25,7 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 
 	using Bravotix.Qyd;
 	using Bravotix.Qyd.Data;
-	using Bravotix.Qyd.Preference;
 	using Bravotix.Qyd.Data.Zenmetor07.SB059;
-	using Bravotix.Qyd.CommonData;
-	using Bravotix.Qyd.UI;
 	using Bravotix.Qyd.AppForms;
 	using Bravotix.Qyd.Print;
     using Bravotix.Qyd.Util;
@@ -1093,7 +1090,7 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 		{
 			//纸张设置
 			PrintingSystem printingSystem = new PrintingSystem();
-			string _filePath=Bravotix.Qyd.NsrEnvironment.AccountDirectory;
+			string _filePath=NsrEnvironment.AccountDirectory;
 			FormZenmetorPageSetup pageSetupForm = new FormZenmetorPageSetup(this.GetType().Name,_filePath);
 			pageSetupForm.ZenmetorPageSetup(ref printingSystem);
 
@@ -1108,7 +1105,7 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 		{
 			//纸张设置
 			PrintingSystem printingSystem = new PrintingSystem();
-			string _filePath=Bravotix.Qyd.NsrEnvironment.AccountDirectory;
+			string _filePath=NsrEnvironment.AccountDirectory;
 			FormZenmetorPageSetup pageSetupForm = new FormZenmetorPageSetup(this.GetType().Name,_filePath);
 			pageSetupForm.ZenmetorPageSetup(ref printingSystem);
 

@@ -1,15 +1,13 @@
-using Bravotix.Ralnevio.Data;
-using Bravotix.Ralnevio.Data.Dj15;
-using Bravotix.Ralnevio.Data.Hd07;
-using Bravotix.Ralnevio.Data.Sb;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Data.Hd07;
 
-namespace Bravotix.Ralnevio.Sbxm07.SB059
+namespace Bravotix.Qyd.Sbxm07.SB059
 {
     /// <summary>
     /// Report helper that accepts only levy items taxed by sale value or by quantity; other item
     /// codes fail validation.
     /// </summary>
-    public class SB059Helper : Bravotix.Ralnevio.Data.ReportHelper
+    public class SB059Helper : Bravotix.Qyd.Data.ReportHelper
     {
         /// <summary>
         /// 构造函数
