@@ -102,7 +102,7 @@ namespace Bravotix.Qyd.Sbxm07.SB060
         private System.Windows.Forms.Label labelG;
         private EditBox editBoxC1;
 
-        private HeadDataRecord hd_xfsFb = null;
+        private SB_XFSFBSJ hd_xfsFb = null;
         private System.ComponentModel.Container components = null;
 
         public LiquorProductionReport()
@@ -123,7 +123,7 @@ namespace Bravotix.Qyd.Sbxm07.SB060
         }
         #endregion
 
-        private HeadDataRecord Hd_XfsFb
+        private SB_XFSFBSJ Hd_XfsFb
         {
             get 
             {
@@ -131,7 +131,7 @@ namespace Bravotix.Qyd.Sbxm07.SB060
                 {
                     string path = GetHedsjFileName(NsrEnvironment.HedsjDirectory, "SB_XFSFBSJ");
                     if (System.IO.File.Exists(path))
-                        hd_xfsFb = StaticLib.DeSerialize(path,typeof(HeadDataRecord)) as HeadDataRecord;
+                        hd_xfsFb = StaticLib.DeSerialize(path,typeof(SB_XFSFBSJ)) as SB_XFSFBSJ;
                 }
                 return hd_xfsFb;
             }

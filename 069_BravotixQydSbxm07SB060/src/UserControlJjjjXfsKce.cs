@@ -78,12 +78,12 @@ namespace Bravotix.Qyd.Sbxm07.SB060
 			}
 		}
 
-		private Bravotix.Qyd.Data.Hd07.HeadDataRecord hd_xfsFb = null;
+		private Bravotix.Qyd.Data.Hd07.SB_XFSFBSJ hd_xfsFb = null;
 		/// <summary>
 		/// Loaded lazily from the local data file. If the file does not exist, this stays null and
 		/// the file check runs again on every read.
 		/// </summary>
-		private Bravotix.Qyd.Data.Hd07.HeadDataRecord Hd_XfsFb
+		private Bravotix.Qyd.Data.Hd07.SB_XFSFBSJ Hd_XfsFb
 		{
 			get
 			{
@@ -91,7 +91,7 @@ namespace Bravotix.Qyd.Sbxm07.SB060
 				{
 					string file = GetHedsjFileName(NsrEnvironment.HedsjDirectory, "SB_XFSFBSJ");
 					if (File.Exists(file))
-						hd_xfsFb = StaticLib.DeSerialize(file, typeof(Bravotix.Qyd.Data.Hd07.HeadDataRecord)) as Bravotix.Qyd.Data.Hd07.HeadDataRecord;
+						hd_xfsFb = StaticLib.DeSerialize(file, typeof(Bravotix.Qyd.Data.Hd07.SB_XFSFBSJ)) as Bravotix.Qyd.Data.Hd07.SB_XFSFBSJ;
 				}
 				return hd_xfsFb;
 			}
