@@ -904,7 +904,7 @@ namespace Bravotix.Qyd.Sbxm07.ProductionStatus
             {
                 if (DJ_SZPM07.SZPM != null && DJ_SZPM07.SZPM.Length > 0)
                 {
-                    foreach (DeclarationRow item in DJ_SZPM07.SZPM)
+                    foreach (DJ_SZPMRow item in DJ_SZPM07.SZPM)
                     {
                         // Only consumption-tax items (code "03") that pass the other-taxable-goods
                         // check and fall within the tax period are offered as products.

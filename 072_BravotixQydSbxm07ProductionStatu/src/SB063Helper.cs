@@ -26,7 +26,7 @@ namespace Bravotix.Qyd.Sbxm07.ProductionStatus
         /// </summary>
         /// <param name="szpmRow">当前申报项表的某明细</param>
         /// <returns>如果有错误应当报出，返回false</returns>
-        protected override bool ValidateSZPM2(Bravotix.Qyd.Data.Hd07.DeclarationRow szpmRow)
+        protected override bool ValidateSZPM2(Bravotix.Qyd.Data.Hd07.DJ_SZPMRow szpmRow)
         {
             // The row passes only if its ZSPMDM prefix is not in the rejected set.
             return ValidTaxCode(szpmRow.ZSPMDM);//除去部分税种外的 全部返回true
