@@ -87,14 +87,23 @@ namespace Bravotix.Qyd.Tests
             return env;
         }
 
-        /// <summary>The DJ_SZPM file of the assessed items: code, name, rate, filing period code each.</summary>
+        /// <summary>
+        /// The DJ_SZPM file of the assessed items (code, name, rate, filing period code each) and the
+        /// code table DM1_SB_ZSPM of the same items.
+        /// </summary>
         public static string[] Assessed(string zsxmdm, params string[] codeNameRatePeriod)
         {
             StringBuilder xml = new StringBuilder("<DJ_SZPM><NSRSBM>310101000000019</NSRSBM><SZPM>");
+            StringBuilder codes = new StringBuilder("<DM_SB_ZSPM>");
             for (int i = 0; i < codeNameRatePeriod.Length; i += 4)
+            {
                 xml.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSXMDM_MC>消费税</ZSXMDM_MC><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMDM_MC>"
                     + codeNameRatePeriod[i + 1] + "</ZSPMDM_MC><SL>" + codeNameRatePeriod[i + 2] + "</SL><NSQXDM>" + codeNameRatePeriod[i + 3] + "</NSQXDM></Row>");
-            return new string[] { "HD_DJ_SZPM_310101000000019.xml", xml.Append("</SZPM></DJ_SZPM>").ToString() };
+                codes.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMMC>" + codeNameRatePeriod[i + 1] + "</ZSPMMC><SL>"
+                    + codeNameRatePeriod[i + 2] + "</SL></Row>");
+            }
+            return new string[] { "HD_DJ_SZPM_310101000000019.xml", xml.Append("</SZPM></DJ_SZPM>").ToString(),
+                "DM1_SB_ZSPM.xml", codes.Append("</DM_SB_ZSPM>").ToString() };
         }
 
         /// <summary>Opens the form; one that reports a load error (GetLoadError) is returned unshown.</summary>
@@ -458,5 +467,214 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal("16950.00", form.GetSbxmAbstract().SE);
         }
-}
+
+        /// <summary>Adds a row to a page's grid table and enters its cells one by one, as typing does.</summary>
+        private static void Enter(Control page, string table, string view, params object[] fieldValues)
+        {
+            DataTable rows = (DataTable)Field(page, table);
+            DevExpress.XtraGrid.Views.Base.ColumnView grid = (DevExpress.XtraGrid.Views.Base.ColumnView)Field(page, view);
+            rows.Rows.Add(rows.NewRow());
+            for (int i = 0; i < fieldValues.Length; i += 2)
+                grid.SetRowCellValue(rows.Rows.Count - 1, grid.Columns[(string)fieldValues[i]], fieldValues[i + 1]);
+        }
+
+        [Fact]
+        public void CigaretteProductionReturnSB059ChecksItsPriceListAndSavesIt()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(CigaretteProductionReturn));
+        }
+
+        /// <summary>
+        /// 068: SB059 from the catalog (its helper the joined Bravotix.Qyd.Sbxm07.SB059.SB059Helper)
+        /// hosts the price, sales and yearly sales pages; a price row's sales are its quantity
+        /// times its price; an incomplete price row is refused with the page's own message; saved
+        /// and loaded back.
+        /// </summary>
+        public static void CigaretteProductionReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB059", new DateTime(2024, 3, 1), Account.Assessed("03", "0104", "卷烟（甲类）", "0.56", "06", "0109", "卷烟（定额）", "150", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Assert.IsType<Bravotix.Qyd.Sbxm07.SB059.SB059Helper>(form.Helper);
+            Control prices = Bravotix.Qyd.Sbxm07.SB059.UserControlYlysxfpJSJG.Instance;
+            Enter(prices, "dataTableXSMX", "gridView1", "ZYPH", "中华", "XL", 10m, "JSJG", 12000m);
+            Enter(prices, "dataTableXSMX", "gridView1", "ZYPH", "红双喜", "BZGG", "84mm", "XL", 5m, "JSJG", 6000m);
+            DataTable rows = (DataTable)Field(prices, "dataTableXSMX");
+            Assert.Equal(120000m, rows.Rows[0]["XSE"]);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("各牌号规格卷烟消费税计税价格数据不完整,不能保存！", MessageBoxes.Take());
+            Assert.Equal(0, Account.Saves);
+
+            ((DevExpress.XtraGrid.Views.Base.ColumnView)Field(prices, "gridView1")).SetRowCellValue(0, ((DevExpress.XtraGrid.Views.Base.ColumnView)Field(prices, "gridView1")).Columns["BZGG"], "70mm");
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：0.00元", MessageBoxes.Take());
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(2, rows.Rows.Count);
+            Assert.Equal("70mm", rows.Rows[0]["BZGG"]);
+            Assert.Equal(30000m, StaticLibDecimal(rows.Rows[1]["XSE"]));
+            Assert.Equal("SB059,FB071,FB067,FB074", form.GetSbxmAbstract().Sbbdm);
+        }
+
+        private static decimal StaticLibDecimal(object value)
+        {
+            return Bravotix.Qyd.Util.StaticLib.ToDecimal(value);
+        }
+
+        [Fact]
+        public void LiquorReturnSB060TakesItsDeductionFromTheDeductionPage()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(LiquorReturn));
+        }
+
+        /// <summary>
+        /// 069: SB060's main table taxes beer by quantity and spirits by sales; the deduction page
+        /// gives beer's deductible tax as (opening + purchased - closing stock) times its rate and
+        /// carries it to the main table; an invoice dated after the filing date is refused with the
+        /// page's own message; saved and loaded back.
+        /// </summary>
+        public static void LiquorReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB060", new DateTime(2024, 3, 1), Account.Assessed("03", "0212", "啤酒（乙类）", "220", "06", "0205", "粮食白酒", "0.2", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Control main = Bravotix.Qyd.Sbxm07.SB060.UserControlJjjjXfs.Instance;
+            Control deduction = Bravotix.Qyd.Sbxm07.SB060.UserControlJjjjXfsKce.Instance;
+            Account.Type(Account.Box(main, "editBoxR01C02"), 100);
+            Account.Type(Account.Box(main, "editBoxR02C03"), 100000);
+            Account.Type(Account.Box(deduction, "cellB0"), 10);
+            Account.Type(Account.Box(deduction, "cellB1"), 5);
+            Account.Type(Account.Box(deduction, "cellB2"), 3);
+            Assert.Equal(22000m, Account.Box(main, "editBoxR01C04").Value);
+            Assert.Equal(20000m, Account.Box(main, "editBoxR02C04").Value);
+            Assert.Equal(2640m, Account.Box(deduction, "cellB3").Value);
+            Assert.Equal(39360m, Bravotix.Qyd.Sbxm07.SB060.UserControlJjjjXfs.Instance.Tax);
+
+            Control invoices = Bravotix.Qyd.Sbxm07.SB060.UserControlZydjMx.Instance;
+            Enter(invoices, "dataTablezydjmx", "gridView1", "FPHM", "00012345", "KPRQ", env.CurDate.AddDays(10));
+            Assert.Equal("开票日期有误,请确认后再填！", MessageBoxes.Take());
+            Assert.Equal(env.CurDate, ((DataTable)Field(invoices, "dataTablezydjmx")).Rows[0]["KPRQ"]);
+
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：39,360.00元", MessageBoxes.Take());
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(100000m, Account.Box(main, "editBoxR02C03").Value);
+            Assert.Equal(2640m, Account.Box(deduction, "cellB3").Value);
+            Assert.Equal(39360m, Bravotix.Qyd.Sbxm07.SB060.UserControlJjjjXfs.Instance.Tax);
+            Assert.Equal("39360.00", form.GetSbxmAbstract().SE);
+        }
+
+        [Fact]
+        public void RefinedOilReturnSB061UsesTheCreditCarriedIn()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(RefinedOilReturn));
+        }
+
+        /// <summary>
+        /// 070: SB061 taxes oil by the litre; the credit carried in is used up to the tax due and
+        /// the rest carried on; the tax to pay is the tax due less the credit used and the tax
+        /// prepaid; saved and loaded back.
+        /// </summary>
+        public static void RefinedOilReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB061", new DateTime(2024, 3, 1), Account.Assessed("03", "0827", "汽油（无铅）", "1.52", "06", "0824", "柴油", "1.2", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Control main = Bravotix.Qyd.Sbxm07.SB061.UserControlCpyXfs.Instance;
+            EditBox[] tax = (EditBox[])Field(main, "taxBoxes");
+            Account.Type(Account.Box(main, "editBoxR01C02"), 10000);
+            Account.Type(Account.Box(main, "editBoxR02C02"), 5000);
+            Account.Type(tax[1], 30000);
+            Assert.Equal(21200m, Bravotix.Qyd.Sbxm07.SB061.UserControlCpyXfs.Instance.TaxDue);
+            Assert.Equal(21200m, tax[3].Value);
+            Assert.Equal(8800m, tax[4].Value);
+            Assert.Equal(0m, Bravotix.Qyd.Sbxm07.SB061.UserControlCpyXfs.Instance.Tax);
+
+            Account.Type(tax[1], 5000);
+            Account.Type(tax[9], 1000);
+            Assert.Equal(0m, tax[4].Value);
+            Assert.Equal(15200m, Bravotix.Qyd.Sbxm07.SB061.UserControlCpyXfs.Instance.Tax);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：15,200.00元", MessageBoxes.Take());
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(5000m, Account.Box(main, "editBoxR02C02").Value);
+            Assert.Equal(5000m, tax[1].Value);
+            Assert.Equal(15200m, Bravotix.Qyd.Sbxm07.SB061.UserControlCpyXfs.Instance.Tax);
+        }
+
+        [Fact]
+        public void CarReturnSB062KeepsItsYearlyProductionReport()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(CarReturn));
+        }
+
+        /// <summary>
+        /// 071: SB062 hosts the yearly production and sales report, filed in January; a negative
+        /// figure is refused with the page's own prompt and set to 0; saved and loaded back.
+        /// </summary>
+        public static void CarReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB062", new DateTime(2024, 1, 1), Account.Assessed("03", "1101", "乘用车", "0.05", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Control report = Declaration.ConsumptionTax.ProductionSales.ProductionSalesReportControl.Instance;
+            Account.Type(Account.Box(report, "editBoxA0"), 1200);
+            Account.Type(Account.Box(report, "editBoxA1"), 1000);
+            Account.Type(Account.Box(report, "editBoxB1"), -5);
+            Assert.Equal("请输入正确的数值", MessageBoxes.Take());
+            Assert.Equal(0m, Account.Box(report, "editBoxB1").Value);
+            Account.Type(Account.Box(report, "editBoxB1"), 300);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：0.00元", MessageBoxes.Take());
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(1200m, Account.Box(report, "editBoxA0").Value);
+            Assert.Equal(300m, Account.Box(report, "editBoxB1").Value);
+        }
+
+        [Fact]
+        public void OtherGoodsReturnSB063TakesItsDeductionFromTheDeductionPage()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(OtherGoodsReturn));
+        }
+
+        /// <summary>
+        /// 072: SB063's main table takes only the other taxable goods (cosmetics, jewellery) at
+        /// their rates; the deduction page's tax paid on goods taken back (opening + received -
+        /// closing) becomes the main table's deduction; an invoice dated after the filing date is
+        /// refused with the voucher page's own message; saved and loaded back.
+        /// </summary>
+        public static void OtherGoodsReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB063", new DateTime(2024, 3, 1),
+                Account.Assessed("03", "0301", "化妆品", "0.3", "06", "0401", "金银首饰", "0.05", "06", "0212", "啤酒（乙类）", "220", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Control main = Bravotix.Qyd.Sbxm07.ProductionStatus.UserControlQtysxfpXfs.Instance;
+            Control deduction = Bravotix.Qyd.Sbxm07.ProductionStatus.UserControlQtysxfpXfsKce.Instance;
+            Assert.Null(Account.Box(main, "editBoxR03C03"));
+            Account.Type(Account.Box(main, "editBoxR01C03"), 100000);
+            Account.Type(Account.Box(main, "editBoxR02C03"), 50000);
+            Account.Type(Account.Box(deduction, "cellA0"), 1000);
+            Account.Type(Account.Box(deduction, "cellA1"), 500);
+            Account.Type(Account.Box(deduction, "cellA2"), 300);
+            Assert.Equal(32500m, Bravotix.Qyd.Sbxm07.ProductionStatus.UserControlQtysxfpXfs.Instance.TaxDue);
+            Assert.Equal(1200m, Account.Box(deduction, "cellH3").Value);
+            Assert.Equal(31300m, Bravotix.Qyd.Sbxm07.ProductionStatus.UserControlQtysxfpXfs.Instance.Tax);
+
+            Control vouchers = Bravotix.Qyd.Sbxm07.ProductionStatus.ConsumptionTaxVoucherDetailGrid.Instance;
+            Enter(vouchers, "dataTableJCMX", "gridView1", "ZSPMDM", "0301", "PZHM", "00054321", "KPRQ", env.CurDate.AddDays(3));
+            Assert.Equal("开票日期有误,请确认后再填！", MessageBoxes.Take());
+
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：31,300.00元", MessageBoxes.Take());
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(50000m, Account.Box(main, "editBoxR02C03").Value);
+            Assert.Equal(1200m, Account.Box(deduction, "cellH3").Value);
+            Assert.Equal(31300m, Bravotix.Qyd.Sbxm07.ProductionStatus.UserControlQtysxfpXfs.Instance.Tax);
+        }
+    }
 }
