@@ -98,7 +98,7 @@ namespace Bravotix.Qyd.Tests
             for (int i = 0; i < codeNameRatePeriod.Length; i += 4)
             {
                 xml.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSXMDM_MC>消费税</ZSXMDM_MC><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMDM_MC>"
-                    + codeNameRatePeriod[i + 1] + "</ZSPMDM_MC><SL>" + codeNameRatePeriod[i + 2] + "</SL><NSQXDM>" + codeNameRatePeriod[i + 3] + "</NSQXDM></Row>");
+                    + codeNameRatePeriod[i + 1] + "</ZSPMDM_MC><SL>" + codeNameRatePeriod[i + 2] + "</SL><NSQXDM>" + codeNameRatePeriod[i + 3] + "</NSQXDM><KSSBNY>200001</KSSBNY><JSSBNY /></Row>");
                 codes.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMMC>" + codeNameRatePeriod[i + 1] + "</ZSPMMC><SL>"
                     + codeNameRatePeriod[i + 2] + "</SL></Row>");
             }
@@ -676,5 +676,52 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(1200m, Account.Box(deduction, "cellH3").Value);
             Assert.Equal(31300m, Bravotix.Qyd.Sbxm07.ProductionStatus.UserControlQtysxfpXfs.Instance.Tax);
         }
-    }
+    
+        [Fact]
+        public void OldConsumptionTaxReturnSB003CalculatesItsRowsAndSavesThem()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(OldConsumptionTaxReturn));
+        }
+
+        /// <summary>
+        /// 089: the old catalog's SB003 opens FormXfs on UserControlXfs; each assessed item gets a
+        /// row; tax due is sales times the rate less the tax paid on goods bought in, tax unpaid the
+        /// tax due less the tax paid; an amount typed before an item is chosen is refused with the
+        /// page's own prompt; saved as SB0_..._SB003 and loaded back.
+        /// </summary>
+        public static void OldConsumptionTaxReturn(string[] args)
+        {
+            MessageBoxes.Watch();
+            List<string> hedsj = new List<string>(Account.Assessed("03", "0301", "化妆品", "0.3", "06", "0501", "鞭炮焰火", "0.15", "06"));
+            hedsj.AddRange(new string[] { "HD_DJ_SZXM_1.xml", hedsj[1] });
+            NsrEnvironment env = Account.Make("SB003", new DateTime(2024, 3, 1), hedsj.ToArray());
+            SbxmBase form = Account.Open("0", env);
+            Control page = (Control)Field(form, "controlXfs");
+            Assert.Equal("化妆品", ((TextBox)page.Controls.Find("cellB0", true)[0]).Text);
+            Assert.Equal(30m, Account.Box(page, "cellD0").Value);
+            Account.Type(Account.Box(page, "cellC0"), 100000);
+            Account.Type(Account.Box(page, "cellE0"), 2000);
+            Account.Type(Account.Box(page, "cellH0"), 8000);
+            Account.Type(Account.Box(page, "cellC1"), 20000);
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Account.Box(page, "cellH0"), new object[] { EventArgs.Empty });
+            Assert.Equal(28000m, Account.Box(page, "cellF0").Value);
+            Assert.Equal(20000m, Account.Box(page, "cellJ0").Value);
+            Assert.Equal(3000m, Account.Box(page, "cellF1").Value);
+            Assert.Equal(23000m, Account.Box(page, "cellJ9").Value);
+
+            typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Account.Box(page, "cellC2"), new object[] { EventArgs.Empty });
+            Assert.Equal("请先选择征税项目", MessageBoxes.Take());
+
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：23,000.00元", MessageBoxes.Take());
+            Assert.True(File.Exists(Path.Combine(env.ToSendDirectory, "SB0_310101000000019_SB003_SB003_202403.xml")));
+            Assert.Equal("23000.00", form.GetSbxmAbstract().SE);
+            form.Hide();
+            form = Account.Open("0", env);
+            page = (Control)Field(form, "controlXfs");
+            Assert.Equal(100000m, Account.Box(page, "cellC0").Value);
+            Assert.Equal(20000m, Account.Box(page, "cellJ0").Value);
+            Assert.Equal(8000m, Account.Box(page, "cellH9").Value);
+        }
+}
 }
