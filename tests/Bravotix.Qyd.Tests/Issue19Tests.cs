@@ -15,166 +15,166 @@ using Xunit;
 
 namespace Bravotix.Qyd.Tests
 {
-    /// <summary>
-    /// Answers the message boxes a scenario's code shows (a WinForms timer runs inside their modal
-    /// loop) and keeps their texts.
-    /// </summary>
-    public static class MessageBoxes
+    public class Issue19Tests
     {
-        public static readonly List<string> Texts = new List<string>();
-        public static DialogResult Answer = DialogResult.OK;
-        private static Timer timer;
-
-        public static void Watch()
+        /// <summary>
+        /// Answers the message boxes a scenario's code shows (a WinForms timer runs inside their modal
+        /// loop) and keeps their texts.
+        /// </summary>
+        public static class MessageBoxes
         {
-            if (timer != null)
-                return;
-            timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
+            public static readonly List<string> Texts = new List<string>();
+            public static DialogResult Answer = DialogResult.OK;
+            private static Timer timer;
+
+            public static void Watch()
             {
-                foreach (Form form in new ArrayList(Application.OpenForms))
-                    if (form.GetType().Name == "MessageBoxForm")
-                    {
-                        Texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                        form.DialogResult = Answer;
-                    }
-            };
-            timer.Start();
-        }
+                if (timer != null)
+                    return;
+                timer = new Timer();
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in new ArrayList(Application.OpenForms))
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            Texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                            form.DialogResult = Answer;
+                        }
+                };
+                timer.Start();
+            }
 
-        /// <summary>The texts shown since the last call.</summary>
-        public static string Take()
-        {
-            string text = string.Join("\n", Texts.ToArray());
-            Texts.Clear();
-            return text;
-        }
-    }
-
-    /// <summary>
-    /// An account folder in the scenario's program folder and a declaration form opened on it as
-    /// the program's opener does (the catalog creates the form; the account gives it its
-    /// environment, taxpayer and helper; LoadZenmetorData, LoadZenmetorControl, then shown).
-    /// </summary>
-    public static class Account
-    {
-        public static int Saves;
-
-        /// <summary>The folders of an account filing in month sbny; files (name, text) go to Hedsj.</summary>
-        public static NsrEnvironment Make(string sbxmdm, DateTime sbny, params string[] hedsjFiles)
-        {
-            NsrEnvironment env = new NsrEnvironment();
-            env.AccountDirectory = Path.Combine(Application.StartupPath, "account");
-            env.ToSendDirectory = Path.Combine(env.AccountDirectory, "ToSend");
-            env.SentDirectory = Path.Combine(env.AccountDirectory, "Sent");
-            env.DataDirectory = Path.Combine(env.AccountDirectory, "Data");
-            env.HedsjDirectory = Path.Combine(env.AccountDirectory, "Hedsj");
-            foreach (string dir in new string[] { env.ToSendDirectory, env.SentDirectory, env.DataDirectory, env.HedsjDirectory })
-                Directory.CreateDirectory(dir);
-            for (int i = 0; i < hedsjFiles.Length; i += 2)
-                File.WriteAllText(Path.Combine(env.HedsjDirectory, hedsjFiles[i]), "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + hedsjFiles[i + 1], Encoding.UTF8);
-            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow(sbxmdm);
-            env.Dzbszhh = env.Nsrmc = "示例卷烟电池有限公司";
-            env.SWJGDM = "131010";
-            env.SBXMDM = sbxmdm;
-            env.SBXMMC = row.SBXMMC;
-            env.SBSZDM = row.SBSZDM;
-            env.SBSZ = "消费税";
-            env.SBNY = sbny;
-            env.CurDate = sbny.AddDays(5);
-            env.CurFolder = FolderType.ToSend;
-            return env;
+            /// <summary>The texts shown since the last call.</summary>
+            public static string Take()
+            {
+                string text = string.Join("\n", Texts.ToArray());
+                Texts.Clear();
+                return text;
+            }
         }
 
         /// <summary>
-        /// The DJ_SZPM file of the assessed items (code, name, rate, filing period code each) and the
-        /// code table DM1_SB_ZSPM of the same items.
+        /// An account folder in the scenario's program folder and a declaration form opened on it as
+        /// the program's opener does (the catalog creates the form; the account gives it its
+        /// environment, taxpayer and helper; LoadZenmetorData, LoadZenmetorControl, then shown).
         /// </summary>
-        public static string[] Assessed(string zsxmdm, params string[] codeNameRatePeriod)
+        public static class Account
         {
-            StringBuilder xml = new StringBuilder("<DJ_SZPM><NSRSBM>310101000000019</NSRSBM><SZPM>");
-            StringBuilder codes = new StringBuilder("<DM_SB_ZSPM>");
-            for (int i = 0; i < codeNameRatePeriod.Length; i += 4)
+            public static int Saves;
+
+            /// <summary>The folders of an account filing in month sbny; files (name, text) go to Hedsj.</summary>
+            public static NsrEnvironment Make(string sbxmdm, DateTime sbny, params string[] hedsjFiles)
             {
-                xml.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSXMDM_MC>消费税</ZSXMDM_MC><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMDM_MC>"
-                    + codeNameRatePeriod[i + 1] + "</ZSPMDM_MC><SL>" + codeNameRatePeriod[i + 2] + "</SL><NSQXDM>" + codeNameRatePeriod[i + 3] + "</NSQXDM><KSSBNY>200001</KSSBNY><JSSBNY /></Row>");
-                codes.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMMC>" + codeNameRatePeriod[i + 1] + "</ZSPMMC><SL>"
-                    + codeNameRatePeriod[i + 2] + "</SL></Row>");
+                NsrEnvironment env = new NsrEnvironment();
+                env.AccountDirectory = Path.Combine(Application.StartupPath, "account");
+                env.ToSendDirectory = Path.Combine(env.AccountDirectory, "ToSend");
+                env.SentDirectory = Path.Combine(env.AccountDirectory, "Sent");
+                env.DataDirectory = Path.Combine(env.AccountDirectory, "Data");
+                env.HedsjDirectory = Path.Combine(env.AccountDirectory, "Hedsj");
+                foreach (string dir in new string[] { env.ToSendDirectory, env.SentDirectory, env.DataDirectory, env.HedsjDirectory })
+                    Directory.CreateDirectory(dir);
+                for (int i = 0; i < hedsjFiles.Length; i += 2)
+                    File.WriteAllText(Path.Combine(env.HedsjDirectory, hedsjFiles[i]), "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + hedsjFiles[i + 1], Encoding.UTF8);
+                ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow(sbxmdm);
+                env.Dzbszhh = env.Nsrmc = "示例卷烟电池有限公司";
+                env.SWJGDM = "131010";
+                env.SBXMDM = sbxmdm;
+                env.SBXMMC = row.SBXMMC;
+                env.SBSZDM = row.SBSZDM;
+                env.SBSZ = "消费税";
+                env.SBNY = sbny;
+                env.CurDate = sbny.AddDays(5);
+                env.CurFolder = FolderType.ToSend;
+                return env;
             }
-            return new string[] { "HD_DJ_SZPM_310101000000019.xml", xml.Append("</SZPM></DJ_SZPM>").ToString(),
-                "DM1_SB_ZSPM.xml", codes.Append("</DM_SB_ZSPM>").ToString() };
-        }
 
-        /// <summary>Opens the form; one that reports a load error (GetLoadError) is returned unshown.</summary>
-        public static SbxmBase Open(string version, NsrEnvironment env)
-        {
-            SbxmBase form = SbxmBase.GetSbxmBase(version, env.SBXMDM);
-            form.NsrEnvironment = env;
-            form.NsrBasicInfor = new NsrBasicInfor();
-            form.NsrBasicInfor.Nsrsbh = "310101000000019";
-            form.NsrBasicInfor.Nsrmc = env.Nsrmc;
-            form.NsrBasicInfor.Nsrnm = "00019";
-            form.Helper = ReportHelper.GetHelper(env.SBXMDM);
-            form.Helper.NsrEnvironment = env;
-            form.Helper.NsrBasicInfor = form.NsrBasicInfor;
-            form.Helper.ReportForm = form;
-            form.OnSave += delegate { Saves++; };
-            form.LoadZenmetorData();
-            form.LoadZenmetorControl();
-            if (form.GetLoadError().Length > 0)
-                return form;
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
-        /// <summary>Brings the tab holding the page to the front, as clicking its tab does.</summary>
-        public static void Select(Control page)
-        {
-            Control tab = page;
-            while (!(tab.Parent is Crownwood.Magic.Controls.TabControl) && !(tab.Parent is TabControl))
-                tab = tab.Parent;
-            tab.Parent.GetType().GetProperty("SelectedTab").SetValue(tab.Parent, tab, null);
-            Application.DoEvents();
-        }
-
-        /// <summary>Lets the program's timers and queued messages run for a while.</summary>
-        public static void Wait(int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
+            /// <summary>
+            /// The DJ_SZPM file of the assessed items (code, name, rate, filing period code each) and the
+            /// code table DM1_SB_ZSPM of the same items.
+            /// </summary>
+            public static string[] Assessed(string zsxmdm, params string[] codeNameRatePeriod)
             {
+                StringBuilder xml = new StringBuilder("<DJ_SZPM><NSRSBM>310101000000019</NSRSBM><SZPM>");
+                StringBuilder codes = new StringBuilder("<DM_SB_ZSPM>");
+                for (int i = 0; i < codeNameRatePeriod.Length; i += 4)
+                {
+                    xml.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSXMDM_MC>消费税</ZSXMDM_MC><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMDM_MC>"
+                        + codeNameRatePeriod[i + 1] + "</ZSPMDM_MC><SL>" + codeNameRatePeriod[i + 2] + "</SL><NSQXDM>" + codeNameRatePeriod[i + 3] + "</NSQXDM><KSSBNY>200001</KSSBNY><JSSBNY /></Row>");
+                    codes.Append("<Row><ZSXMDM>" + zsxmdm + "</ZSXMDM><ZSPMDM>" + codeNameRatePeriod[i] + "</ZSPMDM><ZSPMMC>" + codeNameRatePeriod[i + 1] + "</ZSPMMC><SL>"
+                        + codeNameRatePeriod[i + 2] + "</SL></Row>");
+                }
+                return new string[] { "HD_DJ_SZPM_310101000000019.xml", xml.Append("</SZPM></DJ_SZPM>").ToString(),
+                    "DM1_SB_ZSPM.xml", codes.Append("</DM_SB_ZSPM>").ToString() };
+            }
+
+            /// <summary>Opens the form; one that reports a load error (GetLoadError) is returned unshown.</summary>
+            public static SbxmBase Open(string version, NsrEnvironment env)
+            {
+                SbxmBase form = SbxmBase.GetSbxmBase(version, env.SBXMDM);
+                form.NsrEnvironment = env;
+                form.NsrBasicInfor = new NsrBasicInfor();
+                form.NsrBasicInfor.Nsrsbh = "310101000000019";
+                form.NsrBasicInfor.Nsrmc = env.Nsrmc;
+                form.NsrBasicInfor.Nsrnm = "00019";
+                form.Helper = ReportHelper.GetHelper(env.SBXMDM);
+                form.Helper.NsrEnvironment = env;
+                form.Helper.NsrBasicInfor = form.NsrBasicInfor;
+                form.Helper.ReportForm = form;
+                form.OnSave += delegate { Saves++; };
+                form.LoadZenmetorData();
+                form.LoadZenmetorControl();
+                if (form.GetLoadError().Length > 0)
+                    return form;
+                form.Show();
                 Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
+                return form;
+            }
+
+            /// <summary>Brings the tab holding the page to the front, as clicking its tab does.</summary>
+            public static void Select(Control page)
+            {
+                Control tab = page;
+                while (!(tab.Parent is Crownwood.Magic.Controls.TabControl) && !(tab.Parent is TabControl))
+                    tab = tab.Parent;
+                tab.Parent.GetType().GetProperty("SelectedTab").SetValue(tab.Parent, tab, null);
+                Application.DoEvents();
+            }
+
+            /// <summary>Lets the program's timers and queued messages run for a while.</summary>
+            public static void Wait(int milliseconds)
+            {
+                DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+                while (DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+
+            /// <summary>Clicks a button of the form's tool bar.</summary>
+            public static void Press(Form form, string button)
+            {
+                ToolBarButton b = (ToolBarButton)form.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) });
+            }
+
+            /// <summary>A number box of a page by name (editBoxR01C03 ...), found anywhere in the page.</summary>
+            public static EditBox Box(Control page, string name)
+            {
+                Control[] found = page.Controls.Find(name, true);
+                return found.Length == 0 ? null : found[0] as EditBox;
+            }
+
+            /// <summary>Types a figure into a box and leaves it, as the user does.</summary>
+            public static void Type(EditBox box, decimal value)
+            {
+                box.Value = value;
+                MethodInfo validated = typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance);
+                validated.Invoke(box, new object[] { EventArgs.Empty });
             }
         }
 
-        /// <summary>Clicks a button of the form's tool bar.</summary>
-        public static void Press(Form form, string button)
-        {
-            ToolBarButton b = (ToolBarButton)form.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) });
-        }
-
-        /// <summary>A number box of a page by name (editBoxR01C03 ...), found anywhere in the page.</summary>
-        public static EditBox Box(Control page, string name)
-        {
-            Control[] found = page.Controls.Find(name, true);
-            return found.Length == 0 ? null : found[0] as EditBox;
-        }
-
-        /// <summary>Types a figure into a box and leaves it, as the user does.</summary>
-        public static void Type(EditBox box, decimal value)
-        {
-            box.Value = value;
-            MethodInfo validated = typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance);
-            validated.Invoke(box, new object[] { EventArgs.Empty });
-        }
-    }
-
-    public class Issue19Tests
-    {
         private static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
