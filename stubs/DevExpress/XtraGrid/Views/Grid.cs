@@ -262,7 +262,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.KeyDown += new KeyEventHandler(GridKeyDown);
 			layoutSignature = null;
 			grid.DataSource = Source;
-			Source.ListChanged += new ListChangedEventHandler(SourceListChanged);
+			Source.ListChanged += new ListChangedEventHandler(SourceListReset);
 			LayoutChanged();
 		}
 
@@ -272,7 +272,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// DevExpress grid adds no row the user has not typed into. So the new-row line is hidden
 		/// while the list is empty and shown again once a row has come in (and been committed).
 		/// </summary>
-		private void SourceListChanged(object sender, ListChangedEventArgs e)
+		private void SourceListReset(object sender, ListChangedEventArgs e)
 		{
 			if (grid == null)
 				return;
@@ -321,7 +321,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.Click -= new EventHandler(GridClick);
 				grid.DoubleClick -= new EventHandler(GridDoubleClick);
 				grid.KeyDown -= new KeyEventHandler(GridKeyDown);
-				Source.ListChanged -= new ListChangedEventHandler(SourceListChanged);
+				Source.ListChanged -= new ListChangedEventHandler(SourceListReset);
 				building = true;
 				try
 				{
