@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.IO;
 using Bravotix.Qyd.Print;
 using Bravotix.Qyd.AppForms;
-using Bravotix.Qyd.Client.XmlSchema;
 using Bravotix.Qyd.Sbxm07;
 using Bravotix.Qyd.Util;
-using Bravotix.Qyd.Client;
 using Bravotix.Qyd.Data;
 
 namespace Bravotix.Qyd.Sbxm07.SB064
@@ -17,7 +15,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064
 	/// <summary>
 	/// 消费税代收代缴申报表窗体。
 	/// </summary>
-	public class FormSB064 : Bravotix.Qyd.AppForms.SbxmBase
+	public class FormSB064 : Bravotix.Qyd.Data.SbxmBase
 	{
 		private System.Windows.Forms.ToolBar toolBar;
 		private System.Windows.Forms.ToolBarButton toolBarSave;

@@ -13,6 +13,8 @@ namespace Bravotix.Qyd.Sbxm07.SB064 {
 	using Bravotix.Qyd.Util;
 	using DevExpress.XtraPrinting;
 	using Bravotix.Qyd.Data.Zenmetor07.SB064;
+	using Bravotix.Qyd.UIControl;
+	using ClassDataGrid = Bravotix.Qyd.Sbxm07.Dkdj.ClassDataGrid;
 	///<summary>
 	///消费税代收代缴申报表
 	///</summary>
