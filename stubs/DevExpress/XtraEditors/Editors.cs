@@ -644,6 +644,8 @@ namespace DevExpress.XtraEditors
 				return;
 			PopupContainerControl popup = item.PopupControl;
 			popup.Visible = true;
+			// The panel keeps its designer location on its page; in the drop-down it starts at the corner.
+			popup.Location = Point.Empty;
 			ToolStripControlHost host = new ToolStripControlHost(popup);
 			host.AutoSize = false;
 			host.Size = popup.Size;

@@ -51,11 +51,11 @@ namespace Bravotix.Qyd.Data {
 					return helper;
 			}
 			ZenmetorSetRow zenmetorSetRow = ZenmetorSetRow.GetZenmetorSetRow(sbxmdm);
-			Assembly assembly = Assembly.LoadFrom(Path.Combine(Application.StartupPath, zenmetorSetRow.ASSEMBLYFILE));
-			// An empty HelperClassName gives a plain ReportHelper; otherwise the named subclass is
+			// An empty HelperClassName gives a plain ReportHelper without loading the form's assembly
+			// (SB009's is not built: ReportOpen opens FormGRSDS for it); otherwise the named subclass is
 			// created from the form's assembly. Helpers are cached per form code in a static list,
 			// so later calls return the same instance and its state.
-			ReportHelper result = (zenmetorSetRow.HelperClassName == null || zenmetorSetRow.HelperClassName.Length == 0) ? new ReportHelper() : (ReportHelper)assembly.CreateInstance(zenmetorSetRow.HelperClassName);
+			ReportHelper result = (zenmetorSetRow.HelperClassName == null || zenmetorSetRow.HelperClassName.Length == 0) ? new ReportHelper() : (ReportHelper)Assembly.LoadFrom(Path.Combine(Application.StartupPath, zenmetorSetRow.ASSEMBLYFILE)).CreateInstance(zenmetorSetRow.HelperClassName);
 			result.ID = sbxmdm;
 			result.Type = zenmetorSetRow.SBSZDM;
 			helperList.Add(result);

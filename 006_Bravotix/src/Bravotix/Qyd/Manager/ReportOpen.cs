@@ -45,7 +45,9 @@ namespace Bravotix.Qyd.Manager
 				sbxmBase.OnSave+=new EventHandler(saveEventHandler);
 				sbxmBase.OnGetCAPassword+=new GetCAPasswordEventHandler(getPassEventHandler);
 				sbxmBase.OnGetCASignString+=new GetCASignStringEventHandler(getSignEventHandler);
-				sbxmBase.OnSendZenmetor+=new EventHandler(sendReportEventHandler);
+				// 修改发件箱中的申报表时没有发送处理（null）：Mono refuses a delegate made from null.
+				if(sendReportEventHandler!=null)
+					sbxmBase.OnSendZenmetor+=new EventHandler(sendReportEventHandler);
             }
 
             sbxmBase.LoadZenmetorData();

@@ -83,6 +83,8 @@ namespace Bravotix.Qyd.UIForm
 						}
 					}
 				Account.ClearHDSJCache();
+				// 按新的核定数据更新帐户应申报的项目（Account.UpdateSbListByHd），填写申报表才列出它们。
+				Account.UpdateSbListByHd();
 				Account.HdsjDownDate = manager.ServerDate;
 				DownHDFlag = true;
 				Progress("核定数据下载完成");
