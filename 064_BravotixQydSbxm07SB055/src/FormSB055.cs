@@ -90,6 +90,8 @@ namespace Bravotix.Qyd.Sbxm07.SB055
 		{
 			ZenmetorData = null;
 			string fileName = Path.Combine(dataDirectory, sbFileName);
+			// 新建的表还没有签名，打开时不验证
+			VerifyCA = File.Exists(fileName);
 			if (File.Exists(fileName))
 			{
 				ZenmetorData = StaticLib.DeSerialize(fileName, typeof(Yhs));

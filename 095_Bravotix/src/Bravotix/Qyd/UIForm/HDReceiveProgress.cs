@@ -10,8 +10,8 @@ namespace Bravotix.Qyd.UIForm
 {
 	/// <summary>
 	/// 下载核定数据（帐户已经登录）：按帐户保存的各类数据的 CRC 向服务器请求（HDGXQQ），服务器只发来有变化的
-	/// 几类（核定、上期数据、代码、发票），各是一个加密签名的 zip；解开后放进帐户的核定数据目录，记下新的
-	/// CRC、更新时间和下载日期（HdsjDownDate = 服务器日期）。进度写在 HDReceiveProgressLabel 上。
+	/// 几类（核定、上期数据、代码、发票），各是一个加密签名的 zip；解开后放进帐户的核定数据目录，按新数据
+	/// 调整应申报的项目（UpdateSbListByHd），记下新的 CRC、更新时间和下载日期（HdsjDownDate = 服务器日期）。进度写在 HDReceiveProgressLabel 上。
 	/// 成功时 DownHDFlag 为 true，否则 HdReceiveProgressMessage 为原因。帐户配置由调用者保存。
 	/// 满意度调查：CheckSurvey 每月问一次，SaveSurvey 记下服务器已经收到的月份。
 	/// </summary>
@@ -83,6 +83,8 @@ namespace Bravotix.Qyd.UIForm
 						}
 					}
 				Account.ClearHDSJCache();
+				// 按新的核定数据调整帐户应申报的项目
+				Account.UpdateSbListByHd();
 				Account.HdsjDownDate = manager.ServerDate;
 				DownHDFlag = true;
 				Progress("核定数据下载完成");
