@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.MainFrame
 {
 	/// <summary>
 	/// 电子缴款凭证：在版式文件阅读控件中显示凭证文件（收件箱目录中的 FileName）并打印。
-	/// 打印前向服务器取本次的打印次数（HttpClient.Print），记入凭证行（DataRow 的 DYCS、DYSJ）并
+	/// 打印后向服务器取本次的打印次数（HttpClient.Print），记入凭证行（DataRow 的 DYCS、DYSJ）并
 	/// 保存凭证文件（Account.SerializePZFile）。阅读控件建不起来时 CAHostRegistered 为 false，
 	/// 调用者不打开本窗体。
 	/// </summary>
@@ -65,7 +65,7 @@ namespace Bravotix.Qyd.MainFrame
 			this.buttonClose = new Button();
 			this.SuspendLayout();
 			panelBottom.Dock = DockStyle.Bottom;
-			panelBottom.Height = 40;
+			panelBottom.Size = new Size(700, 40);
 			this.labelPrint.Location = new Point(12, 12);
 			this.labelPrint.Size = new Size(440, 20);
 			this.labelPrint.Anchor = AnchorStyles.Left | AnchorStyles.Top;
@@ -162,12 +162,9 @@ namespace Bravotix.Qyd.MainFrame
 			return null;
 		}
 
-		/// <summary>记录打印次数并打印（showDialog 时先选打印机）：返回没有打印的原因，打印了为 null</summary>
+		/// <summary>打印（showDialog 时先选打印机），打印了才记录打印次数：返回没有打印或没有记录的原因，都做了为 null</summary>
 		public string PrintPZ(bool showDialog)
 		{
-			string error = RecordPrint();
-			if(error != null)
-				return error;
 			try
 			{
 				if(postil.PrintDoc(0, showDialog ? 1 : 0) == 0)
@@ -178,7 +175,7 @@ namespace Bravotix.Qyd.MainFrame
 				StaticLib.WriteLog("打印电子缴款凭证：" + ex.ToString());
 				return "打印失败：" + ex.Message;
 			}
-			return null;
+			return RecordPrint();
 		}
 
 		private void buttonPrint_Click(object sender, EventArgs e)

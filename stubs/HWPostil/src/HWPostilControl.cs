@@ -17,7 +17,7 @@ namespace HWPostil
 	/// <summary>
 	/// 版式文件阅读控件：显示所给文件的文本，并打印它。
 	/// </summary>
-	public class HWPostilControl : Control
+	public class HWPostilControl : Panel
 	{
 		private TextBox view;
 		private string fileName;
@@ -148,6 +148,8 @@ namespace HWPostil
 			string[] lines = view.Lines;
 			Font font = Font;
 			int next = 0;
+			// Mono 的打印机画布把排版矩形里的文字整个裁掉，所以不裁剪
+			StringFormat noClip = new StringFormat(StringFormatFlags.NoClip);
 			PrintDocument printDocument = new PrintDocument();
 			printDocument.DocumentName = Path.GetFileName(fileName);
 			printDocument.BeginPrint += delegate { next = 0; };
@@ -165,7 +167,7 @@ namespace HWPostil
 						e.HasMorePages = true;
 						return;
 					}
-					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height));
+					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height), noClip);
 					y += height;
 					next++;
 				}

@@ -235,6 +235,8 @@ namespace AxSHDocVw
 			string[] lines = view.Lines;
 			Font font = Font;
 			int next = 0;
+			// Mono 的打印机画布把排版矩形里的文字整个裁掉，所以不裁剪
+			StringFormat noClip = new StringFormat(StringFormatFlags.NoClip);
 			PrintDocument printDocument = new PrintDocument();
 			printDocument.BeginPrint += delegate { next = 0; };
 			printDocument.PrintPage += delegate(object sender, PrintPageEventArgs e)
@@ -251,7 +253,7 @@ namespace AxSHDocVw
 						e.HasMorePages = true;
 						return;
 					}
-					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height));
+					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height), noClip);
 					y += height;
 					next++;
 				}
