@@ -237,9 +237,11 @@ namespace Bravotix.Qyd.UIControl
 				return;
 			Node parent = node.Parent;
 			int index = parent.Nodes.IndexOf(node);
-			parent.Nodes.Remove(node);
-			Node next = parent.Nodes.Count > index ? parent.Nodes[index] : (index > 0 ? parent.Nodes[index - 1] : parent);
+			Node next = parent.Nodes.Count > index + 1 ? parent.Nodes[index + 1] : (index > 0 ? parent.Nodes[index - 1] : parent);
+			// The other node is selected before the removal: removing the selected node would
+			// first select no node, that is no account, which the main window's views do not take.
 			SelectedNode = next == model.Root ? null : treeView.FindNode(next);
+			parent.Nodes.Remove(node);
 		}
 
 		/// <summary>删除选中的帐户组的节点</summary>

@@ -1,10 +1,16 @@
-using System.Data;
+using System;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Bravotix.Qyd.Manager;
+using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.UIControl
 {
-	/// <summary>涉税事项：帐户发出的涉税事项（发票等，FP、JH、SXP）和它们的办理情况</summary>
+	/// <summary>
+	/// 发票库存信息（帐户属性中列表的最后一项）：核定数据中最新的 FP_GPXX 文件里帐户领购的发票，
+	/// 每行一段号码（/FP_GPXX/GPXX/Row：FPDM 发票代码、FPHS 起始号码、FPHZ 终止号码）。
+	/// </summary>
 	public class UserControlSSSX : UserControlHdList
 	{
 		public Account Account
@@ -12,17 +18,23 @@ namespace Bravotix.Qyd.UIControl
 			set
 			{
 				ClearLists();
-				ListView list = AddList("涉税事项", new string[] { "申报序号", "项目代码", "涉税事项", "所属期起", "所属期止", "申报日期", "办理情况" });
-				if(value == null)
+				ListView list = AddList("发票库存信息", new string[] { "发票代码", "起始号码", "终止号码" });
+				if(value == null || !Directory.Exists(value.HDSJDirectory))
 					return;
-				DataRow[] rows = Manager.Manager.GetManagerInstance().DataSetManager.DataTableSSSXBLQKList.GetAccountRows(value.Dzbszhh);
-				foreach(DataRow row in rows)
-					list.Items.Add(new ListViewItem(new string[] { row["SBXH"] as string, row["SBXMDM"] as string, row["SBXMMC"] as string,
-						row["SSQS"] as string, row["SSQZ"] as string,
-						row["SBRQ"] is System.DateTime ? ((System.DateTime)row["SBRQ"]).ToString("yyyy-MM-dd") : string.Empty,
-						row["SBQKDisplay"] as string }));
+				string[] files = Directory.GetFiles(value.HDSJDirectory, "*FP_GPXX*.xml");
+				if(files.Length == 0)
+					return;
+				Array.Sort(files);
+				XmlDocument doc = StaticLib.LoadXmlDocument(files[files.Length - 1]);
+				foreach(XmlNode row in doc.SelectNodes("/FP_GPXX/GPXX/Row"))
+					list.Items.Add(new ListViewItem(new string[] { Field(row, "FPDM"), Field(row, "FPHS"), Field(row, "FPHZ") }));
 				FitColumns(list);
 			}
+		}
+
+		private static string Field(XmlNode row, string name)
+		{
+			return row[name] == null ? string.Empty : row[name].InnerText;
 		}
 	}
 }

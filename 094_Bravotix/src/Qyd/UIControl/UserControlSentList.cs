@@ -378,11 +378,20 @@ namespace Bravotix.Qyd.UIControl
 			size1=Graphics.FromHwnd(this.Handle).MeasureString(phone,this.Font);
 			size2=Graphics.FromHwnd(this.Handle).MeasureString(company,this.Font);
 			maxWidth=(size1.Width>size2.Width?size1.Width:size2.Width)+16;
-			dataGridSent.DataSource=DataSetManager;
-			dataGridSent.DataMember="DataTableSentList";
+			// Under Mono a grid that shows a DataViewManager's rows shows none once its DataSource
+			// is set back to the data set, and UpdateList and SelectSentRow bind both grids to
+			// their filtered views anyway, so the data set is bound only on the first load.
+			if(dataGridSent.DataSource==null)
+			{
+				dataGridSent.DataSource=DataSetManager;
+				dataGridSent.DataMember="DataTableSentList";
+			}
 			this.dataGridTableStyle1.MappingName="DataTableSentList";
-			dataGridSBMX.DataSource=DataSetManager;
-			dataGridSBMX.DataMember="DataTableSBMXList";
+			if(dataGridSBMX.DataSource==null)
+			{
+				dataGridSBMX.DataSource=DataSetManager;
+				dataGridSBMX.DataMember="DataTableSBMXList";
+			}
 			this.dataGridTableStyle2.MappingName="DataTableSBMXList";
 			this.dataGridTextBoxColumnSBNY.MappingName="SBNY";
 			this.dataGridTextBoxColumnSBSZ.MappingName="SBSZ";

@@ -72,7 +72,7 @@ namespace Bravotix.Qyd.WinControls
 			if(Checked)
 				g.DrawString("√", SystemInformation.MenuFont, SystemBrushes.MenuText, r.Left + 4, r.Top + 3);
 			Brush brush = !Enabled ? SystemBrushes.GrayText : (selected ? SystemBrushes.HighlightText : SystemBrushes.MenuText);
-			StringFormat format = new StringFormat();
+			StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
 			format.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
 			format.LineAlignment = StringAlignment.Center;
 			Rectangle textRect = new Rectangle(r.Left + IconWidth + 4, r.Top, r.Width - IconWidth - 8, r.Height);

@@ -551,7 +551,10 @@ namespace Bravotix.Qyd.Manager
 			}
 			DataRow sent = ds.DataTableSentList.GetSentRow(Dzbszhh, hzsjb.SBXH ?? string.Empty);
 			if(sent != null)
+			{
 				sent["HZQK"] = row["HZLXMC"];
+				sent["HZHM"] = row["HZHM"];
+			}
 			return row;
 		}
 

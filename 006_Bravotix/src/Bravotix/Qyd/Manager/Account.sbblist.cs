@@ -717,7 +717,9 @@ namespace Bravotix.Qyd.Manager
 			newrow["SBNY"] = SBNY;
 
 			SbxmBase sbxm = SbxmBase.GetSbxmBase(this.manager.GetVersion(this.SWJGDM), sbxmdm);
-			InitializeSbxmBase(sbxm, sbxmdm, FolderType.ToSendFolder);
+			// The form reads its data, and lists its files, from the sent folder set below; a
+			// form opened on the outbox (ToSendFolder) would look for them in the outbox.
+			InitializeSbxmBase(sbxm, sbxmdm, FolderType.Sent);
 			// The send sequence must be set before the folder path is built, because the path uses
 			// SBXH.
 			sbxm.NsrEnvironment.SBXH = sbcs;

@@ -358,7 +358,7 @@ namespace Bravotix.Qyd.Manager
 	/// <summary>
 	/// 已发件：one row a package sent: the server's declaration number (SBXH), the client's send
 	/// number (SBCS, the folder SentDirectory/yyyyMM+SBCS), month (SBNY), taxes (SBSZ), when sent
-	/// (FSSJ), total tax (SE) and the receipt state (HZQK).
+	/// (FSSJ), total tax (SE), the receipt state (HZQK) and the receipt's number (HZHM).
 	/// </summary>
 	public class DataTableSentList : AccountDataTable
 	{
@@ -371,6 +371,7 @@ namespace Bravotix.Qyd.Manager
 			AddColumn("FSSJ", typeof(DateTime));
 			AddColumn("SE", typeof(decimal), 0m);
 			AddColumn("HZQK", typeof(string));
+			AddColumn("HZHM", typeof(string));
 		}
 
 		public DataRow GetSentRow(string dzbszhh, string sbxh)
