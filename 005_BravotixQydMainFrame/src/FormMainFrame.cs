@@ -1113,11 +1113,13 @@ namespace Bravotix.Qyd.MainFrame
 			// the notice board closed in treeViewAccountList_AfterSelect, which then clears it.
 			if(actionParameter.Length>0)
 			{
-				string YYKJ=actionParameter.Substring(13);
+				string YYKJ=actionParameter.Substring(13).Replace("/",string.Empty);
 				string[] YYKJParams=YYKJ.Split('?');
                 #region  数组的长度
 				if(YYKJParams.Length>=2)
 				{
+					// The hash travels in URL-safe Base64, as ValidateParameter reads it.
+					YYKJParams[0]=YYKJParams[0].Replace("-","+").Replace("_","/");
 					// With several accounts, a link for a non-default account selects that
 					// account's node first, and an unknown hash leaves actionName2 empty so no
 					// action runs. With one account, only the default account's hash is accepted.

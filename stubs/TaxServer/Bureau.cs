@@ -5,7 +5,9 @@
 //   DIR/bureau/seq.txt              the last number handed out (declaration serials SBXH, receipts HZHM)
 //   DIR/bureau/errorreport/         error reports the program sent
 //   DIR/rjgx/                       optional UpdateControl.xml and SBXM07List.xml (else an empty list)
+//                                   and the files they list, served at /qyd/rjgx/<name>
 //   DIR/pages/                      optional help pages, by their path (else a short built-in page)
+//   DIR/te/<SWJGDM>.txt             optional: the messenger's service group of a tax office (WebTE.cs)
 //   DIR/<DZBSZHH>/                  one folder per taxpayer, see Taxpayer
 using System;
 using System.Collections.Generic;

@@ -171,11 +171,14 @@ namespace TaxServer
                 Send(response, Encoding.Default.GetBytes(XtcsXml()), "text/xml");
             else if (lower.StartsWith("/qyd/fjca/") && lower.EndsWith(".der") && IsTaxOffice(Path.GetFileNameWithoutExtension(path)))
                 Send(response, File.ReadAllBytes(bureau.CertFile), "application/x-x509-ca-cert");
-            else if (lower == "/qyd/rjgx/updatecontrol.xml" || lower == "/qyd/rjgx/sbxm07list.xml")
+            else if (lower.StartsWith("/qyd/rjgx/"))
             {
+                // The update lists, and the files they list (SERVER_PATH by default /qyd/rjgx/FILENAME).
                 string file = Path.Combine(Path.Combine(bureau.DataDirectory, "rjgx"), Path.GetFileName(path));
                 if (File.Exists(file))
-                    Send(response, File.ReadAllBytes(file), "text/xml");
+                    Send(response, File.ReadAllBytes(file), lower.EndsWith(".xml") ? "text/xml" : "application/octet-stream");
+                else if (lower != "/qyd/rjgx/updatecontrol.xml" && lower != "/qyd/rjgx/sbxm07list.xml")
+                    NotFound(response);
                 else
                     Send(response, Encoding.Default.GetBytes("<?xml version=\"1.0\" encoding=\"" + Encoding.Default.WebName + "\"?><QYDGXXY />"), "text/xml");
             }

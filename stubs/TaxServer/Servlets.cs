@@ -42,6 +42,7 @@ namespace TaxServer
                 case "/wzd/wzdTongZFKServlet": return Feedback(Load(text), session);
                 case "/wzd/wzdYongHDCServlet": return Survey(Parse<FWDCXXFCQQ>(text), session);
                 case "/qyd/qyderrorreport": return ErrorReport(Parse<ErrorReprot>(text));
+                case "/WebTE/InformationPort": return WebTE(text);
                 case "/wzd/":
                     string root = Load(text).DocumentElement.Name;
                     if (root == "YHXXDJ")

@@ -55,6 +55,8 @@ namespace Bravotix.Qyd.UIForm.TE
 			buttonClose.DialogResult = DialogResult.Cancel;
 			buttonClose.Location = new Point(316, 37);
 			buttonClose.Text = "关闭(&C)";
+			// The panel takes its width before its anchored controls join it, so they keep their places.
+			panelInput.Size = new Size(400, 68);
 			panelInput.Controls.AddRange(new Control[] { textBoxInput, buttonSend, buttonClose });
 			panelInput.Dock = DockStyle.Bottom;
 			panelInput.Height = 68;

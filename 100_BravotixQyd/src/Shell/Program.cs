@@ -94,7 +94,7 @@ namespace Bravotix.Qyd.Shell
         }
 
 		[STAThread]
-		static void Main()
+		static void Main(string[] cmdArgs)
 		{
             //检查是否已经有exe运行
             Mutex objMutex = new Mutex(false, "Bravotix.Qyd");
@@ -166,7 +166,8 @@ namespace Bravotix.Qyd.Shell
                 catch {
                 }
             }
-            string args = string.Empty;
+            // 更新软件 starts the Shell with -w (skip the website login); it is passed on to MainFrame.
+            string args = string.Join(" ", cmdArgs);
 			if (isUpdate)
 			{
 				//提示最新软件中的更新内容
