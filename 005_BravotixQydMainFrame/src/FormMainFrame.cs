@@ -1095,7 +1095,6 @@ namespace Bravotix.Qyd.MainFrame
 			Manager.Manager.GetManagerInstance().OnAccountSelectChanged +=new EventHandler(FormMainFrame_OnAccountSelectChanged);
 			Manager.Manager.GetManagerInstance().OnGroupSelectChanged +=new EventHandler(FormMainFrame_OnGroupSelectChanged);
 
-			treeViewAccountList.SelectDefault();
 			this.statusBarPanelServerDate.Text = Manager.Manager.GetManagerInstance().ServerDate.ToString("yyyy年M月d日");
 			this.statusBar_Resize(sender,e);
 
@@ -1145,6 +1144,10 @@ namespace Bravotix.Qyd.MainFrame
                 #endregion
 
             #endregion
+			// The tree raises its selection at once, so the first selection comes after the link
+			// is read (its action and the notice board wait for it), unless the link selected one.
+			if(treeViewAccountList.SelectedNode==null)
+				treeViewAccountList.SelectDefault();
 		}
 
 		/// <summary>
