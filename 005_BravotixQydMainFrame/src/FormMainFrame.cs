@@ -1906,7 +1906,12 @@ namespace Bravotix.Qyd.MainFrame
 				FormProxyDeleteGroupAlarm f=new FormProxyDeleteGroupAlarm();
 				if(f.ShowDialog(this)!=DialogResult.Yes)
 					return;
-				Manager.Manager.GetManagerInstance().DeleteGroup(Manager.Manager.GetManagerInstance().CurrentGroup);
+				// The tree and the group list drop the group too, as AccountDelete does for an
+				// account: its node first (another group is selected), the list after the manager.
+				Group group=Manager.Manager.GetManagerInstance().CurrentGroup;
+				this.treeViewAccountList.DeleteGroup();
+				Manager.Manager.GetManagerInstance().DeleteGroup(group);
+				this.userControlGroup.RefreshGroupList();
 			}
 		}
         #endregion

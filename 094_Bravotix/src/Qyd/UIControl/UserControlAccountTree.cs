@@ -244,12 +244,16 @@ namespace Bravotix.Qyd.UIControl
 			parent.Nodes.Remove(node);
 		}
 
-		/// <summary>删除选中的帐户组的节点</summary>
+		/// <summary>删除选中的帐户组的节点，改选另一个组</summary>
 		public void DeleteGroup()
 		{
 			Node node = GroupModelNode;
-			if(node != null)
-				model.Nodes.Remove(node);
+			if(node == null)
+				return;
+			int index = model.Nodes.IndexOf(node);
+			// As in DeleteAccount, the other group is selected before the removal.
+			SelectModelNode(model.Nodes.Count > index + 1 ? model.Nodes[index + 1] : (index > 0 ? model.Nodes[index - 1] : null));
+			model.Nodes.Remove(node);
 		}
 		#endregion
 

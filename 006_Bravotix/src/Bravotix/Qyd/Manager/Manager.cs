@@ -555,7 +555,9 @@ namespace Bravotix.Qyd.Manager
 				{
 					case NasrStringType.Nasrsbm: value = account.Nsrsbm; break;
 					case NasrStringType.Nasrdm: value = account.Dzbszhh; break;
-					default: value = account.Nasrmc; break;
+					// The taxpayer's name is the one its assessment data gives (as for its number);
+					// Nasrmc is set by no load.
+					default: value = account.DJ_NSRXX07 != null && account.DJ_NSRXX07.NSRMC != null ? account.DJ_NSRXX07.NSRMC : account.Nasrmc; break;
 				}
 				if(value != null && value.IndexOf(text) >= 0)
 					result.Add(account);
