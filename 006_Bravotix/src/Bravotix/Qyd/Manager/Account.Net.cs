@@ -553,7 +553,7 @@ namespace Bravotix.Qyd.Manager
 			if(sent != null)
 			{
 				sent["HZQK"] = row["HZLXMC"];
-				sent["HZHM"] = row["HZHM"];
+				sent["HZHM"] = hzsjb.HZHM;
 			}
 			return row;
 		}

@@ -358,7 +358,8 @@ namespace Bravotix.Qyd.Manager
 	/// <summary>
 	/// 已发件：one row a package sent: the server's declaration number (SBXH), the client's send
 	/// number (SBCS, the folder SentDirectory/yyyyMM+SBCS), month (SBNY), taxes (SBSZ), when sent
-	/// (FSSJ), total tax (SE), the receipt state (HZQK) and the receipt's number (HZHM).
+	/// (FSSJ), total tax (SE), the receipt state (HZQK) and the last receipt's number (HZHM, the
+	/// link of the sent list to the inbox).
 	/// </summary>
 	public class DataTableSentList : AccountDataTable
 	{
