@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Sbxm.Kjbbysqy
 	/// 6 补充资料 boxes editBoxBczl), the 编制单位, the period picker, the signature labels, the page
 	/// state the form sets and the order of the saved lines. Item names shown are those the code gives.
 	/// </summary>
-	public partial class UserControlZcfzb
+	public partial class UserControlZcfzb : IStatementPage, Bravotix.Qyd.Sbxm.KjbbXqyNew.IKjbbBalanceSheet
 	{
 		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Label labelCode;

@@ -1,5 +1,6 @@
 using System;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Data.Zenmetor07.FB601;
 
 namespace Bravotix.Qyd.Sbxm07.FB601
@@ -8,7 +9,7 @@ namespace Bravotix.Qyd.Sbxm07.FB601
 	/// 利润表（FB602）：the income statement of the data (SYB: IncomeStatementRow A1..A69 本月数 and
 	/// B1..B69 本年累计数), which the part has no page for; hosted by FormFB601 beside the balance sheet.
 	/// </summary>
-	public class UserControlLrb : UserControlStatementFields
+	public class UserControlLrb : StatementLinePage
 	{
 		public UserControlLrb() : base("利润表", "FB602", 69, new string[] { "cellBys", "cellBnljs" }, new string[] { "本月数", "本年累计数" })
 		{

@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Sbxm07.FB601
 	/// 编制单位, the period picker, the signature labels) and the two members its code calls and lacks
 	/// (IsEmpty, SetControlParam) and its period, which the form sets and reads. The code names no item, so lines show their 行次.
 	/// </summary>
-	public partial class UserControlZcfzb
+	public partial class UserControlZcfzb : IPrintablePage
 	{
 		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Label labelCode;

@@ -1,5 +1,6 @@
 using System;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Data.Zenmetor07.FB611;
 
 namespace Bravotix.Qyd.Sbxm07.FB611
@@ -8,7 +9,7 @@ namespace Bravotix.Qyd.Sbxm07.FB611
 	/// 利润表（FB612）：the income statement of the data (SYB: IncomeStatementRow A1..A29 本月数 and
 	/// B1..B29 本年累计数), which the part has no page for; hosted by FormFB611 beside the balance sheet.
 	/// </summary>
-	public class UserControlLrb : UserControlStatementFields
+	public class UserControlLrb : StatementLinePage
 	{
 		public UserControlLrb() : base("利润表", "FB612", 29, new string[] { "cellBys", "cellBnljs" }, new string[] { "本月数", "本年累计数" })
 		{

@@ -16,7 +16,7 @@ namespace Bravotix.Qyd.Sbxm07.FB611
 	/// which the part lacks; written after the same members of the sibling statements (013, 046).
 	/// The record's A1..A63 are the 年初数 and B1..B63 the 期末数 of cells 1..63, as SetNcs reads them.
 	/// </summary>
-	public partial class UserControlZcfzb
+	public partial class UserControlZcfzb : IPrintablePage
 	{
 		protected override string XSLKey
 		{

@@ -17,7 +17,7 @@ namespace Bravotix.Qyd.Sbxm07.FB691
 	/// <summary>
 	/// UserControlLrb 的摘要说明。
 	/// </summary>
-	public class UserControlLrb : UserControlSBXMBase
+	public partial class UserControlLrb : UserControlSBXMBase
 	{
         //表格中的相关控件开始==============
         private Bravotix.Qyd.Forms.EditBox cellSqje6;

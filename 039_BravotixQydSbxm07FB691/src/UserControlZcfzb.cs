@@ -1,5 +1,6 @@
 using System;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Data.Zenmetor07.FB691;
 
 namespace Bravotix.Qyd.Sbxm07.FB691
@@ -10,7 +11,7 @@ namespace Bravotix.Qyd.Sbxm07.FB691
 	/// one row object with A1..A45 (年初数) and B1..B45 (期末数): the page shows the 45 lines and shares
 	/// the period with the 利润表.
 	/// </summary>
-	public class UserControlZcfzb : UserControlStatementFields
+	public class UserControlZcfzb : StatementLinePage
 	{
 		/// <summary>同一报表的利润表（框架设置）</summary>
 		public UserControlLrb zenmetorSyb;

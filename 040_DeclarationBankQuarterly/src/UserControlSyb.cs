@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
 
 namespace Declaration.BankQuarterly
 {
@@ -10,7 +11,7 @@ namespace Declaration.BankQuarterly
 	/// BNLJS) and answers what the form calls: SetSYB/GetSYB, the imported lines (given as 行次,
 	/// 本年累计数, 本月数) and the period shared with the balance sheet.
 	/// </summary>
-	public class UserControlSyb : UserControlStatementRows
+	public class UserControlSyb : StatementGridPage
 	{
 		/// <summary>同一报表的资产负债表（框架设置）</summary>
 		public UserControlZcfzb zenmetorZcfzb;
@@ -56,7 +57,7 @@ namespace Declaration.BankQuarterly
 		/// <summary>
 		/// 设置某行次的金额（导入时调用）：the import gives each line as 行次, 本年累计数, 本月数.
 		/// </summary>
-		public new void SetCellValue(string line, decimal bnljs, decimal bys)
+		public override void SetCellValue(string line, decimal bnljs, decimal bys)
 		{
 			base.SetCellValue(line, bys, bnljs);
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
 
 namespace Declaration.BankQuarterly
 {
@@ -12,7 +13,7 @@ namespace Declaration.BankQuarterly
 	/// calls: SetZCFZB/GetZCFZB, last quarter's 年初数 (SetNcye), the imported lines and the period
 	/// (the three months ending with the month picked).
 	/// </summary>
-	public class UserControlZcfzb : UserControlStatementRows
+	public class UserControlZcfzb : StatementGridPage
 	{
 		/// <summary>同一报表的利润表（框架设置）</summary>
 		public UserControlSyb zenmetorSyb;

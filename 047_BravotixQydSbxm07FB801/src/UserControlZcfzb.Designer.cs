@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Sbxm07.FB801
 	/// 行次, the 编制单位, the period picker, the signature labels), the page state the form sets and
 	/// the form colours it names plainly. Item names shown are those the code gives (its checks).
 	/// </summary>
-	public partial class UserControlZcfzb
+	public partial class UserControlZcfzb : IStatementPage
 	{
 		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Label labelCode;

@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Sbxm07.FB811
 	/// and 51..100), the 编制单位, the period picker, the signature labels and the page state the form
 	/// sets. Item names shown are those the code gives (its checks).
 	/// </summary>
-	public partial class UserControlZcfzb
+	public partial class UserControlZcfzb : IStatementPage
 	{
 		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Label labelCode;

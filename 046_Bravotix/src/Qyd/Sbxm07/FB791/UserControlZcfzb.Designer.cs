@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Sbxm07.FB791
 	/// 编制单位, the period picker, the signature labels) and the page state the form sets. The item
 	/// names shown are those the code itself gives (its checks); other lines show their 行次 only.
 	/// </summary>
-	public partial class UserControlZcfzb
+	public partial class UserControlZcfzb : IStatementPage
 	{
 		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Label labelCode;

@@ -3,60 +3,32 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Bravotix.Qyd.AppForms;
-using Bravotix.Qyd.Data;
-using Bravotix.Qyd.Print;
 using Bravotix.Qyd.Util;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPrinting;
 
-namespace Declaration.BankQuarterly
+namespace Bravotix.Qyd.Forms
 {
 	/// <summary>
 	/// 按行次填报的会计报表页：the part holds this statement's data (rows of 行次, 项目 and amounts)
 	/// but not its layout, so the page lists the rows in a grid where the user enters each row's
 	/// 行次, 项目 and amounts, in the order entered. The source gives no calculation rule for the
-	/// statement: Calculate and Check change nothing. Written for the part's host form.
+	/// statement: Calculate and Check change nothing.
 	/// </summary>
-	public class UserControlStatementRows : UserControlSBXMBase
+	public class StatementGridPage : StatementPage
 	{
-		protected Label labelTitle;
-		protected Label labelBZDW;
-		protected Label labelUnit;
-		protected Label labelCASignTitle;
-		protected Label labelCASignContent;
-		protected DateTimePicker dateTimePickerSsq;
 		protected GridControl gridControl;
 		protected GridView gridView;
 		protected DataTable table;
-		protected PrintingSystem printingSystem = new PrintingSystem();
 
-		private string title;
-		private string xslKey;
 		private int amountCount;
-		private bool bModified;
-
-		/// <summary>新建的报表（没有已保存的数据）</summary>
-		public bool NewModified = true;
-		/// <summary>只查看（已发送的报表）</summary>
-		public bool Browsed;
-		/// <summary>报表底色与底图（框架设置）</summary>
-		public Color colorGround = Color.White;
-		public Image imgGroundColor;
-
-		/// <summary>所属期改变</summary>
-		internal event EventHandler SSQChanged;
 
 		/// <param name="title">报表名称</param>
 		/// <param name="xslKey">表单代码（签名条目的BDID）</param>
 		/// <param name="codeCaption">行次列的标题（行次、序号）</param>
 		/// <param name="amountCaptions">金额列的标题</param>
-		public UserControlStatementRows(string title, string xslKey, string codeCaption, params string[] amountCaptions)
+		public StatementGridPage(string title, string xslKey, string codeCaption, params string[] amountCaptions) : base(title, xslKey)
 		{
-			this.title = title;
-			this.xslKey = xslKey;
 			amountCount = amountCaptions.Length;
 
 			table = new DataTable("Rows");
@@ -76,10 +48,7 @@ namespace Declaration.BankQuarterly
 			labelTitle.TextAlign = ContentAlignment.MiddleCenter;
 			labelTitle.SetBounds(0, 8, width, 32);
 
-			dateTimePickerSsq = new DateTimePicker();
-			dateTimePickerSsq.Name = "dateTimePickerSsq";
 			dateTimePickerSsq.SetBounds(width / 2 - 60, 44, 120, 21);
-			dateTimePickerSsq.ValueChanged += new EventHandler(dateTimePickerSsq_ValueChanged);
 
 			labelBZDW = new Label();
 			labelBZDW.Text = "编制单位：";
@@ -121,27 +90,12 @@ namespace Declaration.BankQuarterly
 
 		private void AddColumn(string field, string caption, int width, int index)
 		{
-			GridColumn column = new GridColumn();
+			DevExpress.XtraGrid.Columns.GridColumn column = new DevExpress.XtraGrid.Columns.GridColumn();
 			column.FieldName = field;
 			column.Caption = caption;
 			column.Width = width;
 			column.VisibleIndex = index;
 			gridView.Columns.Add(column);
-		}
-
-		public override string Title
-		{
-			get { return title; }
-		}
-
-		protected override string XSLKey
-		{
-			get { return xslKey; }
-		}
-
-		protected override Label caLabel
-		{
-			get { return labelCASignContent; }
 		}
 
 		/// <summary>行次数据表：HC, XMMC, JE0...（金额列）</summary>
@@ -150,26 +104,10 @@ namespace Declaration.BankQuarterly
 			get { return table; }
 		}
 
-		[System.ComponentModel.Description("修改标志")]
-		public bool Modified
+		protected override void SetEditable(bool editable)
 		{
-			get { return bModified; }
-			set { bModified = value; }
-		}
-
-		public override void LoadZenmetorControl()
-		{
-			base.LoadZenmetorControl();
-			bool editable = NsrEnvironment.CurFolder == FolderType.ToSend && !Browsed;
 			gridView.OptionsView.ShowNewItemRow = editable;
 			gridView.OptionsBehavior.Editable = editable;
-			dateTimePickerSsq.Enabled = editable;
-			labelBZDW.Text = "编制单位：" + NsrEnvironment.Nsrmc;
-			labelTitle.ForeColor = SbxmBase.TitleForColor;
-			panelContent.BackColor = colorGround;
-			if (imgGroundColor != null)
-				BackgroundImage = imgGroundColor;
-			ZenmetorControlLoaded = true;
 		}
 
 		public override void PostEditor()
@@ -230,9 +168,47 @@ namespace Declaration.BankQuarterly
 		}
 
 		/// <summary>
+		/// 读入一张表的各行：the rows under rowElement of a table of the part's data, each row giving
+		/// 行次, 项目 and the amounts in its elements; no table or no rows: none.
+		/// </summary>
+		protected void ReadTable(object table, string rowElement, params string[] elements)
+		{
+			ArrayList rows = new ArrayList();
+			IEnumerable tableRows = table == null ? null : DataElements.Get(table, rowElement) as IEnumerable;
+			if (tableRows != null)
+				foreach (object row in tableRows)
+				{
+					string[] values = new string[elements.Length];
+					for (int i = 0; i < elements.Length; i++)
+						values[i] = DataElements.Get(row, elements[i]) as string;
+					rows.Add(values);
+				}
+			SetRows((string[][])rows.ToArray(typeof(string[])));
+		}
+
+		/// <summary>
+		/// 写出一张表的各行：a new row object under rowElement for each row shown (GetRows), its
+		/// elements taking 行次, 项目 and the amounts.
+		/// </summary>
+		protected void WriteRows(object table, string rowElement, params string[] elements)
+		{
+			string[][] rows = GetRows();
+			Type rowType = DataElements.TypeOf(table.GetType(), rowElement).GetElementType();
+			Array tableRows = Array.CreateInstance(rowType, rows.Length);
+			for (int i = 0; i < rows.Length; i++)
+			{
+				object row = Activator.CreateInstance(rowType);
+				for (int j = 0; j < elements.Length; j++)
+					DataElements.Set(row, elements[j], rows[i][j]);
+				tableRows.SetValue(row, i);
+			}
+			DataElements.Set(table, rowElement, tableRows);
+		}
+
+		/// <summary>
 		/// 设置某行次的前两个金额（导入时调用）：the row of that 行次, added at the end when there is none.
 		/// </summary>
-		public void SetCellValue(string line, decimal value1, decimal value2)
+		public override void SetCellValue(string line, decimal value1, decimal value2)
 		{
 			// 行次如“50-1”，导入时写作“50_1”
 			line = line.Replace('_', '-');
@@ -249,7 +225,7 @@ namespace Declaration.BankQuarterly
 			dataRow["JE0"] = value1;
 			if (amountCount > 1)
 				dataRow["JE1"] = value2;
-			bModified = true;
+			Modified = true;
 		}
 
 		/// <summary>项目名称含有item的第一行的金额（column：金额列序号）；没有这一行时为0</summary>
@@ -268,31 +244,22 @@ namespace Declaration.BankQuarterly
 		}
 
 		/// <summary>计算：源码没有给出本表的计算规则，各行按填报的金额保存</summary>
-		public void Calculate()
+		public override void Calculate()
 		{
 			PostEditor();
 		}
 
-		/// <summary>审核：源码没有给出本表的审核规则</summary>
-		public void Check()
-		{
-		}
-
-		/// <summary>清空报表（查看已发送的报表时只读）</summary>
-		public void LoadComplete()
+		protected override void Clear()
 		{
 			SetRows(null);
-			Browsed = true;
 		}
 
-		/// <summary>清空报表，可以填写</summary>
-		public void LoadComplete1()
+		protected override void EndEdit()
 		{
-			SetRows(null);
-			Browsed = false;
+			PostEditor();
 		}
 
-		public void SetFirstControlFocus()
+		public override void SetFirstControlFocus()
 		{
 			ActiveControl = gridControl;
 			gridControl.Focus();
@@ -300,82 +267,14 @@ namespace Declaration.BankQuarterly
 
 		private void table_Changed(object sender, DataColumnChangeEventArgs e)
 		{
-			ZenmetorModified();
+			if (ZenmetorControlLoaded)
+				ZenmetorModified();
 		}
 
 		private void table_RowDeleted(object sender, DataRowChangeEventArgs e)
 		{
-			ZenmetorModified();
-		}
-
-		private void ZenmetorModified()
-		{
-			if (!ZenmetorControlLoaded)
-				return;
-			bModified = true;
-			labelCASignContent.ForeColor = Color.Gray;
-			HideCA();
-			TrigZenmetorChangedEvent();
-		}
-		#endregion
-
-		#region 所属期
-		private void dateTimePickerSsq_ValueChanged(object sender, EventArgs e)
-		{
-			// 所属期为所选月份的月末，最晚为申报月份的上月末
-			DateTime ssq = dateTimePickerSsq.Value.AddMonths(1);
-			if (ssq.ToString("yyyyMM").CompareTo(NsrEnvironment.SBNY.ToString("yyyyMM")) > 0)
-				SetDateTimePickerSsq(DateTime.ParseExact(NsrEnvironment.SBNY.ToString("yyyyMM"), "yyyyMM", null).AddDays(-1));
-			else
-				SetDateTimePickerSsq(DateTime.ParseExact(ssq.ToString("yyyyMM"), "yyyyMM", null).AddDays(-1));
-			SSQS = dateTimePickerSsq.Value;
-			bModified = true;
-			if (SSQChanged != null)
-				SSQChanged(this, null);
-		}
-
-		public void SetDateTimePickerSsq(DateTime date)
-		{
-			dateTimePickerSsq.ValueChanged -= new EventHandler(dateTimePickerSsq_ValueChanged);
-			dateTimePickerSsq.Value = date;
-			dateTimePickerSsq.ValueChanged += new EventHandler(dateTimePickerSsq_ValueChanged);
-		}
-
-		public DateTime GetDateTimePickerSsq()
-		{
-			return dateTimePickerSsq.Value;
-		}
-		#endregion
-
-		#region 打印
-		public void PrintPreview()
-		{
-			PostEditor();
-			FormZenmetorPageSetup form = new FormZenmetorPageSetup(XSLKey, NsrEnvironment.AccountDirectory);
-			form.ZenmetorPageSetup(ref printingSystem);
-			ContainerPrintLink link = new ContainerPrintLink(printingSystem);
-			link.DrawAreaSize = new Size(Width + 4, Height);
-			link.Container = this;
-			link.ContainerTopLeft = new Point(0, 0);
-			link.PrintPreview(this);
-		}
-
-		public void Print()
-		{
-			PostEditor();
-			FormZenmetorPageSetup form = new FormZenmetorPageSetup(XSLKey, NsrEnvironment.AccountDirectory);
-			form.ZenmetorPageSetup(ref printingSystem);
-			ContainerPrintLink link = new ContainerPrintLink(printingSystem);
-			link.DrawAreaSize = new Size(Width + 4, Height);
-			link.Container = this;
-			link.ContainerTopLeft = new Point(0, 0);
-			link.Print();
-		}
-
-		public void PageSetup()
-		{
-			FormZenmetorPageSetup form = new FormZenmetorPageSetup(XSLKey, NsrEnvironment.AccountDirectory);
-			form.ShowDialog();
+			if (ZenmetorControlLoaded)
+				ZenmetorModified();
 		}
 		#endregion
 	}
