@@ -1,346 +1,35 @@
-using System;
-using System.Collections;
-using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using Bravotix.Qyd.AppForms;
-using Bravotix.Qyd.Data;
-using Bravotix.Qyd.Data.Hd07;
-using Bravotix.Qyd.Print;
-using Bravotix.Qyd.Util;
-using DevExpress.XtraPrinting;
+using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Data.Zenmetor07.SB059;
-using TabControl = Crownwood.Magic.Controls.TabControl;
-using TabPage = Crownwood.Magic.Controls.TabPage;
 
 namespace Bravotix.Qyd.Sbxm07.SB059
 {
 	/// <summary>
-	/// 卷烟消费税纳税申报表（生产）：the form the catalog names for SB059, which the source lacks, in its plainest
-	/// working form after the sibling forms of that era (FormSB071, FormSB068): a tool bar (save,
-	/// print, preview, 带征, close) over tabs holding the part's pages (各牌号规格卷烟计税价格, 卷烟销售明细表,
-	/// 卷烟生产企业年度销售明细表), each of which loads and saves its own section of the return. The source
-	/// holds no main table for it, so its tax (SE) is written as 0; before saving, the price and
-	/// sales pages check their rows (ErrorCheck). The return is saved as
-	/// SB1_纳税人识别号_SB059_SB059_yyyyMM.xml in the outbox.
+	/// 卷烟消费税纳税申报表（生产）：the form the catalog names for SB059, which the source lacks; a
+	/// consumption tax form (ConsumptionTaxTabForm) over tabs holding the part's pages (各牌号规格卷烟计税价格,
+	/// 卷烟销售明细表, 卷烟生产企业年度销售明细表). The source holds no main table for it, so its tax (SE) is
+	/// written as 0; before saving, the price and sales pages check their rows (ErrorCheck). The
+	/// return is saved as SB1_纳税人识别号_SB059_SB059_yyyyMM.xml in the outbox.
 	/// </summary>
-	public class FormSB059 : SbxmBase
+	public class FormSB059 : ConsumptionTaxTabForm
 	{
-		private ToolBar toolBar;
-		private ToolBarButton toolBarSave;
-		private ToolBarButton toolBarPrint;
-		private ToolBarButton toolBarPreview;
-		private ToolBarButton toolBarCalc;
-		private ToolBarButton toolBarClose;
-		private Panel panelZenmetor;
-		private TabControl tabControl1;
-		private FormSzdz frmSzdz;
-
-		public FormSB059()
+		public FormSB059() : base("卷烟消费税纳税申报表", typeof(XfsYanSB), ",FB071,FB067,FB074", 0)
 		{
-			toolBar = new ToolBar();
-			toolBarSave = NewButton("保存", "保存申报表", 1);
-			toolBarPrint = NewButton("打印", "打印当前申报表", 3);
-			toolBarPreview = NewButton("预览", "打印预览", 4);
-			toolBarCalc = NewButton("带征", "带征信息", 5);
-			toolBarClose = NewButton("关闭", "关闭退出", 6);
-			toolBar.Appearance = ToolBarAppearance.Flat;
-			toolBar.ButtonSize = new Size(31, 35);
-			toolBar.ImageList = imageListToolBar;
-			toolBar.ShowToolTips = true;
-			toolBar.ButtonClick += new ToolBarButtonClickEventHandler(toolBar_ButtonClick);
-			panelZenmetor = new Panel();
-			panelZenmetor.AutoScroll = true;
-			panelZenmetor.BorderStyle = BorderStyle.FixedSingle;
-			panelZenmetor.Dock = DockStyle.Fill;
-			tabControl1 = new TabControl();
-			tabControl1.Dock = DockStyle.Fill;
-			tabControl1.PositionTop = true;
-			tabControl1.ShowArrows = true;
-			tabControl1.ShrinkPagesToFit = false;
-			panelZenmetor.Controls.Add(tabControl1);
-			Controls.Add(panelZenmetor);
-			Controls.Add(toolBar);
-			ClientSize = new Size(900, 600);
-			StartPosition = FormStartPosition.CenterScreen;
-			WindowState = FormWindowState.Maximized;
-			Text = "卷烟消费税纳税申报表";
 			AddTabPage(UserControlYlysxfpJSJG.Instance);
 			AddTabPage(UserControlYlysxfpXSMX.Instance);
 			AddTabPage(UserControlYlysxfpNDXSMXB.Instance);
 		}
 
-		private ToolBarButton NewButton(string text, string toolTip, int imageIndex)
+		protected override bool BeforeSave()
 		{
-			ToolBarButton button = new ToolBarButton();
-			button.Text = text;
-			button.ToolTipText = toolTip;
-			button.ImageIndex = imageIndex;
-			toolBar.Buttons.Add(button);
-			return button;
-		}
-
-		private void AddTabPage(UserControlSBXMBase userControl)
-		{
-			TabPage tabPage = new TabPage();
-			tabPage.AutoScroll = true;
-			tabPage.Title = userControl.Title;
-			Panel panel = new Panel();
-			panel.AutoScroll = true;
-			panel.Dock = DockStyle.Fill;
-			tabPage.Controls.Add(panel);
-			panel.Controls.Add(userControl);
-			tabControl1.TabPages.Add(tabPage);
-		}
-
-		private Control currentUserControl
-		{
-			get
-			{
-				if (tabControl1.SelectedTab != null && tabControl1.SelectedTab.Controls.Count > 0 && tabControl1.SelectedTab.Controls[0].Controls.Count > 0)
-					return tabControl1.SelectedTab.Controls[0].Controls[0];
-				return null;
-			}
-		}
-
-		private string sbFileName
-		{
-			get { return "SB" + Version + "_" + NsrBasicInfor.Nsrsbh + "_" + NsrEnvironment.SBXMDM + "_" + NsrEnvironment.SBXMDM + "_" + NsrEnvironment.SBNY.ToString("yyyyMM") + ".xml"; }
-		}
-
-		protected override string Title
-		{
-			get { return "卷烟消费税纳税申报表"; }
-		}
-
-		protected override bool ShowF12
-		{
-			get { return true; }
-		}
-
-		/// <summary>本期应补（退）税额（申报表的税额）</summary>
-		private decimal Tax
-		{
-			get { return decimal.Zero; }
-		}
-
-		public override void LoadZenmetorData()
-		{
-			ZenmetorControlLoaded = false;
-			DJ_SZPM szpm = base.LoadSZPM(false);
-			if (szpm == null)
-				szpm = new DJ_SZPM();
-			if (szpm.SZPM == null)
-				szpm.SZPM = new DJ_SZPMRow[0];
-			ZenmetorData = null;
-			string file = Path.Combine(NsrEnvironment.CurFolder == FolderType.Sent ? NsrEnvironment.SentDirectory : NsrEnvironment.ToSendDirectory, sbFileName);
-			if (File.Exists(file))
-				ZenmetorData = StaticLib.DeSerialize(file, typeof(XfsYanSB));
-			if (ZenmetorData != null && NsrEnvironment.CurFolder == FolderType.Sent)
-			{
-				SSQS = DateTime.ParseExact((ZenmetorData as XfsYanSB).Head.TaxPeriodStart, "yyyyMMdd", null);
-				SSQZ = DateTime.ParseExact((ZenmetorData as XfsYanSB).Head.TaxPeriodEnd, "yyyyMMdd", null);
-			}
-			foreach (TabPage tabPage in tabControl1.TabPages)
-			{
-				UserControlSBXMBase control = tabPage.Controls[0].Controls[0] as UserControlSBXMBase;
-				control.NsrEnvironment = NsrEnvironment;
-				control.NsrBasicInfor = NsrBasicInfor;
-				control.DJ_SZPM07 = szpm;
-				control.ZenmetorData = ZenmetorData;
-				control.SSQS = SSQS;
-				control.SSQZ = SSQZ;
-				control.LoadZenmetorData();
-			}
-		}
-
-		public override void LoadZenmetorControl()
-		{
-			foreach (TabPage tabPage in tabControl1.TabPages)
-			{
-				UserControlSBXMBase control = tabPage.Controls[0].Controls[0] as UserControlSBXMBase;
-				control.BackColor = BackGroundColor;
-				control.BackgroundImage = BackGroundImage;
-				control.LoadZenmetorControl();
-			}
-			tabControl1.SelectedTab = tabControl1.TabPages[0];
-			ZenmetorControlLoaded = true;
-			toolBarSave.Enabled = toolBarCalc.Enabled = NsrEnvironment.CurFolder == FolderType.ToSend;
-		}
-
-		public override string GetLoadError()
-		{
-			if (NsrEnvironment.CurFolder == FolderType.ToSend && !ExistHeDing)
-				return "本期该申报表无核定信息，不能填写！";
-			return string.Empty;
-		}
-
-		private void Save()
-		{
-			(currentUserControl as UserControlSBXMBase).PostEditor();
 			// 审核：计税价格表与销售明细表的数据须完整（各页的 ErrorCheck）
 			foreach (string message in new string[] { UserControlYlysxfpJSJG.Instance.ErrorCheck(), UserControlYlysxfpXSMX.Instance.ErrorCheck() })
 				if (message.Length > 0)
 				{
 					MessageBox.Show(this, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-					return;
+					return false;
 				}
-			XfsYanSB zenmetorData = new XfsYanSB();
-			zenmetorData.Head = new XfsYanSBHead();
-			zenmetorData.Head.TaxpayerId = NsrBasicInfor.Nsrsbh;
-			zenmetorData.Head.TaxpayerName = NsrBasicInfor.Nsrmc;
-			zenmetorData.Head.ReturnFormCode = NsrEnvironment.SBXMDM;
-			zenmetorData.Head.ReturnFormName = NsrEnvironment.SBXMMC;
-			zenmetorData.Head.ReturnFormType = "0";
-			zenmetorData.Head.ReportingMonth = NsrEnvironment.SBNY.ToString("yyyyMM");
-			zenmetorData.Head.TaxPeriodStart = SSQS.ToString("yyyyMMdd");
-			zenmetorData.Head.TaxPeriodEnd = SSQZ.ToString("yyyyMMdd");
-			zenmetorData.Head.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd");
-			zenmetorData.Head.TaxItemCode = "03";
-			zenmetorData.Head.TaxItemName = "消费税";
-			zenmetorData.Head.TaxAmount = StaticLib.DecimalToString(ReportHelper.Round(Tax));
-			zenmetorData.Body = new XfsYanSBBody();
-			zenmetorData.Body.DataHead = new XfsYanSBBodyDataHead();
-			zenmetorData.Body.DataHead.TaxpayerName = NsrBasicInfor.Nsrnm;
-			zenmetorData.Body.DataHead.TaxpayerId = NsrBasicInfor.Nsrsbh;
-			zenmetorData.Body.DataHead.TaxAuthorityCode = NsrBasicInfor.Nsrnm;
-			zenmetorData.Body.DataHead.EconomicType = string.Empty;
-			zenmetorData.Body.DataHead.RegistrationType = NsrBasicInfor.Djlxmc;
-			zenmetorData.Body.DataHead.Address = NsrBasicInfor.Jydz;
-			zenmetorData.Body.DataHead.BankName = NsrBasicInfor.Khyhmc;
-			zenmetorData.Body.DataHead.BankAccount = NsrBasicInfor.Khzh;
-
-			foreach (TabPage tabPage in tabControl1.TabPages)
-				(tabPage.Controls[0].Controls[0] as UserControlSBXMBase).Save(zenmetorData);
-			if (NsrEnvironment.SaveCASign)
-			{
-				string caPassword = GetCAPassword();
-				if (caPassword == null)
-					return;
-				zenmetorData.CASign = new CASign();
-				zenmetorData.CASign.BDList = new CASignItem[tabControl1.TabPages.Count];
-				for (int i = 0; i < tabControl1.TabPages.Count; i++)
-				{
-					ZenmetorStream = new MemoryStream();
-					StaticLib.Serial(zenmetorData, ZenmetorStream);
-					zenmetorData.CASign.BDList[i] = (tabControl1.TabPages[i].Controls[0].Controls[0] as UserControlSBXMBase).GetCASignItem(caPassword);
-				}
-			}
-			StaticLib.Serial(zenmetorData, Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
-			ZenmetorData = zenmetorData;
-			TriggerSaveEvent();
-			MessageBox.Show(this, "申报表保存成功！\r\n税额：" + Tax.ToString("#,##0.#0") + "元", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-		}
-
-		public override SbxmAbstract GetSbxmAbstract()
-		{
-			XfsYanSB data = ZenmetorData as XfsYanSB;
-			SbxmAbstract sa = new SbxmAbstract();
-			sa.Nsrmc = NsrEnvironment.Nsrmc;
-			sa.Nsrsbh = NsrBasicInfor.Nsrsbh;
-			sa.Sbbdm = NsrEnvironment.SBXMDM + ",FB071,FB067,FB074";
-			sa.Sbblx = "0";
-			sa.Sbbmc = NsrEnvironment.SBXMMC;
-			for (int i = 0; i < tabControl1.TabPages.Count; i++)
-				sa.Sbbmc += "," + tabControl1.TabPages[i].Title;
-			if (NsrEnvironment.SaveCASign)
-			{
-				sa.Sbbdm += ",CASign";
-				sa.Sbbmc += ",CA签名";
-			}
-			sa.SBNY = NsrEnvironment.SBNY.ToString("yyyyMM");
-			sa.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd");
-			sa.SE = data == null || data.Head == null ? "0" : data.Head.TaxAmount;
-			sa.SSQS = SSQS.ToString("yyyyMMdd");
-			sa.SSQZ = SSQZ.ToString("yyyyMMdd");
-			sa.ZSXMDM = "03";
-			sa.ZSXMMC = "消费税";
-			FormSzdz szdz = new FormSzdz();
-			szdz.Zsxmdm = "03";
-			szdz.SBNY = NsrEnvironment.SBNY;
-			szdz.LoadSzdzData07(NsrEnvironment.HedsjDirectory);
-			ArrayList dzInfos = new ArrayList();
-			dzInfos.Add(new DZInfo("03", string.Empty, decimal.Zero, StaticLib.ToDecimal(sa.SE)));
-			szdz.DZInfos = dzInfos;
-			sa.DZSE = szdz.Dzse.ToString();
-			return sa;
-		}
-
-		public override string[] GetDataFileList()
-		{
-			string directory = NsrEnvironment.CurFolder == FolderType.ToSend ? NsrEnvironment.ToSendDirectory : NsrEnvironment.SentDirectory;
-			string[] caSignFiles = Directory.GetFiles(directory, caFileSearchPattern);
-			string[] dataFileList = new string[caSignFiles.Length + 1];
-			Array.Copy(caSignFiles, dataFileList, caSignFiles.Length);
-			dataFileList[dataFileList.Length - 1] = Path.Combine(directory, sbFileName);
-			return dataFileList;
-		}
-
-		public override bool DeleteToSendSbxm()
-		{
-			foreach (string file in GetDataFileList())
-				File.Delete(file);
 			return true;
-		}
-
-		public override SBKZRow[] GenerateSBKZRows(string path)
-		{
-			File.Copy(Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName), Path.Combine(path, sbFileName), true);
-			SBKZRow row = new SBKZRow();
-			row.FILENAME = sbFileName;
-			row.SBBDM = NsrEnvironment.SBXMDM;
-			row.SBBMC = NsrEnvironment.SBXMMC;
-			return new SBKZRow[] { row };
-		}
-
-		private void toolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
-		{
-			if (e.Button == toolBarSave)
-				Save();
-			else if (e.Button == toolBarPrint)
-				PrintLink().Print();
-			else if (e.Button == toolBarPreview)
-				PrintLink().PrintPreview(this);
-			else if (e.Button == toolBarCalc)
-				ShowSzdzInfo();
-			else if (e.Button == toolBarClose)
-				Close();
-		}
-
-		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-		{
-			if (keyData == Keys.F12)
-				ShowSzdzInfo();
-			return base.ProcessCmdKey(ref msg, keyData);
-		}
-
-		/// <summary>当前申报表页的打印：按帐户的页面设置</summary>
-		private ContainerPrintLink PrintLink()
-		{
-			PrintingSystem ps = new PrintingSystem();
-			FormZenmetorPageSetup setup = new FormZenmetorPageSetup(NsrEnvironment.SBXMDM, NsrEnvironment.AccountDirectory);
-			setup.ZenmetorPageSetup(ref ps);
-			ContainerPrintLink link = new ContainerPrintLink(ps);
-			link.DrawAreaSize = new Size(currentUserControl.Width + 4, currentUserControl.Height);
-			link.Container = currentUserControl;
-			link.ContainerTopLeft = new Point(0, 0);
-			return link;
-		}
-
-		/// <summary>带征信息：按本期应补（退）税额计算的附加税费</summary>
-		private void ShowSzdzInfo()
-		{
-			if (frmSzdz != null)
-				frmSzdz.Close();
-			frmSzdz = new FormSzdz();
-			frmSzdz.Zsxmdm = "03";
-			frmSzdz.SBNY = NsrEnvironment.SBNY;
-			frmSzdz.LoadSzdzData07(NsrEnvironment.HedsjDirectory);
-			ArrayList dzInfos = new ArrayList();
-			dzInfos.Add(new DZInfo("03", string.Empty, decimal.Zero, Tax));
-			frmSzdz.DZInfos = dzInfos;
-			frmSzdz.Location = new Point(Width - frmSzdz.Width, Location.Y);
-			frmSzdz.Show();
 		}
 	}
 }
