@@ -1,84 +1,22 @@
-using System;
-using System.Collections;
-using System.Drawing;
-using System.Windows.Forms;
-using Bravotix.Qyd.Data;
-using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.Forms;
-using Bravotix.Qyd.Util;
-using Bravotix.Qyd.Data.Zenmetor07.SB060;
 namespace Bravotix.Qyd.Sbxm07.SB060
 {
 	/// <summary>
-	/// 酒及酒精消费税纳税申报表（主表）：the first page of FormSB060, laid out as the main tables of
-	/// the other consumption tax forms (079's UserControlBattery). One row for each assessed liquor
-	/// item (征收品目 02xx): its rate, sales quantity and sales, and the tax due, the quantity times
-	/// the rate for an item taxed by quantity (SB060Helper.IsCountRate), else the sales times it.
-	/// Below them the tax for the period: the tax due less the tax allowed for deduction (from the
-	/// deduction page FB060 through setBQZKE), the other deduction and the reduced tax is the tax
-	/// actually due; less the tax prepaid, the tax to pay (Tax, the declaration's SE); the unpaid tax
-	/// at the end is the unpaid tax at the start plus the tax to pay less the earlier periods' tax
-	/// paid now. Written from its callers (the deduction page: Instance, ResultForSave, setBQZKE).
+	/// 酒及酒精消费税纳税申报表（主表）：the first page of FormSB060, a consumption tax main table
+	/// (ConsumptionTaxMainPage, laid out as 079's UserControlBattery). One row for each assessed
+	/// liquor item (征收品目 02xx), the tax due the quantity times the rate for an item taxed by
+	/// quantity (SB060Helper.IsCountRate), else the sales times it; the tax allowed for deduction
+	/// comes from the deduction page FB060 through setBQZKE. Written from its callers (the deduction
+	/// page: Instance, ResultForSave, setBQZKE).
 	/// </summary>
-	public class UserControlJjjjXfs : UserControlSBXMBase
+	public class UserControlJjjjXfs : ConsumptionTaxMainPage
 	{
-		private const int rowHeight = 26;
-		private static readonly int[] columnLefts = { 8, 248, 348, 498, 668 };
-		private static readonly int[] columnWidths = { 240, 100, 150, 170, 170 };
-		private static readonly string[] columnTitles = { "应税消费品名称", "适用税率", "销售数量", "销售额", "应纳税额" };
-		private static readonly string[] taxTitles = { "本期准予扣除税额", "本期其他扣除税额", "本期减（免）税额", "期初未缴税额", "本期缴纳前期应纳税额", "本期预缴税额", "本期应补（退）税额", "期末未缴税额", "本期实际应纳税额" };
-		private const int specialIndex = 0, otherIndex = 1, reliefIndex = 2, openingIndex = 3, lastPeriodIndex = 4, prepaidIndex = 5, netIndex = 6, closingIndex = 7, actualIndex = 8;
-
 		private static UserControlJjjjXfs instance;
-		private Label labelTitle;
-		private Label labelSSQ;
-		private Label labelNSRSBH;
-		private Label labelNSRMC;
-		private Label labelTBRQ;
-		private Label labelCASignContent;
-		private Control[] rowControls = new Control[0];
-		private EditBox[,] cells = new EditBox[0, 0];
-		private EditBox[] sums = new EditBox[5];
-		private EditBox[] taxBoxes = new EditBox[taxTitles.Length];
-		private Label[] taxLabels = new Label[taxTitles.Length];
-		private Label labelSum;
-		private ArrayList codes = new ArrayList();
-		private ArrayList names = new ArrayList();
-		private bool calculating;
 
-		public UserControlJjjjXfs()
+		public UserControlJjjjXfs() : base(
+			new string[] { "本期准予扣除税额", "本期其他扣除税额", "本期减（免）税额", "期初未缴税额", "本期缴纳前期应纳税额", "本期预缴税额", "本期应补（退）税额", "期末未缴税额", "本期实际应纳税额" },
+			new string[] { Special, Other, Relief, Opening, LastPeriod, Prepaid, Net, Closing, Actual })
 		{
-			panelContent.SuspendLayout();
-			labelTitle = AddLabel(Title, 0, 0, 840, 40);
-			labelTitle.Font = new Font("宋体", 16F, FontStyle.Bold);
-			labelTitle.BorderStyle = BorderStyle.None;
-			labelSSQ = AddLabel("", 0, 40, 840, 22);
-			labelSSQ.BorderStyle = BorderStyle.None;
-			labelNSRSBH = AddLabel("", 8, 64, 400, 22);
-			labelNSRSBH.BorderStyle = BorderStyle.None;
-			labelNSRSBH.TextAlign = ContentAlignment.MiddleLeft;
-			labelTBRQ = AddLabel("", 500, 64, 338, 22);
-			labelTBRQ.BorderStyle = BorderStyle.None;
-			labelTBRQ.TextAlign = ContentAlignment.MiddleRight;
-			labelNSRMC = AddLabel("", 8, 86, 830, 22);
-			labelNSRMC.BorderStyle = BorderStyle.None;
-			labelNSRMC.TextAlign = ContentAlignment.MiddleLeft;
-			for (int j = 0; j < columnTitles.Length; j++)
-				AddLabel(columnTitles[j], columnLefts[j], 110, columnWidths[j], 40);
-			labelSum = AddLabel("合计", columnLefts[0], 0, columnWidths[0], rowHeight);
-			for (int j = 2; j < 5; j++)
-				sums[j] = AddBox(columnLefts[j], 0, columnWidths[j], true);
-			for (int k = 0; k < taxTitles.Length; k++)
-			{
-				taxLabels[k] = AddLabel(taxTitles[k], columnLefts[0], 0, columnLefts[4] - columnLefts[0], rowHeight);
-				taxBoxes[k] = AddBox(columnLefts[4], 0, columnWidths[4], Calculated(k));
-			}
-			labelCASignContent = AddLabel("", columnLefts[0], 0, 830, 40);
-			labelCASignContent.TextAlign = ContentAlignment.MiddleLeft;
-			panelContent.ResumeLayout(false);
-			Name = "UserControlJjjjXfs";
-			Size = new Size(870, 560);
-			LayoutRows();
 		}
 
 		/// <summary>主表的唯一实例</summary>
@@ -92,268 +30,20 @@ namespace Bravotix.Qyd.Sbxm07.SB060
 			}
 		}
 
-		/// <summary>由其他栏目算出（或由附表带入）的税款栏，不可录入</summary>
-		private static bool Calculated(int k)
-		{
-			return k == specialIndex || k == netIndex || k == closingIndex || k == actualIndex;
-		}
-
-		private BeerWineDeclaration report
-		{
-			get { return ZenmetorData as BeerWineDeclaration; }
-		}
-
-		private Label AddLabel(string text, int left, int top, int width, int height)
-		{
-			Label label = new Label();
-			label.Text = text;
-			label.Location = new Point(left, top);
-			label.Size = new Size(width, height);
-			label.BorderStyle = BorderStyle.FixedSingle;
-			label.TextAlign = ContentAlignment.MiddleCenter;
-			panelContent.Controls.Add(label);
-			return label;
-		}
-
-		private EditBox AddBox(int left, int top, int width, bool readOnly)
-		{
-			EditBox box = new EditBox();
-			box.AutoSize = false;
-			box.Location = new Point(left, top);
-			box.Size = new Size(width, rowHeight);
-			box.ReadOnly = readOnly;
-			box.TabStop = !readOnly;
-			if (!readOnly)
-				box.Validated += new EventHandler(box_Validated);
-			panelContent.Controls.Add(box);
-			return box;
-		}
-
-		/// <summary>按品目行数排列合计栏、税款栏与签名栏</summary>
-		private void LayoutRows()
-		{
-			int top = 150 + codes.Count * rowHeight;
-			labelSum.Top = top;
-			for (int j = 2; j < 5; j++)
-				sums[j].Top = top;
-			top += rowHeight + 8;
-			for (int k = 0; k < taxTitles.Length; k++)
-			{
-				taxLabels[k].Top = top;
-				taxBoxes[k].Top = top;
-				top += rowHeight;
-			}
-			labelCASignContent.Top = top + 8;
-			Height = top + 80;
-		}
-
-		/// <summary>为本期的品目建立各行（上次打开时的行先移去）</summary>
-		private void CreateRows()
-		{
-			foreach (Control control in rowControls)
-			{
-				panelContent.Controls.Remove(control);
-				control.Dispose();
-			}
-			bool editable = NsrEnvironment.CurFolder == FolderType.ToSend;
-			ArrayList controls = new ArrayList();
-			cells = new EditBox[codes.Count, 5];
-			for (int i = 0; i < codes.Count; i++)
-			{
-				int top = 150 + i * rowHeight;
-				Label label = AddLabel(names[i] as string, columnLefts[0], top, columnWidths[0], rowHeight);
-				label.TextAlign = ContentAlignment.MiddleLeft;
-				controls.Add(label);
-				for (int j = 1; j < 5; j++)
-				{
-					EditBox box = AddBox(columnLefts[j], top, columnWidths[j], j == 1 || j == 4 || !editable);
-					box.Name = GetDefaultControlName(i + 1, j);
-					if (j == 1)
-					{
-						box.DecimalFormat = IsCountRate(codes[i] as string) ? "#,##0.00##" : "0.##%";
-						box.DecimalRound = 4;
-					}
-					cells[i, j] = box;
-					controls.Add(box);
-				}
-			}
-			rowControls = (Control[])controls.ToArray(typeof(Control));
-			for (int k = 0; k < taxTitles.Length; k++)
-				taxBoxes[k].ReadOnly = Calculated(k) || !editable;
-			LayoutRows();
-		}
-
 		public override string Title
 		{
 			get { return "酒及酒精消费税纳税申报表"; }
 		}
 
-		public override void LoadZenmetorControl()
-		{
-			ZenmetorControlLoaded = false;
-			base.LoadZenmetorControl();
-			codes.Clear();
-			names.Clear();
-			ArrayList rates = new ArrayList();
-			ArrayList saved = new ArrayList();
-			JiuDetailRow[] savedRows = report == null || report.Body == null || report.Body.Datamx == null || report.Body.Datamx.Rows == null ? new JiuDetailRow[0] : report.Body.Datamx.Rows;
-			if (NsrEnvironment.CurFolder == FolderType.ToSend)
-			{
-				if (DJ_SZPM07 != null && DJ_SZPM07.SZPM != null)
-					foreach (DJ_SZPMRow row in DJ_SZPM07.SZPM)
-					{
-						if (row.ZSXMDM != NsrEnvironment.SBSZDM || !AcceptCode(row.ZSPMDM) || !SbxmBase.ValidateSZPMSSQ(row, SSQS, SSQZ) || codes.Contains(row.ZSPMDM))
-							continue;
-						codes.Add(row.ZSPMDM);
-						names.Add(row.ZSPMDM_MC);
-						rates.Add(StaticLib.ToDecimal(row.SL));
-						JiuDetailRow found = null;
-						foreach (JiuDetailRow item in savedRows)
-							if (item != null && item.TaxGoodsCode == row.ZSPMDM)
-								found = item;
-						saved.Add(found);
-					}
-			}
-			else
-				foreach (JiuDetailRow item in savedRows)
-				{
-					codes.Add(item.TaxGoodsCode);
-					names.Add(item.TaxGoodsName);
-					rates.Add(StaticLib.ToDecimal(item.TaxRate));
-					saved.Add(item);
-				}
-			CreateRows();
-			calculating = true;
-			for (int i = 0; i < codes.Count; i++)
-			{
-				JiuDetailRow row = saved[i] as JiuDetailRow;
-				cells[i, 1].Value = (decimal)rates[i];
-				cells[i, 2].Value = row == null ? 0 : StaticLib.ToDecimal(row.SoldQuantity);
-				cells[i, 3].Value = row == null ? 0 : StaticLib.ToDecimal(row.SalesAmount);
-			}
-			JiuSummaryRow tax = report == null || report.Body == null || report.Body.Datazb == null ? null : report.Body.Datazb.Row;
-			string[] values = tax == null ? new string[taxTitles.Length] : new string[] { tax.CurrentMainTaxDeduction, tax.CurrentOtherTaxDeduction, tax.CurrentReliefAmount, tax.OpeningUnpaidTax, tax.CurrentPaidPriorPeriodTax, tax.CurrentAccruedTax, tax.CurrentRefundedTax, tax.ClosingUnpaidTax, tax.CurrentActualPayableTax };
-			for (int k = 0; k < taxTitles.Length; k++)
-				taxBoxes[k].Value = StaticLib.ToDecimal(values[k]);
-			calculating = false;
-			labelSSQ.Text = "税款所属期：" + SSQS.ToString("yyyy年M月d日") + " 至 " + SSQZ.ToString("yyyy年M月d日");
-			labelNSRSBH.Text = "纳税人识别号：" + NsrBasicInfor.Nsrsbh;
-			labelNSRMC.Text = "纳税人名称（公章）：" + NsrBasicInfor.Nsrmc;
-			labelTBRQ.Text = "填表日期：" + NsrEnvironment.CurDate.ToString("yyyy年M月d日");
-			if (NsrEnvironment.CurFolder == FolderType.ToSend)
-				Calculate();
-			SetEditControlBackColor();
-			ZenmetorControlLoaded = true;
-		}
-
-		/// <summary>计算各行的应纳税额、合计与本期税款各栏</summary>
-		private void Calculate()
-		{
-			if (calculating)
-				return;
-			calculating = true;
-			decimal quantity = 0, sales = 0, taxDue = 0;
-			for (int i = 0; i < codes.Count; i++)
-			{
-				cells[i, 4].Value = ReportHelper.Round(IsCountRate(codes[i] as string) ? cells[i, 2].Value * cells[i, 1].Value : cells[i, 3].Value * cells[i, 1].Value);
-				quantity += cells[i, 2].Value;
-				sales += cells[i, 3].Value;
-				taxDue += cells[i, 4].Value;
-			}
-			sums[2].Value = quantity;
-			sums[3].Value = sales;
-			sums[4].Value = taxDue;
-			taxBoxes[actualIndex].Value = taxDue - taxBoxes[specialIndex].Value - taxBoxes[otherIndex].Value - taxBoxes[reliefIndex].Value;
-			taxBoxes[netIndex].Value = taxBoxes[actualIndex].Value - taxBoxes[prepaidIndex].Value;
-			taxBoxes[closingIndex].Value = taxBoxes[openingIndex].Value + taxBoxes[netIndex].Value - taxBoxes[lastPeriodIndex].Value;
-			calculating = false;
-		}
-
-		private void box_Validated(object sender, EventArgs e)
-		{
-			Calculate();
-			TrigZenmetorChangedEvent();
-		}
-
-		/// <summary>应纳税额合计</summary>
-		public decimal TaxDue
-		{
-			get { return sums[4].Value; }
-		}
-
-		/// <summary>本期应补（退）税额</summary>
-		public decimal Tax
-		{
-			get { return taxBoxes[netIndex].Value; }
-		}
-
-		/// <summary>保存用的数值：非零值保留两位小数，零为“0”</summary>
-		public string ResultForSave(decimal value)
-		{
-			return value != 0 ? value.ToString("###0.#0") : "0";
-		}
-
 		/// <summary>本表的征收品目：酒及酒精（02）</summary>
-		private static bool AcceptCode(string code)
+		protected override bool AcceptCode(string code)
 		{
 			return code != null && code.StartsWith("02");
 		}
 
-		private static bool IsCountRate(string code)
+		protected override bool IsCountRate(string code)
 		{
 			return SB060Helper.IsCountRate(code);
-		}
-
-		/// <summary>本期准予扣除税额：由本期准予扣除税额计算表的合计带入</summary>
-		public void setBQZKE(decimal value)
-		{
-			taxBoxes[specialIndex].Value = value;
-			Calculate();
-		}
-
-		public override void Save(object sender)
-		{
-			BeerWineDeclaration data = sender as BeerWineDeclaration;
-			JiuDetailRow[] rows = new JiuDetailRow[codes.Count];
-			for (int i = 0; i < codes.Count; i++)
-			{
-				JiuDetailRow row = new JiuDetailRow();
-				row.TaxItemCode = "03";
-				row.TaxGoodsCode = codes[i] as string;
-				row.TaxGoodsName = names[i] as string;
-				row.MeasureUnit = string.Empty;
-				row.TaxRate = StaticLib.DecimalToString(cells[i, 1].Value);
-				row.SoldQuantity = ResultForSave(cells[i, 2].Value);
-				row.SalesAmount = ResultForSave(cells[i, 3].Value);
-				row.YNSE = ResultForSave(cells[i, 4].Value);
-				rows[i] = row;
-			}
-			data.Body.Datamx = new JiuDetailSection();
-			data.Body.Datamx.Rows = rows;
-			JiuSummaryRow tax = new JiuSummaryRow();
-			tax.CurrentMainTaxDeduction = ResultForSave(taxBoxes[specialIndex].Value);
-			tax.CurrentOtherTaxDeduction = ResultForSave(taxBoxes[otherIndex].Value);
-			tax.CurrentReliefAmount = ResultForSave(taxBoxes[reliefIndex].Value);
-			tax.OpeningUnpaidTax = ResultForSave(taxBoxes[openingIndex].Value);
-			tax.CurrentPaidPriorPeriodTax = ResultForSave(taxBoxes[lastPeriodIndex].Value);
-			tax.CurrentAccruedTax = ResultForSave(taxBoxes[prepaidIndex].Value);
-			tax.CurrentRefundedTax = ResultForSave(taxBoxes[netIndex].Value);
-			tax.ClosingUnpaidTax = ResultForSave(taxBoxes[closingIndex].Value);
-			tax.CurrentActualPayableTax = ResultForSave(taxBoxes[actualIndex].Value);
-			data.Body.Datazb = new JiuSummarySection();
-			data.Body.Datazb.Row = tax;
-		}
-
-		public override void PostEditor()
-		{
-			if (ActiveControl is EditBox)
-				Validate();
-			Calculate();
-		}
-
-		protected override Label caLabel
-		{
-			get { return labelCASignContent; }
 		}
 	}
 }
