@@ -47,6 +47,12 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             get { return "填写向导"; }
         }
 
+        /// <summary>向导不是签名的表：没有签名项（也没有显示签名的标签）</summary>
+        protected override CASignItem ZenmetorCASignItem
+        {
+            get { return null; }
+        }
+
         private FormSB101 mainForm
         {
             get { return FormSB101.Instance; }
