@@ -187,10 +187,12 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
         /// <summary>各行的小计与合计</summary>
         public void Calculate()
         {
-            gridView.CloseEditor();
-            gridView.UpdateCurrentRow();
+            // loading is set before the editor closes: closing it commits the cell and raises
+            // CellValueChanged again, whose handler would calculate again without end.
             bool wasLoading = loading;
             loading = true;
+            gridView.CloseEditor();
+            gridView.UpdateCurrentRow();
             foreach (DataRow row in table.Rows)
             {
                 decimal xj = ZzsLayout.ToDecimal(row["ZZSFP"]) + ZzsLayout.ToDecimal(row["PTFP"]) + ZzsLayout.ToDecimal(row["QTPTFP"]) + ZzsLayout.ToDecimal(row["WKJFP"]);
