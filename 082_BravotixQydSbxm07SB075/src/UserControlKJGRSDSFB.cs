@@ -28,6 +28,7 @@ namespace Bravotix.Qyd.Sbxm07.SB075
 		private DataTable hbTable;
 		private DataGridView grid;
 		private Label labelSsq;
+		private Label labelCA;
 		private bool calculating;
 
 		private static readonly string[] Columns = { "XH", "SSGSJC", "GPDM", "NSRBM", "ZSPMDM", "SDXM", "SDQJ", "RMBJE", "WBBZDM", "WBJE", "WHPJ",
@@ -76,7 +77,15 @@ namespace Bravotix.Qyd.Sbxm07.SB075
 			grid.SetBounds(10, 64, 960, 390);
 			grid.DataSource = fbTable;
 			grid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(grid_DataBindingComplete);
-			panelContent.Controls.AddRange(new Control[] { title, labelSsq, grid });
+			labelCA = new Label();
+			labelCA.SetBounds(10, 456, 960, 24);
+			panelContent.Controls.AddRange(new Control[] { title, labelSsq, grid, labelCA });
+		}
+
+		/// <summary>签名后显示签名串的标签（保存时 GetCASignItem 写入）</summary>
+		protected override Label caLabel
+		{
+			get { return labelCA; }
 		}
 
 		/// <summary>明细行</summary>
