@@ -354,7 +354,7 @@ namespace Bravotix.Qyd.Sbxm07.Wzsds {
 			bool exist1 = false;
 			bool exist2 = false;
 
- 			filenames = System.IO.Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DJ_SZPM*.xml");
+ 			filenames = System.IO.Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DJ_SZPM_*.xml");
 			DJ_SZPM djSzpm = new DJ_SZPM();
 			if(filenames.Length==0){
 				StaticLib.WarningMsg("系统找不到税种项目核定信息文件");
