@@ -573,6 +573,8 @@ namespace Bravotix.Qyd.Data
         }
         private void SetCAText(string signString)
         {
+            // A page without a signature label (caLabel null, as the base gives) shows no signature text.
+            if (caLabel == null) return;
             if (signString == null) caLabel.Text = string.Empty;
             else if (signString.Length == 128)
             {
