@@ -9,8 +9,8 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 	public partial class FormTdsys
 	{
 		/// <summary>
-		/// 加载申报表文件：the saved return when the file exists, else a new one; it is the form's and
-		/// the land page's data (the page's Save fills it). A sent return keeps the period it was
+		/// 加载申报表文件：the saved return when the file exists (the form's and the land page's data), else a
+		/// new one for the page only (the page's Save fills it). A sent return keeps the period it was
 		/// filed for.
 		/// </summary>
 		private void LoadZenmetorFile(string fileName)
@@ -25,7 +25,10 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 				SSQS = DateTime.ParseExact(data.Head.SSQS, "yyyyMMdd", null);
 				SSQZ = DateTime.ParseExact(data.Head.SSQZ, "yyyyMMdd", null);
 			}
-			ZenmetorData = userControlTdsys1.ZenmetorData = data;
+			// A new return is the page's only: the form's ZenmetorData stays null, so the opener checks no
+			// signature on a return that has none yet.
+			userControlTdsys1.ZenmetorData = data;
+			ZenmetorData = File.Exists(fileName) ? data : null;
 		}
 	}
 }
