@@ -9,26 +9,21 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 	public partial class FormTdsys
 	{
 		/// <summary>
-		/// 加载申报表文件：the saved return when the file exists (the form's and the land page's data), else a
-		/// new one for the page only (the page's Save fills it). A sent return keeps the period it was
-		/// filed for.
+		/// 加载申报表文件：the saved return when the file exists, the form's and the land page's data; else
+		/// none (null), so the opener checks no signature on a new return, and the page's Save makes it.
+		/// A sent return keeps the period it was filed for.
 		/// </summary>
 		private void LoadZenmetorFile(string fileName)
 		{
 			Bravotix.Qyd.Data.Zenmetor07.LandUse.Tdsys data = null;
 			if (File.Exists(fileName))
 				data = StaticLib.DeSerialize(fileName, typeof(Bravotix.Qyd.Data.Zenmetor07.LandUse.Tdsys)) as Bravotix.Qyd.Data.Zenmetor07.LandUse.Tdsys;
-			if (data == null)
-				data = new Bravotix.Qyd.Data.Zenmetor07.LandUse.Tdsys();
-			else if (NsrEnvironment.CurFolder == FolderType.Sent && data.Head != null)
+			if (data != null && NsrEnvironment.CurFolder == FolderType.Sent && data.Head != null)
 			{
 				SSQS = DateTime.ParseExact(data.Head.SSQS, "yyyyMMdd", null);
 				SSQZ = DateTime.ParseExact(data.Head.SSQZ, "yyyyMMdd", null);
 			}
-			// A new return is the page's only: the form's ZenmetorData stays null, so the opener checks no
-			// signature on a return that has none yet.
-			userControlTdsys1.ZenmetorData = data;
-			ZenmetorData = File.Exists(fileName) ? data : null;
+			ZenmetorData = userControlTdsys1.ZenmetorData = data;
 		}
 	}
 }

@@ -248,6 +248,9 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 			PostEditor();
 			HasErrors = false;
 			Bravotix.Qyd.Data.Zenmetor07.LandUse.Tdsys data = sender as Bravotix.Qyd.Data.Zenmetor07.LandUse.Tdsys;
+			// A new return (none saved yet) becomes this page's data, which the form then writes.
+			if (data == null)
+				ZenmetorData = data = new Bravotix.Qyd.Data.Zenmetor07.LandUse.Tdsys();
 			ArrayList rows = new ArrayList();
 			foreach (DataRow row in table.Select(string.Empty, string.Empty, DataViewRowState.CurrentRows))
 			{
