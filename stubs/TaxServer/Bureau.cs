@@ -19,8 +19,9 @@ namespace TaxServer
 {
     /// <summary>
     /// One taxpayer's folder DIR/&lt;DZBSZHH&gt;:
-    ///   taxpayer.xml   &lt;NSR&gt;&lt;NSRSBH/&gt;&lt;NSRMC/&gt;&lt;SWJGDM/&gt;&lt;SWJGMC/&gt;&lt;WZDM/&gt;&lt;WZMC/&gt;&lt;CAKL/&gt;&lt;/NSR&gt;
+    ///   taxpayer.xml   &lt;NSR&gt;&lt;NSRSBH/&gt;&lt;NSRMC/&gt;&lt;SWJGDM/&gt;&lt;SWJGMC/&gt;&lt;WZDM/&gt;&lt;WZMC/&gt;&lt;CWBG_EMAIL/&gt;&lt;CAKL/&gt;&lt;/NSR&gt;
     ///                  (NSRSBH defaults to the folder name, SWJGDM to its first six characters;
+    ///                  CWBG_EMAIL, optional, is the site's error-report address;
     ///                  CAKL is the CA password of the key the bureau issues when ca.der is missing)
     ///   ca.der         the taxpayer's certificate; logins and packages are checked against it
     ///   ca.pfx         the key the bureau issued (PKCS#12, password CAKL), to copy to the client
@@ -43,6 +44,7 @@ namespace TaxServer
         public string Swjgmc;
         public string Wzdm;
         public string Wzmc;
+        public string CwbgEmail;
         public string Cakl;
 
         public string CertFile
@@ -87,6 +89,7 @@ namespace TaxServer
             t.Swjgmc = Text(doc.DocumentElement, "SWJGMC", t.Swjgdm);
             t.Wzdm = Text(doc.DocumentElement, "WZDM", null);
             t.Wzmc = Text(doc.DocumentElement, "WZMC", t.Wzdm);
+            t.CwbgEmail = Text(doc.DocumentElement, "CWBG_EMAIL", null);
             t.Cakl = Text(doc.DocumentElement, "CAKL", null);
             return t;
         }

@@ -195,7 +195,7 @@ namespace TaxServer
 
         /// <summary>
         /// The system parameters: one site (Wz) for each site code its taxpayers have, all at this
-        /// server's own loopback address.
+        /// server's own loopback address, with the error-report address its first taxpayer gives.
         /// </summary>
         private string XtcsXml()
         {
@@ -214,6 +214,8 @@ namespace TaxServer
                 wz.AppendChild(doc.CreateElement("WZDM")).InnerText = t.Wzdm;
                 wz.AppendChild(doc.CreateElement("WZMC")).InnerText = t.Wzmc;
                 wz.AppendChild(doc.CreateElement("MainURL")).InnerText = BaseUrl;
+                if (t.CwbgEmail != null)
+                    wz.AppendChild(doc.CreateElement("CWBG_EMAIL")).InnerText = t.CwbgEmail;
                 wzh.AppendChild(wz);
             }
             root.AppendChild(doc.CreateElement("YXCS"));
