@@ -1095,7 +1095,6 @@ namespace Bravotix.Qyd.MainFrame
 			Manager.Manager.GetManagerInstance().OnAccountSelectChanged +=new EventHandler(FormMainFrame_OnAccountSelectChanged);
 			Manager.Manager.GetManagerInstance().OnGroupSelectChanged +=new EventHandler(FormMainFrame_OnGroupSelectChanged);
 
-			treeViewAccountList.SelectDefault();
 			this.statusBarPanelServerDate.Text = Manager.Manager.GetManagerInstance().ServerDate.ToString("yyyy年M月d日");
 			this.statusBar_Resize(sender,e);
 
@@ -1113,11 +1112,13 @@ namespace Bravotix.Qyd.MainFrame
 			// the notice board closed in treeViewAccountList_AfterSelect, which then clears it.
 			if(actionParameter.Length>0)
 			{
-				string YYKJ=actionParameter.Substring(13);
+				string YYKJ=actionParameter.Substring(13).Replace("/",string.Empty);
 				string[] YYKJParams=YYKJ.Split('?');
                 #region  数组的长度
 				if(YYKJParams.Length>=2)
 				{
+					// The hash travels in URL-safe Base64, as ValidateParameter reads it.
+					YYKJParams[0]=YYKJParams[0].Replace("-","+").Replace("_","/");
 					// With several accounts, a link for a non-default account selects that
 					// account's node first, and an unknown hash leaves actionName2 empty so no
 					// action runs. With one account, only the default account's hash is accepted.
@@ -1143,6 +1144,10 @@ namespace Bravotix.Qyd.MainFrame
                 #endregion
 
             #endregion
+			// The tree raises its selection at once, so the first selection comes after the link
+			// is read (its action and the notice board wait for it), unless the link selected one.
+			if(treeViewAccountList.SelectedNode==null)
+				treeViewAccountList.SelectDefault();
 		}
 
 		/// <summary>
