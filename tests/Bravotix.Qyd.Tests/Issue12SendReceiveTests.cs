@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Bravotix.Qyd.CA;
 using Bravotix.Qyd.Data;
@@ -8,6 +10,7 @@ using Bravotix.Qyd.Data.WZXX;
 using Bravotix.Qyd.MainFrame;
 using Bravotix.Qyd.Manager;
 using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.UIControl;
 using Xunit;
 
 namespace Bravotix.Qyd.Tests
@@ -35,6 +38,34 @@ namespace Bravotix.Qyd.Tests
         public void WrongPasswordOrKeyNothingSelectedAndNothingNewAreRefused()
         {
             ProgramFolder.Run(GetType(), nameof(RefusalScenario));
+        }
+
+        /// <summary>
+        /// A notice that asks for feedback (FKBZ) shows its 反馈确认 bar above the notice, not over
+        /// the notice's first lines.
+        /// </summary>
+        [Fact]
+        public void NoticeAskingForFeedbackShowsItsBarAboveTheText()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_TZHZ_9002.xml");
+            File.WriteAllText(file, "<TZ><PZHM>9002</PZHM><PZNR>请核对本月申报数据并反馈意见。</PZNR><FKBZ>1</FKBZ></TZ>", Encoding.Default);
+            try
+            {
+                using (Form form = new Form { ClientSize = new Size(600, 400) })
+                {
+                    UserControlHZ hz = new UserControlHZ { Dock = DockStyle.Fill, HZFileName = file, HZLB = "2", HZHM = "9002", HZHTMLContent = "<p>请核对本月申报数据并反馈意见。</p>" };
+                    form.Controls.Add(hz);
+                    form.Show();
+                    hz.LoadHZ();
+                    Button feedback = Issue20.FindAll<Button>(hz).Find(b => b.Text == "反馈确认");
+                    Assert.True(feedback.Visible);
+                    Assert.True(hz.WebBrowser.Top >= feedback.Parent.Bottom, hz.WebBrowser.Bounds + " under " + feedback.Parent.Bounds);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         /// <summary>The stand-in with taxpayers A and B (their keys issued on start) and a voucher of A waiting.</summary>

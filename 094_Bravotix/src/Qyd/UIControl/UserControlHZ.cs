@@ -171,6 +171,8 @@ namespace Bravotix.Qyd.UIControl
 				((System.ComponentModel.ISupportInitialize)(this.axWebBrowser1)).BeginInit();
 				this.axWebBrowser1.Dock = DockStyle.Fill;
 				this.panel1.Controls.Add(axWebBrowser1);
+				// 填满的浏览器放在标题栏之前停靠（Z 序最前），标题栏（附件、反馈确认）才不盖住回执的开头几行
+				this.axWebBrowser1.BringToFront();
 				((System.ComponentModel.ISupportInitialize)(this.axWebBrowser1)).EndInit();
 				object o = null;
 				axWebBrowser1.Navigate("about:blank",ref o,ref o,ref o,ref o);
