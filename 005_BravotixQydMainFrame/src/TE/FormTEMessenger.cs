@@ -38,6 +38,10 @@ namespace Bravotix.Qyd.UIForm.TE
 			buttonClose = new Button();
 			panelInput = new Panel();
 			SuspendLayout();
+			// Under Mono a text box that scrolls while its handle is made on the messenger's thread waits
+			// for an X event the main thread's open dialog (the notice board at start) takes, and the chat
+			// never shows: it takes its final size at once, so the first message does not scroll it.
+			textBoxHistory.Size = new Size(400, 252);
 			textBoxHistory.Dock = DockStyle.Fill;
 			textBoxHistory.Multiline = true;
 			textBoxHistory.ReadOnly = true;
