@@ -1,7 +1,8 @@
-namespace Bravotix.Qyd.Sbxm07.Dkdj
+﻿namespace Bravotix.Qyd.Sbxm07.Dkdj
 {
 	using System;
 	using System.ComponentModel;
+	using System.Data;
 	using System.Windows.Forms;
 
 	/// <summary>
@@ -34,6 +35,44 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 			if (DataSource != null && BindingContext != null && BindingContext[DataSource, DataMember].Count == 0)
 				return;
 			base.OnEnter(e);
+		}
+
+		// Mono's grid lays out its rows again only when it binds to another list manager, and the
+		// first row added to its empty table does not make it do so: it showed no row of a
+		// declaration with one row, and failed on the focus (the SB064 page). The first row added
+		// to the bound table binds the grid anew.
+		private DataTable boundTable;
+
+		protected override void OnBindingContextChanged(EventArgs e)
+		{
+			base.OnBindingContextChanged(e);
+			HookBoundTable();
+		}
+
+		protected override void OnDataSourceChanged(EventArgs e)
+		{
+			base.OnDataSourceChanged(e);
+			HookBoundTable();
+		}
+
+		private void HookBoundTable()
+		{
+			if (boundTable != null)
+				boundTable.RowChanged -= new DataRowChangeEventHandler(BoundTableRowChanged);
+			CurrencyManager listManager = DataSource == null || BindingContext == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+			DataView view = listManager == null ? null : listManager.List as DataView;
+			boundTable = view == null ? null : view.Table;
+			if (boundTable != null)
+				boundTable.RowChanged += new DataRowChangeEventHandler(BoundTableRowChanged);
+		}
+
+		private void BoundTableRowChanged(object sender, DataRowChangeEventArgs e)
+		{
+			if (e.Action != DataRowAction.Add || boundTable.Rows.Count != 1)
+				return;
+			object source = DataSource;
+			SetDataBinding(null, DataMember);
+			SetDataBinding(source, DataMember);
 		}
 
 		void ISupportInitialize.BeginInit()

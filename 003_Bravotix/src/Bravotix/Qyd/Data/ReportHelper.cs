@@ -377,6 +377,13 @@ namespace Bravotix.Qyd.Data {
 			else if(zenmetorSetRow.SBXMDM.StartsWith("SB") || zenmetorSetRow.SBXMDM.StartsWith("HJ")) {
 				// An empty Type skips the tax data check.
 				bool bFound = Type.Length == 0;
+				// No tax item gives such an item its period: it is the month before the filing
+				// month, as ValidateSZPM gives a monthly item (SB064's form shows and saves it).
+				if(bFound) {
+					DateTime[] ssq = GetSSQ(null, Month);
+					SSQS = ssq[0];
+					SSQZ = ssq[1];
+				}
                 // SB069 is accepted regardless of the taxpayer's tax items.
                 if (string.Compare(zenmetorSetRow.SBXMDM,"SB069",true)==0)//扶贫捐赠申报 扶贫捐赠表与具体税种无关
                     bFound = true;
