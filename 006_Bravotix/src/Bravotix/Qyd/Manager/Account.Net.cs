@@ -291,6 +291,8 @@ namespace Bravotix.Qyd.Manager
 		private Hashtable toSendPackageFileTable = new Hashtable();
 		/// <summary>package number → ArrayList of DataRow, the outbox rows (their files) sent with it</summary>
 		private Hashtable toSendDeleteListTable = new Hashtable();
+		/// <summary>outbox row → the files its form names (GetDataFileList), which leave the outbox with it</summary>
+		private Hashtable toSendDataFileTable = new Hashtable();
 
 		/// <summary>CreateZenmetorPackage 生成的数据包，按顺序</summary>
 		public SBSJB[] ZenmetorPackages
@@ -362,6 +364,7 @@ namespace Bravotix.Qyd.Manager
 						toSendBytesTable[key] = (long)toSendBytesTable[key] + file.Length;
 				}
 				((ArrayList)toSendDeleteListTable[key]).Add(row);
+				toSendDataFileTable[row] = sbxm.GetDataFileList();
 				sbxm.Dispose();
 			}
 			if(key >= 0)
@@ -464,6 +467,13 @@ namespace Bravotix.Qyd.Manager
 
 				foreach(string file in GetToSendFiles(sbxmdm, sbny))
 					File.Delete(file);
+				// A form's other files (053: its attachments, and FP003's return filed under item
+				// FP002) do not follow the pattern above; they leave the outbox too.
+				if(toSendDataFileTable[toSend] is string[])
+					foreach(string file in (string[])toSendDataFileTable[toSend])
+						if(File.Exists(file) && Path.GetDirectoryName(Path.GetFullPath(file)) == Path.GetFullPath(ToSendDirectory))
+							File.Delete(file);
+				toSendDataFileTable.Remove(toSend);
 				ds.DataTableToSendList.Rows.Remove(toSend);
 			}
 
