@@ -934,6 +934,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return true;
 		}
 
+		/// <summary>
+		/// 用户进入新行录入行：the row is added here as AddNewRow does (InitNewRow, committed),
+		/// left to the drop of untouched rows if nothing is typed into it. Mono's own path
+		/// (OnUserAddedRow) added two rows on one click, whose typed text was lost.
+		/// </summary>
+		internal bool AddRowOnEnteringNewItemRow()
+		{
+			if (building || !UpdateCurrentRow() || !Source.AllowNew)
+				return false;
+			object item = Source.AddNew();
+			int h = Source.IndexOf(item);
+			RaiseInitNewRow(h);
+			((ICancelAddNew)Source).EndNew(h);
+			IEditableObject editable = item as IEditableObject;
+			if (editable != null)
+				editable.EndEdit();
+			return true;
+		}
+
 		private void GridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
 			GridColumn column = ColumnOf(e.ColumnIndex);
