@@ -72,7 +72,7 @@ namespace Bravotix.Qyd.Sbxm07.SB075
 			title.SetBounds(10, 6, 960, 30);
 			labelSsq = new Label();
 			labelSsq.SetBounds(10, 40, 600, 20);
-			grid = new DataGridView();
+			grid = new PrintedGrid();
 			grid.Name = "gridFB";
 			grid.SetBounds(10, 64, 960, 390);
 			grid.DataSource = fbTable;
@@ -322,6 +322,44 @@ namespace Bravotix.Qyd.Sbxm07.SB075
 		public override void SortControls()
 		{
 			SortControls(0);
+		}
+		/// <summary>
+		/// 明细表格：the printer draws only the controls it knows (labels, panels, DevExpress grids) and
+		/// asks any other control that implements ICustomPrintControl to draw itself, so this grid draws
+		/// its header and rows, its columns narrowed to the grid's width.
+		/// </summary>
+		private class PrintedGrid : DataGridView, Bravotix.Qyd.Print.ICustomPrintControl
+		{
+			public void Print(Point location, float zoom, DevExpress.XtraPrinting.BrickGraphics graphics)
+			{
+				float columns = 0;
+				foreach (DataGridViewColumn column in Columns)
+					if (column.Visible)
+						columns += column.Width;
+				float fit = columns > Width ? zoom * Width / columns : zoom;
+				graphics.Font = new Font(Font.Name, Font.Size * fit * 3.5f);
+				float y = (Top + location.Y) * zoom;
+				PrintRow(graphics, (Left + location.X) * zoom, y, ColumnHeadersHeight * zoom, fit, null);
+				y += ColumnHeadersHeight * zoom;
+				foreach (DataGridViewRow row in Rows)
+					if (!row.IsNewRow)
+					{
+						PrintRow(graphics, (Left + location.X) * zoom, y, row.Height * zoom, fit, row);
+						y += row.Height * zoom;
+					}
+			}
+
+			private void PrintRow(DevExpress.XtraPrinting.BrickGraphics graphics, float x, float y, float height, float fit, DataGridViewRow row)
+			{
+				foreach (DataGridViewColumn column in Columns)
+				{
+					if (!column.Visible)
+						continue;
+					string text = row == null ? column.HeaderText : Convert.ToString(row.Cells[column.Index].FormattedValue);
+					graphics.DrawString(text, Color.Black, new RectangleF(x, y, column.Width * fit, height), DevExpress.XtraPrinting.BorderSide.All);
+					x += column.Width * fit;
+				}
+			}
 		}
 	}
 }
