@@ -20,6 +20,18 @@ namespace TaxServer
         /// </summary>
         public static X509Certificate2 Create(string commonName, X509Certificate2 issuer, int years)
         {
+            // Mono reads back about one key in sixty from its own PKCS#12 export without the private
+            // key; such a key is made again, so that every key file the stand-in writes can be opened.
+            while (true)
+            {
+                X509Certificate2 cert = CreateOnce(commonName, issuer, years);
+                if (new X509Certificate2(cert.Export(X509ContentType.Pkcs12, "check"), "check").HasPrivateKey)
+                    return cert;
+            }
+        }
+
+        private static X509Certificate2 CreateOnce(string commonName, X509Certificate2 issuer, int years)
+        {
             RSA key = new RSACryptoServiceProvider(2048);
             byte[] serial = new byte[4];
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
