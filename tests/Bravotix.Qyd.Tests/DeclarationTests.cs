@@ -115,6 +115,17 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void ItemOfNoTaxIsFiledForTheMonthBefore()
+        {
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "SB064");
+            ReportHelper helper = Helper("SB064", row.SBSZDM, "06", new DateTime(2024, 3, 1));
+
+            Assert.True(helper.ValidateZenmetor(row, new DateTime(2024, 3, 10)));
+            Assert.Equal(new DateTime(2024, 2, 1), helper.SSQS);
+            Assert.Equal(new DateTime(2024, 2, 29), helper.SSQZ);
+        }
+
+        [Fact]
         public void ItemWithoutAssessmentOfItsTaxCannotBeFiled()
         {
             ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "SB004");
