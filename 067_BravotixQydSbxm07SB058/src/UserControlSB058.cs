@@ -114,7 +114,9 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 			NewLabel("电子签名串", 0, top, 140, 48, true);
 			labelCASignContent = NewLabel("", 140, top, 500, 48, true);
 			panelContent.Size = new Size(40 + itemWidth + 2 * colWidth + 4, top + 56);
-			Size = new Size(panelContent.Width + 24, top + 56 + 26);
+			// The width is not read back from panelContent: it fills this control (Dock Fill), so it
+			// is laid out again at once to the control's default width.
+			Size = new Size(40 + itemWidth + 2 * colWidth + 4 + 24, top + 56 + 26);
 			Name = GetType().Name;
 		}
 
