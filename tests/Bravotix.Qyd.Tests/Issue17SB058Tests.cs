@@ -39,6 +39,7 @@ namespace Bravotix.Qyd.Tests
             form.LoadZenmetorControl();
             UserControlSB058 main = Issue17Account.Find<UserControlSB058>(form);
             UserControlFPB fpb = Issue17Account.Find<UserControlFPB>(form);
+            Assert.True(main.Width > 700, "the main sheet is as wide as its lines: " + main.Width);
             main["SRZE", 1] = 1000000; main["SRZE", 2] = 1000000;
             main["LRZE", 1] = 400000; main["LRZE", 2] = 400000;
             main["YJSDSE", 2] = 20000;
