@@ -1126,6 +1126,8 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 			// The file is written only after the signature items are attached, so the saved XML
 			// contains the CASign block.
 			StaticLib.Serial(zenmetor,Path.Combine(NsrEnvironment.ToSendDirectory,sbFileName));  //保存路径
+			// The saved return is the form's data from now on: the save event's listing reads it (GetSbxmAbstract).
+			ZenmetorData = zenmetor;
 			base.TriggerSaveEvent();
 
 			// The fee-sheet amount is appended to the text of the confirmation message.
