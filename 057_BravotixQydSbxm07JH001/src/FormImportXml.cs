@@ -300,8 +300,8 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 				{
 					// Keeps the leading separator: "C:\DKZK\X_JK.XML" gives "\X_JK.XML". This
 					// replaces the name built in Load, so the match need not be for the current
-					// month.
-					fileName = arr[i].Substring(arr[i].LastIndexOf("\\"));
+					// month. The separator is the system's ('\' on Windows, '/' under Mono on Linux).
+					fileName = arr[i].Substring(arr[i].LastIndexOf(Path.DirectorySeparatorChar));
 					ok = true;
 					break;
 				}		
