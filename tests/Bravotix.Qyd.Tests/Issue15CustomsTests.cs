@@ -66,6 +66,13 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("导入成功", S.LastMessage);
             Assert.Equal(2, page.rowCount());
             Assert.Equal(1500.50m, page.TotalTaxAmount());
+            typeof(CustomsVoucherForm).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            form.Close();
+
+            // Saved and opened again, the vouchers read back as imported (the port's name too).
+            form = (CustomsVoucherForm)S.Open("1", env);
+            DataTable rows = (DataTable)Field(Field(form, "usercontrolHGWSPZ"), "dt");
+            Assert.Equal("吴淞海关", rows.Rows[0]["JKKAMC"]);
             form.Close();
         }
 
