@@ -8,6 +8,7 @@ using Aga.Controls.Tree;
 using Bravotix.Qyd.Data.XTCS;
 using Bravotix.Qyd.Manager;
 using Bravotix.Qyd.UIControl;
+using Bravotix.Qyd.WinControls;
 using Declarations.Statistics;
 using Xunit;
 
@@ -179,6 +180,45 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("4", count("textBoxSbcgs"));
             Assert.Equal("2", count("textBoxKksbs"));
             Assert.Equal("1", count("textBoxYebzs"));
+            form.Close();
+        }
+
+        [Fact]
+        public void LastSentFilingOfTheListIsDeleted()
+        {
+            ProgramFolder.Run(GetType(), nameof(DeleteSentScenario));
+        }
+
+        /// <summary>已发件 (J13): the selected filing, the last of the list, deleted with its folder.</summary>
+        public static void DeleteSentScenario(string[] args)
+        {
+            Manager.Manager manager = Start(false);
+            Account account = NewAccount(manager.DefaultGroup, A, "甲公司");
+            manager.CurrentAccount = account;
+            foreach (string sbxh in new[] { "1057001", "1057002" })
+            {
+                DataRow sent = manager.DataSetManager.DataTableSentList.NewRow();
+                sent["Dzbszhh"] = A; sent["SBXH"] = sbxh; sent["SBCS"] = sbxh.Substring(6); sent["SBNY"] = new DateTime(2024, 4, 1);
+                manager.DataSetManager.DataTableSentList.Rows.Add(sent);
+                Directory.CreateDirectory(Path.Combine(account.SentDirectory, "202404" + sbxh.Substring(6)));
+            }
+            Form form = new Form { Width = 900, Height = 600 };
+            UserControlSentList list = new UserControlSentList { Dock = DockStyle.Fill };
+            form.Controls.Add(list);
+            form.Show();
+            list.LoadAccountData();
+            list.UpdateList(DateTime.MinValue);
+            UserControlMailList grid = Issue20.Field<UserControlMailList>(list, "dataGridSent");
+            grid.SelectedRowIndex = 1;
+            grid.BindingContext[grid.DataSource, grid.DataMember].Position = 1;
+            Application.DoEvents();
+
+            Issue20.Answer = DialogResult.Yes;
+            Issue20.Run(() => typeof(UserControlSentList).GetMethod("menuItemDeleteSent_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, null }));
+            Assert.Equal(new[] { "是否删除已发件？" }, Issue20.Messages.ToArray());
+            Assert.Equal(1, grid.Count);
+            Assert.False(Directory.Exists(Path.Combine(account.SentDirectory, "2024041")));
+            grid.CurrentRowIndex = 0;
             form.Close();
         }
 

@@ -73,9 +73,11 @@ namespace Bravotix.Qyd.WinControls
 		/// <summary>数据改变（增删行）后重读绑定的行，再选中当前行</summary>
 		public void RefreshDataBinding()
 		{
-			CurrencyManager cm = Binding;
-			if(cm != null)
-				cm.Refresh();
+			// Binds again rather than CurrencyManager.Refresh: Mono's DataGrid keeps its current
+			// cell on a removed last row, and the refresh then fails on that row (the list could
+			// not delete its last filing); binding again starts the grid from its first cell.
+			if(Binding != null)
+				SetDataBinding(DataSource, DataMember);
 			RefreshSelect();
 		}
 
