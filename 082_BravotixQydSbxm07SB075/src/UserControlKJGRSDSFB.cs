@@ -28,6 +28,7 @@ namespace Bravotix.Qyd.Sbxm07.SB075
 		private DataTable hbTable;
 		private DataGridView grid;
 		private Label labelSsq;
+		private Label labelCA;
 		private bool calculating;
 
 		private static readonly string[] Columns = { "XH", "SSGSJC", "GPDM", "NSRBM", "ZSPMDM", "SDXM", "SDQJ", "RMBJE", "WBBZDM", "WBJE", "WHPJ",
@@ -71,12 +72,20 @@ namespace Bravotix.Qyd.Sbxm07.SB075
 			title.SetBounds(10, 6, 960, 30);
 			labelSsq = new Label();
 			labelSsq.SetBounds(10, 40, 600, 20);
-			grid = new DataGridView();
+			grid = new PrintedGrid();
 			grid.Name = "gridFB";
 			grid.SetBounds(10, 64, 960, 390);
 			grid.DataSource = fbTable;
 			grid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(grid_DataBindingComplete);
-			panelContent.Controls.AddRange(new Control[] { title, labelSsq, grid });
+			labelCA = new Label();
+			labelCA.SetBounds(10, 456, 960, 24);
+			panelContent.Controls.AddRange(new Control[] { title, labelSsq, grid, labelCA });
+		}
+
+		/// <summary>签名后显示签名串的标签（保存时 GetCASignItem 写入）</summary>
+		protected override Label caLabel
+		{
+			get { return labelCA; }
 		}
 
 		/// <summary>明细行</summary>
@@ -313,6 +322,44 @@ namespace Bravotix.Qyd.Sbxm07.SB075
 		public override void SortControls()
 		{
 			SortControls(0);
+		}
+		/// <summary>
+		/// 明细表格：the printer draws only the controls it knows (labels, panels, DevExpress grids) and
+		/// asks any other control that implements ICustomPrintControl to draw itself, so this grid draws
+		/// its header and rows, its columns narrowed to the grid's width.
+		/// </summary>
+		private class PrintedGrid : DataGridView, Bravotix.Qyd.Print.ICustomPrintControl
+		{
+			public void Print(Point location, float zoom, DevExpress.XtraPrinting.BrickGraphics graphics)
+			{
+				float columns = 0;
+				foreach (DataGridViewColumn column in Columns)
+					if (column.Visible)
+						columns += column.Width;
+				float fit = columns > Width ? zoom * Width / columns : zoom;
+				graphics.Font = new Font(Font.Name, Font.Size * fit * 3.5f);
+				float y = (Top + location.Y) * zoom;
+				PrintRow(graphics, (Left + location.X) * zoom, y, ColumnHeadersHeight * zoom, fit, null);
+				y += ColumnHeadersHeight * zoom;
+				foreach (DataGridViewRow row in Rows)
+					if (!row.IsNewRow)
+					{
+						PrintRow(graphics, (Left + location.X) * zoom, y, row.Height * zoom, fit, row);
+						y += row.Height * zoom;
+					}
+			}
+
+			private void PrintRow(DevExpress.XtraPrinting.BrickGraphics graphics, float x, float y, float height, float fit, DataGridViewRow row)
+			{
+				foreach (DataGridViewColumn column in Columns)
+				{
+					if (!column.Visible)
+						continue;
+					string text = row == null ? column.HeaderText : Convert.ToString(row.Cells[column.Index].FormattedValue);
+					graphics.DrawString(text, Color.Black, new RectangleF(x, y, column.Width * fit, height), DevExpress.XtraPrinting.BorderSide.All);
+					x += column.Width * fit;
+				}
+			}
 		}
 	}
 }
