@@ -224,6 +224,8 @@ namespace DevExpress.XtraGrid
 		private class GridDataGridView : DataGridView
 		{
 			private GridControl owner;
+			private bool keyMoving;
+			private bool userEntering;
 
 			public GridDataGridView(GridControl owner)
 			{
@@ -237,7 +239,32 @@ namespace DevExpress.XtraGrid
 					return false;
 				if (view != null && throughMouseClick && rowIndex >= 0 && rowIndex == NewRowIndex && AllowUserToAddRows && view.AddRowOnEnteringNewItemRow())
 					rowIndex = Math.Min(rowIndex, NewRowIndex - 1);
+				userEntering = throughMouseClick || keyMoving;
 				return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+			}
+
+			/// <summary>
+			/// Mono starts a row (AddNew) whenever the current cell comes onto the new-item row, also
+			/// when it puts it there by itself (an empty or refilled list); a DevExpress grid adds one
+			/// only for the user, so other entries start none (typing in the line adds it, GridView).
+			/// </summary>
+			protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+			{
+				if (userEntering || !(owner.mainView is GridView))
+					base.OnUserAddedRow(e);
+			}
+
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+			{
+				keyMoving = true;
+				try
+				{
+					return base.ProcessDataGridViewKey(e);
+				}
+				finally
+				{
+					keyMoving = false;
+				}
 			}
 
 			protected override bool ProcessDialogKey(Keys keyData)

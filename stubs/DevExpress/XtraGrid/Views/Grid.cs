@@ -42,7 +42,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		private RepositoryItemTextEdit defaultEditor = new RepositoryItemTextEdit();
 		private DataGridView grid;
 		private bool building;
-		private bool newRowHidden;
 		private string layoutSignature;
 		private int lastRowHandle = InvalidRowHandle;
 		private GridColumn lastColumn;
@@ -262,42 +261,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.KeyDown += new KeyEventHandler(GridKeyDown);
 			layoutSignature = null;
 			grid.DataSource = Source;
-			Source.ListChanged += new ListChangedEventHandler(SourceListReset);
 			LayoutChanged();
-		}
-
-		/// <summary>
-		/// Mono's DataGridView starts a new row of its own (AddNew) when rows come into a list it
-		/// had emptied while it shows the new-row line, and commits it when the focus leaves it; a
-		/// DevExpress grid adds no row the user has not typed into. So the new-row line is hidden
-		/// while the list is empty and shown again once a row has come in (and been committed).
-		/// </summary>
-		private void SourceListReset(object sender, ListChangedEventArgs e)
-		{
-			if (grid == null)
-				return;
-			if (e.ListChangedType == ListChangedType.Reset && Source.Count == 0 && grid.AllowUserToAddRows)
-			{
-				grid.AllowUserToAddRows = false;
-				newRowHidden = true;
-			}
-			else if (newRowHidden && Source.Count > 0 && !AddingNew())
-			{
-				newRowHidden = false;
-				grid.AllowUserToAddRows = optionsView.ShowNewItemRow && optionsBehavior.Editable && Source.AllowNew;
-			}
-		}
-
-		/// <summary>a row added by AddNew is not yet committed (the line comes back once it is)</summary>
-		private bool AddingNew()
-		{
-			foreach (object item in Source)
-			{
-				System.Data.DataRowView row = item as System.Data.DataRowView;
-				if (row != null && row.IsNew)
-					return true;
-			}
-			return false;
 		}
 
 		internal override void Detach()
@@ -321,7 +285,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.Click -= new EventHandler(GridClick);
 				grid.DoubleClick -= new EventHandler(GridDoubleClick);
 				grid.KeyDown -= new KeyEventHandler(GridKeyDown);
-				Source.ListChanged -= new ListChangedEventHandler(SourceListReset);
 				building = true;
 				try
 				{
@@ -962,6 +925,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 				return;
 			}
 			if (GetCellEditor(RowHandleOf(e.RowIndex), column).EditorType == null || !RaiseShowingEditor())
+				e.Cancel = true;
+			else if (e.RowIndex == grid.NewRowIndex && grid.AllowUserToAddRows && !AddRowOnEnteringNewItemRow())
 				e.Cancel = true;
 		}
 
