@@ -913,6 +913,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 			IEditableObject editable = item as IEditableObject;
 			if (editable != null)
 				editable.EndEdit();
+			// Mono's DataView tells of the committed row as added a second time, and its grid shows it twice
+			if (grid != null && grid.Rows.Count - (grid.AllowUserToAddRows ? 1 : 0) != Source.Count)
+				Source.ResetBindings(false);
 			return true;
 		}
 
