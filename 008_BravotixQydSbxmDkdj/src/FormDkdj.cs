@@ -179,6 +179,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 		private FormLR NewFormLR()
 		{
 			FormLR frm = new FormLR();
+			FormLR.DMSBZspm = UserControNewlDkdj.DMSBZspm;	// 本页的品目代码表（DM_SB_ZSPM）交给行录入窗口
 			frm.NsrBasicInfor = NsrBasicInfor;
 			frm.Environment = NsrEnvironment;
 			frm.InitCombobox();

@@ -288,6 +288,7 @@ namespace Bravotix.Qyd.Sbxm.Wzsds {
 		public override void LoadZenmetorData() {
 			zenmetorWzsds.curEnv = this.NsrEnvironment;
 			zenmetorWzsds.basicInfo = this.NsrBasicInfor;			
+			zenmetorWzsds.Version = this.Version;	// 页面在窗体装载前（发送时）也按本表的目录版本命名文件
 			if(this.BackGroundImage != null) {
 				panelWzsds.BackgroundImage = this.BackGroundImage;
 			}

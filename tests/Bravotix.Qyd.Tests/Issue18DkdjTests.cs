@@ -13,13 +13,13 @@ namespace Bravotix.Qyd.Tests
         const string Name = "上海市代扣代缴税费申报表";
         static readonly DateTime Sbny = new DateTime(2008, 3, 1);
 
-        static void Assess(Issue18Account a)
+        static void Assess(Issue18Account a, string version)
         {
             a.Hd("DJ_SDSZPM_1.xml", "<DJ_SDSZPM><SDSZPM><Row><LSNSRDM>#0001</LSNSRDM><ZSXMDM>02</ZSXMDM></Row></SDSZPM></DJ_SDSZPM>");
             a.Hd("SB_LSZS_1.xml", "<SB_LSZS><LSZS><Row><LSNSRDM>#0001</LSNSRDM><LSNSRMC>张三</LSNSRMC></Row>"
                 + "<Row><LSNSRDM>#0002</LSNSRDM><LSNSRMC>李四</LSNSRMC></Row></LSZS></SB_LSZS>");
             a.Hd("DM_SB_ZSXM_1.xml", "<DM_SB_ZSXM><Row><ZSXMDM>02</ZSXMDM><ZSXMMC>营业税</ZSXMMC></Row></DM_SB_ZSXM>");
-            a.Hd("DM_SB_ZSPM_1.xml", "<DM_SB_ZSPM><Row><ZSXMDM>02</ZSXMDM><ZSPMDM>0201</ZSPMDM><ZSPMMC>建筑业</ZSPMMC><SL>0.03</SL></Row></DM_SB_ZSPM>");
+            a.Hd((version == "0" ? "DM" : "DM1") + "_SB_ZSPM_1.xml", "<DM_SB_ZSPM><Row><ZSXMDM>02</ZSXMDM><ZSPMDM>0201</ZSPMDM><ZSPMMC>建筑业</ZSPMMC><SL>0.03</SL></Row></DM_SB_ZSPM>");
         }
 
         /// <summary>The row dialog: a taxpayer, the only item, an amount and a relief.</summary>
@@ -46,7 +46,7 @@ namespace Bravotix.Qyd.Tests
         {
             string version = args[0];
             Issue18Account a = new Issue18Account("acct");
-            Assess(a);
+            Assess(a, version);
             SbxmBase form = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
             Assert.Equal("", form.GetLoadError());
             form.Show();

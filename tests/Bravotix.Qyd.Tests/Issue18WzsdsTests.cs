@@ -47,10 +47,10 @@ namespace Bravotix.Qyd.Tests
             Assert.Single(files);
             Assert.StartsWith("SB" + version + "_310000000000001_SB007_SB007_200704", Path.GetFileName(files[0]));
             string outDir = Directory.CreateDirectory("out").FullName;
-            Assert.Equal(Path.GetFileName(files[0]), form.GenerateSBKZRows(outDir)[0].FILENAME);
             form.Close();
 
             SbxmBase again = a.Open(version, "SB007", Name, Sbny, FolderType.ToSend);
+            Assert.Equal(Path.GetFileName(files[0]), again.GenerateSBKZRows(outDir)[0].FILENAME);    // as the send writes it, the form not shown
             again.Show();
             Assert.Equal(100000m, Issue18Account.Find<EditBox>(again, "LRTZ").Value);
             Assert.Equal(0.03m, Issue18Account.Find<EditBox>(again, "DFSL").Value);
