@@ -155,6 +155,7 @@ namespace Bravotix.Qyd.Sbxm07.Wzsds {
 			if (data.Head != null && data.Head.SSQS != null && data.Head.SSQZ != null) {
 				ssqs = StaticLib.ToDate(data.Head.SSQS, "yyyyMMdd");
 				ssqz = StaticLib.ToDate(data.Head.SSQZ, "yyyyMMdd");
+				labelSsq.Text = "税款所属期：" + ssqs.ToString("yyyy年M月d日") + " 至 " + ssqz.ToString("yyyy年M月d日");
 			}
 			ReadFields(data.Body.DataHead);
 			if (data.Body.DataRows != null && data.Body.DataRows.Yfsbje != null) {

@@ -52,11 +52,23 @@ namespace Bravotix.Qyd.Tests
             SbxmBase again = a.Open(version, "SB007", Name, Sbny, FolderType.ToSend);
             Assert.Equal(Path.GetFileName(files[0]), again.GenerateSBKZRows(outDir)[0].FILENAME);    // as the send writes it, the form not shown
             again.Show();
+            Assert.Equal("税款所属期：2007年1月1日 至 2007年3月31日", PeriodText(again));
             Assert.Equal(100000m, Issue18Account.Find<EditBox>(again, "LRTZ").Value);
             Assert.Equal(0.03m, Issue18Account.Find<EditBox>(again, "DFSL").Value);
             Assert.Equal("上海测试有限公司", Issue18Account.Find<System.Windows.Forms.TextBox>(again, "NSRNM").Text);
             Assert.Empty(a.Messages);
             again.Close();
+        }
+
+        static string PeriodText(System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                string text = c is System.Windows.Forms.Label && c.Text.StartsWith("税款所属期") ? c.Text : PeriodText(c);
+                if (text != null)
+                    return text;
+            }
+            return null;
         }
 
         [Fact]
