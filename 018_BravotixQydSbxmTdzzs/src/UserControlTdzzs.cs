@@ -228,6 +228,7 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
 			EditBox box = sender as EditBox;
 			if (loading || box == null || box.ReadOnly || !box.IsModified)
 				return;
+			box.IsModified = false;
 			Calculate();
 			Modified = true;
 		}
