@@ -78,6 +78,7 @@ namespace Bravotix.Qyd.Sbxm07.SB072
                 gridView.Columns.Add(column);
             }
             gridView.OptionsView.ShowFooter = true;
+            gridView.OptionsView.ShowNewItemRow = true;
             gridControl.DataSource = table;
             gridControl.SetBounds(0, 60, 1000, 320);
             gridView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(gridView_CellValueChanged);
