@@ -157,7 +157,7 @@ namespace Bravotix.Qyd.Tests
             return valid;
         }
 
-        private static void Raise(Control control, string method, EventArgs e)
+        public static void Raise(Control control, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }

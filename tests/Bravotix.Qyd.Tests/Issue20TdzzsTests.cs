@@ -61,6 +61,9 @@ namespace Bravotix.Qyd.Tests
             Assert.True(File.Exists(Path.Combine(form.NsrEnvironment.ToSendDirectory, args[1])));
             Assert.Equal("1250000.00", form.GetSbxmAbstract().SE);
             Assert.Equal("20240301", form.GetSbxmAbstract().SSQS);
+            // a cell validated again after the save (the save's message box, closing) leaves the return unmodified
+            Issue20.Run(() => Issue20.Raise(Box(form, "BQYJE"), "OnValidated", EventArgs.Empty));
+            Assert.False(Issue20.Field<bool>(Issue20.Find<UserControlSBXMBase>(form), "Modified"));
 
             SbxmBase again = Open(args[0], true);
             Assert.Equal("示例花园一期", ProjectName(again).Text);
