@@ -907,6 +907,9 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 
 			zcfzb.Modified = false;
 			syb.Modified = false;
+			// 关闭窗体时（Mono）各单元格都再校验一次：已保存的修改不再把报表标为已修改
+			ClearCellEdits(zcfzbPage);
+			ClearCellEdits(sybPage);
 
 			this.TriggerSaveEvent();
 
@@ -914,6 +917,17 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 			#endregion
 
 			return true;
+		}
+
+		/// <summary>各单元格的修改已计入报表：清除其修改标志</summary>
+		private static void ClearCellEdits(Control control)
+		{
+			foreach (Control c in control.Controls)
+			{
+				if (c is EditBox)
+					((EditBox)c).IsModified = false;
+				ClearCellEdits(c);
+			}
 		}
 
         /// <summary>
