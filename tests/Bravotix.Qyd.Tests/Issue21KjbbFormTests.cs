@@ -124,7 +124,13 @@ namespace Bravotix.Qyd.Tests
             Box(zcfzb, "cellQms2").Value = 200m;
             Box(zcfzb, "cellQms68").Value = 300m;
             Box(zcfzb, "cellQms114").Value = 700m;
+            Box(zcfzb, "cellQms114").IsModified = true;             // as typed, not yet taken in
+            form.Show();
+            form.ValidateChildren();                                // as Mono's closing does
+            Assert.True((bool)Get(zcfzb, "Modified"));
             Assert.True((bool)Invoke(form, "SaveZenmetor"));
+            form.ValidateChildren();                                // closing after the save: nothing left to save
+            Assert.False((bool)Get(zcfzb, "Modified"));
 
             SbxmBase again = Open("1", "FB801");
             zcfzb = (Control)Field(again, "zenmetorZcfzb");
