@@ -571,6 +571,8 @@ namespace Bravotix.Qyd.Sbxm07.FB751
 			// Overwrites the file that LoadZenmetorData reads back. It is always written into the
 			// to-send directory.
 			StaticLib.Serial(zenmetor, Path.Combine(NsrEnvironment.ToSendDirectory, this.SBFileName));
+			// 保存事件中发件箱的摘要（GetSbxmAbstract）读取 ZenmetorData
+			ZenmetorData = zenmetor;
 			
 			TriggerSaveEvent();
 			MessageBox.Show(this, "保存成功！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -127,9 +127,9 @@ namespace Bravotix.Qyd.Sbxm07.FB751
                     // that decimal.Parse accepts, or this throws.
                     edQMYE.Value = decimal.Parse(zenmetor.Body.ZCFZB.ZcfzbRow[xh - 1].QMYE);
                     edNCYE.Value = decimal.Parse(zenmetor.Body.ZCFZB.ZcfzbRow[xh - 1].NCYE);
-                    // Every box is read-only in the ZENMETOR folder. Computed rows are always
-                    // read-only.
-                    edQMYE.ReadOnly = edNCYE.ReadOnly= NsrEnvironment.CurFolder == FolderType.ZENMETOR || (Array.IndexOf(readOnlyXh, xh.ToString()) >= 0);
+                    // Every box is read-only in the sent folder (as the sibling pages LRB and
+                    // XJLLB). Computed rows are always read-only.
+                    edQMYE.ReadOnly = edNCYE.ReadOnly= NsrEnvironment.CurFolder == FolderType.Sent || (Array.IndexOf(readOnlyXh, xh.ToString()) >= 0);
                 }
                 labelBZDW.Text = "编制单位：" + zenmetor.Body.ZCFZB.ZcfzbHead.BZDW;
             }
