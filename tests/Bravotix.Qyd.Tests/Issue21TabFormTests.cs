@@ -35,8 +35,10 @@ namespace Bravotix.Qyd.Tests
             syzqybdb.Rows.Add("2", "本年年末余额", 1000m, 0m, 0m, 120m, 80m, 1200m);
             Invoke(form, "Save");
             Assert.True(Said("保存成功"));
+            Assert.Equal("0", form.GetSbxmAbstract().SE);                // the outbox row's abstract of the saved return
 
             SbxmBase again = Open("1", "FB751");
+            Assert.False(Box(again, "editBoxQMYE1").ReadOnly);          // a saved return in the outbox stays editable
             Assert.Equal(150m, Box(again, "editBoxQMYE16").Value);     // 16 = 1..15
             Assert.Equal(70m, Box(again, "editBoxQMYE37").Value);      // 37 = 30..36 less row 33 (a deduction)
             Assert.Equal(300m, Box(again, "editBoxNCYE29").Value);     // 29 = 17..28
