@@ -1020,7 +1020,8 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 						string code = data[0].Replace("-","_");
 						if (sbbtype == "ZCFZB") 
 						{
-							zcfzb.SetCellValue(code, StaticLib.ToDecimal(data[1]), StaticLib.ToDecimal(data[2]));
+							// 导入行为“行次,期末余额,年初余额”（FormCwbbImport），资产负债表页取（年初数, 期末数）
+							zcfzb.SetCellValue(code, StaticLib.ToDecimal(data[2]), StaticLib.ToDecimal(data[1]));
 						}
 						if (sbbtype == "SYB") 
 						{

@@ -85,10 +85,10 @@ namespace Bravotix.Qyd.Tests
             form.GetType().GetField("dataList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, lines);
             Invoke(form, "SetValue", "ZCFZB");
             Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
-            Assert.Equal(1200m, Box(zcfzb, "cellNcs1").Value);
-            Assert.Equal(1000m, Box(zcfzb, "cellQms1").Value);
-            Assert.Equal(1200m, Box(zcfzb, "cellNcs45").Value);   // calculated after the import
-            Assert.Equal(1200m, Box(zcfzb, "cellNcs90").Value);
+            Assert.Equal(1200m, Box(zcfzb, "cellQms1").Value);    // 行次,期末余额,年初余额 as the dialog says
+            Assert.Equal(1000m, Box(zcfzb, "cellNcs1").Value);
+            Assert.Equal(1200m, Box(zcfzb, "cellQms45").Value);   // calculated after the import
+            Assert.Equal(1200m, Box(zcfzb, "cellQms90").Value);
             CloseAll();
         }
     

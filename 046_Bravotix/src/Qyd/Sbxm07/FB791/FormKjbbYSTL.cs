@@ -1157,7 +1157,8 @@ namespace Bravotix.Qyd.Sbxm07.FB791
 						string code = data[0].Replace("-","_");
 						if (sbbtype == "ZCFZB") 
 						{
-							zenmetorZcfzb.SetCellValue(code, StaticLib.ToDecimal(data[1]), StaticLib.ToDecimal(data[2]));
+							// 导入行为“行次,期末余额,年初余额”（FormCwbbImport），资产负债表页取（年初数, 期末数）
+							zenmetorZcfzb.SetCellValue(code, StaticLib.ToDecimal(data[2]), StaticLib.ToDecimal(data[1]));
 						}
 						if (sbbtype == "SYB") 
 						{
