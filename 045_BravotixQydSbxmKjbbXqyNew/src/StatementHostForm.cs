@@ -919,8 +919,8 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 			return true;
 		}
 
-		/// <summary>各单元格的修改已计入报表：清除其修改标志</summary>
-		private static void ClearCellEdits(Control control)
+		/// <summary>各单元格的修改已计入报表：清除其修改标志（046 的 FormKjbbYSTL 保存后也用）</summary>
+		public static void ClearCellEdits(Control control)
 		{
 			foreach (Control c in control.Controls)
 			{
