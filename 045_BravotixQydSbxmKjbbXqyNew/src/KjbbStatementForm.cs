@@ -114,6 +114,12 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 			return syb;
 		}
 
+		/// <summary>导入的损益表行为“行次,本年累计数,本月数”（FormCwbbImport）</summary>
+		public override void SetCellValue(string line, decimal bnljs, decimal bys)
+		{
+			base.SetCellValue(line, bys, bnljs);
+		}
+
 		private void UserControlSyb_SSQChanged(object sender, EventArgs e)
 		{
 			if (zenmetorZcfzb != null)

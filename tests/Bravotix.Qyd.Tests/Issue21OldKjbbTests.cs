@@ -36,6 +36,9 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(900m, Box(zcfzb, "cellQms117").Value);    // 115 - 116
             Assert.Equal(1200m, Box(zcfzb, "cellQms135").Value);   // 114 + 122
             Assert.Equal(1260m, Box((Control)Field(again, "zenmetorSyb"), "cellBnljs1").Value);
+            again.GetType().BaseType.BaseType.GetField("dataList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(again, new ArrayList { "2,900,300" });
+            Invoke(again, "SetValue", "SYB");                       // an imported line: 行次,本年累计数,本月数
+            Assert.Equal(300m, Box((Control)Field(again, "zenmetorSyb"), "cellBys2").Value);
 
             Box(zcfzb, "cellQms119").Value = 10m;
             Box(zcfzb, "cellQms120").Value = 20m;
