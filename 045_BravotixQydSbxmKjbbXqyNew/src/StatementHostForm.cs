@@ -907,6 +907,9 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 
 			zcfzb.Modified = false;
 			syb.Modified = false;
+			// 关闭窗体时（Mono）各单元格都再校验一次：已保存的修改不再把报表标为已修改
+			ClearCellEdits(zcfzbPage);
+			ClearCellEdits(sybPage);
 
 			this.TriggerSaveEvent();
 
@@ -914,6 +917,17 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 			#endregion
 
 			return true;
+		}
+
+		/// <summary>各单元格的修改已计入报表：清除其修改标志（046 的 FormKjbbYSTL 保存后也用）</summary>
+		public static void ClearCellEdits(Control control)
+		{
+			foreach (Control c in control.Controls)
+			{
+				if (c is EditBox)
+					((EditBox)c).IsModified = false;
+				ClearCellEdits(c);
+			}
 		}
 
         /// <summary>
@@ -1006,7 +1020,8 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 						string code = data[0].Replace("-","_");
 						if (sbbtype == "ZCFZB") 
 						{
-							zcfzb.SetCellValue(code, StaticLib.ToDecimal(data[1]), StaticLib.ToDecimal(data[2]));
+							// 导入行为“行次,期末余额,年初余额”（FormCwbbImport），资产负债表页取（年初数, 期末数）
+							zcfzb.SetCellValue(code, StaticLib.ToDecimal(data[2]), StaticLib.ToDecimal(data[1]));
 						}
 						if (sbbtype == "SYB") 
 						{

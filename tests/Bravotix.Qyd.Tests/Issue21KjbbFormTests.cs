@@ -32,8 +32,12 @@ namespace Bravotix.Qyd.Tests
             DataTable syb = (DataTable)Get(Field(form, "zenmetorSyb"), "Table");
             syb.Rows.Add("1", "营业收入", 100m, 300m);
             syb.Rows.Add("18", "利润总额", 20m, 60m);
+            Box(zcfzb, "cellQms81").IsModified = true;              // as typed, not yet taken in
             Assert.True((bool)Invoke(form, "SaveZenmetor"));
             Assert.True(Said("报表保存成功"));
+            form.Show();
+            form.ValidateChildren();                                // Mono's closing: nothing left to save
+            Assert.False((bool)Get(zcfzb, "Modified"));
 
             SbxmBase again = Open("1", "FB791");
             zcfzb = (Control)Field(again, "zenmetorZcfzb");
@@ -85,10 +89,10 @@ namespace Bravotix.Qyd.Tests
             form.GetType().GetField("dataList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, lines);
             Invoke(form, "SetValue", "ZCFZB");
             Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
-            Assert.Equal(1200m, Box(zcfzb, "cellNcs1").Value);
-            Assert.Equal(1000m, Box(zcfzb, "cellQms1").Value);
-            Assert.Equal(1200m, Box(zcfzb, "cellNcs45").Value);   // calculated after the import
-            Assert.Equal(1200m, Box(zcfzb, "cellNcs90").Value);
+            Assert.Equal(1200m, Box(zcfzb, "cellQms1").Value);    // 行次,期末余额,年初余额 as the dialog says
+            Assert.Equal(1000m, Box(zcfzb, "cellNcs1").Value);
+            Assert.Equal(1200m, Box(zcfzb, "cellQms45").Value);   // calculated after the import
+            Assert.Equal(1200m, Box(zcfzb, "cellQms90").Value);
             CloseAll();
         }
     
@@ -124,7 +128,13 @@ namespace Bravotix.Qyd.Tests
             Box(zcfzb, "cellQms2").Value = 200m;
             Box(zcfzb, "cellQms68").Value = 300m;
             Box(zcfzb, "cellQms114").Value = 700m;
+            Box(zcfzb, "cellQms114").IsModified = true;             // as typed, not yet taken in
+            form.Show();
+            form.ValidateChildren();                                // as Mono's closing does
+            Assert.True((bool)Get(zcfzb, "Modified"));
             Assert.True((bool)Invoke(form, "SaveZenmetor"));
+            form.ValidateChildren();                                // closing after the save: nothing left to save
+            Assert.False((bool)Get(zcfzb, "Modified"));
 
             SbxmBase again = Open("1", "FB801");
             zcfzb = (Control)Field(again, "zenmetorZcfzb");
