@@ -49,6 +49,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// <summary>进入新行录入行时表格加上而还没有填写过的行（Mono 的表格进入新行时即提交一行）</summary>
 		private ArrayList untouchedNewRows = new ArrayList();
 		private bool gridAddingNew;
+		// 表格提交单元格编辑值时为真：其间 CellValueChanged 的处理者关闭编辑器不再提交一次
+		// (Mono's EndEdit, called again while it commits, commits again without end)
+		private bool committingCell;
 		private IPrintingSystem printInfoSystem;
 
 		/// <summary>打印时排版的对象</summary>
@@ -605,7 +608,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public override void CloseEditor()
 		{
-			if (grid != null && grid.IsCurrentCellInEditMode)
+			if (grid != null && grid.IsCurrentCellInEditMode && !committingCell)
 				grid.EndEdit();
 			DropUntouchedNewRows();
 		}
@@ -648,7 +651,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public override void PostEditor()
 		{
-			if (grid != null && grid.IsCurrentCellInEditMode && grid.IsCurrentCellDirty)
+			if (grid != null && grid.IsCurrentCellInEditMode && grid.IsCurrentCellDirty && !committingCell)
 				grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
 		}
 
@@ -857,7 +860,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 			modifiedRowHandle = h;
 			if (IsDataRowHandle(h))
 				untouchedNewRows.Remove(RowOf(Source[h]));
-			RaiseCellValueChanged(h, column, GetRowCellValue(h, column));
+			committingCell = true;
+			try
+			{
+				RaiseCellValueChanged(h, column, GetRowCellValue(h, column));
+			}
+			finally
+			{
+				committingCell = false;
+			}
 			GridControl.Footer.Invalidate();
 		}
 
