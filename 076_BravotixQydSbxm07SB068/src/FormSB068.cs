@@ -447,6 +447,7 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 			}
 			//保存申报表
 			Bravotix.Qyd.Util.StaticLib.Serial(zenmetor,Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
+			ZenmetorData=zenmetor;
 			TriggerSaveEvent();	//触发保存后事件
 			// "#,##0.#0" always shows two decimals with thousands separators, e.g. 1234.5 shows as
 			// "1,234.50".
