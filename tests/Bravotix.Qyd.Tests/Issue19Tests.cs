@@ -460,6 +460,8 @@ namespace Bravotix.Qyd.Tests
 
             Account.Press(form, "toolBarSave");
             Assert.Equal("申报表保存成功！\r\n税额：16,950.00元", MessageBoxes.Take());
+            // the outbox row is made from the summary of the return just saved
+            Assert.Equal("16950.00", form.GetSbxmAbstract().SE);
             form.Hide();
             form = Account.Open("1", env);
             Assert.Equal(15m, Account.Box(main, "editBoxR02C02").Value);
