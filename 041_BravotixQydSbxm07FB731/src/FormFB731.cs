@@ -544,6 +544,7 @@ namespace Bravotix.Qyd.Sbxm07.FB731
             // The file is always written to the to-send folder under SBFileName, replacing any
             // earlier save for the same taxpayer, item and month.
             StaticLib.Serial(zenmetor, Path.Combine(NsrEnvironment.ToSendDirectory, SBFileName));
+            ZenmetorData = zenmetor;
 
             this.TriggerSaveEvent();
 

@@ -65,6 +65,7 @@ namespace Bravotix.Qyd.Tests
             syfpb.Rows.Add("2", "经营支出", 1800m);
             Invoke(form, "Save");
             Assert.True(Said("保存成功"));
+            Assert.Equal("0", form.GetSbxmAbstract().SE);         // the outbox row is made from the saved return
 
             SbxmBase again = Open("1", "FB731");
             string[][] rows = (string[][])Invoke(Find(again, "UserControlZCFZB"), "GetRows");
