@@ -239,7 +239,11 @@ namespace Bravotix.Qyd.Forms
 			tabControl1.SelectedTab = tabControl1.TabPages[0];
 			SetBackground();
 			foreach (UserControlSBXMBase page in pages)
+			{
 				page.LoadZenmetorControl();
+				// 036/037 的资产负债表页的标题取自 NsrEnvironment（加页时尚为空）
+				((TabPage)page.Parent.Parent).Title = page.Title;
+			}
 			ShowZenmetor();
 		}
 

@@ -141,6 +141,8 @@ namespace Bravotix.Qyd.Tests
         public static void FB601Scenario(string[] args)
         {
             SbxmBase form = Open("1", "FB601");
+            var tabs = (Crownwood.Magic.Controls.TabControl)form.Controls.Find("tabControl1", true)[0];
+            Assert.NotEqual("", tabs.TabPages[0].Title);                // the balance sheet's tab takes its page's title
             Box(form, "cellNcs1").Value = 1200m;
             Box(form, "cellNms103").Value = 3400m;
             Box(form, "cellBys1").Value = 56m;
