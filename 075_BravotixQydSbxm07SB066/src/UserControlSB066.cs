@@ -253,6 +253,11 @@ namespace Bravotix.Qyd.Sbxm07.SB066
 			if (!ZenmetorControlLoaded || NsrEnvironment.CurFolder != FolderType.ToSend)
 				return;
 			EditBox editBox = sender as EditBox;
+			// Only a figure the user changed counts, and once: Mono validates every box when the form
+			// closes, which marked a saved return modified again.
+			if (!editBox.IsModified)
+				return;
+			editBox.IsModified = false;
 			int row = GetRowByControlName(editBox.Name), column = GetColumnByControlName(editBox.Name);
 			if (row <= 3 && column == 1)
 			{
@@ -266,8 +271,11 @@ namespace Bravotix.Qyd.Sbxm07.SB066
 
 		private void textBox_Validated(object sender, EventArgs e)
 		{
-			if (ZenmetorControlLoaded)
+			if (ZenmetorControlLoaded && (sender as TextBox).Modified)
+			{
 				modified = true;
+				(sender as TextBox).Modified = false;
+			}
 		}
 
 		public override void PostEditor()

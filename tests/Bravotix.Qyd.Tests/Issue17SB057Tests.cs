@@ -59,10 +59,16 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains("申报表保存成功！\r\n税额：8,500.00元", account.Messages);
             Assert.Equal("8500.00", form.GetSbxmAbstract().SE);
             Assert.Equal("SB057,FB057", form.GetSbxmAbstract().Sbbdm);
+            // Mono validates every box when a form closes: a saved return stays unmodified.
+            form.ValidateChildren();
+            Assert.False(main.Modified);
+            // The pages are shared: a form done with lets them go to the next one, unhurt.
+            form.Dispose();
 
             SbxmBase again = Open(account, 4);
             again.LoadZenmetorControl();
             main = Issue17Account.Find<UserControlSB057>(again);
+            Assert.False(main.IsDisposed);
             Assert.Equal(95000M, main["SRYNSSDE"]);
             Assert.Equal(8500M, main.SE);
             Assert.Equal("SB057,FB057,Xxwlxxb,FB120", again.GetSbxmAbstract().Sbbdm);

@@ -18,11 +18,12 @@ namespace Bravotix.Qyd.Tests
             return form;
         }
 
-        /// <summary>Enters a value into a cell of a page the way leaving the cell does.</summary>
+        /// <summary>Enters a value into a cell of a page the way typing it and leaving the cell does.</summary>
         private static void Enter(UserControlSBXMBase page, int row, int column, decimal value)
         {
             EditBox box = page.FindEdior(row, column);
             box.Value = value;
+            box.IsModified = true;
             Issue17Account.Call(page, "editBox_Validated", box, EventArgs.Empty);
         }
 
