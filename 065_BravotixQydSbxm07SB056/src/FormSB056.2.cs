@@ -3,11 +3,37 @@ namespace Bravotix.Qyd.Sbxm07.SB056
     using Bravotix.Qyd.Data;
     using Bravotix.Qyd.Data.Zenmetor07.SB056;
     using Bravotix.Qyd.Util;
+    using Bravotix.Qyd.Sbxm07.SB057;
+    using Bravotix.Qyd.Sbxm07.SB058;
     using System;
     using System.IO;
 
     public partial class FormSB056
     {
+        /// <summary>
+        /// 释放共用的页：the pages are shared instances (Instance) that every form puts on its own
+        /// tabs and listens to (SB057's and SB058's forms take some of them too), and a control has
+        /// one parent. A closed or disposed form stops listening and lets them go, so its handlers
+        /// no longer run on its emptied tabs and the next form's pages are not disposed with it.
+        /// </summary>
+        private void ReleasePages()
+        {
+            foreach (UserControlSBXMBase page in new UserControlSBXMBase[] { UserControlSB056.Instance, UserControlFPB.Instance, UserControlXWQQXXXB.Instance, UserControlXWQQXX.Instance, UserControlSmall.Instance, UserControlIncomeDeduction.Instance, UserControlDepreciation.Instance, UserControlTaxDeduction.Instance })
+            {
+                page.ZenmetorChanged -= new EventHandler(this.userControl_ZenmetorChanged);
+                page.ZenmetorChanged -= new EventHandler(this.Instance_ZenmetorChanged);
+                page.OnInterCalculation -= new EventHandler(this.Instance_OnInterCalculation);
+                if (page.FindForm() == this)
+                    page.Parent.Controls.Remove(page);
+            }
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+            this.ReleasePages();
+        }
+
         /// <summary>
         /// 读取申报表文件：a saved return (when the file exists) becomes ZenmetorData and gives the
         /// period of its head; otherwise the period is the one the account set (SSQS/SSQZ). Every

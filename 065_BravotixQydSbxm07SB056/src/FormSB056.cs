@@ -127,6 +127,8 @@ namespace Bravotix.Qyd.Sbxm07.SB056
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                this.ReleasePages();
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();

@@ -117,6 +117,7 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 		{
 			if( disposing )
 			{
+				this.ReleasePages();
 				if( components != null )
 					components.Dispose();
 			}
