@@ -834,7 +834,7 @@ namespace Bravotix.Qyd.Sbxm07.HJ001
 			if (File.Exists(zenmetorPath))
 			{
 				XmlDocument document = new XmlDocument();
-				StreamReader sr = new StreamReader(zenmetorPath, Encoding.Default);
+				StreamReader sr = new StreamReader(zenmetorPath, Encoding.GetEncoding("gb2312"));	// saved as its declaration says (gb2312); Mono's Encoding.Default is UTF-8
 				try
 				{
 					document.Load(sr);
@@ -856,6 +856,10 @@ namespace Bravotix.Qyd.Sbxm07.HJ001
                 }
                 else
                     cbObject.CASign.BDList[0].SignStr = string.Empty;
+				ArrayList elements = new ArrayList();
+				foreach (XmlElement element in document.DocumentElement.SelectNodes("*"))
+					elements.Add(element);
+				cbObject.Body = (XmlElement[])elements.ToArray(typeof(XmlElement));
 				ZenmetorData = cbObject;
 				string filePath;
 				FileInfo fi;
