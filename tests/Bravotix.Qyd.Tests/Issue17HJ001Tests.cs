@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Xsl;
 using ICSharpCode.SharpZipLib.Zip;
 using Bravotix.Qyd.Data;
 using Xunit;
@@ -62,7 +65,19 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("12345.67", again.GetSbxmAbstract().SE);
             Assert.Equal("20150101", again.GetSbxmAbstract().SSQS);
             Assert.Equal(2, again.GetDataFileList().Length);
-            Assert.Equal("SIGN", ((Bravotix.Qyd.Sbxm07.HJ001.CAObject)again.ZenmetorData).CASign.BDList[0].SignStr.Substring(0, 4));
+            string signed = ((Bravotix.Qyd.Sbxm07.HJ001.CAObject)again.ZenmetorData).CASign.BDList[0].SignStr;
+            // The opener checks the signature against the abstract of the data object, as CheckAccountCA makes it.
+            XslTransform xsl = new XslTransform();
+            xsl.Load(new XmlTextReader(SbxmBase.GetXsl("HJ004", "HJ004")), new XmlUrlResolver(), null);
+            MemoryStream data = new MemoryStream();
+            Bravotix.Qyd.Util.StaticLib.Serial(again.ZenmetorData, data);
+            data.Position = 0;
+            MemoryStream text = new MemoryStream();
+            XmlTextWriter writer = new XmlTextWriter(text, Encoding.Default);
+            writer.Formatting = Formatting.Indented;
+            xsl.Transform(new XPathDocument(new StreamReader(data, Encoding.Default)), null, writer, null);
+            writer.Close();
+            Assert.Equal("SIGN" + Encoding.Default.GetString(text.ToArray()).Length, signed);
             account.Done();
         }
 
