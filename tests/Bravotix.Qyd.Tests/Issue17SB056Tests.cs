@@ -40,6 +40,7 @@ namespace Bravotix.Qyd.Tests
         {
             EditBox box = page.FindEdior(row, column);
             box.Value = value;
+            box.IsModified = true;
             Issue17Account.Call(page, "editBox_Validated", box, EventArgs.Empty);
         }
 
@@ -80,6 +81,9 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(1, account.Saves);
             Assert.Contains("申报表保存成功！\r\n税额：16,000.00元", account.Messages);
             Assert.Equal("16000.00", form.GetSbxmAbstract().SE);
+            // Mono validates every box when a form closes: a saved return stays unmodified.
+            form.ValidateChildren();
+            Assert.False(main.Modified);
 
             SbxmBase again = Open(account, 4);
             again.LoadZenmetorControl();
