@@ -319,6 +319,55 @@ namespace Bravotix.Qyd.Tests
         }
     
         [Fact]
+        public void FormsOfSB050AndSB051SaveTheirRowsAndLoadThemBack()
+        {
+            ProgramFolder.Run(typeof(Issue19Tests), nameof(TaxRowForms));
+        }
+
+        /// <summary>
+        /// 061/062 from the catalog: one row per assessed item; two rows filled (an item chosen in
+        /// another row is refused), saved, and a fresh form shows the same rows and tax (SB050: the
+        /// rows' unpaid tax; SB051: their prepaid tax at the item's rate under 一般增值税预缴).
+        /// </summary>
+        public static void TaxRowForms(string[] args)
+        {
+            MessageBoxes.Watch();
+            foreach (string code in new string[] { "SB050", "SB051" })
+            {
+                NsrEnvironment env = Account.Make(code, new DateTime(2026, 11, 1), Account.Assessed(code == "SB050" ? "03" : "01",
+                    "0301", "化妆品", "0.3", "06", "0801", "鞭炮焰火", "0.15", "06"));
+                SbxmBase form = Account.Open("1", env);
+                ArrayList rows = (ArrayList)Field(form, "rows");
+                Assert.Equal(2, rows.Count);
+                string box = code == "SB050" ? "editBoxZSXM" : "editBoxZSPM";
+                ((Bravotix.Qyd.Controls.UserControlComboEditBox)Field(rows[0], box)).Value = "0301";
+                ((Bravotix.Qyd.Controls.UserControlComboEditBox)Field(rows[1], box)).Value = "0301";
+                Assert.Equal("该征税项目已经选择！", MessageBoxes.Take());
+                ((Bravotix.Qyd.Controls.UserControlComboEditBox)Field(rows[1], box)).Value = "0801";
+                string[] boxes = code == "SB050" ? new string[] { "editBoxXSE", "editBoxWGJGYNSE" } : new string[] { "editBoxNUM", "editBoxDJ" };
+                Account.Type((EditBox)Field(rows[0], boxes[0]), 10000);
+                Account.Type((EditBox)Field(rows[0], boxes[1]), code == "SB050" ? 200 : 2);
+                Account.Type((EditBox)Field(rows[1], boxes[0]), 2000);
+                Account.Type((EditBox)Field(rows[1], boxes[1]), code == "SB050" ? 0 : 1);
+                if (code == "SB051")
+                    ((ComboBox)Field(form, "comboBoxYJLX")).SelectedIndex = 1;
+                Account.Press(form, "toolBarSave");
+                decimal se = code == "SB050" ? 3100m : 6300m;
+                Assert.Equal("申报表保存成功！\r\n税额：" + se.ToString("#,##0.00") + "元", MessageBoxes.Take());
+                form.Close();
+
+                form = Account.Open("1", env);
+                rows = (ArrayList)Field(form, "rows");
+                Assert.Equal(se, (decimal)form.GetType().GetProperty("SE").GetValue(form, null));
+                Assert.Equal(se, Bravotix.Qyd.Util.StaticLib.ToDecimal(form.GetSbxmAbstract().SE));
+                Assert.Equal("0801", (string)rows[1].GetType().GetProperty("ZSPMDM").GetValue(rows[1], null));
+                if (code == "SB051")
+                    Assert.Equal(1, ((ComboBox)Field(form, "comboBoxYJLX")).SelectedIndex);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void BatteryReturnSB071CalculatesChecksSavesAndLoadsBack()
         {
             ProgramFolder.Run(typeof(Issue19Tests), nameof(BatteryReturn));
