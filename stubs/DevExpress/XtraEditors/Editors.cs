@@ -340,10 +340,8 @@ namespace DevExpress.XtraEditors
 			TextBox box = inner as TextBox;
 			if (box != null)
 			{
-				if (selectAll)
-					box.SelectAll();
-				else
-					box.SelectionStart = box.Text.Length;
+				// 编辑器由点击或键入打开时全选其文字：键入的值取代原值（如 0）
+				box.SelectAll();
 			}
 		}
 		#endregion

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
+using System.Text;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -294,7 +295,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public bool IsValidRowHandle(int rowHandle)
 		{
-			return IsDataRowHandle(rowHandle) || rowHandle == NewItemRowHandle || IsGroupRow(rowHandle);
+			return IsDataRowHandle(rowHandle) || rowHandle == NewItemRowHandle || IsFilledGroupRow(rowHandle);
 		}
 
 		/// <summary>数据行对应的 DataRow；其他行为 null</summary>
@@ -314,7 +315,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			if (IsGroupRow(rowHandle))
 			{
 				GridColumn groupColumn = GroupColumn;
-				return groupColumn == column ? groupValues[-rowHandle - 1] : null;
+				return groupColumn == column && IsFilledGroupRow(rowHandle) ? groupValues[-rowHandle - 1] : null;
 			}
 			if (!IsDataRowHandle(rowHandle))
 				return null;
@@ -564,6 +565,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		#region 分组
 		private ArrayList groupValues = new ArrayList();
 		private ArrayList groupStarts = new ArrayList();
+		private ArrayList groupCounts = new ArrayList();
 
 		/// <summary>第一分组列；没有分组为 null</summary>
 		internal GridColumn GroupColumn
@@ -578,11 +580,15 @@ namespace DevExpress.XtraGrid.Views.Base
 			}
 		}
 
-		/// <summary>按分组列把（已排序的）行分成连续的组</summary>
+		/// <summary>
+		/// 按分组列把（已排序的）行分成连续的组。组的行号 -1、-2……按组值的中文排序（拼音序，
+		/// 即 GB2312 的次序）给出：Mono 的 zh-CN 排序只按字符编码，与调用方按拼音次序数的组号不合。
+		/// </summary>
 		private void BuildGroups()
 		{
 			groupValues.Clear();
 			groupStarts.Clear();
+			groupCounts.Clear();
 			GridColumn g = GroupColumn;
 			if (g == null)
 				return;
@@ -597,8 +603,57 @@ namespace DevExpress.XtraGrid.Views.Base
 				{
 					groupValues.Add(v);
 					groupStarts.Add(i);
+					groupCounts.Add(0);
 				}
+				groupCounts[groupCounts.Count - 1] = (int)groupCounts[groupCounts.Count - 1] + 1;
 				last = v;
+			}
+			object[] keys = new object[groupValues.Count];
+			int[] order = new int[groupValues.Count];
+			for (int i = 0; i < keys.Length; i++)
+			{
+				keys[i] = ChineseSortKey(groupValues[i]);
+				order[i] = i;
+			}
+			Array.Sort(keys, order, new ChineseSortKeyComparer());
+			ArrayList values = new ArrayList(), starts = new ArrayList(), counts = new ArrayList();
+			foreach (int i in order)
+			{
+				values.Add(groupValues[i]);
+				starts.Add(groupStarts[i]);
+				counts.Add(groupCounts[i]);
+			}
+			groupValues = values;
+			groupStarts = starts;
+			groupCounts = counts;
+		}
+
+		private static Encoding gb2312;
+
+		/// <summary>文字组值按 GB2312 字节排序（一级汉字按拼音），空值在前</summary>
+		private static object ChineseSortKey(object v)
+		{
+			if (v == null || v is DBNull)
+				return new byte[0];
+			string s = v as string;
+			if (s == null)
+				return v;
+			if (gb2312 == null)
+				gb2312 = Encoding.GetEncoding(936);
+			return gb2312.GetBytes(s);
+		}
+
+		private class ChineseSortKeyComparer : IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				byte[] a = x as byte[], b = y as byte[];
+				if (a == null || b == null)
+					return a != null ? -1 : b != null ? 1 : Comparer.Default.Compare(x, y);
+				for (int i = 0; i < a.Length && i < b.Length; i++)
+					if (a[i] != b[i])
+						return a[i].CompareTo(b[i]);
+				return a.Length.CompareTo(b.Length);
 			}
 		}
 
@@ -611,9 +666,18 @@ namespace DevExpress.XtraGrid.Views.Base
 			}
 		}
 
+		/// <summary>
+		/// 分组行的行号为负数（-1、-2……）。分组时每个这样的行号都算分组行，也是还没有行的组：
+		/// 调用方在空表上按组号逐组加第一行（AddNewRow(-1)、(-2)……）。
+		/// </summary>
 		public bool IsGroupRow(int rowHandle)
 		{
-			if (rowHandle >= 0 || rowHandle <= NewItemRowHandle)
+			return rowHandle < 0 && rowHandle > NewItemRowHandle && GroupColumn != null;
+		}
+
+		private bool IsFilledGroupRow(int rowHandle)
+		{
+			if (!IsGroupRow(rowHandle))
 				return false;
 			BuildGroups();
 			return -rowHandle - 1 < groupValues.Count;
@@ -622,18 +686,13 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>组内行数</summary>
 		public int GetChildRowCount(int rowHandle)
 		{
-			if (!IsGroupRow(rowHandle))
-				return 0;
-			int g = -rowHandle - 1;
-			int start = (int)groupStarts[g];
-			int end = g + 1 < groupStarts.Count ? (int)groupStarts[g + 1] : source.Count;
-			return end - start;
+			return IsFilledGroupRow(rowHandle) ? (int)groupCounts[-rowHandle - 1] : 0;
 		}
 
 		/// <summary>组内第 index 行的行号</summary>
 		public int GetChildRowHandle(int rowHandle, int index)
 		{
-			if (!IsGroupRow(rowHandle) || index < 0 || index >= GetChildRowCount(rowHandle))
+			if (index < 0 || index >= GetChildRowCount(rowHandle))
 				return InvalidRowHandle;
 			return (int)groupStarts[-rowHandle - 1] + index;
 		}
@@ -644,10 +703,19 @@ namespace DevExpress.XtraGrid.Views.Base
 			if (!IsDataRowHandle(rowHandle))
 				return InvalidRowHandle;
 			BuildGroups();
-			for (int g = groupStarts.Count - 1; g >= 0; g--)
-				if ((int)groupStarts[g] <= rowHandle)
+			for (int g = 0; g < groupStarts.Count; g++)
+				if ((int)groupStarts[g] <= rowHandle && rowHandle < (int)groupStarts[g] + (int)groupCounts[g])
 					return -g - 1;
 			return InvalidRowHandle;
+		}
+
+		/// <summary>数据行是它那一组的第一行时，组的显示文字（否则 null）</summary>
+		internal string GetGroupCaption(int rowHandle)
+		{
+			int g = GetParentRowHandle(rowHandle);
+			if (g == InvalidRowHandle || GetChildRowHandle(g, 0) != rowHandle)
+				return null;
+			return GetDisplayText(GroupColumn, groupValues[-g - 1]);
 		}
 		#endregion
 

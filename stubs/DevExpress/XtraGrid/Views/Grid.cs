@@ -433,6 +433,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.RowHeadersVisible = optionsView.ShowIndicator;
 				if (indicatorWidth > 0)
 					grid.RowHeadersWidth = Math.Max(4, indicatorWidth);
+				else if (GroupColumn != null)
+					grid.RowHeadersWidth = 90;
 				grid.MultiSelect = optionsSelection.MultiSelect;
 				grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 				grid.AutoSizeColumnsMode = optionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
@@ -1041,6 +1043,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			if (e.ColumnIndex < 0 && e.RowIndex >= 0 && CustomDrawRowIndicator != null)
 				CustomDrawRowIndicator(this, new RowIndicatorCustomDrawEventArgs(RowHandleOf(e.RowIndex), e.Graphics, e.CellBounds));
+			string groupCaption = e.ColumnIndex < 0 && e.RowIndex >= 0 && GroupColumn != null ? GetGroupCaption(RowHandleOf(e.RowIndex)) : null;
+			if (groupCaption != null)
+			{
+				// 分组行画在组的第一行的行头上：组值（分组列的显示文字）
+				ViewStyle style = GetStyle("GroupRow");
+				using (Brush b = new SolidBrush(style != null && !style.BackColor.IsEmpty ? style.BackColor : SystemColors.Control))
+					e.Graphics.FillRectangle(b, e.CellBounds);
+				TextRenderer.DrawText(e.Graphics, groupCaption, e.CellStyle.Font, e.CellBounds, SystemColors.ControlText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+				e.Handled = true;
+			}
 			int offset = ColumnHeaderTopOffset;
 			if (e.RowIndex == -1 && e.ColumnIndex >= 0 && offset > 0)
 			{
