@@ -194,6 +194,22 @@ namespace DevExpress.XtraEditors
 			OnKeyUp(e);
 		}
 
+		/// <summary>
+		/// 表格由键入开始编辑时，把那个键（焦点留在表格时其后的键也）送给编辑控件本身：
+		/// 字符交给内部的编辑框，否则键入的文字丢失。
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			TextBox box = inner as TextBox;
+			if (m.Msg == 0x0102 && grid != null && box != null && !char.IsControl((char)m.WParam.ToInt32()))
+			{
+				box.Focus();
+				box.SelectedText = ((char)m.WParam.ToInt32()).ToString();
+				return;
+			}
+			base.WndProc(ref m);
+		}
+
 		protected override void OnGotFocus(EventArgs e)
 		{
 			base.OnGotFocus(e);
