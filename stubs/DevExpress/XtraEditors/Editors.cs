@@ -35,6 +35,7 @@ namespace DevExpress.XtraEditors
 			inner.KeyDown += new KeyEventHandler(InnerKeyDown);
 			inner.KeyPress += new KeyPressEventHandler(InnerKeyPress);
 			inner.KeyUp += new KeyEventHandler(InnerKeyUp);
+			inner.MouseUp += new MouseEventHandler(InnerMouseUp);
 			Size = new Size(100, 21);
 			ApplyProperties();
 		}
@@ -179,8 +180,19 @@ namespace DevExpress.XtraEditors
 			OnTextChanged(e);
 		}
 
+		// 双击打开编辑器时第二下落在编辑框里，光标不该取消全选
+		private bool selectOnClick;
+
+		private void InnerMouseUp(object sender, MouseEventArgs e)
+		{
+			if (selectOnClick && inner is TextBox)
+				((TextBox)inner).SelectAll();
+			selectOnClick = false;
+		}
+
 		private void InnerKeyDown(object sender, KeyEventArgs e)
 		{
+			selectOnClick = false;
 			OnKeyDown(e);
 		}
 
@@ -358,6 +370,7 @@ namespace DevExpress.XtraEditors
 			{
 				// 编辑器由点击或键入打开时全选其文字：键入的值取代原值（如 0）
 				box.SelectAll();
+				selectOnClick = true;
 			}
 		}
 		#endregion
