@@ -239,7 +239,7 @@ namespace DevExpress.XtraGrid
 					return false;
 				if (view != null && throughMouseClick && rowIndex >= 0 && rowIndex == NewRowIndex && AllowUserToAddRows && view.AddRowOnEnteringNewItemRow())
 					rowIndex = Math.Min(rowIndex, NewRowIndex - 1);
-				userEntering = throughMouseClick || keyMoving;
+				userEntering = throughMouseClick;
 				return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
 			}
 
@@ -252,6 +252,24 @@ namespace DevExpress.XtraGrid
 			{
 				if (userEntering || !(owner.mainView is GridView))
 					base.OnUserAddedRow(e);
+			}
+
+			/// <summary>
+			/// 在新行录入行上键入：先如点击时那样加行并移到该行，再由键开始编辑（Mono 在开始编辑中途
+			/// 加行，会拿着已不在表格中的单元格继续而出错）。
+			/// </summary>
+			protected override bool ProcessKeyEventArgs(ref Message m)
+			{
+				GridView view = owner.mainView as GridView;
+				if (m.Msg == 0x0100 && view != null && CurrentCell != null && CurrentCell.RowIndex == NewRowIndex && AllowUserToAddRows
+					&& !IsCurrentCellInEditMode && CurrentCell.KeyEntersEditMode(new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys)))
+				{
+					int column = CurrentCell.ColumnIndex, row = NewRowIndex;
+					if (!view.AddRowOnEnteringNewItemRow())
+						return true;
+					CurrentCell = this[column, Math.Min(row, NewRowIndex - 1)];
+				}
+				return base.ProcessKeyEventArgs(ref m);
 			}
 
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
