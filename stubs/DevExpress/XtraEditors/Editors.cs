@@ -35,6 +35,7 @@ namespace DevExpress.XtraEditors
 			inner.KeyDown += new KeyEventHandler(InnerKeyDown);
 			inner.KeyPress += new KeyPressEventHandler(InnerKeyPress);
 			inner.KeyUp += new KeyEventHandler(InnerKeyUp);
+			inner.MouseUp += new MouseEventHandler(InnerMouseUp);
 			Size = new Size(100, 21);
 			ApplyProperties();
 		}
@@ -179,8 +180,19 @@ namespace DevExpress.XtraEditors
 			OnTextChanged(e);
 		}
 
+		// 双击打开编辑器时第二下落在编辑框里，光标不该取消全选
+		private bool selectOnClick;
+
+		private void InnerMouseUp(object sender, MouseEventArgs e)
+		{
+			if (selectOnClick && inner is TextBox)
+				((TextBox)inner).SelectAll();
+			selectOnClick = false;
+		}
+
 		private void InnerKeyDown(object sender, KeyEventArgs e)
 		{
+			selectOnClick = false;
 			OnKeyDown(e);
 		}
 
@@ -192,6 +204,22 @@ namespace DevExpress.XtraEditors
 		private void InnerKeyUp(object sender, KeyEventArgs e)
 		{
 			OnKeyUp(e);
+		}
+
+		/// <summary>
+		/// 表格由键入开始编辑时，把那个键（焦点留在表格时其后的键也）送给编辑控件本身：
+		/// 字符交给内部的编辑框，否则键入的文字丢失。
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			TextBox box = inner as TextBox;
+			if (m.Msg == 0x0102 && grid != null && box != null && !char.IsControl((char)m.WParam.ToInt32()))
+			{
+				box.Focus();
+				box.SelectedText = ((char)m.WParam.ToInt32()).ToString();
+				return;
+			}
+			base.WndProc(ref m);
 		}
 
 		protected override void OnGotFocus(EventArgs e)
@@ -340,10 +368,9 @@ namespace DevExpress.XtraEditors
 			TextBox box = inner as TextBox;
 			if (box != null)
 			{
-				if (selectAll)
-					box.SelectAll();
-				else
-					box.SelectionStart = box.Text.Length;
+				// 编辑器由点击或键入打开时全选其文字：键入的值取代原值（如 0）
+				box.SelectAll();
+				selectOnClick = true;
 			}
 		}
 		#endregion
