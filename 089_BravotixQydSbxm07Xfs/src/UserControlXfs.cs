@@ -461,7 +461,7 @@ namespace Bravotix.Qyd.Sbxm07.Xfs
 		{
 			string[] aFileList;
 			string hdqxdm = "00";
-			aFileList = System.IO.Directory.GetFiles(NsrEnvironment.HedsjDirectory,"*DJ_SZXM*.xml");
+			aFileList = System.IO.Directory.GetFiles(NsrEnvironment.HedsjDirectory,"*DJ_SZPM*.xml");
 			Bravotix.Qyd.Data.Hd07.DJ_SZPM hdszpm;
 			if (aFileList.Length == 0)
 			{
