@@ -695,7 +695,7 @@ namespace Bravotix.Qyd.Tests
         {
             MessageBoxes.Watch();
             List<string> hedsj = new List<string>(Account.Assessed("03", "0301", "化妆品", "0.3", "06", "0501", "鞭炮焰火", "0.15", "06"));
-            hedsj.AddRange(new string[] { "HD_DJ_SZXM_1.xml", hedsj[1] });
+            hedsj.AddRange(new string[] { "HD_DJ_SZXM_1.xml", "<DJ_SZXM><SZXM><Row><ZSXMDM>03</ZSXMDM><ZSFSDM>10</ZSFSDM></Row></SZXM></DJ_SZXM>" });
             NsrEnvironment env = Account.Make("SB003", new DateTime(2024, 3, 1), hedsj.ToArray());
             SbxmBase form = Account.Open("0", env);
             Control page = (Control)Field(form, "controlXfs");
