@@ -1020,12 +1020,9 @@ namespace Bravotix.Qyd.Manager
 				alist.Add("Bravotix.Qyd.MainFrame.exe");
 				alist.Add("Bravotix.Qyd.Manager.dll");
 					foreach(ZenmetorSetRow sbbsetrow in ZenmetorSetRowList)
-					{
-						// 帐户里仍勾选着另一版本的项目（税务机关换了版本）时，本版本目录里没有它，跳过（同 GetValidZenmetorSetRowList）
-						ZenmetorSetRow setRow = sbbsetrow.SelectFlag ? Data.ZenmetorSetRow.GetZenmetorSetRow(manager.GetVersion(SWJGDM), sbbsetrow.SBXMDM) : null;
-						if(setRow != null)
-							alist.Add(setRow.ASSEMBLYFILE);
-					}
+						if(sbbsetrow.SelectFlag)
+							alist.Add(Data.ZenmetorSetRow.GetZenmetorSetRow(manager.GetVersion(SWJGDM),
+								sbbsetrow.SBXMDM).ASSEMBLYFILE);
 				XmlDocument xml1=new XmlDocument();
 				// Disabling the resolver stops the downloaded XML from pulling in external
 				// entities or DTDs.
