@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Data;
@@ -1106,7 +1106,9 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
                 // BDDM appears twice in the name and the month is SBNY as yyyyMM, so there is one
                 // file per taxpayer, report and filing month. Save writes it under
                 // ToSendDirectory. LoadZenmetorData reads it from there or from SentDirectory.
-                return "SB1_" + NsrBasicInfor.Nsrsbh + "_" + BDDM + "_" + BDDM + "_" + NsrEnvironment.SBNY.ToString("yyyyMM") + ".xml";
+                // The version letter is the host form's (version 0's FB015 opens this page too), as
+                // its file list and the opener, which reopens a return by that letter, read it.
+                return ParentSbxmBase.GetZenmetorFileName(BDDM, NsrEnvironment.SBNY.ToString("yyyyMM"));
             }
         }
 
