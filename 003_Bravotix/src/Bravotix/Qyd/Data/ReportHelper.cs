@@ -411,8 +411,15 @@ namespace Bravotix.Qyd.Data {
 					intervals=GetSBQ(zenmetorSetRow.SBXMDM,this.Month,zenmetorSetRow.SBXMDM.StartsWith("HJ")?"Y":"M");
 			} else if(zenmetorSetRow.SBXMDM=="FB222") {
                 intervals = GetSBQ(zenmetorSetRow.SBXMDM, this.Month,"H");//附表222反避税不按季度，定义为半年
-			} else 
+			} else {
                 intervals = GetSBQ(zenmetorSetRow.SBXMDM, this.Month, "");
+				// No tax item gives these items (FB.., JH..) a period either: the month before
+				// the filing month, as for an SB item without one (FB152's, FB306's and JH001's
+				// abstracts showed 00010101 in the outbox).
+				DateTime[] ssq = GetSSQ(null, Month);
+				SSQS = ssq[0];
+				SSQZ = ssq[1];
+			}
 			return intervals;
 		}
 		/// <summary>
