@@ -146,6 +146,14 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
             statusBarPanelNsrmc.Text = NsrBasicInfor.Nsrmc;
             treeViewZenmetor.ExpandAll();
             SetButton();
+            // 辅导期一般纳税人：待抵扣明细（FB006、FB007、FB008）读入待抵扣发票（SB_FDQZYFPDKS）
+            // 与已保存的选择；nothing else calls the page's loaders.
+            if (fdqybnsr)
+            {
+                userControlZYFPDKMX.LoadFB006Data();
+                userControlZYFPDKMX.LoadPB002Data();
+                userControlZYFPDKMX.LoadFB008Data();
+            }
         }
     }
 }
