@@ -395,11 +395,12 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 
 			// When signing is on, the declaration is serialized to memory before CASign is
 			// attached. A null password means the user cancelled, and the save stops.
+			string password=null;
 			if (NsrEnvironment.SaveCASign)
 			{
 				this.ZenmetorStream=new MemoryStream();
 				StaticLib.Serial(hgjhb,ZenmetorStream);
-				string password=this.GetCAPassword();
+				password=this.GetCAPassword();
 				if (password==null)
 				{
 					return;
@@ -412,6 +413,10 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 				System.Reflection.Assembly currentAssembly=System.Reflection.Assembly.GetExecutingAssembly();
 				System.Diagnostics.FileVersionInfo fileInfo=System.Diagnostics.FileVersionInfo.GetVersionInfo(currentAssembly.Location);
 				hgjhb.CASign.Version=currentAssembly.GetName().Version.ToString();
+				// 签名项（the opener verifies it when the return is opened again; it was asked for
+				// the password above but never signed, so reopening failed: 数据格式错误）
+				if (password!=null)
+					hgjhb.CASign.BDList=new CASignItem[]{usercontrolHGWSPZ.GetCASignItem(password)};
 
 				StaticLib.Serial(hgjhb,Path.Combine(NsrEnvironment.ToSendDirectory,this.sbFileName));
 				
