@@ -126,6 +126,17 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void TaxMatterIsFiledForTheMonthBefore()
+        {
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "JH001");
+            ReportHelper helper = Helper("JH001", row.SBSZDM, "06", new DateTime(2024, 3, 1));
+
+            helper.GetPeriod(row);
+            Assert.Equal(new DateTime(2024, 2, 1), helper.SSQS);
+            Assert.Equal(new DateTime(2024, 2, 29), helper.SSQZ);
+        }
+
+        [Fact]
         public void ItemWithoutAssessmentOfItsTaxCannotBeFiled()
         {
             ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("1", "SB004");
