@@ -153,6 +153,8 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
                 userControlZYFPDKMX.LoadFB006Data();
                 userControlZYFPDKMX.LoadPB002Data();
                 userControlZYFPDKMX.LoadFB008Data();
+                // 读入时附表二随之更新，不算修改（同 LoadZenmetorData）
+                zenmetorJxsemx.Modified = false;
             }
         }
     }

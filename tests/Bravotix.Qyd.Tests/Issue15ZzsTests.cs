@@ -35,6 +35,26 @@ namespace Bravotix.Qyd.Tests
             ProgramFolder.Run(typeof(Issue15ZzsTests), nameof(ChecksScenario));
         }
 
+        [Fact]
+        public void AGuidedTaxpayersPendingInvoicesAreListedWithoutMarkingTheReturnModified()
+        {
+            ProgramFolder.Run(typeof(Issue15ZzsTests), nameof(PendingInvoicesScenario));
+        }
+
+        public static void PendingInvoicesScenario(string[] args)
+        {
+            S.Watch();
+            NsrEnvironment env = Account(Path.Combine(Environment.CurrentDirectory, "account"), "2");
+            File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_SB_FDQZYFPDKS_20240401.xml"),
+                "<SB_FDQZYFPDKS><SSQ>202403</SSQ><Row><FPLB>20</FPLB><FPDM>3100</FPDM><FPHM>1</FPHM><KPRQ>20240305</KPRQ><JE>1000</JE><SE>170</SE></Row></SB_FDQZYFPDKS>");
+            FormZenmetorZzs03 form = (FormZenmetorZzs03)S.Open("1", env);
+            UserControlZYFPDKMX page = Page<UserControlZYFPDKMX>(form, "userControlZYFPDKMX");
+            System.Data.DataSet data = (System.Data.DataSet)typeof(UserControlZYFPDKMX).GetField("dataSet1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+            Assert.Equal(1, data.Tables["TableFB006"].Rows.Count);                 // FB006 lists the pending invoice
+            Assert.False(Page<UserControlJxsemx>(form, "zenmetorJxsemx").Modified);  // loading is no edit
+            form.Close();
+        }
+
         /// <summary>
         /// A general taxpayer (registration), its VAT items of March 2024 (goods 17%, a simple-method item
         /// 6%) and the assessment of the period (上期留抵 500, 分次预缴 100).
