@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -131,6 +132,17 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(1350m, Cell(main, "cellA18"));
             Assert.Equal(470m, Cell(main, "cellA24"));
             Assert.Equal(370m, Cell(main, "cellA34"));
+            // The preview's first page holds the return (the stand-in left a blank page before it).
+            int firstPage = -1;
+            S.OnDialog = delegate (Form f)
+            {
+                object ps = f.GetType().GetField("printingSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                object page = ((IList)ps.GetType().GetProperty("Pages", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ps, null))[0];
+                firstPage = ((IList)page.GetType().GetField("Bricks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Count;
+                f.Close();
+            };
+            main.PrintPreview();
+            Assert.True(firstPage > 100);
             form.Close();
 
             string file = Path.Combine(env.ToSendDirectory, "SB1_" + S.Nsrsbh + "_SB001_SB001_202404.xml");

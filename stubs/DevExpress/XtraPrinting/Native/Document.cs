@@ -180,16 +180,26 @@ namespace DevExpress.XtraPrinting.Native
 			ArrayList breaks = new ArrayList();
 			float start = 0;
 			float length = firstLength;
+			bool empty = true;
 			breaks.Add(start);
 			foreach (Block b in blocks)
 			{
 				if (b.End - start <= length + 0.01f)
+				{
+					empty = false;
 					continue;
+				}
 				if (!b.Separable && b.Start > start && b.End - b.Start <= otherLength)
 				{
 					start = b.Start;
-					breaks.Add(start);
-					length = otherLength;
+					// 本段尚无内容时只把段首移到砖块处，不留空白页
+					if (empty)
+						breaks[breaks.Count - 1] = start;
+					else
+					{
+						breaks.Add(start);
+						length = otherLength;
+					}
 				}
 				while (b.End - start > length + 0.01f)
 				{
@@ -197,6 +207,7 @@ namespace DevExpress.XtraPrinting.Native
 					breaks.Add(start);
 					length = otherLength;
 				}
+				empty = false;
 			}
 			return breaks;
 		}
