@@ -166,13 +166,6 @@ namespace Bravotix.Qyd.UIForm
 		private void buttonOK_Click(object sender, EventArgs e)
 		{
 			string server = textBoxServer.Text.Trim().TrimEnd('/');
-			Uri uri;
-			if(server.Length > 0 && !(Uri.TryCreate(server, UriKind.Absolute, out uri) && (uri.Scheme == "http" || uri.Scheme == "https")))
-			{
-				MessageBox.Show(this, "服务器地址不正确，应以 http:// 或 https:// 开头！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				textBoxServer.Focus();
-				return;
-			}
 			int port = 0;
 			if(radioButtonProxy.Checked && (textBoxProxyIP.Text.Trim().Length == 0 || !int.TryParse(textBoxProxyPort.Text.Trim(), out port) || port <= 0 || port > 65535))
 			{

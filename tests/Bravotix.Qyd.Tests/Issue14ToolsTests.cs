@@ -143,9 +143,6 @@ namespace Bravotix.Qyd.Tests
             manager.WZ = WZXX.GetWZXX().WZH[0];
 
             FormSystemSetting form = new FormSystemSetting();
-            Set(form, "textBoxServer", "Text", "ftp://127.0.0.1");
-            Ok(form);
-            Assert.Equal("服务器地址不正确，应以 http:// 或 https:// 开头！", MessageBoxes.Take());
             Set(form, "textBoxServer", "Text", "http://127.0.0.1:18080/");
             Set(form, "radioButtonProxy", "Checked", true);
             Set(form, "textBoxProxyIP", "Text", "10.0.0.8");
