@@ -4,12 +4,6 @@ namespace Bravotix.Qyd.UIControl
     using System.Drawing;
 
     /// <summary>
-    /// DataGridFormattableTextBoxColumn 绘制单元格前的事件：the handler may change the cell's
-    /// brushes, font and alignment, or mark it as a link or an error.
-    /// </summary>
-    public delegate void FormatCellEventHandler(object sender, DataGridFormatCellEventArgs e);
-
-    /// <summary>
     /// 单元格格式：the row and column being painted and how to paint them. By default the column
     /// paints the cell itself (UseBaseClassDrawing) with the grid's font and brushes.
     /// </summary>
