@@ -47,8 +47,6 @@ namespace TaxServer
                     string root = Load(text).DocumentElement.Name;
                     if (root == "YHXXDJ")
                         return UserInfo(Parse<YHXXDJ>(text));
-                    if (root == "CKBZQQ")
-                        return new CKBZXY { CKBZ = "0" };
                     return null;
                 default:
                     return null;

@@ -3,13 +3,13 @@
 //
 // What it does: a client connection over a plain TCP socket (RFC 6120/6121): stream header,
 // stream features, SASL PLAIN authentication, stream restart, resource binding, session
-// (when the server offers it), presence with show/status, sending stanzas, receiving <message/>
-// stanzas, and the events OnLogin, OnAuthError, OnError, OnSocketError, OnClose, OnMessage.
+// (when the server offers it), presence with show, sending stanzas, receiving <message/>
+// stanzas, and the events OnLogin, OnAuthError, OnError, OnSocketError, OnMessage.
 // Incoming iq get/set requests are answered with service-unavailable; incoming presence is read
 // and dropped.
 // What it does not do: no TLS (STARTTLS or direct SSL; a server that requires TLS gives OnError),
 // no SASL mechanism but PLAIN, no legacy jabber:iq:auth, no DNS SRV lookup (it connects to
-// ConnectServer, else Server, on Port), no compression, no roster, no reconnect.
+// Server on port 5222), no compression, no roster, no reconnect.
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -34,24 +34,20 @@ namespace agsXMPP
 		const string NsBind = "urn:ietf:params:xml:ns:xmpp-bind";
 		const string NsSession = "urn:ietf:params:xml:ns:xmpp-session";
 		const string NsStanzas = "urn:ietf:params:xml:ns:xmpp-stanzas";
+		const int Port = 5222;
 
 		/// <summary>XMPP 域名（用户地址 @ 后面的部分）。</summary>
 		public string Server;
-		/// <summary>要连接的主机；为 null 时连接 Server。</summary>
-		public string ConnectServer;
-		public int Port = 5222;
 		public string Username;
 		public string Password;
 		/// <summary>要绑定的资源；为 null 时由服务器指定。</summary>
 		public string Resource;
 		public ShowType Show = ShowType.NONE;
-		public string Status;
 
 		public event ObjectHandler OnLogin;
 		public event XmppElementHandler OnAuthError;
 		public event ErrorHandler OnError;
 		public event ErrorHandler OnSocketError;
-		public event ObjectHandler OnClose;
 		public event MessageHandler OnMessage;
 
 		TcpClient tcpClient;
@@ -61,21 +57,10 @@ namespace agsXMPP
 		volatile bool closing;
 		bool authenticated;
 		bool sessionOffered;
-		Jid myJid;
-
-		public XmppClientConnection()
-		{
-		}
 
 		public XmppClientConnection(string server)
 		{
 			Server = server;
-		}
-
-		/// <summary>绑定资源后服务器给的完整地址。</summary>
-		public Jid MyJID
-		{
-			get { return myJid; }
 		}
 
 		/// <summary>
@@ -86,7 +71,6 @@ namespace agsXMPP
 			closing = false;
 			authenticated = false;
 			sessionOffered = false;
-			myJid = null;
 			readThread = new Thread(Run);
 			readThread.IsBackground = true;
 			readThread.Name = "XMPP " + Server;
@@ -125,14 +109,12 @@ namespace agsXMPP
 			}
 		}
 
-		/// <summary>按 Show 和 Status 发送出席状态。</summary>
+		/// <summary>按 Show 发送出席状态。</summary>
 		public void SendMyPresence()
 		{
 			Element presence = new Element("presence", NsClient);
 			if(Show != ShowType.NONE)
 				presence.SetTag("show", Show.ToString());
-			if(!string.IsNullOrEmpty(Status))
-				presence.SetTag("status", Status);
 			Send(presence);
 		}
 
@@ -141,7 +123,7 @@ namespace agsXMPP
 			try
 			{
 				tcpClient = new TcpClient();
-				tcpClient.Connect(ConnectServer ?? Server, Port);
+				tcpClient.Connect(Server, Port);
 				stream = tcpClient.GetStream();
 				XmlReaderSettings settings = new XmlReaderSettings();
 				settings.CloseInput = false;
@@ -185,8 +167,6 @@ namespace agsXMPP
 			{
 				if(tcpClient != null)
 					tcpClient.Close();
-				if(OnClose != null)
-					OnClose(this);
 			}
 		}
 
@@ -258,16 +238,10 @@ namespace agsXMPP
 			{
 				if(type != "result")
 					throw new XmlException("XMPP " + (id == "bind_1" ? "资源绑定" : "会话") + "失败：" + iq);
-				if(id == "bind_1")
+				if(id == "bind_1" && sessionOffered)
 				{
-					Element bind = iq.SelectSingleElement("bind");
-					string jid = bind == null ? null : bind.GetTag("jid");
-					myJid = jid != null ? new Jid(jid) : new Jid(Username, Server, Resource);
-					if(sessionOffered)
-					{
-						Send(Iq("set", "session_1", new Element("session", NsSession)));
-						return;
-					}
+					Send(Iq("set", "session_1", new Element("session", NsSession)));
+					return;
 				}
 				if(OnLogin != null)
 					OnLogin(this);

@@ -53,24 +53,12 @@ namespace HWPostil
 			return 0;
 		}
 
-		/// <summary>是否打开了文件：1 是，0 否</summary>
-		public int IsOpened()
-		{
-			return fileName == null ? 0 : 1;
-		}
-
 		/// <summary>关闭文件</summary>
 		public int CloseDoc(int blReqSaved)
 		{
 			fileName = null;
 			view.Text = string.Empty;
 			return 1;
-		}
-
-		/// <summary>显示的文本</summary>
-		public string GetDocText()
-		{
-			return view.Text;
 		}
 
 		/// <summary>

@@ -16,35 +16,35 @@ namespace agsXMPP.Xml.Dom
 		readonly Dictionary<string, string> attributes = new Dictionary<string, string>();
 		readonly List<Element> childNodes = new List<Element>();
 
-		public string TagName;
+		internal string TagName;
 		/// <summary>命名空间；null 表示沿用父元素的默认命名空间。</summary>
-		public string Namespace;
+		internal string Namespace;
 		/// <summary>元素的文本。</summary>
-		public string Value;
+		internal string Value;
 
-		public Element(string tagName) : this(tagName, null)
+		internal Element(string tagName) : this(tagName, null)
 		{
 		}
 
-		public Element(string tagName, string ns)
+		internal Element(string tagName, string ns)
 		{
 			TagName = tagName;
 			Namespace = ns;
 		}
 
-		public List<Element> ChildNodes
+		internal List<Element> ChildNodes
 		{
 			get { return childNodes; }
 		}
 
-		public string GetAttribute(string name)
+		internal string GetAttribute(string name)
 		{
 			string value;
 			return attributes.TryGetValue(name, out value) ? value : null;
 		}
 
 		/// <summary>设置属性；值为 null 时去掉该属性。</summary>
-		public void SetAttribute(string name, string value)
+		internal void SetAttribute(string name, string value)
 		{
 			if(value == null)
 				attributes.Remove(name);
@@ -52,13 +52,13 @@ namespace agsXMPP.Xml.Dom
 				attributes[name] = value;
 		}
 
-		public void AddChild(Element e)
+		internal void AddChild(Element e)
 		{
 			childNodes.Add(e);
 		}
 
 		/// <summary>第一个名为 tagName 的子元素，没有时为 null。</summary>
-		public Element SelectSingleElement(string tagName)
+		internal Element SelectSingleElement(string tagName)
 		{
 			foreach(Element e in childNodes)
 				if(e.TagName == tagName)
@@ -67,14 +67,14 @@ namespace agsXMPP.Xml.Dom
 		}
 
 		/// <summary>名为 tagName 的子元素的文本，没有时为 null。</summary>
-		public string GetTag(string tagName)
+		internal string GetTag(string tagName)
 		{
 			Element e = SelectSingleElement(tagName);
 			return e == null ? null : (e.Value ?? string.Empty);
 		}
 
 		/// <summary>设置名为 tagName 的子元素的文本；值为 null 时去掉该子元素。</summary>
-		public void SetTag(string tagName, string value)
+		internal void SetTag(string tagName, string value)
 		{
 			Element e = SelectSingleElement(tagName);
 			if(value == null)
