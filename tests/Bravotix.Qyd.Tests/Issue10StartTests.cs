@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Bravotix.Qyd.CA;
 using Bravotix.Qyd.Data.WZXX;
@@ -16,7 +17,7 @@ namespace Bravotix.Qyd.Tests
     /// tax-server stand-in: the first account made and its downloads (XTCS.xml, the bureau's
     /// certificate), the Manager loading it from the folder at the next start, and that start's login,
     /// receipts and assessment data (A8); the update check finding nothing when the server lists the
-    /// versions the program has; a refused login.
+    /// versions the program has; a refused login (an unknown taxpayer, a wrong password).
     /// </summary>
     public class Issue10StartTests
     {
@@ -137,7 +138,21 @@ namespace Bravotix.Qyd.Tests
                 login = new LoginProgress { ServerURL = manager.WZ.ServerURL, Account = account };
                 login.Start();
                 Assert.False(login.LoginFlag);
-                Assert.StartsWith("登录失败：", login.LoginProgressMessage);
+                Assert.Equal("登录失败：证书口令错误", login.LoginProgressMessage);
+
+                // A USB key that opens without its private key, as Mono may read a key opened with a
+                // wrong PIN, is a wrong password too.
+                string ukey = Path.Combine(Application.StartupPath, "ukey");
+                Directory.CreateDirectory(ukey);
+                File.Copy(Path.Combine(Application.StartupPath, "srv", A, "ca.der"), Path.Combine(ukey, "ukey.der"));
+                X509Certificate2 certificate = new X509Certificate2(Path.Combine(ukey, "ukey.der"));
+                File.WriteAllBytes(Path.Combine(ukey, "ukey.pfx"), certificate.Export(X509ContentType.Pkcs12, account.Password));
+                Environment.SetEnvironmentVariable("QYD_UKEY", ukey);
+                account.CAType = CALoadType.FromUKey;
+                login = new LoginProgress { ServerURL = manager.WZ.ServerURL, Account = account };
+                login.Start();
+                Assert.False(login.LoginFlag);
+                Assert.Equal("登录失败：证书口令错误", login.LoginProgressMessage);
             }
             finally
             {

@@ -186,19 +186,17 @@ namespace Bravotix.Qyd.CA
                     if (keyFile == null)
                         throw new CAException(CA_ERR_NOCERT, keyFileName);
                     key = new X509Certificate2(File.ReadAllBytes(keyFile), password ?? "");
-                    // Mono may also read a key file opened with a wrong password as its
-                    // certificate alone.
-                    if (!key.HasPrivateKey)
-                        throw new CAException(CA_ERR_PASSWORD);
                 }
+                // Mono may also read a key (file or USB key) opened with a wrong password as its
+                // certificate alone.
+                if (!key.HasPrivateKey)
+                    throw new CAException(CA_ERR_PASSWORD);
             }
             catch (CryptographicException)
             {
                 // The PKCS#12 reader tells a wrong password only as a file it cannot decode.
                 throw new CAException(CA_ERR_PASSWORD);
             }
-            if (!key.HasPrivateKey)
-                throw new CAException(CA_ERR_FORMAT, "证书文件中没有私钥");
             return key;
         }
 
