@@ -19,7 +19,8 @@ namespace Bravotix.Qyd.Tests
     /// Issue 12's jobs through the work the main window's progress forms do (without showing them),
     /// in a program folder of its own against the tax-server stand-in: a declaration saved in the
     /// outbox is sent and lands at the server and in the sent box; its receipt and a voucher are
-    /// fetched, the voucher's print counted; and the refusals the code checks.
+    /// fetched, the voucher's print counted; a sent declaration is cancelled; and the refusals the
+    /// code checks.
     /// </summary>
     public class Issue12SendReceiveTests
     {
@@ -32,6 +33,12 @@ namespace Bravotix.Qyd.Tests
             string[] received = Directory.GetDirectories(Path.Combine(dir, "srv", A, "sb"));
             string package = Assert.Single(received);
             Assert.Single(Directory.GetFiles(Path.Combine(package, "files"), "SB1_" + A + "_SB055_SB055_*.xml"));
+        }
+
+        [Fact]
+        public void SentDeclarationIsCancelledAndItsStatusFollowsTheReceipt()
+        {
+            ProgramFolder.Run(GetType(), nameof(CancelScenario));
         }
 
         [Fact]
@@ -185,6 +192,44 @@ namespace Bravotix.Qyd.Tests
                 Assert.Null(view.RecordPrint());
                 Assert.Equal(2, pz["DYCS"]);
                 Assert.Contains("<DYCS>2</DYCS>", File.ReadAllText(Path.Combine(account.RootDirectory, A + "_PZ.xml")));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        public static void CancelScenario(string[] args)
+        {
+            Manager.Manager manager = Manager.Manager.GetManagerInstance();
+            TaxServer.Server server = StartServer(manager);
+            try
+            {
+                Account account = NewAccount(manager, A, A);
+                SaveDeclaration(account);
+                FormZenmetorSendProgress send = new FormZenmetorSendProgress();
+                send.Send();
+                Assert.True(send.SendFlag == SendResult.Success, send.SendFlag + " " + send.Message);
+                new FormHZReceiveProgress().Receive();
+                DataRow status = Assert.Single(manager.DataSetManager.DataTableSBQKList.Select("Dzbszhh='" + A + "'"));
+
+                // 撤销申报 from the filing-status view (the main window calls it once confirmed).
+                UserControlSBQK sbqk = new UserControlSBQK();
+                sbqk.Initialize();
+                sbqk.LoadAccountData();
+                Issue20.Run(sbqk.ZuoFei);
+                Assert.Contains("撤销请求发送成功，请耐心等待处理结果。", Issue20.Messages);
+                Assert.Equal("-1", status["SBCXDM"]);
+                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "srv", A, "sb", (string)status["SBXH"], "CXSJB.xml")));
+
+                // The cancel receipt: the filing status shows the bureau's answer.
+                FormHZReceiveProgress receive = new FormHZReceiveProgress();
+                receive.Receive();
+                Assert.Equal(1, receive.HZCount);
+                Assert.Single(manager.DataSetManager.DataTableReceivedList.Select("Dzbszhh='" + A + "' AND HZLX='4'"));
+                Assert.Equal("40000", status["SBCXDM"]);
+                Assert.Equal("撤销成功", status["SBQKDisplay"]);
+                Assert.Contains("<SBCXDM>40000</SBCXDM>", File.ReadAllText(account.PartitionFile));
             }
             finally
             {
