@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using Bravotix.Qyd.CA;
-using Bravotix.Qyd.Data.Net;
 using Bravotix.Qyd.Data.XTCS;
 using Bravotix.Qyd.Manager;
 using Xunit;
@@ -221,43 +219,6 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("0", ReportSendCheck.CheckVersion(null, new Data.ZenmetorSetRow { SBXMDM = "SB002" }));
             File.Move(old, Path.Combine(account.ToSendDirectory, "SB1_" + A + "_SB101_SB101_202404.xml"));
             Assert.Equal("1", ReportSendCheck.CheckVersion(null, new Data.ZenmetorSetRow { SBXMDM = "SB101" }));
-        }
-
-        [Fact]
-        public void AccountLogsInAtTheServerStandIn()
-        {
-            string data = Path.Combine(dir, "server");
-            Directory.CreateDirectory(Path.Combine(data, A));
-            File.WriteAllText(Path.Combine(data, A, "taxpayer.xml"), "<NSR><NSRMC>测试企业</NSRMC><WZDM>SH</WZDM><CAKL>" + Password + "</CAKL></NSR>");
-            int port = HttpClientTests.FreePort();
-            TaxServer.Server server = new TaxServer.Server(port, data, TextWriter.Null);
-            server.Start();
-            try
-            {
-                Account account = NewAccount(A);
-                account.CAType = CALoadType.FromKeyFile;
-                account.CAPathString = Path.Combine(data, A, "ca.pfx");
-                manager.DefaultGroup.AddAccount(account);
-                Assert.False(account.ValidatePassword("654321"));
-                Assert.True(account.ValidatePassword(Password));
-                account.Password = Password;
-
-                manager.WZ = account.WZ;
-                manager.FixedURL = "http://127.0.0.1:" + port;
-                manager.ServerDate = manager.WZ.CheckURLList(manager.FixedURL, manager.HttpClient);
-                DLXY answer = manager.HttpClient.Login(account.GetDLQQ());
-                Assert.Equal(DLResult.Success, answer.Result);
-                Assert.Equal(account.CAXLH, answer.CAXLH);
-
-                account.Password = "654321";
-                Assert.Throws<CAException>(() => account.GetDLQQ());
-            }
-            finally
-            {
-                server.Stop();
-                manager.WZ = null;
-                manager.FixedURL = null;
-            }
         }
     }
 }

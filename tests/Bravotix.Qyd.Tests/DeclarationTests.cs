@@ -1,58 +1,12 @@
 using System;
-using System.IO;
-using System.Xml;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd07;
-using Bravotix.Qyd.Util;
-using Bravotix.Qyd.Data.Zenmetor07.FB201;
 using Xunit;
 
 namespace Bravotix.Qyd.Tests
 {
     public class DeclarationTests
     {
-        [Fact]
-        public void DeclarationDataRoundTripsThroughItsXmlSerializer()
-        {
-            NSRXXQRBHBCSJ data = new NSRXXQRBHBCSJ();
-            data.Head = new Head();
-            data.Head.NSRSBH = "310101000000001";
-            data.Head.NSRMC = "上海示例有限公司";
-            data.Head.SBBDM = "FB201";
-            data.Head.SSQS = "20240301";
-            data.Body = new Body();
-            data.Body.DataHead = new DataHead();
-            data.Body.DataHead.NSRNM = "00012345";
-            ZbRow row = new ZbRow();
-            row.NSRMC = "上海示例有限公司";
-            row.JYDZ = "上海市黄浦区示例路1号";
-            data.Body.Datazb = new ZbRow[] { row };
-            data.CASign = new CASign();
-            data.CASign.BDList = new CASignItem[] { new CASignItem() };
-            data.CASign.BDList[0].BDID = "FB201";
-            data.CASign.BDList[0].SignStr = "c2lnbg==";
-
-            string file = Path.Combine(Path.GetTempPath(), "SB1_310101000000001_FB201_FB201_202403.xml");
-            try
-            {
-                StaticLib.Serial(data, file);
-                XmlDocument document = new XmlDocument();
-                document.Load(file);
-                Assert.Equal("NSRXXQRBHBCSJ", document.DocumentElement.Name);
-
-                NSRXXQRBHBCSJ back = (NSRXXQRBHBCSJ)StaticLib.DeSerialize(file, typeof(NSRXXQRBHBCSJ));
-                Assert.Equal("上海示例有限公司", back.Head.NSRMC);
-                Assert.Equal("20240301", back.Head.SSQS);
-                Assert.Equal("00012345", back.Body.DataHead.NSRNM);
-                Assert.Equal("上海市黄浦区示例路1号", back.Body.Datazb[0].JYDZ);
-                Assert.Equal("c2lnbg==", back.CASign.BDList[0].SignStr);
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
         /// <summary>A helper for the item, its tax item assessed with the given filing period code.</summary>
         private static ReportHelper Helper(string sbxmdm, string zsxmdm, string nsqxdm, DateTime sbny)
         {

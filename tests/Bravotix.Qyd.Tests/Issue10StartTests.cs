@@ -48,7 +48,7 @@ namespace Bravotix.Qyd.Tests
             File.WriteAllText(Path.Combine(data, "taxpayer.xml"), "<NSR><NSRMC>上海测试贸易有限公司</NSRMC><WZDM>SH</WZDM><CAKL>" + Password + "</CAKL></NSR>");
             File.WriteAllText(Path.Combine(data, "hd", "HD", A + "_DJ_NSRXX_20240301.xml"), "<DJ_NSRXX><NSRSBM>" + A + "</NSRSBM></DJ_NSRXX>");
             File.WriteAllText(Path.Combine(data, "tz", "9001.xml"), "<TZ><BT>关于按时申报的通知</BT><FKBZ>0</FKBZ></TZ>");
-            int port = HttpClientTests.FreePort();
+            int port = ProgramFolder.FreePort();
             TaxServer.Server server = new TaxServer.Server(port, Path.GetDirectoryName(data), TextWriter.Null);
             server.Start();
             manager.FixedURL = "http://127.0.0.1:" + port;

@@ -86,7 +86,7 @@ namespace Bravotix.Qyd.Tests
             }
             File.WriteAllText(Path.Combine(data, A, "pz", Pzhm + ".xml"), "<TZ><DZBSZHH>" + A + "</DZBSZHH><NSRSBH>" + A + "</NSRSBH><PZHM>" + Pzhm
                 + "</PZHM><KHYH>工商银行上海分行</KHYH><YHZH>1001200030004</YHZH><ZJE>2400.00</ZJE><PZNR>代扣代缴个人所得税</PZNR></TZ>");
-            int port = HttpClientTests.FreePort();
+            int port = ProgramFolder.FreePort();
             TaxServer.Server server = new TaxServer.Server(port, data, TextWriter.Null);
             server.Start();
             manager.FixedURL = "http://127.0.0.1:" + port;

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using Xunit;
 
@@ -38,6 +40,16 @@ namespace Bravotix.Qyd.Tests
                 Assert.True(p.ExitCode == 0, method + " failed:\n" + output);
             }
             return dir;
+        }
+
+        /// <summary>A free loopback port, found by letting the system pick one.</summary>
+        public static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
         }
 
         public static int Main(string[] args)
