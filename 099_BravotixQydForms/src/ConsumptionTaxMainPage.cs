@@ -10,7 +10,7 @@ namespace Bravotix.Qyd.Forms
 {
 	/// <summary>
 	/// 消费税申报表主表：what the main tables of the 07 consumption tax forms the source lacks
-	/// (FormSB060, FormSB061, FormSB063; laid out as 079's UserControlBattery) share. One row for each
+	/// (FormSB059 ... FormSB063; laid out as 079's UserControlBattery) share. One row for each
 	/// assessed item the table takes (AcceptCode): its rate, sales quantity and sales, and the tax
 	/// due, the quantity times the rate for an item taxed by quantity (IsCountRate), else the sales
 	/// times it. Below them the tax for the period, one box an element of the summary row (DatazbRow):

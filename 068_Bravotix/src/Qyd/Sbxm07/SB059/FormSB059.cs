@@ -6,18 +6,25 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 {
 	/// <summary>
 	/// 卷烟消费税纳税申报表（生产）：the form the catalog names for SB059, which the source lacks; a
-	/// consumption tax form (ConsumptionTaxTabForm) over tabs holding the part's pages (各牌号规格卷烟计税价格,
-	/// 卷烟销售明细表, 卷烟生产企业年度销售明细表). The source holds no main table for it, so its tax (SE) is
-	/// written as 0; before saving, the price and sales pages check their rows (ErrorCheck). The
-	/// return is saved as SB1_纳税人识别号_SB059_SB059_yyyyMM.xml in the outbox.
+	/// consumption tax form (ConsumptionTaxTabForm) over tabs holding the part's pages (the main table
+	/// UserControlYlysxfpXfs, 各牌号规格卷烟计税价格, 卷烟销售明细表, 卷烟生产企业年度销售明细表); before
+	/// saving, the price and sales pages check their rows (ErrorCheck). The return is saved as
+	/// SB1_纳税人识别号_SB059_SB059_yyyyMM.xml in the outbox.
 	/// </summary>
 	public class FormSB059 : ConsumptionTaxTabForm
 	{
-		public FormSB059() : base("卷烟消费税纳税申报表", typeof(XfsYanSB), ",FB071,FB067,FB074", 0)
+		public FormSB059() : base("卷烟消费税纳税申报表", typeof(XfsYanSB), ",FB071,FB067,FB074", 1)
 		{
+			AddTabPage(UserControlYlysxfpXfs.Instance);
 			AddTabPage(UserControlYlysxfpJSJG.Instance);
 			AddTabPage(UserControlYlysxfpXSMX.Instance);
 			AddTabPage(UserControlYlysxfpNDXSMXB.Instance);
+		}
+
+		/// <summary>本期应补（退）税额（申报表的税额）</summary>
+		protected override decimal Tax
+		{
+			get { return UserControlYlysxfpXfs.Instance.Tax; }
 		}
 
 		protected override bool BeforeSave()
