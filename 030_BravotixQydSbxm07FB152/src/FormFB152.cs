@@ -988,7 +988,7 @@ namespace Bravotix.Qyd.Sbxm07.FB152
 
             ZenmetorStream.Position = 0;
             
-            System.IO.StreamReader readerX = new System.IO.StreamReader(ZenmetorStream, System.Text.Encoding.Default);
+            System.IO.StreamReader readerX = new System.IO.StreamReader(ZenmetorStream, System.Text.Encoding.GetEncoding("gb2312"));
             System.Xml.XPath.XPathDocument xp = new System.Xml.XPath.XPathDocument(readerX);
 
             

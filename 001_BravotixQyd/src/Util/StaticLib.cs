@@ -131,28 +131,28 @@ namespace Bravotix.Qyd.Util
 		}
 
 		/// <summary>
-		/// Writes obj as XML into the stream, in the platform's default encoding (GB2312 on the
-		/// Chinese Windows the program was written for), which HttpClient reads its requests back
-		/// in; the stream stays open.
+		/// Writes obj as XML into the stream in GB2312, as the form data's readers read it back
+		/// (and HttpClient in the platform's encoding, GB2312 on the Chinese Windows the program
+		/// was written for); the stream stays open.
 		/// </summary>
 		public static void Serial(object obj, Stream stream)
 		{
-			DefaultEncodingWriter sw = new DefaultEncodingWriter();
+			Gb2312Writer sw = new Gb2312Writer();
 			XmlWriterSettings settings = new XmlWriterSettings();
 			settings.Indent = true;
 			using (XmlWriter writer = XmlWriter.Create(sw, settings))
 			{
 				GetSerializer(obj.GetType()).Serialize(writer, obj);
 			}
-			byte[] buf = Encoding.Default.GetBytes(sw.ToString());
+			byte[] buf = sw.Encoding.GetBytes(sw.ToString());
 			stream.Write(buf, 0, buf.Length);
 		}
 
-		private class DefaultEncodingWriter : StringWriter
+		private class Gb2312Writer : StringWriter
 		{
 			public override Encoding Encoding
 			{
-				get { return Encoding.Default; }
+				get { return Encoding.GetEncoding("gb2312"); }
 			}
 		}
 

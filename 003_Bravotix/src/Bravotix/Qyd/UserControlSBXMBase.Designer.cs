@@ -413,7 +413,7 @@ namespace Bravotix.Qyd.Data
             XmlTextReader sr=new XmlTextReader(SbxmBase.GetXsl(sbxmdm,xslKey));
             xt.Load(sr,new XmlUrlResolver(),null);
             zenmetorStream.Position = 0;
-            StreamReader zenmetorDataStream=new StreamReader(zenmetorStream,Encoding.Default);
+            StreamReader zenmetorDataStream=new StreamReader(zenmetorStream,Encoding.GetEncoding("gb2312"));
             XPathDocument doc=new XPathDocument(zenmetorDataStream);
             System.IO.MemoryStream resultStream=new MemoryStream();
             XmlTextWriter xw=new XmlTextWriter(resultStream,Encoding.Default);

@@ -136,7 +136,7 @@ namespace Bravotix.Qyd.Manager
                     //序列化成xml
                     StaticLib.Serial(zenmetorDataObject, stream);
                     stream.Position = 0;
-                    StreamReader reader = new StreamReader(stream, Encoding.Default);
+                    StreamReader reader = new StreamReader(stream, Encoding.GetEncoding("gb2312"));
                     XPathDocument xpath = new XPathDocument(reader);
                     MemoryStream stream2 = new MemoryStream();
                     XmlTextWriter xtw = new XmlTextWriter(stream2, Encoding.Default);
