@@ -834,7 +834,7 @@ namespace Bravotix.Qyd.Sbxm07.HJ001
 			if (File.Exists(zenmetorPath))
 			{
 				XmlDocument document = new XmlDocument();
-				StreamReader sr = new StreamReader(zenmetorPath, Encoding.GetEncoding("gb2312"));	// saved as its declaration says (gb2312); Mono's Encoding.Default is UTF-8
+				StreamReader sr = new StreamReader(zenmetorPath, Encoding.Default);
 				try
 				{
 					document.Load(sr);

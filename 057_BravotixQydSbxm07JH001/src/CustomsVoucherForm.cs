@@ -380,10 +380,9 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 
 			hgjhb.Body=new Body();
 			hgjhb.Body.FILENAME="HGWSPZ"+NsrEnvironment.SBNY.ToString("yyyyMM")+"_"+NsrEnvironment.Dzbszhh+"_JK.XML";
-			// The XML is encoded in GB2312, the code page its declaration names (the system default
-			// only on a Chinese Windows), and then Base64-encoded, so it travels as plain text
-			// inside the declaration body.
-			byte[] bsArray=System.Text.Encoding.GetEncoding("gb2312").GetBytes(this.usercontrolHGWSPZ.XmlContent);
+			// The XML is encoded with the system default code page and then Base64-encoded, so it
+			// travels as plain text inside the declaration body.
+			byte[] bsArray=System.Text.Encoding.Default.GetBytes(this.usercontrolHGWSPZ.XmlContent);
 			hgjhb.Body.BODY=System.Convert.ToBase64String(bsArray);
 
 			// If the grid's check fails, the method returns without writing anything and shows no

@@ -399,11 +399,11 @@ namespace Bravotix.Qyd.Sbxm07.JH001
             {
                 string bodybase64 = zenmetor.Body.BODY;
                 byte[] bytes = Convert.FromBase64String(bodybase64);
-                // The body is decoded in GB2312, as the form writes it. "GBK" is renamed in the
+                // The body is decoded with the machine's ANSI code page. "GBK" is renamed in the
                 // text so that the XML declaration names GB2312 before the serializer reads it.
-                string xmlstr = Encoding.GetEncoding("gb2312").GetString(bytes);
+                string xmlstr = Encoding.Default.GetString(bytes);
                 xmlstr = xmlstr.Replace("GBK", "GB2312");
-                byte[] filebytes = Encoding.GetEncoding("gb2312").GetBytes(xmlstr);
+                byte[] filebytes = Encoding.Default.GetBytes(xmlstr);
                 System.IO.MemoryStream slitestream = new System.IO.MemoryStream(filebytes);
                 XmlSerializer deserializer = new XmlSerializer(typeof(SCHEMA));
                 xmlsch = (SCHEMA)deserializer.Deserialize(slitestream);
