@@ -22,6 +22,8 @@ namespace TaxServer
         private Thread thread;
         /// <summary>Session id (JSESSIONID) -> the e-filing number that logged in.</summary>
         private readonly Dictionary<string, string> sessions = new Dictionary<string, string>();
+        /// <summary>The bureau's text encoding, GB2312 (what the program reads with Encoding.Default on its Chinese machines).</summary>
+        private static readonly Encoding Gb2312 = Encoding.GetEncoding("gb2312");
 
         public Server(int port, string dataDirectory, TextWriter log)
         {
@@ -102,7 +104,7 @@ namespace TaxServer
                 if (answer == null)
                     NotFound(ctx.Response);
                 else if (answer is string)
-                    Send(ctx.Response, Encoding.Default.GetBytes((string)answer), "text/xml");
+                    Send(ctx.Response, Gb2312.GetBytes((string)answer), "text/xml");
                 else
                 {
                     MemoryStream ms = new MemoryStream();
@@ -145,7 +147,7 @@ namespace TaxServer
 
         private static void Send(HttpListenerResponse response, byte[] bytes, string contentType)
         {
-            response.ContentType = contentType + "; charset=" + Encoding.Default.WebName;
+            response.ContentType = contentType + "; charset=" + Gb2312.WebName;
             response.ContentLength64 = bytes.Length;
             response.OutputStream.Write(bytes, 0, bytes.Length);
             response.Close();
@@ -159,7 +161,7 @@ namespace TaxServer
 
         private static string XmlText(XmlDocument doc)
         {
-            return "<?xml version=\"1.0\" encoding=\"" + Encoding.Default.WebName + "\"?>" + doc.DocumentElement.OuterXml;
+            return "<?xml version=\"1.0\" encoding=\"" + Gb2312.WebName + "\"?>" + doc.DocumentElement.OuterXml;
         }
 
         #region GET: the files the program downloads
@@ -168,7 +170,7 @@ namespace TaxServer
         {
             string lower = path.ToLower();
             if (lower == "/qyd/xtcs.xml")
-                Send(response, Encoding.Default.GetBytes(XtcsXml()), "text/xml");
+                Send(response, Gb2312.GetBytes(XtcsXml()), "text/xml");
             else if (lower.StartsWith("/qyd/fjca/") && lower.EndsWith(".der") && IsTaxOffice(Path.GetFileNameWithoutExtension(path)))
                 Send(response, File.ReadAllBytes(bureau.CertFile), "application/x-x509-ca-cert");
             else if (lower.StartsWith("/qyd/rjgx/"))
@@ -180,7 +182,7 @@ namespace TaxServer
                 else if (lower != "/qyd/rjgx/updatecontrol.xml" && lower != "/qyd/rjgx/sbxm07list.xml")
                     NotFound(response);
                 else
-                    Send(response, Encoding.Default.GetBytes("<?xml version=\"1.0\" encoding=\"" + Encoding.Default.WebName + "\"?><QYDGXXY />"), "text/xml");
+                    Send(response, Gb2312.GetBytes("<?xml version=\"1.0\" encoding=\"" + Gb2312.WebName + "\"?><QYDGXXY />"), "text/xml");
             }
             else if (lower == "/qyd/onlinetrain.htm" || lower == "/qyd/faq/index.htm" || (lower.StartsWith("/ralnevio/tz/") && lower.EndsWith("/cagq.htm")))
                 Send(response, Page(path), "text/html");

@@ -269,7 +269,7 @@ namespace TaxServer
             {
                 try
                 {
-                    XmlDocument doc = Load(Encoding.Default.GetString(file.Value).TrimStart('\uFEFF'));
+                    XmlDocument doc = Load(Gb2312.GetString(file.Value).TrimStart('\uFEFF'));
                     XmlNode head = doc.DocumentElement.FirstChild;
                     bool match = (head != null && head["SBBDM"] != null && head["SBBDM"].InnerText == bddm)
                         || (sbxmdm != null && file.Key.IndexOf("_" + sbxmdm + "_") >= 0);
@@ -336,7 +336,7 @@ namespace TaxServer
         /// <summary>Seals a receipt document for the taxpayer and puts it in the receipt list.</summary>
         private void QueueReceipt(Taxpayer t, string hzhm, string hzlx, string kind, string sbxh, HZSJBSBXMHSBXM[] items, XmlDocument doc)
         {
-            HZSJB h = HandOut(t, hzhm, hzlx, t.Dzbszhh + "_" + kind + "_" + hzhm + ".xml", Encoding.Default.GetBytes(XmlText(doc)));
+            HZSJB h = HandOut(t, hzhm, hzlx, t.Dzbszhh + "_" + kind + "_" + hzhm + ".xml", Gb2312.GetBytes(XmlText(doc)));
             h.SBXH = sbxh;
             h.JLS = items.Length.ToString();
             h.CWJLS = "0";
@@ -546,7 +546,7 @@ namespace TaxServer
                 // kept with the receipts, where the feedback to it finds it.
                 byte[] bytes = File.ReadAllBytes(file);
                 h = HandOut(t, q.HZHM, "2", t.Dzbszhh + "_TZHZ_" + q.HZHM + ".xml", bytes);
-                h.SBXH = StaticLib.DereializeElement(Load(Encoding.Default.GetString(bytes).TrimStart('\uFEFF')).DocumentElement, "SBXH");
+                h.SBXH = StaticLib.DereializeElement(Load(Gb2312.GetString(bytes).TrimStart('\uFEFF')).DocumentElement, "SBXH");
                 StaticLib.Serial(h, Path.Combine(fetched, q.HZHM + ".xml"));
             }
             else
@@ -681,7 +681,7 @@ namespace TaxServer
                 {
                     try
                     {
-                        text = Encoding.Default.GetString(bureau.Unseal(Convert.FromBase64String(text), t));
+                        text = Gb2312.GetString(bureau.Unseal(Convert.FromBase64String(text), t));
                     }
                     catch (Exception e)
                     {

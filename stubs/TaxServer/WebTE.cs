@@ -29,7 +29,7 @@ namespace TaxServer
             string file = IsPlainName(swjgdm) ? Path.Combine(Path.Combine(bureau.DataDirectory, "te"), swjgdm + ".txt") : null;
             if (file != null && File.Exists(file))
                 group = File.ReadAllText(file).Trim();
-            return "<?xml version=\"1.0\" encoding=\"" + Encoding.Default.WebName + "\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+            return "<?xml version=\"1.0\" encoding=\"" + Gb2312.WebName + "\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
                 + "<GetTreeByTypeResponse xmlns=\"" + WebTENamespace + "\"><return xmlns=\"\">" + SecurityElement.Escape(group)
                 + "</return></GetTreeByTypeResponse></soap:Body></soap:Envelope>";
         }
