@@ -77,8 +77,8 @@ namespace Bravotix.Qyd.Tests
                 Directory.CreateDirectory(Path.Combine(data, id, "pz"));
                 File.WriteAllText(Path.Combine(data, id, "taxpayer.xml"), "<NSR><NSRMC>测试企业" + id + "</NSRMC><WZDM>SH</WZDM><CAKL>" + Password + "</CAKL></NSR>");
             }
-            File.WriteAllText(Path.Combine(data, A, "pz", Pzhm + ".xml"), "<TZ><DZBSZHH>" + A + "</DZBSZHH><NSRSBH>" + A + "</NSRSBH><PZHM>" + Pzhm
-                + "</PZHM><KHYH>工商银行上海分行</KHYH><YHZH>1001200030004</YHZH><ZJE>2400.00</ZJE><PZNR>代扣代缴个人所得税</PZNR></TZ>");
+            File.WriteAllText(Path.Combine(data, A, "pz", Pzhm + ".xml"), "<?xml version=\"1.0\" encoding=\"gb2312\"?><TZ><DZBSZHH>" + A + "</DZBSZHH><NSRSBH>" + A + "</NSRSBH><PZHM>" + Pzhm
+                + "</PZHM><KHYH>工商银行上海分行</KHYH><YHZH>1001200030004</YHZH><ZJE>2400.00</ZJE><PZNR>代扣代缴个人所得税</PZNR></TZ>", Encoding.GetEncoding("gb2312"));
             int port = HttpClientTests.FreePort();
             TaxServer.Server server = new TaxServer.Server(port, data, TextWriter.Null);
             server.Start();

@@ -146,9 +146,9 @@ namespace Bravotix.Qyd.Tests
         static void WritePartition(Account account, string sbqkdm, string kkqkdm, string kkqkmc)
         {
             string kk = kkqkdm == null ? string.Empty : "<KKQKDM>" + kkqkdm + "</KKQKDM><KKQKMC>" + kkqkmc + "</KKQKMC>";
-            File.WriteAllText(account.PartitionFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Partition><SBXH>1</SBXH><ToSend/><Sent/><Received/><SBQK><SBQKRow>"
+            File.WriteAllText(account.PartitionFile, "<?xml version=\"1.0\" encoding=\"gb2312\"?><Partition><SBXH>1</SBXH><ToSend/><Sent/><Received/><SBQK><SBQKRow>"
                 + "<SBXH>" + account.Dzbszhh + "</SBXH><SBXMDM>SB001</SBXMDM><SBNY>202404</SBNY><SBRQ>20240409100000</SBRQ><SE>100</SE>"
-                + "<SBQKDM>" + sbqkdm + "</SBQKDM>" + kk + "</SBQKRow></SBQK></Partition>");
+                + "<SBQKDM>" + sbqkdm + "</SBQKDM>" + kk + "</SBQKRow></SBQK></Partition>", System.Text.Encoding.GetEncoding("gb2312"));
         }
 
         public static void StatisticsScenario(string[] args)
@@ -243,9 +243,9 @@ namespace Bravotix.Qyd.Tests
             ds.DataTableSBMXList.Rows.Add(sbmx);
             string folder = Path.Combine(account.SentDirectory, "2024031");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "SB1_" + A + "_SB055_SB055_202403.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Yhs><Head><NSRSBH>" + A
+            File.WriteAllText(Path.Combine(folder, "SB1_" + A + "_SB055_SB055_202403.xml"), "<?xml version=\"1.0\" encoding=\"gb2312\"?><Yhs><Head><NSRSBH>" + A
                 + "</NSRSBH><SBBDM>SB055</SBBDM><SBNY>202403</SBNY><SSQS>20240201</SSQS><SSQZ>20240229</SSQZ><SBRQ>20240305</SBRQ><SE>1000.00</SE></Head>"
-                + "<Body><DataRows><Row><XH>1</XH><ZSPMDM>1601</ZSPMDM><ZSPMMC>A股交易</ZSPMMC><JSJE>1000000.00</JSJE><SL>0.001</SL><YINGNSEJE>1000.00</YINGNSEJE></Row></DataRows></Body></Yhs>");
+                + "<Body><DataRows><Row><XH>1</XH><ZSPMDM>1601</ZSPMDM><ZSPMMC>A股交易</ZSPMMC><JSJE>1000000.00</JSJE><SL>0.001</SL><YINGNSEJE>1000.00</YINGNSEJE></Row></DataRows></Body></Yhs>", System.Text.Encoding.GetEncoding("gb2312"));
 
             // 复制到发件箱: the form goes into the outbox of the account's month (April).
             Issue20.Run(() => account.CopySBMXRowToToSend(march, "1", sbmx, null));

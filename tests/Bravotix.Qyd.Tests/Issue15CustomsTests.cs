@@ -37,8 +37,8 @@ namespace Bravotix.Qyd.Tests
         private static string Vouchers(string dir, string name, params string[] records)
         {
             string file = Path.Combine(dir, name);
-            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><SCHEMA NAME=\"HGWSPZ\" SSSQ=\"202404\"><TAXPAYER SWSBH=\""
-                + S.Nsrsbh + "\"><Records>" + string.Join("", records) + "</Records></TAXPAYER></SCHEMA>", Encoding.UTF8);
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"GBK\"?><SCHEMA NAME=\"HGWSPZ\" SSSQ=\"202404\"><TAXPAYER SWSBH=\""
+                + S.Nsrsbh + "\"><Records>" + string.Join("", records) + "</Records></TAXPAYER></SCHEMA>", Encoding.GetEncoding("gb2312"));
             return file;
         }
 

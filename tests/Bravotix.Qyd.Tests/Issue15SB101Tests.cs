@@ -22,11 +22,11 @@ namespace Bravotix.Qyd.Tests
         {
             NsrEnvironment env = S.Account(Path.Combine(Environment.CurrentDirectory, "account"), code, code == "SB101" ? "增值税纳税申报表" : "有色金属行业增值税纳税申报表", Sbny);
             File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_DJ_SZPM_20120401.xml"), Issue20.Szpm(
-                "01", "0101", "增值税（货物）", "0.17", "06", "01", "0603", "增值税（简易征收）", "0.06", "06").Replace(Issue20.Nsrsbh, S.Nsrsbh));
+                "01", "0101", "增值税（货物）", "0.17", "06", "01", "0603", "增值税（简易征收）", "0.06", "06").Replace(Issue20.Nsrsbh, S.Nsrsbh), System.Text.Encoding.GetEncoding("gb2312"));
             if (lastReturn)
-                File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_SB_ZZSSB_20120401.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><SB_ZZSSB><NSRSBM>"
+                File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_SB_ZZSSB_20120401.xml"), "<?xml version=\"1.0\" encoding=\"gb2312\"?><SB_ZZSSB><NSRSBM>"
                     + S.Nsrsbh + "</NSRSBM><SSQS>20120301</SSQS><SSQZ>20120331</SSQZ><BYS><SQLDSE>500</SQLDSE><FCYJSE>0</FCYJSE><NMLD2011>0</NMLD2011></BYS>"
-                    + "<YBBNLJ><ZSHWJLWXSE>300000</ZSHWJLWXSE><XXSE>51000</XXSE></YBBNLJ></SB_ZZSSB>");
+                    + "<YBBNLJ><ZSHWJLWXSE>300000</ZSHWJLWXSE><XXSE>51000</XXSE></YBBNLJ></SB_ZZSSB>", System.Text.Encoding.GetEncoding("gb2312"));
             return env;
         }
 

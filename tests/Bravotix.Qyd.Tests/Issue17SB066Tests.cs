@@ -39,9 +39,9 @@ namespace Bravotix.Qyd.Tests
             account.Szpm("0.25", "30");
             account.Hd("DJ_NSRXX", "<ZCLXDM>350</ZCLXDM>");
             account.Hd("SB_FJMJDSBZBLJS", "<Row><LJYYSR>100000</LJYYSR><LJLRZE>40000</LJLRZE></Row>");
-            File.WriteAllText(Path.Combine(account.Hedsj, "DM1_SB_JMXZFLB.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><DM><Row><SRZLDM>04</SRZLDM>"
+            File.WriteAllText(Path.Combine(account.Hedsj, "DM1_SB_JMXZFLB.xml"), "<?xml version=\"1.0\" encoding=\"gb2312\"?><DM><Row><SRZLDM>04</SRZLDM>"
                 + "<JMXZDLDM>01</JMXZDLDM><JMXZDLMC>免税收入</JMXZDLMC><JMXZXLDM>01</JMXZXLDM><JMXZXLMC>国债</JMXZXLMC><JMXZDM>0004011001</JMXZDM>"
-                + "<JMXZMC>国债利息收入免征</JMXZMC><FBNF/><WH/><YHTK/><YXQQ/><YXQZ/><SXSM/><JMFS/><BZ/></Row></DM>");
+                + "<JMXZMC>国债利息收入免征</JMXZMC><FBNF/><WH/><YHTK/><YXQQ/><YXQZ/><SXSM/><JMFS/><BZ/></Row></DM>", System.Text.Encoding.GetEncoding("gb2312"));
             SbxmBase form = Open(account, 4);
             Assert.Equal("", form.GetLoadError());
             form.LoadZenmetorControl();

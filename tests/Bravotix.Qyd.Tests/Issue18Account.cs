@@ -47,10 +47,11 @@ namespace Bravotix.Qyd.Tests
             timer.Start();
         }
 
-        /// <summary>An assessment or code file in Hedsj.</summary>
+        /// <summary>An assessment or code file in Hedsj, in GB2312 as the bureau gives it.</summary>
         public void Hd(string name, string xml)
         {
-            File.WriteAllText(Path.Combine(Dir, "Hedsj", name), "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + xml);
+            File.WriteAllText(Path.Combine(Dir, "Hedsj", name), "<?xml version=\"1.0\" encoding=\"gb2312\"?>" + xml,
+                System.Text.Encoding.GetEncoding("gb2312"));
         }
 
         public NsrEnvironment Env(string code, string name, DateTime sbny, FolderType folder)

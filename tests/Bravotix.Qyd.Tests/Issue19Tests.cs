@@ -75,7 +75,7 @@ namespace Bravotix.Qyd.Tests
                 foreach (string dir in new string[] { env.ToSendDirectory, env.SentDirectory, env.DataDirectory, env.HedsjDirectory })
                     Directory.CreateDirectory(dir);
                 for (int i = 0; i < hedsjFiles.Length; i += 2)
-                    File.WriteAllText(Path.Combine(env.HedsjDirectory, hedsjFiles[i]), "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + hedsjFiles[i + 1], Encoding.UTF8);
+                    File.WriteAllText(Path.Combine(env.HedsjDirectory, hedsjFiles[i]), "<?xml version=\"1.0\" encoding=\"gb2312\"?>" + hedsjFiles[i + 1], Encoding.GetEncoding("gb2312"));
                 ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow(sbxmdm);
                 env.Dzbszhh = env.Nsrmc = "示例卷烟电池有限公司";
                 env.SWJGDM = "131010";
@@ -495,9 +495,9 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("卷烟批发企业从所属期2012年1月1日起，需填报“卷烟批发企业月份销售明细清单”，不可保存！", MessageBoxes.Take());
 
             string file = Path.Combine(env.DataDirectory, "FB073.xml");
-            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Jypf>"
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"gb2312\"?><Jypf>"
                 + "<JypfYfMxxx><jyphgg>中华（硬）</jyphgg><bztm>6901028075022</bztm><xsjg>200</xsjg><xssl>10</xssl><xse>100000</xse></JypfYfMxxx>"
-                + "<JypfYfMxxx><jyphgg>红双喜</jyphgg><bztm>6901028118170</bztm><xsjg>80</xsjg><xssl>5</xssl><xse>20000</xse></JypfYfMxxx></Jypf>", Encoding.UTF8);
+                + "<JypfYfMxxx><jyphgg>红双喜</jyphgg><bztm>6901028118170</bztm><xsjg>80</xsjg><xssl>5</xssl><xse>20000</xse></JypfYfMxxx></Jypf>", Encoding.GetEncoding("gb2312"));
             Bravotix.Qyd.Sbxm07.SB068.UserControlYlysxfpYFXSMXB.Instance.ImportXML(file);
             Assert.Equal("导入成功！", MessageBoxes.Take());
             DataTable rows = (DataTable)Field(Bravotix.Qyd.Sbxm07.SB068.UserControlYlysxfpYFXSMXB.Instance, "dataTableXSMX");

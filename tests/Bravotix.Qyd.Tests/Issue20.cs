@@ -23,7 +23,8 @@ namespace Bravotix.Qyd.Tests
 
         /// <summary>
         /// An account folder as the account keeps it (SBSJ/ToSend, SBSJ/Sent, HDSJ/version);
-        /// hedsjFiles: name, content of assessment files (put under both versions).
+        /// hedsjFiles: name, content of assessment files (put under both versions, in GB2312 as the
+        /// bureau gives them).
         /// </summary>
         public static string Account(string dir, params string[] hedsjFiles)
         {
@@ -32,14 +33,14 @@ namespace Bravotix.Qyd.Tests
                 Directory.CreateDirectory(Path.Combine(account, sub));
             for (int i = 0; i < hedsjFiles.Length; i += 2)
                 foreach (string version in new[] { "0", "1" })
-                    File.WriteAllText(Path.Combine(account, "HDSJ", version, hedsjFiles[i]), hedsjFiles[i + 1]);
+                    File.WriteAllText(Path.Combine(account, "HDSJ", version, hedsjFiles[i]), hedsjFiles[i + 1], System.Text.Encoding.GetEncoding("gb2312"));
             return account;
         }
 
         /// <summary>A DJ_SZPM file's content holding rows of (ZSXMDM, ZSPMDM, name, rate, NSQXDM).</summary>
         public static string Szpm(params string[] rows)
         {
-            string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_SZPM><NSRSBM>" + Nsrsbh + "</NSRSBM><SZPM>";
+            string xml = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_SZPM><NSRSBM>" + Nsrsbh + "</NSRSBM><SZPM>";
             for (int i = 0; i < rows.Length; i += 5)
                 xml += "<Row><ZSXMDM>" + rows[i] + "</ZSXMDM><ZSPMDM>" + rows[i + 1] + "</ZSPMDM><ZSPMDM_MC>" + rows[i + 2]
                     + "</ZSPMDM_MC><SL>" + rows[i + 3] + "</SL><NSQXDM>" + rows[i + 4] + "</NSQXDM><KSSBNY></KSSBNY><JSSBNY></JSSBNY></Row>";

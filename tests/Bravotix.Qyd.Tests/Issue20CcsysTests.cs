@@ -14,7 +14,7 @@ namespace Bravotix.Qyd.Tests
 
         static SbxmBase Open(string version = "1")
         {
-            string vehicles = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_CCSYS><NSRSBM>310101000000020</NSRSBM><CCSYS>"
+            string vehicles = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_CCSYS><NSRSBM>310101000000020</NSRSBM><CCSYS>"
                 + "<Row><CJHM>1</CJHM><ZSPMDM>0201</ZSPMDM><ZSPMDM_MC>载货汽车</ZSPMDM_MC><SL>96</SL><CLZLDM_MC>货车</CLZLDM_MC><CLPH>沪A12345</CLPH><ZZZDW>10</ZZZDW><NSQXDM>40</NSQXDM></Row>"
                 + "<Row><CJHM>2</CJHM><ZSPMDM>0101</ZSPMDM><ZSPMDM_MC>乘用车</ZSPMDM_MC><SL>360</SL><CLZLDM_MC>轿车</CLZLDM_MC><CLPH>沪B54321</CLPH><NSQXDM>40</NSQXDM></Row>"
                 + "</CCSYS></DJ_CCSYS>";

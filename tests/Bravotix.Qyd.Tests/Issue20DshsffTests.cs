@@ -12,7 +12,7 @@ namespace Bravotix.Qyd.Tests
     {
         static SbxmBase Open()
         {
-            string items = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_SZPM><NSRNM>00012345</NSRNM><SZPM>"
+            string items = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_SZPM><NSRNM>00012345</NSRNM><SZPM>"
                 + "<Row><ZSXMDM>61</ZSXMDM><ZSXMDM_MC>教育费附加</ZSXMDM_MC><ZSPMDM>6101</ZSPMDM><ZSPMDM_MC>代收教育费附加</ZSPMDM_MC><DSDSBZ>1</DSDSBZ><SL>0.03</SL></Row>"
                 + "<Row><ZSXMDM>64</ZSXMDM><ZSXMDM_MC>河道工程修建维护管理费</ZSXMDM_MC><ZSPMDM>6401</ZSPMDM><ZSPMDM_MC>代收河道费</ZSPMDM_MC><DSDSBZ>1</DSDSBZ><SL>0.01</SL></Row>"
                 + "<Row><ZSXMDM>02</ZSXMDM><ZSXMDM_MC>营业税</ZSXMDM_MC><ZSPMDM>0201</ZSPMDM><ZSPMDM_MC>服务业</ZSPMDM_MC><SL>0.05</SL></Row>"

@@ -13,13 +13,13 @@ namespace Bravotix.Qyd.Tests
     {
         static SbxmBase Open()
         {
-            string buildings = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_FCS><NSRSBM>310101000000020</NSRSBM><FCS>"
+            string buildings = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_FCS><NSRSBM>310101000000020</NSRSBM><FCS>"
                 + "<Row><FCDJXH>F001</FCDJXH><FWLX>1</FWLX><ZSXMDM>07</ZSXMDM><ZSPMDM>0101</ZSPMDM><FWZMYZ>1000000</FWZMYZ><CZFCYZJE>200000</CZFCYZJE><KCL>0.3</KCL>"
                 + "<YXQSRQ>20200101</YXQSRQ><YXZZRQ></YXZZRQ><NSQXDM>41</NSQXDM><JMSXZ_DM1>08049901</JMSXZ_DM1><JMS_QSRQ1>20230101</JMS_QSRQ1><JMS_ZZRQ1>20231231</JMS_ZZRQ1><YJMSJE1>50</YJMSJE1><JMSFCYZ1>100000</JMSFCYZ1></Row>"
                 + "<Row><FCDJXH>F002</FCDJXH><FWLX>2</FWLX><ZSXMDM>07</ZSXMDM><ZSPMDM>0201</ZSPMDM><SBZJSR>50000</SBZJSR><FCCZXH>R001</FCCZXH><FQZH>沪房地(2020)001</FQZH>"
                 + "<FWJTDDZ>黄浦路1号</FWJTDDZ><CZFMC>上海租户有限公司</CZFMC><NSQXDM>41</NSQXDM></Row></FCS></DJ_FCS>";
-            string rates = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DM_SB_ZSPM><Row><ZSXMDM>07</ZSXMDM><ZSPMDM>0101</ZSPMDM><SL>0.012</SL></Row><Row><ZSXMDM>07</ZSXMDM><ZSPMDM>0201</ZSPMDM><SL>0.12</SL></Row></DM_SB_ZSPM>";
-            string codes = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DM1_SB_JMXZFLB><Row><SRZLDM>08</SRZLDM><JMXZDM>08049901</JMXZDM><JMXZMC>其他房产税减免</JMXZMC></Row></DM1_SB_JMXZFLB>";
+            string rates = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DM_SB_ZSPM><Row><ZSXMDM>07</ZSXMDM><ZSPMDM>0101</ZSPMDM><SL>0.012</SL></Row><Row><ZSXMDM>07</ZSXMDM><ZSPMDM>0201</ZSPMDM><SL>0.12</SL></Row></DM_SB_ZSPM>";
+            string codes = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DM1_SB_JMXZFLB><Row><SRZLDM>08</SRZLDM><JMXZDM>08049901</JMXZDM><JMXZMC>其他房产税减免</JMXZMC></Row></DM1_SB_JMXZFLB>";
             string account = Issue20.Account(Path.GetFullPath("data"), "310101000000020_DJ_FCS_20240401.xml", buildings, "DM1_SB_ZSPM.xml", rates, "DM1_SB_JMXZFLB.xml", codes);
             return Issue20.Open("1", "SB016", account, new DateTime(2024, 4, 1), FolderType.ToSend);
         }

@@ -13,14 +13,14 @@ namespace Bravotix.Qyd.Tests
     {
         static SbxmBase Open(bool permit)
         {
-            string projects = "<?xml version=\"1.0\" encoding=\"utf-8\"?><SB_FWDJXX>"
+            string projects = "<?xml version=\"1.0\" encoding=\"gb2312\"?><SB_FWDJXX>"
                 + "<Row><XMBH>P001</XMBH><XMMC>Garden One</XMMC><BABZ>1</BABZ><YZL>0.02</YZL><YSBZ>1</YSBZ></Row>"
                 + "<Row><XMBH>P002</XMBH><XMMC>Tower Two</XMMC><BABZ>0</BABZ><YZL>0</YZL><YSBZ>1</YSBZ></Row></SB_FWDJXX>";
             string account = Issue20.Account(Path.GetFullPath("data"),
                 "310101000000020_DJ_NSRXX_20240401.xml", "<?xml version=\"1.0\"?><DJ_NSRXX><DJZTDM>20</DJZTDM></DJ_NSRXX>",
                 "310101000000020_DJ_SZPM_20240401.xml", Issue20.Szpm("15", "0000", "土地增值税", "", "06"));
             if (permit)
-                File.WriteAllText(Path.Combine(account, "HDSJ", "1", "310101000000020_SB_FWDJXX_20240401.xml"), projects);
+                File.WriteAllText(Path.Combine(account, "HDSJ", "1", "310101000000020_SB_FWDJXX_20240401.xml"), projects, System.Text.Encoding.GetEncoding("gb2312"));
             return Issue20.Open("1", "SB072", account, new DateTime(2024, 4, 1), FolderType.ToSend);
         }
 

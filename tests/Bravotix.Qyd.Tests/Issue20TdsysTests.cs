@@ -13,12 +13,12 @@ namespace Bravotix.Qyd.Tests
     {
         static SbxmBase Open()
         {
-            string parcels = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_TDSYS><NSRNM>00012345</NSRNM><TDSYS>"
+            string parcels = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_TDSYS><NSRNM>00012345</NSRNM><TDSYS>"
                 + "<Row><TDDJXH>T001</TDDJXH><ZDDH>黄浦1-1</ZDDH><TDMJ>1000</TDMJ><YXQSRQ>20200101</YXQSRQ><YXZZRQ></YXZZRQ><ZSXMDM>14</ZSXMDM><ZSPMDM>0101</ZSPMDM><ZSPMDM_MC>一级土地</ZSPMDM_MC><DWSE>30</DWSE><NSQXDM>41</NSQXDM>"
                 + "<ZBJMXZDM1>10129901</ZBJMXZDM1><JMHD_QSRQ1>20230101</JMHD_QSRQ1><JMHD_ZZRQ1>20231231</JMHD_ZZRQ1><JMSTDMJ1>200</JMSTDMJ1><YJMS_JE1>100</YJMS_JE1></Row>"
                 + "<Row><TDDJXH>T002</TDDJXH><ZDDH>黄浦2-2</ZDDH><TDMJ>500</TDMJ><YXQSRQ>20231001</YXQSRQ><YXZZRQ></YXZZRQ><ZSXMDM>14</ZSXMDM><ZSPMDM>0102</ZSPMDM><ZSPMDM_MC>二级土地</ZSPMDM_MC><DWSE>24</DWSE><NSQXDM>41</NSQXDM></Row>"
                 + "</TDSYS></DJ_TDSYS>";
-            string codes = "<?xml version=\"1.0\" encoding=\"utf-8\"?><DM1_SB_JMXZFLB><Row><SRZLDM>10</SRZLDM><JMXZDM>10129901</JMXZDM><JMXZMC>其他城镇土地使用税减免</JMXZMC></Row></DM1_SB_JMXZFLB>";
+            string codes = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DM1_SB_JMXZFLB><Row><SRZLDM>10</SRZLDM><JMXZDM>10129901</JMXZDM><JMXZMC>其他城镇土地使用税减免</JMXZMC></Row></DM1_SB_JMXZFLB>";
             string account = Issue20.Account(Path.GetFullPath("data"), "310101000000020_DJ_TDSYS_20240401.xml", parcels, "DM1_SB_JMXZFLB.xml", codes);
             return Issue20.Open("1", "SB017", account, new DateTime(2024, 4, 1), FolderType.FJX);
         }

@@ -14,7 +14,7 @@ namespace Bravotix.Qyd.Tests
         /// <summary>A DJ_CJBBZ file assigning the supplementary form bbdm from the month qsbsny.</summary>
         public static string Cjbbz(string bbdm, string qsbsny)
         {
-            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_CJBBZ><NSRSBM>" + Issue20.Nsrsbh + "</NSRSBM><CJBBZ><Row><BBDM>" + bbdm
+            return "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_CJBBZ><NSRSBM>" + Issue20.Nsrsbh + "</NSRSBM><CJBBZ><Row><BBDM>" + bbdm
                 + "</BBDM><BBMC></BBMC><QSBSNY>" + qsbsny + "</QSBSNY><ZZBSNY></ZZBSNY></Row></CJBBZ></DJ_CJBBZ>";
         }
 
@@ -22,7 +22,7 @@ namespace Bravotix.Qyd.Tests
         {
             string account = Issue20.Account(Path.GetFullPath("data"),
                 "310101000000020_DJ_CJBBZ_20240401.xml", Cjbbz("01", qsbsny),
-                "310101000000020_DJ_NSRXX_20240401.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_NSRXX><FRXM>张三</FRXM><ZCDZ>上海市黄浦区中山东一路1号</ZCDZ><JYDZ>上海市黄浦区中山东一路2号</JYDZ><JYFW>贸易</JYFW></DJ_NSRXX>");
+                "310101000000020_DJ_NSRXX_20240401.xml", "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_NSRXX><FRXM>张三</FRXM><ZCDZ>上海市黄浦区中山东一路1号</ZCDZ><JYDZ>上海市黄浦区中山东一路2号</JYDZ><JYFW>贸易</JYFW></DJ_NSRXX>");
             return Issue20.Open("1", "FB201", account, new DateTime(2024, 4, 1), FolderType.ToSend);
         }
 

@@ -18,8 +18,8 @@ namespace Bravotix.Qyd.Tests
         static SbxmBase Open(FolderType folder)
         {
             string account = Issue20.Account(Path.GetFullPath("data"),
-                "310101000000020_FP_GPXX_20240401.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><FP_GPXX><GPXX><Row><FPDM>" + Fpdm + "</FPDM><FPHS>00000001</FPHS><FPHZ>00001000</FPHZ></Row></GPXX></FP_GPXX>",
-                "DM1_FP_BS.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><DM_FP_BS><Row><FPZLDM>01</FPZLDM><FPZLMC>通用机打发票</FPZLMC><FPDM>" + Fpdm + "</FPDM></Row></DM_FP_BS>");
+                "310101000000020_FP_GPXX_20240401.xml", "<?xml version=\"1.0\" encoding=\"gb2312\"?><FP_GPXX><GPXX><Row><FPDM>" + Fpdm + "</FPDM><FPHS>00000001</FPHS><FPHZ>00001000</FPHZ></Row></GPXX></FP_GPXX>",
+                "DM1_FP_BS.xml", "<?xml version=\"1.0\" encoding=\"gb2312\"?><DM_FP_BS><Row><FPZLDM>01</FPZLDM><FPZLMC>通用机打发票</FPZLMC><FPDM>" + Fpdm + "</FPDM></Row></DM_FP_BS>");
             SbxmBase form = Issue20.Open("1", "FP001", account, new DateTime(2024, 4, 1), folder);
             S.Watch();
             return form;
@@ -100,9 +100,9 @@ namespace Bravotix.Qyd.Tests
             // 已发送的申请与税务机关的回执：结果清单显示在浏览器中
             SbxmBase sent = Open(FolderType.Sent);
             string receipt = Path.Combine(sent.NsrEnvironment.AccountDirectory, "HZ_FP001.xml");
-            File.WriteAllText(receipt, "<?xml version=\"1.0\" encoding=\"utf-8\"?><SBHZ><NSRMC>上海示例有限公司</NSRMC><HZJL><HZH><BDDM>FP001</BDDM><MSG></MSG><JGDM>0000</JGDM>"
+            File.WriteAllText(receipt, "<?xml version=\"1.0\" encoding=\"gb2312\"?><SBHZ><NSRMC>上海示例有限公司</NSRMC><HZJL><HZH><BDDM>FP001</BDDM><MSG></MSG><JGDM>0000</JGDM>"
                 + "<JGMC>验旧通过</JGMC><SQRQ>2024-04-10</SQRQ><SQH>YJ0001</SQH><SWJMC>上海市税务局</SWJMC><CJRQ>2024-04-11</CJRQ><FPYJ><ROW><FPZLDM>01</FPZLDM>"
-                + "<FPDM>" + Fpdm + "</FPDM><QSHM>00000001</QSHM><ZZHM>00000050</ZZHM><SL>50</SL></ROW></FPYJ></HZH></HZJL></SBHZ>");
+                + "<FPDM>" + Fpdm + "</FPDM><QSHM>00000001</QSHM><ZZHM>00000050</ZZHM><SL>50</SL></ROW></FPYJ></HZH></HZJL></SBHZ>", System.Text.Encoding.GetEncoding("gb2312"));
             sent.HZWJM = receipt;
             Issue20.Run(() => { sent.LoadZenmetorData(); sent.LoadZenmetorControl(); });
             Assert.Equal("验旧通过", Issue20.Field<Label>(sent, "labelZT").Text);

@@ -21,7 +21,7 @@ namespace Bravotix.Qyd.Tests
         static SbxmBase Open(string code, FolderType folder)
         {
             string account = Issue20.Account(Path.GetFullPath("data"),
-                "310101000000020_FP_GPXX_20240401.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><FP_GPXX><GPXX><Row><FPDM>" + Fpdm + "</FPDM><FPHS>00000001</FPHS><FPHZ>00001000</FPHZ></Row></GPXX></FP_GPXX>");
+                "310101000000020_FP_GPXX_20240401.xml", "<?xml version=\"1.0\" encoding=\"gb2312\"?><FP_GPXX><GPXX><Row><FPDM>" + Fpdm + "</FPDM><FPHS>00000001</FPHS><FPHZ>00001000</FPHZ></Row></GPXX></FP_GPXX>");
             SbxmBase form = Issue20.Open("1", code, account, new DateTime(2024, 4, 1), folder);
             S.Watch();
             return form;
@@ -108,8 +108,8 @@ namespace Bravotix.Qyd.Tests
             Assert.False(Issue20.Field<Button>(again, "buttonSave").Enabled);
 
             string receipt = Path.GetFullPath("HZ_FP002.xml");
-            File.WriteAllText(receipt, "<?xml version=\"1.0\" encoding=\"utf-8\"?><SBHZ><NSRMC>上海示例有限公司</NSRMC><HZJL><HZH><BDDM>FP002</BDDM><MSG>号段不符</MSG>"
-                + "<JGDM>2000</JGDM><JGMC>开票明细报送</JGMC><SQRQ>2024-04-10</SQRQ><SWJMC>上海市税务局</SWJMC><CJRQ>2024-04-11</CJRQ></HZH></HZJL></SBHZ>");
+            File.WriteAllText(receipt, "<?xml version=\"1.0\" encoding=\"gb2312\"?><SBHZ><NSRMC>上海示例有限公司</NSRMC><HZJL><HZH><BDDM>FP002</BDDM><MSG>号段不符</MSG>"
+                + "<JGDM>2000</JGDM><JGMC>开票明细报送</JGMC><SQRQ>2024-04-10</SQRQ><SWJMC>上海市税务局</SWJMC><CJRQ>2024-04-11</CJRQ></HZH></HZJL></SBHZ>", System.Text.Encoding.GetEncoding("gb2312"));
             // 已发送的报送与税务机关的回执
             foreach (string file in form.GetDataFileList())
                 File.Copy(file, Path.Combine(form.NsrEnvironment.SentDirectory, Path.GetFileName(file)));

@@ -19,7 +19,7 @@ namespace Bravotix.Qyd.Tests
             foreach (string bbdm in bbdms)
                 rows += "<Row><BBDM>" + bbdm + "</BBDM><BBMC></BBMC><QSBSNY>" + qsbsny + "</QSBSNY><ZZBSNY></ZZBSNY></Row>";
             string account = Issue20.Account(Path.GetFullPath("data"), "310101000000020_DJ_CJBBZ_20080401.xml",
-                "<?xml version=\"1.0\" encoding=\"utf-8\"?><DJ_CJBBZ><CJBBZ>" + rows + "</CJBBZ></DJ_CJBBZ>");
+                "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_CJBBZ><CJBBZ>" + rows + "</CJBBZ></DJ_CJBBZ>");
             return Issue20.Open("1", "SB045", account, sbny, FolderType.ToSend);
         }
 
