@@ -902,7 +902,16 @@ namespace Bravotix.Qyd.MainFrame
 					// OPEN_EXISTING fails unless the running instance has already created the
 					// pipe. A failure is logged with the Win32 error, and the loop ends after this
 					// single attempt either way.
-					handle = CreateFile(pipeName,GENERIC_WRITE,0,0,OPEN_EXISTING,FILE_ATTRIBUTE_NORMAL,0);
+					try
+					{
+						handle = CreateFile(pipeName,GENERIC_WRITE,0,0,OPEN_EXISTING,FILE_ATTRIBUTE_NORMAL,0);
+					}
+					catch(EntryPointNotFoundException e)
+					{
+						// Without Windows' pipe calls (Mono) the link cannot be handed over: logged, and the start ends.
+						WriteLog(e.ToString());
+						return;
+					}
 					WriteLog("Handle: "+handle.ToString());
 					// A failed CreateFile returns INVALID_HANDLE_VALUE (-1), so only a positive
 					// value counts as an open handle.
@@ -1028,6 +1037,8 @@ namespace Bravotix.Qyd.MainFrame
 							// loop already reach it.
 							Application.ThreadException +=new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
 							teThread.Start();
+							// Reads the links that later starts hand over through the pipe.
+							new Thread(new ThreadStart(PipeThreadDoWork)).Start();
 
 							EtaxSh3Download.EtaxSh3Download.DownLoad();
 							Application.Run(formmainframe);
@@ -2974,7 +2985,17 @@ namespace Bravotix.Qyd.MainFrame
 			{
 				if(formMainClosed)
 					return;
-				IntPtr pipeHanlde=CreateNamedPipe(pipeName, PIPE_ACCESS_INBOUND, PIPE_READMODE_MESSAGE | PIPE_NOWAIT | PIPE_TYPE_MESSAGE, 255, 512, 512, 0, IntPtr.Zero);
+				IntPtr pipeHanlde;
+				try
+				{
+					pipeHanlde=CreateNamedPipe(pipeName, PIPE_ACCESS_INBOUND, PIPE_READMODE_MESSAGE | PIPE_NOWAIT | PIPE_TYPE_MESSAGE, 255, 512, 512, 0, IntPtr.Zero);
+				}
+				catch(EntryPointNotFoundException e)
+				{
+					// Without Windows' pipe calls (Mono) there is no pipe to read: the thread ends.
+					WriteLog(e.ToString());
+					return;
+				}
 				ConnectNamedPipe(pipeHanlde, IntPtr.Zero);
 
 				if(formMainClosed)
