@@ -33,6 +33,7 @@ namespace Bravotix.Qyd.MainFrame
         private bool wzxxLoaded = false;
 
         private delegate bool AutoCreateDelegate();
+        private delegate DialogResult ShowDialogDelegate(IWin32Window owner);
 
 		#region 构造函数
 
@@ -184,7 +185,7 @@ namespace Bravotix.Qyd.MainFrame
 					dlg.URL = manager.HttpClient.Config.Url;
 					// An empty exception message is shown as urgent.
 					dlg.Urgent = e.Message == string.Empty;
-					if ( dlg.ShowDialog( this ) == DialogResult.Retry )
+					if ( (DialogResult)Invoke( new ShowDialogDelegate( dlg.ShowDialog ), this ) == DialogResult.Retry )
 					{
 						needSave = true;
 						goto DO;
@@ -214,9 +215,9 @@ namespace Bravotix.Qyd.MainFrame
 				dlg.ShowInTaskbar = true;
 				// The splash is hidden while the new-account dialog is modal. Cancelling that
 				// dialog ends start-up with Close. The splash belongs to the UI thread, so it is
-				// hidden there.
+				// hidden there, and the dialogs of the start-up are shown there too.
 				Invoke(new MethodInvoker(this.Hide));
-				if ( dlg.ShowDialog() != DialogResult.OK )
+				if ( (DialogResult)Invoke( new ShowDialogDelegate( dlg.ShowDialog ), new object[] { null } ) != DialogResult.OK )
 					StartMode = QydStartMode.Close;
 				else
 				{
@@ -446,7 +447,7 @@ namespace Bravotix.Qyd.MainFrame
 						dlg.ErrorMessage = e.Message;
 						dlg.URL = manager.HttpClient.Config.Url;
 						dlg.Urgent = e.Message == string.Empty;
-						if ( dlg.ShowDialog( this ) == DialogResult.Retry )
+						if ( (DialogResult)Invoke( new ShowDialogDelegate( dlg.ShowDialog ), this ) == DialogResult.Retry )
 						{
 							needSave = true;
 							goto DO;
