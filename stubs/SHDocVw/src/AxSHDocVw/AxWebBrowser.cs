@@ -129,19 +129,38 @@ namespace AxSHDocVw
 		}
 
 		/// <summary>
-		/// 执行浏览器命令：打印预览显示的文本。
+		/// 执行浏览器命令：打印或打印预览显示的文本（用默认打印机）。
 		/// </summary>
 		public void ExecWB(OLECMDID cmdID, OLECMDEXECOPT cmdexecopt, ref object pvaIn, ref object pvaOut)
 		{
-			if(cmdID == OLECMDID.OLECMDID_PRINTPREVIEW)
+			if(cmdID == OLECMDID.OLECMDID_PRINT)
+				PrintText();
+			else if(cmdID == OLECMDID.OLECMDID_PRINTPREVIEW)
 			{
 				using(PrintDocument printDocument = CreatePrintDocument())
 				using(PrintPreviewDialog dialog = new PrintPreviewDialog())
 				{
 					dialog.Document = printDocument;
+					// Mono's preview leaves its print button (the tool bar button tagged 0) undone: it prints here.
+					foreach(Control control in dialog.Controls)
+						if(control is ToolBar)
+							((ToolBar)control).ButtonClick += delegate(object sender, ToolBarButtonClickEventArgs e)
+							{
+								if(e.Button.Tag is int && (int)e.Button.Tag == 0)
+									PrintText();
+							};
 					dialog.ShowDialog(FindForm());
 				}
 			}
+		}
+
+		/// <summary>
+		/// 用默认打印机打印显示的文本（预览过的文档只画到预览里，所以另建一个）。
+		/// </summary>
+		private void PrintText()
+		{
+			using(PrintDocument printDocument = CreatePrintDocument())
+				printDocument.Print();
 		}
 
 		private void SetDocument(HTMLDocument doc)

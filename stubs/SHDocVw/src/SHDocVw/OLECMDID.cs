@@ -2,10 +2,11 @@
 namespace SHDocVw
 {
 	/// <summary>
-	/// ExecWB 的命令：打印预览。
+	/// ExecWB 的命令：打印、打印预览。
 	/// </summary>
 	public enum OLECMDID
 	{
+		OLECMDID_PRINT = 6,
 		OLECMDID_PRINTPREVIEW = 7
 	}
 
