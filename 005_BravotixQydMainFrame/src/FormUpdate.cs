@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace Bravotix.Qyd.MainFrame
 {
@@ -11,7 +12,8 @@ namespace Bravotix.Qyd.MainFrame
 	/// 软件更新：the base of the splash (FormFlash), which checks at start what the tax bureau's
 	/// server offers under /qyd/rjgx/. Both lists have the form
 	/// &lt;QYDGXXY&gt;&lt;FILE&gt;&lt;FILENAME/&gt;&lt;FILETYPE/&gt;&lt;VER/&gt;&lt;SIZE/&gt;&lt;CRC/&gt;&lt;SERVER_PATH/&gt;&lt;CLIENT_PATH/&gt;&lt;/FILE&gt;...&lt;/QYDGXXY&gt;.
-	/// A listed file needs updating when it is missing, when its file version differs from VER, or
+	/// A listed file needs updating when it is missing, when its file version differs from VER (a
+	/// file without a version resource: when CRC is given and differs from its CRC-32 in hex), or
 	/// when SIZE is given and its length differs (as Account.CheckVersion judges); nothing is done
 	/// when the server lists the versions the program has.
 	/// - UpdateSoftware (UpdateControl.xml, the program): the new files are downloaded into
@@ -131,10 +133,20 @@ namespace Bravotix.Qyd.MainFrame
 			if(!File.Exists(local))
 				return true;
 			string version = FileVersionInfo.GetVersionInfo(local).FileVersion;
-			if((version ?? string.Empty) != ElementText(file, "VER"))
+			// A file without a version resource (whatsnew.htm, the help pages) is judged by its CRC.
+			string crc = ElementText(file, "CRC");
+			if(version == null ? crc.Length > 0 && string.Compare(crc, Crc(local), true) != 0 : version != ElementText(file, "VER"))
 				return true;
 			string size = ElementText(file, "SIZE");
 			return size.Length > 0 && size != new FileInfo(local).Length.ToString();
+		}
+
+		/// <summary>文件的 CRC-32（十六进制）</summary>
+		private static string Crc(string path)
+		{
+			Crc32 crc = new Crc32();
+			crc.Update(File.ReadAllBytes(path));
+			return crc.Value.ToString("X8");
 		}
 
 		private XmlDocument DownloadList(string name)
