@@ -100,7 +100,7 @@ namespace Bravotix.Qyd.Tests
                 HDReceiveProgress hd = new HDReceiveProgress { Account = account };
                 hd.Start();
                 Assert.True(hd.DownHDFlag, hd.HdReceiveProgressMessage);
-                Assert.Equal(manager.ServerDate, account.HdsjDownDate);
+                Assert.Equal(manager.ServerDate.Date, account.HdsjDownDate.Date);
 
                 // Nothing to update when the server lists the versions the program has.
                 string core = Path.Combine(Application.StartupPath, "Bravotix.Qyd.dll");

@@ -145,6 +145,8 @@ namespace Bravotix.Qyd.Tests
                 Account account = NewAccount(manager, A, A);
                 SaveDeclaration(account);
                 Assert.Null(new FormZenmetorSendSelect().CheckSelection());
+                DateTime earliestSend = manager.ServerDate.AddSeconds(1);
+                System.Threading.Thread.Sleep(1000);
 
                 FormZenmetorSendProgress send = new FormZenmetorSendProgress();
                 int changed = 0;
@@ -156,6 +158,7 @@ namespace Bravotix.Qyd.Tests
                 Assert.Empty(account.GetToSendRows());
                 Assert.Empty(Directory.GetFiles(account.ToSendDirectory, "*_SB055_*"));
                 DataRow sent = Assert.Single(ds.DataTableSentList.Select("Dzbszhh='" + A + "'"));
+                Assert.True((DateTime)sent["FSSJ"] >= earliestSend, "发出时间 " + sent["FSSJ"] + " is not the time of the send");
                 string sbxh = (string)sent["SBXH"];
                 Assert.Equal("0000", Assert.Single(ds.DataTableSBQKList.GetSBQKRows(A, sbxh))["SBQKDM"]);
                 Assert.Single(Directory.GetFiles(Path.Combine(account.SentDirectory, account.SBNY.ToString("yyyyMM") + sent["SBCS"]), "SB1_*_SB055_SB055_*.xml"));

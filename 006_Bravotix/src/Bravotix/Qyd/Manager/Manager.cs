@@ -253,14 +253,19 @@ namespace Bravotix.Qyd.Manager
 		}
 
 		private DateTime serverDate = DateTime.Now;
-		/// <summary>服务器日期；the local date until the network check asks the server</summary>
+		private DateTime serverDateSet = DateTime.Now;
+		/// <summary>
+		/// 服务器日期：the local date until the network check asks the server; the server's time
+		/// brought forward by the time since it was asked
+		/// </summary>
 		public DateTime ServerDate
 		{
-			get { return serverDate; }
+			get { return serverDate + (DateTime.Now - serverDateSet); }
 			set
 			{
 				bool changed = serverDate != value;
 				serverDate = value;
+				serverDateSet = DateTime.Now;
 				if(changed && OnServerDateChanged != null)
 					OnServerDateChanged(this, EventArgs.Empty);
 			}
