@@ -64,6 +64,8 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("上海租户有限公司", saved.Body.RentalBaseRows[0].Tenant);
             Assert.Equal(saved.Body.PriceBaseRows[0].InternalID, saved.Body.PriceBaseDeductionRows[0].ParentID);
             Assert.Equal("8160.00", form.GetSbxmAbstract().SE);
+            // The outbox row names the tax as the return does (the assessment names none here).
+            Assert.Equal("房产税", new Bravotix.Qyd.Manager.DataTableToSendList().AddToSendRow(Issue20.Nsrsbh, form)["SBSZ"]);
 
             SbxmBase again = Open();
             Assert.Equal(1000m, Cell(View(again, 1), 0, "PriorPayment"));

@@ -326,6 +326,8 @@ namespace Bravotix.Qyd.Manager
 					row["SSQS"] = sa.SSQS.Substring(0, 8);
 				if(sa.SSQZ != null && sa.SSQZ.Length >= 8)
 					row["SSQZ"] = sa.SSQZ.Substring(0, 8);
+				if(sa.ZSXMMC != null && sa.ZSXMMC.Length > 0)
+					row["SBSZ"] = sa.ZSXMMC;
 			}
 			row["XGSJ"] = DateTime.Now;
 			row["XZBZ"] = true;
