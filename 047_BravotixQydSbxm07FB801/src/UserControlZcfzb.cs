@@ -125,8 +125,8 @@ namespace Bravotix.Qyd.Sbxm07.FB801
                 }
                 else if (ctl is DateTimePicker)
                 {
-                    // The period picker can be edited only when the current folder is Local.
-                    ctl.Enabled = (NsrEnvironment.CurFolder == FolderType.Local);
+                    // The period picker can be edited only in the outbox (ToSend).
+                    ctl.Enabled = (NsrEnvironment.CurFolder == FolderType.ToSend);
                     ctl.BackColor = ctl.Enabled ? Color.White : InActiveTextBoxBackColor;
                 }
             }

@@ -449,10 +449,10 @@ namespace Bravotix.Qyd.Sbxm07.SB061
         /// </summary>
         private void LoadControlData()
         {
-            // For the current month's return the header comes from the return data; for history it
-            // comes from the taxpayer record and the current date.
+            // For a sent return (Local) the header comes from the return data; for one being filled
+            // in it comes from the taxpayer record and the current date.
             if (NsrEnvironment.CurFolder == FolderType.Local)
-            {// 本月申报
+            {// 历史申报
                 labelNSRMC.Text =(ZenmetorData as XfsCPYSB).Head.NSRMC;
                 labelNSRSBH.Text = "纳税人识别号：" + (ZenmetorData as XfsCPYSB).Head.NSRSBH;
                 // SBRQ must begin with eight digits in yyyyMMdd form, otherwise Substring or
@@ -461,7 +461,7 @@ namespace Bravotix.Qyd.Sbxm07.SB061
           
             }
             else
-            {// 历史申报
+            {// 本月申报
                 labelNSRSBH.Text = "纳税人识别号：" + NsrBasicInfor.Nsrsbh;
                 labelNSRMC.Text = NsrBasicInfor.Nsrmc;
                 labelTBRQ.Text = NsrEnvironment.CurDate.ToString("yyyy年M月d日");

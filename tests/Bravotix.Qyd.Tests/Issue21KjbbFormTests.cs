@@ -124,6 +124,7 @@ namespace Bravotix.Qyd.Tests
             SbxmBase form = Open("1", "FB801");
             Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
             Assert.Equal(500m, Box(zcfzb, "cellNcs1").Value);       // 年初数 from last month
+            Assert.True(Issue20.Find<DateTimePicker>(zcfzb).Enabled);  // the period is chosen while filling in
             Box(zcfzb, "cellQms1").Value = 800m;
             Box(zcfzb, "cellQms2").Value = 200m;
             Box(zcfzb, "cellQms68").Value = 300m;
