@@ -817,6 +817,13 @@ namespace Declarations.Statistics
 			ClearQueryData ();
 
 			LoadAccountData ();
+
+			// Bound anew once the rows are in: Mono's read-only grid moves to the first row added
+			// to its empty list before laying that row out, fails there (the data view swallows
+			// the error) and shows no rows until it is bound again.
+			object source = this.dataGridList.DataSource;
+			this.dataGridList.SetDataBinding (null, this.dataGridList.DataMember);
+			this.dataGridList.SetDataBinding (source, this.dataGridList.DataMember);
 		}
 
 		private void ExportToExcel ()
