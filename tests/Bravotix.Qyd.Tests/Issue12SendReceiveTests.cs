@@ -55,12 +55,15 @@ namespace Bravotix.Qyd.Tests
         public void NoticeAskingForFeedbackShowsItsBarAboveTheText()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_TZHZ_9002.xml");
-            File.WriteAllText(file, "<TZ><PZHM>9002</PZHM><PZNR>请核对本月申报数据并反馈意见。</PZNR><FKBZ>1</FKBZ></TZ>", Encoding.Default);
+            File.WriteAllText(file, "<TZ><HZHM>9002</HZHM><SWJGMC>上海市税务局</SWJGMC><TZNR>请核对本月申报数据并反馈意见。</TZNR><FKBZ>1</FKBZ></TZ>", Encoding.Default);
             try
             {
                 using (Form form = new Form { ClientSize = new Size(600, 400) })
                 {
-                    UserControlHZ hz = new UserControlHZ { Dock = DockStyle.Fill, HZFileName = file, HZLB = "2", HZHM = "9002", HZHTMLContent = "<p>请核对本月申报数据并反馈意见。</p>" };
+                    UserControlHZ hz = new UserControlHZ { Dock = DockStyle.Fill, HZFileName = file, HZLB = "2", HZHM = "9002" };
+                    hz.HZHTMLContent = Account.CreateNewAccount(A, "测试企业").GetHZHTMLDocument(file, "2");
+                    Assert.Contains("<p>请核对本月申报数据并反馈意见。</p>", hz.HZHTMLContent);
+                    Assert.DoesNotContain("FKBZ", hz.HZHTMLContent);
                     form.Controls.Add(hz);
                     form.Show();
                     hz.LoadHZ();
