@@ -1,10 +1,14 @@
 using System;
+using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Sbxm07.SB056;
 using Bravotix.Qyd.Sbxm07.SB057;
+using Bravotix.Qyd.Sbxm07.SB058;
 using Xunit;
 
 namespace Bravotix.Qyd.Tests
@@ -115,6 +119,41 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains(UserControlIncomeDeduction.Instance.Title + "第4行累计金额不能为负数！", account.Messages);
             Assert.Equal(0, account.Saves);
             Assert.Equal("按季申报，不在申报期！", Open(account, 5).GetLoadError());
+            account.Done();
+        }
+
+        [Fact]
+        public void AClickOnTheReadOnlyBranchSheetAddsNoBranch()
+        {
+            ProgramFolder.Run(typeof(Issue17SB056Tests), nameof(BranchSheet));
+        }
+
+        /// <summary>A head office's branch sheet, whose columns are all read-only: a click on its new-item row adds no row the save would refuse.</summary>
+        public static void BranchSheet(string[] args)
+        {
+            Issue17Account account = Account(Path.GetFullPath("acct"));
+            account.Hd("DJ_NSRXX", "<ZCLXDM>159</ZCLXDM><HZNSQYLB>0</HZNSQYLB><KDQSSZHBZ>1</KDQSSZHBZ>");
+            account.Hd("SB_HZNSFZJG", "<Row><NSRSBM>310101000000002</NSRSBM></Row>");
+            SbxmBase form = Open(account, 4);
+            form.LoadZenmetorControl();
+            form.Show();
+            Crownwood.Magic.Controls.TabControl tabs = (Crownwood.Magic.Controls.TabControl)typeof(FormSB056).GetField("tabControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            tabs.SelectedIndex = 1;
+            Application.DoEvents();
+            UserControlFPB fpb = Issue17Account.Find<UserControlFPB>(form);
+            DataGridView grid = Issue17Account.Find<DataGridView>(fpb);
+            Rectangle cell = grid.GetCellDisplayRectangle(1, grid.NewRowIndex, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Issue17Account.Call(grid, "OnMouseDown", click);
+            Issue17Account.Call(grid, "OnMouseUp", click);
+            Application.DoEvents();
+            Assert.Equal(0, ((DataTable)typeof(UserControlFPB).GetField("dataTable1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fpb)).Rows.Count);
+            fpb.Controls.Find("textBoxNSRSBM", true)[0].Text = Issue17Account.Nsrsbh;
+            fpb.Controls.Find("textBoxJGMC", true)[0].Text = "上海示例有限公司";
+            ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex = 0;
+            Issue17Account.Call(form, "Save");
+            Assert.DoesNotContain("分支机构纳税人识别号、分支机构名称不能为空！", account.Messages);
+            Assert.Equal(1, account.Saves);
             account.Done();
         }
     }

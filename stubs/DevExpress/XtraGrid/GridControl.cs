@@ -237,9 +237,14 @@ namespace DevExpress.XtraGrid
 				GridView view = owner.mainView as GridView;
 				if (view != null && CurrentCell != null && rowIndex >= 0 && rowIndex != CurrentCell.RowIndex && !view.CanLeaveRow(CurrentCell.RowIndex))
 					return false;
-				if (view != null && throughMouseClick && rowIndex >= 0 && rowIndex == NewRowIndex && AllowUserToAddRows && view.AddRowOnEnteringNewItemRow())
-					rowIndex = Math.Min(rowIndex, NewRowIndex - 1);
 				userEntering = throughMouseClick;
+				if (view != null && throughMouseClick && rowIndex >= 0 && rowIndex == NewRowIndex && AllowUserToAddRows)
+				{
+					if (view.AddRowOnEnteringNewItemRow())
+						rowIndex = Math.Min(rowIndex, NewRowIndex - 1);
+					else
+						userEntering = false; // the view added none: Mono adds none either
+				}
 				return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
 			}
 

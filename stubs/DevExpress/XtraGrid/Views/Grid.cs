@@ -917,7 +917,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// </summary>
 		internal bool AddRowOnEnteringNewItemRow()
 		{
-			if (building || !UpdateCurrentRow() || !Source.AllowNew)
+			if (building || !HasEditableColumn() || !UpdateCurrentRow() || !Source.AllowNew)
 				return false;
 			object item = Source.AddNew();
 			int h = Source.IndexOf(item);
@@ -930,6 +930,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (grid != null && grid.Rows.Count - (grid.AllowUserToAddRows ? 1 : 0) != Source.Count)
 				Source.ResetBindings(false);
 			return true;
+		}
+
+		/// <summary>有可以录入的列（列都只读时新行录入行不加行）</summary>
+		private bool HasEditableColumn()
+		{
+			foreach (DataGridViewColumn dc in grid.Columns)
+			{
+				GridColumn column = dc.Tag as GridColumn;
+				if (dc.Visible && column != null && !column.ReadOnly)
+					return true;
+			}
+			return false;
 		}
 
 		private void GridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
