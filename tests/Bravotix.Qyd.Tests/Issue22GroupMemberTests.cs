@@ -60,6 +60,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("20240101", saved.Head.TaxPeriodStart);
             Assert.Equal("20240630", saved.Head.TaxPeriodEnd);
             Assert.Equal(3, saved.Datazb.Length);
+            Assert.Equal(new[] { "1", "2", "3" }, Array.ConvertAll(saved.Datazb, member => member.SerialNo));
             Assert.Equal("上海示例集团有限公司", saved.Datazb[0].TaxpayerName);
             Assert.Equal("60", saved.Datazb[1].ShareRatio);
             Assert.Equal("0", saved.Datazb[2].ShareRatio);

@@ -174,6 +174,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>AddNewRow 正在加行（不是表格的新行录入行加的）</summary>
 		internal bool addingNewRow;
 
+		/// <summary>正在引发 InitNewRow</summary>
+		private bool initializingNewRow;
+
 		internal BindingSource Source
 		{
 			get { return source; }
@@ -277,10 +280,10 @@ namespace DevExpress.XtraGrid.Views.Base
 			get { return source.Count; }
 		}
 
-		/// <summary>可见行数：数据行加分组行</summary>
+		/// <summary>可见行数：数据行加分组行；引发 InitNewRow 时加上容纳新行的新行录入行</summary>
 		public int RowCount
 		{
-			get { return source.Count + GroupCount; }
+			get { return source.Count + GroupCount + (initializingNewRow ? 1 : 0); }
 		}
 
 		public bool IsNewItemRow(int rowHandle)
@@ -780,8 +783,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		internal void RaiseInitNewRow(int rowHandle)
 		{
-			if (InitNewRow != null)
+			if (InitNewRow == null)
+				return;
+			initializingNewRow = true;
+			try
+			{
 				InitNewRow(this, new InitNewRowEventArgs(rowHandle));
+			}
+			finally
+			{
+				initializingNewRow = false;
+			}
 		}
 
 		internal bool RaiseShowingEditor()
