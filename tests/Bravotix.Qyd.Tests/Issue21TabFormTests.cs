@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Forms;
+using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 namespace Bravotix.Qyd.Tests
@@ -13,6 +14,17 @@ namespace Bravotix.Qyd.Tests
         private static EditBox Box(Control form, string name)
         {
             return (EditBox)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Types a row into a statement page's grid: 行次, 项目, then the amounts (null: left as it is).</summary>
+        private static void TypeRow(GridView view, params object[] values)
+        {
+            view.AddNewRow();
+            int row = view.FocusedRowHandle;
+            for (int i = 0; i < values.Length; i++)
+                if (values[i] != null)
+                    view.SetRowCellValue(row, view.Columns[i], values[i]);
+            view.UpdateCurrentRow();
         }
 
         [Fact]
@@ -30,9 +42,12 @@ namespace Bravotix.Qyd.Tests
             Box(form, "editBoxQMYE33").Value = 10m;
             Box(form, "editBoxNCYE17").Value = 300m;
             Box(form, "editBoxBQJE0").Value = 500m;
-            DataTable syzqybdb = (DataTable)Get(Find(form, "UserControlSYZQYBDB"), "Table");
-            syzqybdb.Rows.Add("1", "上年年末余额", 1000m, 0m, 0m, 100m, 50m, 1150m);
-            syzqybdb.Rows.Add("2", "本年年末余额", 1000m, 0m, 0m, 120m, 80m, 1200m);
+            // 所有者权益合计 is worked out: 库存股 taken off, the rest added
+            GridView equity = Issue20.Field<GridView>(Find(form, "UserControlSYZQYBDB"), "gridView");
+            TypeRow(equity, "1", "上年年末余额", 1000m, 0m, 0m, 100m, 50m);
+            TypeRow(equity, "2", "本年年末余额", 1000m, 0m, 30m, 120m, 80m, null, 900m);
+            Assert.Equal(1150m, equity.GetRowCellValue(0, equity.Columns["JE5"]));
+            Assert.Equal(900m, equity.GetRowCellValue(1, equity.Columns["JE11"]));
             Invoke(form, "Save");
             Assert.True(Said("保存成功"));
             Assert.Equal("0", form.GetSbxmAbstract().SE);                // the outbox row's abstract of the saved return
@@ -46,7 +61,7 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(500m, Box(again, "editBoxBQJE0").Value);
             string[][] rows = (string[][])Invoke(Find(again, "UserControlSYZQYBDB"), "GetRows");
             Assert.Equal("本年年末余额", rows[1][1]);
-            Assert.Equal("1200", rows[1][7]);
+            Assert.Equal("1170", rows[1][7]);
             CloseAll();
         }
     
@@ -117,9 +132,11 @@ namespace Bravotix.Qyd.Tests
             Box(form, "editBoxQMS32").Value = 100m;
             Box(form, "editBoxQMS62").Value = 70m;
             Box(form, "editBoxQMS101").Value = 450m;
-            DataTable ywhdb = (DataTable)Get(Find(form, "UserControlYWHDB"), "Table");
-            ywhdb.Rows.Add("1", "捐赠收入", 300m, 50m, 350m, 900m, 150m, 1050m);
-            ywhdb.Rows.Add("2", "会费收入", 40m, 0m, 40m, 120m, 0m, 120m);
+            // each 合计 is worked out from 非限定性 and 限定性
+            GridView activity = Issue20.Field<GridView>(Find(form, "UserControlYWHDB"), "gridView");
+            TypeRow(activity, "1", "捐赠收入", 300m, 50m, null, 900m, 150m);
+            TypeRow(activity, "2", "会费收入", 40m, 0m, null, 120m, 0m);
+            Assert.Equal(350m, activity.GetRowCellValue(0, activity.Columns["JE2"]));
             Invoke(form, "Save");
             Assert.True(Said("保存成功"));
 
