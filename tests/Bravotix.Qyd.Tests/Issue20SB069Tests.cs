@@ -37,6 +37,8 @@ namespace Bravotix.Qyd.Tests
         {
             string account = Issue20.Account(Path.GetFullPath("data"));
             SbxmBase form = Issue20.Open("1", "SB069", account, April, FolderType.ToSend);
+            // the window is named after the form's own title
+            Assert.Equal("发件箱\\2024年4月\\" + Issue20.Field<System.Windows.Forms.Label>(Issue20.Find<UserControlSBXMBase>(form), "labelTitle").Text, form.Text);
             GridView view = Issue20.Field<GridView>(Issue20.Find<UserControlSBXMBase>(form), "gridView");
             AddRow(view, null, "沪房地(2023)001", "120.5");
             AddRow(view, null, "沪房地(2023)002", "79.5");

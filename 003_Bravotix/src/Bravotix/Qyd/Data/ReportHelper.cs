@@ -385,7 +385,7 @@ namespace Bravotix.Qyd.Data {
 					SSQZ = ssq[1];
 				}
                 // SB069 is accepted regardless of the taxpayer's tax items.
-                if (string.Compare(zenmetorSetRow.SBXMDM,"SB069",true)==0)//扶贫捐赠申报 扶贫捐赠表与具体税种无关
+                if (string.Compare(zenmetorSetRow.SBXMDM,"SB069",true)==0)//个人住房房产税代征明细申报表与具体税种无关
                     bFound = true;
                 if (!bFound) {
 					if(this.DJ_SZPM==null) {
