@@ -228,7 +228,6 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
 			EditBox box = sender as EditBox;
 			if (loading || box == null || box.ReadOnly || !box.IsModified)
 				return;
-			box.IsModified = false;
 			Calculate();
 			Modified = true;
 		}

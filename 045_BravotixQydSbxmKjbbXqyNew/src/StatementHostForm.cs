@@ -907,9 +907,6 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 
 			zcfzb.Modified = false;
 			syb.Modified = false;
-			// 关闭窗体时（Mono）各单元格都再校验一次：已保存的修改不再把报表标为已修改
-			ClearCellEdits(zcfzbPage);
-			ClearCellEdits(sybPage);
 
 			this.TriggerSaveEvent();
 
@@ -917,17 +914,6 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 			#endregion
 
 			return true;
-		}
-
-		/// <summary>各单元格的修改已计入报表：清除其修改标志（046 的 FormKjbbYSTL 保存后也用）</summary>
-		public static void ClearCellEdits(Control control)
-		{
-			foreach (Control c in control.Controls)
-			{
-				if (c is EditBox)
-					((EditBox)c).IsModified = false;
-				ClearCellEdits(c);
-			}
 		}
 
         /// <summary>

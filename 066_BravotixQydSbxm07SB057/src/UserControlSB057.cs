@@ -298,11 +298,9 @@ namespace Bravotix.Qyd.Sbxm07.SB057
         {
             if (!ZenmetorControlLoaded || NsrEnvironment.CurFolder != FolderType.ToSend)
                 return;
-            // Only a figure the user changed counts, and once: Mono validates every box when the form
-            // closes, which marked a saved return modified again.
+            // Only a figure the user changed counts.
             if (!(sender as EditBox).IsModified)
                 return;
-            (sender as EditBox).IsModified = false;
             Calculate4();
             modified = true;
             TrigZenmetorChangedEvent();

@@ -1293,11 +1293,7 @@ namespace Bravotix.Qyd.Sbxm07.SB058 {
 				if (sender is Forms.EditBox) {
 					if (!(sender as Forms.EditBox).ReadOnly)
 						if ((sender as Forms.EditBox).IsModified)
-						{
-							// counted once: Mono validates every box again when the form closes
-							(sender as Forms.EditBox).IsModified = false;
 							TrigZenmetorChangedEvent();
-						}
 				}
 		}
 

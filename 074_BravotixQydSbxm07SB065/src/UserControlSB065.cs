@@ -339,13 +339,11 @@ namespace Bravotix.Qyd.Sbxm07.SB065
 		{
 			if (!ZenmetorControlLoaded)
 				return;
-			// Only a figure the user changed counts, and once: Mono validates every box when the form
-			// closes, which marked a saved return modified again.
+			// Only a figure the user changed counts, and a text box's change once: Mono validates every
+			// box when the form closes, which marked a saved return modified again.
 			TextBox box = sender as TextBox;
 			if (box is EditBox ? !(box as EditBox).IsModified : !box.Modified)
 				return;
-			if (box is EditBox)
-				(box as EditBox).IsModified = false;
 			box.Modified = false;
 			Calculate();
 			modified = true;

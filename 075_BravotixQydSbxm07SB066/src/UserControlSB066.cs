@@ -253,11 +253,9 @@ namespace Bravotix.Qyd.Sbxm07.SB066
 			if (!ZenmetorControlLoaded || NsrEnvironment.CurFolder != FolderType.ToSend)
 				return;
 			EditBox editBox = sender as EditBox;
-			// Only a figure the user changed counts, and once: Mono validates every box when the form
-			// closes, which marked a saved return modified again.
+			// Only a figure the user changed counts.
 			if (!editBox.IsModified)
 				return;
-			editBox.IsModified = false;
 			int row = GetRowByControlName(editBox.Name), column = GetColumnByControlName(editBox.Name);
 			if (row <= 3 && column == 1)
 			{

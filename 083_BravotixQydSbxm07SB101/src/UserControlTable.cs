@@ -114,7 +114,6 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             EditBox box = sender as EditBox;
             if (!ZenmetorControlLoaded || !box.IsModified)
                 return;
-            box.IsModified = false;
             box.PostEditor();
             modified = true;
             Calculate();

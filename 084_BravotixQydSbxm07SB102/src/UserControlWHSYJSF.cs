@@ -162,7 +162,6 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 			EditBox box = sender as EditBox;
 			if (loading || box == null || box.ReadOnly || !box.IsModified)
 				return;
-			box.IsModified = false;
 			Calculate();
 			TrigZenmetorChangedEvent();
 		}

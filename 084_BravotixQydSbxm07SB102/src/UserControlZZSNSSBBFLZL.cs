@@ -133,7 +133,6 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 			EditBox box = sender as EditBox;
 			if (loading || box == null || box.ReadOnly || !box.IsModified)
 				return;
-			box.IsModified = false;
 			Calculate(GetRowByControlName(box.Name));
 			TrigZenmetorChangedEvent();
 		}

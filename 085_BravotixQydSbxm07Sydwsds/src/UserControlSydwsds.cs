@@ -334,11 +334,9 @@ namespace Bravotix.Qyd.Sbxm07.Sydwsds
 		{
 			if (loading || Browsed)
 				return;
-			// Only a figure the user changed counts, and once: Mono validates every box when the form
-			// closes, which marked a saved return modified again.
+			// Only a figure the user changed counts.
 			if (!(sender as EditBox).IsModified)
 				return;
-			(sender as EditBox).IsModified = false;
 			Calculate();
 			modified = true;
 		}

@@ -209,7 +209,6 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 			EditBox box = sender as EditBox;
 			if (loading || box == null || box.ReadOnly || !box.IsModified)
 				return;
-			box.IsModified = false;
 			Calculate();
 			Modified = true;
 		}

@@ -350,7 +350,6 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
             EditBox box = sender as EditBox;
             if (loading || box == null || box.ReadOnly || !box.IsModified)
                 return;
-            box.IsModified = false;
             Calculate();
             Modified = true;
             TrigZenmetorChangedEvent();

@@ -472,6 +472,16 @@ namespace Bravotix.Qyd.Forms
 		}
 
 		/// <summary>
+		/// 校验完成后：the edit has been reported to the Validated handlers, so it no longer counts
+		/// (Mono validates every child again when its form closes).
+		/// </summary>
+		protected override void OnValidated(EventArgs e)
+		{
+			base.OnValidated(e);
+			isModified=false;
+		}
+
+		/// <summary>
 		/// 字段离开时
 		/// </summary>
 		private void OnLeave(object sender, System.EventArgs e)

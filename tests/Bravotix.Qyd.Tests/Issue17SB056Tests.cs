@@ -41,7 +41,7 @@ namespace Bravotix.Qyd.Tests
             EditBox box = page.FindEdior(row, column);
             box.Value = value;
             box.IsModified = true;
-            Issue17Account.Call(page, "editBox_Validated", box, EventArgs.Empty);
+            Issue20.Raise(box, "OnValidated", EventArgs.Empty);
         }
 
         [Fact]

@@ -32,10 +32,11 @@ namespace Bravotix.Qyd.Tests
             DataTable syb = (DataTable)Get(Field(form, "zenmetorSyb"), "Table");
             syb.Rows.Add("1", "营业收入", 100m, 300m);
             syb.Rows.Add("18", "利润总额", 20m, 60m);
-            Box(zcfzb, "cellQms81").IsModified = true;              // as typed, not yet taken in
+            Box(zcfzb, "cellQms81").IsModified = true;              // as typed
+            form.Show();
+            form.ValidateChildren();                                // left for the tool bar's 保存
             Assert.True((bool)Invoke(form, "SaveZenmetor"));
             Assert.True(Said("报表保存成功"));
-            form.Show();
             form.ValidateChildren();                                // Mono's closing: nothing left to save
             Assert.False((bool)Get(zcfzb, "Modified"));
 

@@ -1063,9 +1063,6 @@ namespace Bravotix.Qyd.Sbxm07.FB791
 						// 标志改变
 			zenmetorZcfzb.Modified = false;
 			zenmetorSyb.Modified = false;
-			// 关闭窗体时（Mono）各单元格都再校验一次：已保存的修改不再把报表标为已修改
-			StatementHostForm.ClearCellEdits(zenmetorZcfzb);
-			StatementHostForm.ClearCellEdits(zenmetorSyb);
 
 			this.TriggerSaveEvent();
 
