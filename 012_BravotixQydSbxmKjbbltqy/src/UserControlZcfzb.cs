@@ -194,9 +194,10 @@ namespace Bravotix.Qyd.Sbxm.Kjbbltqy
 				// Text.
 				labelbzdw.Text = zcfzb.ZcfzbHead.BZDW;
 				// The picker changes only when SSRQ is exactly eight characters long. If SSRQ is
-				// null, empty or a different length, the date already shown stays in place.
+				// null, empty or a different length, the date already shown stays in place. The
+				// saved date is set as a loaded one, without marking the sheet modified.
 				if (zcfzb.ZcfzbHead.SSRQ != null && zcfzb.ZcfzbHead.SSRQ.Length ==8)
-					dateTimePickerSsq.Value = DateTime.ParseExact(zcfzb.ZcfzbHead.SSRQ, "yyyyMMdd", null);
+					SetDateTimePickerSsq(DateTime.ParseExact(zcfzb.ZcfzbHead.SSRQ, "yyyyMMdd", null));
 			}
 		}
 		/// <summary>
