@@ -281,6 +281,9 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 
 		private void box_Validated(object sender, EventArgs e)
 		{
+			// Only a figure the user changed counts.
+			if (!(sender as EditBox).IsModified)
+				return;
 			modified = true;
 			Calculate();
 			TrigZenmetorChangedEvent();
