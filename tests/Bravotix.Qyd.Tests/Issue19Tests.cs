@@ -152,6 +152,19 @@ namespace Bravotix.Qyd.Tests
                 }
             }
 
+            /// <summary>
+            /// Presses the left mouse button on a control, as the user's click does: the press is posted
+            /// to the control's window and comes to it through the program's message loop.
+            /// </summary>
+            public static void MouseDown(Control control)
+            {
+                Type xplatui = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+                Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+                xplatui.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x201), (IntPtr)1, (IntPtr)0x50005 });
+                Wait(500);
+            }
+
             /// <summary>Clicks a button of the form's tool bar.</summary>
             public static void Press(Form form, string button)
             {
@@ -325,8 +338,9 @@ namespace Bravotix.Qyd.Tests
         }
 
         /// <summary>
-        /// 061/062 from the catalog: one row per assessed item; two rows filled (an item chosen in
-        /// another row is refused), saved, and a fresh form shows the same rows and tax (SB050: the
+        /// 061/062 from the catalog: one row per assessed item; a click on a box of a row whose item is
+        /// not chosen asks for the item once and leaves the focus on the item box; two rows filled (an
+        /// item chosen in another row is refused), saved, and a fresh form shows the same rows and tax (SB050: the
         /// rows' unpaid tax; SB051: their prepaid tax at the item's rate under 一般增值税预缴).
         /// </summary>
         public static void TaxRowForms(string[] args)
@@ -340,6 +354,11 @@ namespace Bravotix.Qyd.Tests
                 ArrayList rows = (ArrayList)Field(form, "rows");
                 Assert.Equal(2, rows.Count);
                 string box = code == "SB050" ? "editBoxZSXM" : "editBoxZSPM";
+                Control typed = (Control)Field(rows[0], code == "SB050" ? "editBoxXSE" : "editBoxHWMC");
+                Account.MouseDown(typed);
+                Assert.Equal(code == "SB050" ? "请先选择征税项目！" : "请先选择税目！", MessageBoxes.Take());
+                Assert.True(((Control)Field(rows[0], box)).ContainsFocus);
+                Assert.False(typed.Capture);
                 ((Bravotix.Qyd.Controls.UserControlComboEditBox)Field(rows[0], box)).Value = "0301";
                 ((Bravotix.Qyd.Controls.UserControlComboEditBox)Field(rows[1], box)).Value = "0301";
                 Assert.Equal("该征税项目已经选择！", MessageBoxes.Take());
@@ -737,8 +756,8 @@ namespace Bravotix.Qyd.Tests
         /// <summary>
         /// 089: the old catalog's SB003 opens FormXfs on UserControlXfs; each assessed item gets a
         /// row; tax due is sales times the rate less the tax paid on goods bought in, tax unpaid the
-        /// tax due less the tax paid; an amount typed before an item is chosen is refused with the
-        /// page's own prompt; saved as SB0_..._SB003 and loaded back.
+        /// tax due less the tax paid; a click on an amount before an item is chosen shows the page's
+        /// own prompt once; saved as SB0_..._SB003 and loaded back.
         /// </summary>
         public static void OldConsumptionTaxReturn(string[] args)
         {
@@ -760,8 +779,9 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(3000m, Account.Box(page, "cellF1").Value);
             Assert.Equal(23000m, Account.Box(page, "cellJ9").Value);
 
-            typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Account.Box(page, "cellC2"), new object[] { EventArgs.Empty });
+            Account.MouseDown(Account.Box(page, "cellC2"));
             Assert.Equal("请先选择征税项目", MessageBoxes.Take());
+            Assert.False(Account.Box(page, "cellC2").Capture);
 
             Account.Press(form, "toolBarSave");
             Assert.Equal("申报表保存成功！\r\n税额：23,000.00元", MessageBoxes.Take());

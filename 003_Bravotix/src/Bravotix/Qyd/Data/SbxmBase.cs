@@ -90,6 +90,8 @@ namespace Bravotix.Qyd.Data
 			components = new System.ComponentModel.Container();
 			imageListToolBar = new System.Windows.Forms.ImageList(components);
 			BackColor = ZenmetorBackColor;
+			if (textBoxPress == null)
+				Application.AddMessageFilter(textBoxPress = new TextBoxPress());
 		}
 
 		protected override void Dispose(bool disposing)
@@ -97,6 +99,27 @@ namespace Bravotix.Qyd.Data
 			if (disposing && components != null)
 				components.Dispose();
 			base.Dispose(disposing);
+		}
+
+		private static TextBoxPress textBoxPress;
+
+		/// <summary>
+		/// 在没有焦点的文本框上按下鼠标：the box takes the focus first, and the press goes on only when
+		/// the box kept the focus and the button is still down. Mono's text box focuses itself on a
+		/// press, then selects itself once more and takes the mouse: when its Enter showed a message and
+		/// sent the focus to the box to fill first, the message came twice, and as the message box had
+		/// taken the button's release, every later click went back to the text box and showed it again.
+		/// </summary>
+		private class TextBoxPress : IMessageFilter
+		{
+			public bool PreFilterMessage(ref Message m)
+			{
+				TextBoxBase box = m.Msg == 0x201 ? Control.FromHandle(m.HWnd) as TextBoxBase : null;
+				if (box == null || box.Focused || !box.CanFocus)
+					return false;
+				box.Focus();
+				return !box.Focused || Control.MouseButtons == MouseButtons.None;
+			}
 		}
 
 		#region 创建申报项目
