@@ -262,7 +262,7 @@ namespace Bravotix.Qyd.Sbxm07.Xfs
 			if (cellB[i].Text.Length == 0 && NsrEnvironment.CurFolder == FolderType.ToSend)
 			{
 				StaticLib.PromptMsg("请先选择征税项目");
-				ActiveControl = cellB[i];
+				cellB[i].Focus();
 			}
 		}
 

@@ -757,7 +757,7 @@ namespace Bravotix.Qyd.Tests
         /// 089: the old catalog's SB003 opens FormXfs on UserControlXfs; each assessed item gets a
         /// row; tax due is sales times the rate less the tax paid on goods bought in, tax unpaid the
         /// tax due less the tax paid; a click on an amount before an item is chosen shows the page's
-        /// own prompt once; saved as SB0_..._SB003 and loaded back.
+        /// own prompt once and opens the item list; saved as SB0_..._SB003 and loaded back.
         /// </summary>
         public static void OldConsumptionTaxReturn(string[] args)
         {
@@ -781,6 +781,7 @@ namespace Bravotix.Qyd.Tests
 
             Account.MouseDown(Account.Box(page, "cellC2"));
             Assert.Equal("请先选择征税项目", MessageBoxes.Take());
+            Assert.True(((Control)Field(page, "comboBoxSjsr")).Focused);
             Assert.False(Account.Box(page, "cellC2").Capture);
 
             Account.Press(form, "toolBarSave");
