@@ -20,7 +20,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
         private bool fdqybnsr = false;
 
         /// <summary>
-        /// 读入登记信息（DJ_NSRXX）：增值税企业类别与辅导期标志。纳税人类型为小规模（10）或非增值税纳税人（90），
+        /// 读入登记信息（DJ_NSRXX）：增值税企业类别与辅导期标志（纳税人类型 25）。纳税人类型为小规模（10）或非增值税纳税人（90），
         /// 或没有登记信息时，不是一般纳税人。
         /// </summary>
         private bool ReadDjNsrxx()
@@ -38,7 +38,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
                 return false;
             }
             zzsqylbdm = dj_nsrxx.VatEnterpriseCategoryCode;
-            fdqybnsr = dj_nsrxx.ZZSNSLXDM == "2";
+            fdqybnsr = dj_nsrxx.ZZSNSLXDM == "25";
             return dj_nsrxx.ZZSNSLXDM != null && dj_nsrxx.ZZSNSLXDM.Length > 0 && dj_nsrxx.ZZSNSLXDM != "10" && dj_nsrxx.ZZSNSLXDM != "90";
         }
 
@@ -147,9 +147,12 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
             treeViewZenmetor.ExpandAll();
             SetButton();
             // 辅导期一般纳税人：待抵扣明细（FB006、FB007、FB008）读入待抵扣发票（SB_FDQZYFPDKS）
-            // 与已保存的选择；nothing else calls the page's loaders.
+            // 与已保存的选择；nothing else calls the page's loaders. FB006 stands in the tree for
+            // every taxpayer, FB007 and FB008 follow it for these.
             if (fdqybnsr)
             {
+                treeViewZenmetor.Nodes[0].Nodes.Add(new TreeNode("FB007运输发票待抵扣明细", 0, 4));
+                treeViewZenmetor.Nodes[0].Nodes.Add(new TreeNode("FB008机动车发票待抵扣明细", 0, 4));
                 userControlZYFPDKMX.LoadFB006Data();
                 userControlZYFPDKMX.LoadPB002Data();
                 userControlZYFPDKMX.LoadFB008Data();

@@ -225,6 +225,8 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
                 if (rows != null)
                     foreach (QDMXPB011ROWS row in rows)
                     {
+                        if (row.BZ != "1")
+                            continue;
                         count++;
                         je += StaticLib.ToDecimal(row.JE);
                         se += StaticLib.ToDecimal(row.SE);
@@ -240,14 +242,18 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
         /// <summary>选定抵扣的运输发票：第9栏</summary>
         public void UpdatePB002(QDMXPB002ROWS[] rows)
         {
+            int count = 0;
             decimal je = 0, se = 0;
             if (rows != null)
                 foreach (QDMXPB002ROWS row in rows)
                 {
+                    if (row.BZ != "1")
+                        continue;
+                    count++;
                     je += StaticLib.ToDecimal(row.YXDKYFJE);
                     se += StaticLib.ToDecimal(row.JXSE);
                 }
-            UpdateLine(9, rows == null ? 0 : rows.Length, je, se);
+            UpdateLine(9, count, je, se);
         }
 
         /// <summary>选定抵扣的废旧物资发票：第8栏</summary>

@@ -37,22 +37,53 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
-        public void AGuidedTaxpayersPendingInvoicesAreListedWithoutMarkingTheReturnModified()
+        public void AGuidedTaxpayersPendingInvoicesAreListedAndScheduleTwoTakesTheTickedOnes()
         {
             ProgramFolder.Run(typeof(Issue15ZzsTests), nameof(PendingInvoicesScenario));
         }
 
+        /// <summary>
+        /// A guided general taxpayer (25) with pending invoices of the month before: FB006 (FPLB 20),
+        /// FB007 (02) and FB008 (28) list them, loading marks nothing modified, and schedule two's
+        /// lines 2 and 9 take the invoices ticked on those pages, none at first.
+        /// </summary>
         public static void PendingInvoicesScenario(string[] args)
         {
             S.Watch();
-            NsrEnvironment env = Account(Path.Combine(Environment.CurrentDirectory, "account"), "2");
+            NsrEnvironment env = Account(Path.Combine(Environment.CurrentDirectory, "account"), "25");
             File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_SB_FDQZYFPDKS_20240401.xml"),
-                "<SB_FDQZYFPDKS><SSQ>202403</SSQ><Row><FPLB>20</FPLB><FPDM>3100</FPDM><FPHM>1</FPHM><KPRQ>20240305</KPRQ><JE>1000</JE><SE>170</SE></Row></SB_FDQZYFPDKS>");
+                "<SB_FDQZYFPDKS><SSQ>202403</SSQ><Row><FPLB>20</FPLB><FPDM>3100</FPDM><FPHM>1</FPHM><KPRQ>20240305</KPRQ><JE>1000</JE><SE>170</SE></Row>"
+                + "<Row><FPLB>20</FPLB><FPDM>3100</FPDM><FPHM>2</FPHM><KPRQ>20240306</KPRQ><JE>2000</JE><SE>340</SE></Row>"
+                + "<Row><FPLB>02</FPLB><FPDM>3101</FPDM><FPHM>3</FPHM><KPRQ>20240307</KPRQ><JE>500</JE><SE>35</SE></Row>"
+                + "<Row><FPLB>28</FPLB><FPDM>3102</FPDM><FPHM>4</FPHM><KPRQ>20240308</KPRQ><JE>3000</JE><SE>510</SE></Row></SB_FDQZYFPDKS>");
             FormZenmetorZzs03 form = (FormZenmetorZzs03)S.Open("1", env);
             UserControlZYFPDKMX page = Page<UserControlZYFPDKMX>(form, "userControlZYFPDKMX");
             System.Data.DataSet data = (System.Data.DataSet)typeof(UserControlZYFPDKMX).GetField("dataSet1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
-            Assert.Equal(1, data.Tables["TableFB006"].Rows.Count);                 // FB006 lists the pending invoice
-            Assert.False(Page<UserControlJxsemx>(form, "zenmetorJxsemx").Modified);  // loading is no edit
+            Assert.Equal(2, data.Tables["TableFB006"].Rows.Count);                 // FB006 lists the pending invoices
+            Assert.Equal(1, data.Tables["TablePB002"].Rows.Count);
+            Assert.Equal(1, data.Tables["TableFB008"].Rows.Count);
+            UserControlJxsemx input = Page<UserControlJxsemx>(form, "zenmetorJxsemx");
+            Assert.False(input.Modified);                                          // loading is no edit
+            Assert.Equal(0m, Cell(input, "cellFS2"));
+            Assert.Equal(0m, Cell(input, "cellSE9"));
+
+            TreeView tree = Page<TreeView>(form, "treeViewZenmetor");
+            TreeNode found = null;
+            foreach (string schedule in new string[] { "FB007运输发票待抵扣明细", "FB008机动车发票待抵扣明细", "FB006专用发票待抵扣明细" })
+            {
+                found = null;
+                foreach (TreeNode node in tree.Nodes[0].Nodes)
+                    if (node.Text == schedule)
+                        found = node;
+                Assert.NotNull(found);
+            }
+            tree.SelectedNode = found;                                             // FB006, the last
+            ((CheckBox)typeof(UserControlZYFPDKMX).GetField("checkBoxSelectAll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Checked = true;
+            Assert.Equal("已选2份", ((Label)typeof(UserControlZYFPDKMX).GetField("labelFS1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Text);
+            Assert.Equal(2m, Cell(input, "cellFS2"));
+            Assert.Equal(3000m, Cell(input, "cellJE2"));
+            Assert.Equal(510m, Cell(input, "cellSE2"));
+            Assert.Equal(0m, Cell(input, "cellSE9"));
             form.Close();
         }
 
