@@ -789,6 +789,9 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 					if(this.tabControl1.TabPages[i].Controls[0].Controls[0] is UserControlFPB) (this.tabControl1.TabPages[i].Controls[0].Controls[0] as UserControlFPB).Modified=true;
 				}
 			}
+			// The main sheet's shares go to the allocation sheet, as FormSB056 pushes them.
+			if(sender is UserControlSB058 && this.NsrEnvironment.CurFolder==Bravotix.Qyd.Data.FolderType.ToSend)
+				UserControlFPB.Instance.SetZbData(userControlSB058.KFTSDSE, userControlSB058.ZJGFTSDSE, userControlSB058.ZJGCZJZFPSDSE, userControlSB058.FZJGFTSDSE);
 		}
 
 		/// <summary>

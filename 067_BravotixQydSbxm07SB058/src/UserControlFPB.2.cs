@@ -1,6 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Xml;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.Sbxm07.SB058 {
 	/// <summary>
@@ -31,6 +34,24 @@ namespace Bravotix.Qyd.Sbxm07.SB058 {
 			get {
 				return NsrEnvironment != null && NsrEnvironment.HedsjDirectory != null && Directory.Exists(NsrEnvironment.HedsjDirectory)
 					&& Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*SB_HZNSFZJG*.xml").Length > 0;
+			}
+		}
+
+		/// <summary>
+		/// 新申报表的分支机构：the rows of the branches on record (SB_HZNSFZJG, the newest file), with
+		/// their three factors and their share, a fraction there and a percent in the table.
+		/// </summary>
+		private void LoadBranches() {
+			if (!ExistHD || NsrEnvironment.CurFolder != FolderType.ToSend)
+				return;
+			string[] files = Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*SB_HZNSFZJG*.xml");
+			Array.Sort(files);
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			doc.Load(files[files.Length - 1]);
+			foreach (XmlNode node in doc.DocumentElement.SelectNodes("/SB_HZNSFZJG/SYS/Row")) {
+				decimal srze = StaticLib.ToDecimal(node["SRE"].InnerText), gzze = StaticLib.ToDecimal(node["GZE"].InnerText), zcze = StaticLib.ToDecimal(node["ZCE"].InnerText);
+				dataTable1.Rows.Add(node["NSRSBH"].InnerText, node["FZJGMC"].InnerText, srze, gzze, zcze, srze + gzze + zcze, StaticLib.ToDecimal(node["FPBL"].InnerText) * 100, 0M);
 			}
 		}
 

@@ -1153,8 +1153,10 @@ namespace Bravotix.Qyd.Sbxm07.SB058 {
 			// raising change events during the load.
 			this.ZenmetorControlLoaded = false;
 			this.dataTable1.Rows.Clear();
-			if (zenmetor == null || zenmetor.Body == null || zenmetor.Body.DataFPB == null || zenmetor.Body.DataFPB.DataRows == null)
+			if (zenmetor == null || zenmetor.Body == null || zenmetor.Body.DataFPB == null || zenmetor.Body.DataFPB.DataRows == null) {
+				LoadBranches();
 				return;
+			}
 			// Index 0 holds the head-office row, which LoadZenmetorControl reads into the text boxes,
 			// so branch rows start at 1. This must mirror the layout written by Save.
 			for(int i = 1; i < zenmetor.Body.DataFPB.DataRows.Length; i++)

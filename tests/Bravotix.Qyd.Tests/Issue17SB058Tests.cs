@@ -34,29 +34,36 @@ namespace Bravotix.Qyd.Tests
             Issue17Account account = new Issue17Account(Path.GetFullPath("acct"));
             account.Szpm("0.25", "30");
             account.Hd("DJ_NSRXX", "<HZNSQYLB>0</HZNSQYLB><KDQSSZHBZ>1</KDQSSZHBZ>");
+            account.Hd("SB_HZNSFZJG", "<SSQS>20240101</SSQS><SSQZ>20241231</SSQZ><SRZE>5000000</SRZE><GZZE>800000</GZZE><ZCZE>9000000</ZCZE>"
+                + "<SYS><Row><NSRSBH>310101000000002</NSRSBH><FZJGMC>北京分公司</FZJGMC><SRE>3000000</SRE><GZE>500000</GZE><ZCE>5000000</ZCE><FPBL>0.6</FPBL></Row></SYS>");
             SbxmBase form = Open(account);
             Assert.Equal("", form.GetLoadError());
             form.LoadZenmetorControl();
             UserControlSB058 main = Issue17Account.Find<UserControlSB058>(form);
             UserControlFPB fpb = Issue17Account.Find<UserControlFPB>(form);
             Assert.True(main.Width > 700, "the main sheet is as wide as its lines: " + main.Width);
+            Assert.Equal(1, Branches(fpb).Rows.Count);                              // the branch on record
+            Assert.Equal(60M, (decimal)Branches(fpb).Rows[0]["FPBL"]);
+            Assert.Equal(8500000M, (decimal)Branches(fpb).Rows[0]["HJ"]);
             main["SRZE", 1] = 1000000; main["SRZE", 2] = 1000000;
             main["LRZE", 1] = 400000; main["LRZE", 2] = 400000;
-            main["YJSDSE", 2] = 20000;
             main["FPBL", 2] = 0.6M; main["FPSDSE", 2] = 24000;
-            main.Calculate();
+            Bravotix.Qyd.Forms.EditBox paid = (Bravotix.Qyd.Forms.EditBox)main.Controls.Find("editBoxR15C02", true)[0];
+            paid.Value = 20000;                                                     // 实际已预缴, typed and left
+            paid.IsModified = true;
+            typeof(System.Windows.Forms.Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(paid, new object[] { EventArgs.Empty });
             Assert.Equal(80000M, main.KFTSDSE);
             Assert.Equal(40000M, main.FZJGFTSDSE);
+            Assert.Equal(40000M, ((Bravotix.Qyd.Forms.EditBox)fpb.Controls.Find("editBoxFPSE", true)[0]).Value);
+            Assert.Equal(24000M, (decimal)Branches(fpb).Rows[0]["FPSE"]);
             fpb.Controls.Find("textBoxNSRSBM", true)[0].Text = Issue17Account.Nsrsbh;
             fpb.Controls.Find("textBoxJGMC", true)[0].Text = "上海示例有限公司";
-            Branches(fpb).Rows.Add("310101000000002", "北京分公司", 0M, 0M, 0M, 0M, 60M, 0M);
-            fpb.SetZbData(main.KFTSDSE, main.ZJGFTSDSE, main.ZJGCZJZFPSDSE, main.FZJGFTSDSE);
-            Assert.Equal(24000M, (decimal)Branches(fpb).Rows[0]["FPSE"]);
 
             Issue17Account.Call(form, "Save");
             Assert.Equal(1, account.Saves);
             Assert.Contains("申报表保存成功！\r\n税额：80,000.00元", account.Messages);
-            Assert.Equal(1, account.Messages.Count);
+            Assert.Equal(1, account.Messages.Count);                                // its check passes
+            Assert.Empty(form.ErrorCheck());
             Assert.Equal("80000.00", form.GetSbxmAbstract().SE);
 
             SbxmBase again = Open(account);
