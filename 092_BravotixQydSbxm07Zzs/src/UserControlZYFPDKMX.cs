@@ -1698,10 +1698,10 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
 
 			//刷新表格
 			this.labelTitle.Text = title;
-			this.dataGrid1.DataMember = tableName;
-			// Setting the source re-binds the grid. Table changes do not raise SizeChanged, so the
-			// fill column is resized by hand next.
-			this.dataGrid1.DataSource = this.dataSet1;
+			// Source and table are bound at once: Mono's DataSource setter on a bound grid drops the
+			// member and shows the data set's root, so a table shown after another had no rows.
+			// Table changes do not raise SizeChanged, so the fill column is resized by hand next.
+			this.dataGrid1.SetDataBinding(this.dataSet1, tableName);
 			dataGrid1_SizeChanged(null, null);
 
 			//全选按钮状态

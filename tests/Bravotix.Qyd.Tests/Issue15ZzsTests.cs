@@ -44,8 +44,9 @@ namespace Bravotix.Qyd.Tests
 
         /// <summary>
         /// A guided general taxpayer (25) with pending invoices of the month before: FB006 (FPLB 20),
-        /// FB007 (02) and FB008 (28) list them, loading marks nothing modified, and schedule two's
-        /// lines 2 and 9 take the invoices ticked on those pages, none at first.
+        /// FB007 (02) and FB008 (28) list them, each page shows its rows when shown after another,
+        /// loading marks nothing modified, and schedule two's lines 2 and 9 take the invoices ticked
+        /// on those pages, none at first.
         /// </summary>
         public static void PendingInvoicesScenario(string[] args)
         {
@@ -76,8 +77,9 @@ namespace Bravotix.Qyd.Tests
                     if (node.Text == schedule)
                         found = node;
                 Assert.NotNull(found);
+                tree.SelectedNode = found;                                         // each page shown in turn, FB006 the last
             }
-            tree.SelectedNode = found;                                             // FB006, the last
+            Assert.Equal(2, ((DataGrid)typeof(UserControlZYFPDKMX).GetField("dataGrid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).VisibleRowCount);
             ((CheckBox)typeof(UserControlZYFPDKMX).GetField("checkBoxSelectAll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Checked = true;
             Assert.Equal("已选2份", ((Label)typeof(UserControlZYFPDKMX).GetField("labelFS1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Text);
             Assert.Equal(2m, Cell(input, "cellFS2"));
