@@ -411,7 +411,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
 			if(zenmetorJxsemx!=null)
 			{
 				this.zenmetorJxsemx.SyZenmetor=zenmetor;
-				if( this.zenmetorJxsemx.Zzsnslx=="2")
+				if( this.zenmetorJxsemx.Zzsnslx=="25")
 					this.zenmetorJxsemx.FillCell16();
 			}
 		}
