@@ -1,4 +1,4 @@
-// Stand-in for DevExpress, written from its callers: namespaces that callers import with a
+// Stand-in for DevExpress: namespaces that callers import with a
 // using directive but take no type from. Each holds one empty internal marker so that the
 // namespace exists.
 namespace DevExpress.XtraEditors.ViewInfo

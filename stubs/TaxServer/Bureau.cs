@@ -1,5 +1,5 @@
-// Part of the stand-in for the tax bureau's server (stubs/TaxServer), written from the client's
-// calls: what the bureau keeps in its data folder DIR.
+// Part of the stand-in for the tax bureau's server (stubs/TaxServer):
+// what the bureau keeps in its data folder DIR.
 //   DIR/bureau/bureau.pfx, bureau.der, password.txt   the bureau's key (PKCS#12), its certificate
 //                                   (served at /qyd/fjca/) and the key's password; made on first start
 //   DIR/bureau/seq.txt              the last number handed out (declaration serials SBXH, receipts HZHM)

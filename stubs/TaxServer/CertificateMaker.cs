@@ -1,5 +1,5 @@
-// Part of the stand-in for the tax bureau's server (stubs/TaxServer), written from the client's
-// calls. The bureau plays its own certificate authority: it makes its own certificate (self-signed)
+// Part of the stand-in for the tax bureau's server (stubs/TaxServer).
+// The bureau plays its own certificate authority: it makes its own certificate (self-signed)
 // and issues each taxpayer's. Mono has no CertificateRequest, so the certificate (X.509 v3, RSA
 // 2048, SHA-256 with RSA, no extensions) is written here in DER and then handed to
 // System.Security.Cryptography.

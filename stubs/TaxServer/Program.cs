@@ -1,4 +1,4 @@
-// Stand-in for the tax bureau's server, written from the client's calls: the console program.
+// Stand-in for the tax bureau's server: the console program.
 //   mono bin/TaxServer.exe --port N --data DIR
 // listens on http://127.0.0.1:N/ only and keeps its taxpayers in DIR (see Bureau.cs). It runs
 // until it is stopped (Ctrl+C).

@@ -1,5 +1,5 @@
-// Part of the stand-in for the tax bureau's server (stubs/TaxServer), written from the client's
-// calls: the servlets the program POSTs to (001 Net/HttpClient.cs), with the client's own beans
+// Part of the stand-in for the tax bureau's server (stubs/TaxServer):
+// the servlets the program POSTs to (001 Net/HttpClient.cs), with the client's own beans
 // (Bravotix.Qyd.Data.Net) and serializer (StaticLib). Application errors are answered with HTTP
 // 200 and FHDM/CWXX, as the client reads them; a non-2xx status is a network failure to it.
 // Receipt contents (the XML sealed in YSJMSJB) follow the receipt classes the client reads:

@@ -1,5 +1,5 @@
-// Part of the stand-in for the tax bureau's server (stubs/TaxServer), written from the client's
-// calls: the messenger's web service (095 VelvaTo/Messenger/TEInformationService.cs, reached at
+// Part of the stand-in for the tax bureau's server (stubs/TaxServer):
+// the messenger's web service (095 VelvaTo/Messenger/TEInformationService.cs, reached at
 // Manager.TEServer + /WebTE/InformationPort). GetTreeByType(arg0 = the tax office SWJGDM, arg1 = the
 // taxpayer number) answers the service group of that office, the XMPP user the messenger talks to:
 // the text of DIR/te/<SWJGDM>.txt, or empty (no messenger) when there is none.

@@ -1,5 +1,5 @@
 // Stand-in for the USB key (UKey, USB棒): the device that holds a taxpayer's CA certificate and
-// private key. Written from the calls of the CA layer (Bravotix.Qyd.CA.CAUtility, load types
+// private key, as the CA layer uses it (Bravotix.Qyd.CA.CAUtility, load types
 // FromUKey, TYPE_DISK, JITAT and cloud). There is no device here: the key lives in a folder,
 //   $QYD_UKEY                 when that environment variable is set, else
 //   ~/.qyd/ukey               (the user's home folder),

@@ -1,4 +1,4 @@
-// Stand-in for agsXMPP (the XMPP client library), written from its callers
+// Stand-in for agsXMPP (the XMPP client library), as its callers use it
 // (005 FormMainFrame and the messenger of 095, VelvaTo.Messenger).
 //
 // What it does: a client connection over a plain TCP socket (RFC 6120/6121): stream header,

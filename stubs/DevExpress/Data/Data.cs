@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.Data), written from its callers.
+// Stand-in for DevExpress (DevExpress.Data).
 using System;
 
 namespace DevExpress.Data

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.LookAndFeel), written from its callers: the look-and-feel
+// Stand-in for DevExpress (DevExpress.LookAndFeel): the look-and-feel
 // switches of a control, which only hold their value here.
 namespace DevExpress.LookAndFeel
 {

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.Utils), written from its callers: the named styles that
+// Stand-in for DevExpress (DevExpress.Utils): the named styles that
 // grids, columns, bands and editors use for colours, font and alignment.
 using System;
 using System.Collections;

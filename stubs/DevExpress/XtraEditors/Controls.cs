@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraEditors.Controls), written from its callers: editor
+// Stand-in for DevExpress (DevExpress.XtraEditors.Controls): editor
 // buttons, lookup columns, combo box items and the editors' event arguments.
 using System;
 using System.Collections;

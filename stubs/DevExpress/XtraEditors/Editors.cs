@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraEditors), written from its callers: editor controls
+// Stand-in for DevExpress (DevExpress.XtraEditors): editor controls
 // holding an EditValue, built on Windows Forms text and combo boxes. The same controls serve as
 // the in-place editors of a grid's cells (IDataGridViewEditingControl).
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraEditors.Mask), written from its callers: the input
+// Stand-in for DevExpress (DevExpress.XtraEditors.Mask): the input
 // mask of a text editor, checked when the editor's text is accepted.
 using System;
 using System.Text;

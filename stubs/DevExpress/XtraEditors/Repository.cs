@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraEditors.Repository), written from its callers: the
+// Stand-in for DevExpress (DevExpress.XtraEditors.Repository): the
 // settings of an editor kind, shared by a grid column's cells or owned by one editor control.
 using System;
 using System.Collections;

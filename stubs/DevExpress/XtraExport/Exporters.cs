@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraExport), written from its callers: writes the pages
+// Stand-in for DevExpress (DevExpress.XtraExport): writes the pages
 // of a printing system's document as an HTML file or as a PDF with one picture per page.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid.Columns), written from its callers: a grid column
+// Stand-in for DevExpress (DevExpress.XtraGrid.Columns): a grid column
 // bound to a field of the data source by FieldName.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid), written from its callers: the grid control,
+// Stand-in for DevExpress (DevExpress.XtraGrid): the grid control,
 // which shows the rows of its DataSource through its MainView on a Windows Forms DataGridView,
 // with a footer line for the column summaries.
 using System;

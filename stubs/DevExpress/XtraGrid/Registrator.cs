@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid.Registrator), written from its callers: the
+// Stand-in for DevExpress (DevExpress.XtraGrid.Registrator): the
 // named view kinds a GridControl can create.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraPrinting), written from its callers: the canvas the
+// Stand-in for DevExpress (DevExpress.XtraPrinting): the canvas the
 // callers draw a document on. Each call adds a brick to the area named by Modifier, with
 // coordinates in PageUnit.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraPrinting), written from its callers: a link builds a
+// Stand-in for DevExpress (DevExpress.XtraPrinting): a link builds a
 // printing system's document area by area, asking its printable component (and its own
 // overrides) to draw each area.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraPrinting), written from its callers: the print
+// Stand-in for DevExpress (DevExpress.XtraPrinting): the print
 // preview window of a printing system, with its tool bar.
 using System;
 using System.Collections;

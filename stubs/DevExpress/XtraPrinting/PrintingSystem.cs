@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraPrinting), written from its callers: the printing
+// Stand-in for DevExpress (DevExpress.XtraPrinting): the printing
 // system, which collects what the callers draw between Begin and End, lays it out into pages
 // of its page settings, and prints, previews or exports them through System.Drawing.Printing.
 using System;

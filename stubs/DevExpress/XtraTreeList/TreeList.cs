@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraTreeList), written from its callers: a tree whose
+// Stand-in for DevExpress (DevExpress.XtraTreeList): a tree whose
 // nodes carry a row of values, shown on a Windows Forms TreeView.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the HWPostil format-file viewer (the ActiveX control that AxHWPOSTILLib wraps),
-// written from its caller, the voucher view FormPZ. The control itself does not exist here and an
+// for its caller, the voucher view FormPZ. The control itself does not exist here and an
 // AxHost cannot run under Mono, so this is a plain Windows Forms control with the members the
 // caller uses, under the control's own names: it loads a file (an XML document is shown as its
 // elements' text, one "name：value" line each; any other file as its text) and prints what it

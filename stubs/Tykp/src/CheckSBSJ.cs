@@ -1,5 +1,5 @@
 // Stand-in for the invoicing software's checker and reader of its exported invoice-data files
-// (Tykp.Qyd.SBSJCheck.CheckSBSJ), written from its callers in part 053: it unzips the exported
+// (Tykp.Qyd.SBSJCheck.CheckSBSJ), as part 053 uses it: it unzips the exported
 // file, checks the data and reads it into the classes of DataFPP.
 using System;
 using System.Collections;

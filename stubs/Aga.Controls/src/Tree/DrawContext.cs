@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (what one row is drawn with), written from its callers.
+// Stand-in for the Aga.Controls tree view (what one row is drawn with).
 using System.Drawing;
 
 namespace Aga.Controls.Tree

@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (its default input state), written from its callers.
+// Stand-in for the Aga.Controls tree view (its default input state).
 using System.Windows.Forms;
 
 namespace Aga.Controls.Tree

@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (dragging a header column), written from its callers.
+// Stand-in for the Aga.Controls tree view (dragging a header column).
 using System.Windows.Forms;
 using System.Drawing;
 

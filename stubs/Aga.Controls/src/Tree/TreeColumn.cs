@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (a column of its header), written from its callers.
+// Stand-in for the Aga.Controls tree view (a column of its header).
 using System;
 
 namespace Aga.Controls.Tree

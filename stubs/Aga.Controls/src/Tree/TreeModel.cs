@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (its model), written from its callers.
+// Stand-in for the Aga.Controls tree view (its model).
 using System;
 using System.Collections.ObjectModel;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (a row node of the tree), written from its callers.
+// Stand-in for the Aga.Controls tree view (a row node of the tree).
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (its mouse event data), written from its callers.
+// Stand-in for the Aga.Controls tree view (its mouse event data).
 using System.Windows.Forms;
 
 namespace Aga.Controls.Tree

@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view, written from its callers (the main frame's account tree in
+// Stand-in for the Aga.Controls tree view, as its callers use it (the main frame's account tree in
 // part 005 and the input states and event classes in 094_Bravotix/src/Aga).
 using System;
 using System.Collections.Generic;

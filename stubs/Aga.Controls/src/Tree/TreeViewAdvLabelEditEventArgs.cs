@@ -1,4 +1,4 @@
-// Stand-in for the Aga.Controls tree view (its label edit event data), written from its callers.
+// Stand-in for the Aga.Controls tree view (its label edit event data).
 
 namespace Aga.Controls.Tree
 {

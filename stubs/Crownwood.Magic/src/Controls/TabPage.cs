@@ -1,5 +1,5 @@
-// Stand-in for Crownwood.Magic (Crownwood.Magic.Controls.TabPage), written from its callers
-// in the declaration parts; built on a Windows Forms Panel.
+// Stand-in for Crownwood.Magic (Crownwood.Magic.Controls.TabPage), as its callers
+// in the declaration parts use it; built on a Windows Forms Panel.
 using System;
 using System.Windows.Forms;
 

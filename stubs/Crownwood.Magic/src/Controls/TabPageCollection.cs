@@ -1,5 +1,5 @@
 // Stand-in for Crownwood.Magic (the TabPages collection of Crownwood.Magic.Controls.TabControl),
-// written from its callers in the declaration parts.
+// as its callers in the declaration parts use it.
 using System;
 using System.Collections;
 

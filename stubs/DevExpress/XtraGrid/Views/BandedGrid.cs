@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid.Views.BandedGrid), written from its callers: the
+// Stand-in for DevExpress (DevExpress.XtraGrid.Views.BandedGrid): the
 // banded grid view, whose columns sit under a tree of bands drawn above the column headers.
 using System;
 using System.Collections;

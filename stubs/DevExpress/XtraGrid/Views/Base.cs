@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Base), written from its callers: the views
+// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Base): the views
 // of a grid and the data calls they serve (row handles, cell values, new and deleted rows) on
 // the rows of the grid's data source.
 using System;

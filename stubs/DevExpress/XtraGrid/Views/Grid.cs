@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Grid), written from its callers: the grid
+// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Grid): the grid
 // view, which shows its columns and the rows of the data source on the GridControl's
 // DataGridView, opens the columns' editors in the cells and raises the view's events.
 using System;

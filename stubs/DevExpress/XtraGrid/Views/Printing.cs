@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Printing), written from its callers: lays
+// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Printing): lays
 // out a grid view for printing (column and band headers, rows, summary footer) as text bricks.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress (DevExpress.XtraPrinting.Native), written from its callers: the
+// Stand-in for DevExpress (DevExpress.XtraPrinting.Native): the
 // document the printing system builds from bricks, laid out into pages, and drawn on a page.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for the web browser control (AxSHDocVw.AxWebBrowser), written from its callers.
+// Stand-in for the web browser control (AxSHDocVw.AxWebBrowser).
 // No HTML renderer runs here: a plain Windows Forms control that loads the page or file it is
 // given (about:blank, a local path, a file:// or http:// URL), keeps its document, shows its
 // text, and prints that text. A control deriving from AxHost cannot run under Mono, so this is a

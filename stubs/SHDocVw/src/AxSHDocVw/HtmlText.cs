@@ -1,4 +1,4 @@
-// Stand-in for the web browser control (AxSHDocVw), written from its callers: no HTML renderer
+// Stand-in for the web browser control (AxSHDocVw): no HTML renderer
 // runs here, so the control shows the text of the page. This turns HTML into that text.
 using System.Net;
 using System.Text;

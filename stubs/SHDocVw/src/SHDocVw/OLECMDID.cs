@@ -1,4 +1,4 @@
-// Stand-in for the web browser control's command ids (SHDocVw), written from its callers.
+// Stand-in for the web browser control's command ids (SHDocVw).
 namespace SHDocVw
 {
 	/// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for the web browser control's document (mshtml), written from its callers.
+// Stand-in for the web browser control's document (mshtml).
 // The document keeps the HTML written into it or loaded by the browser; the browser shows its text.
 using System;
 using System.Text;

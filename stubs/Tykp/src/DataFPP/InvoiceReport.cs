@@ -1,5 +1,5 @@
-// Stand-in for the invoicing software's invoice-data file (Tykp.Qyd.SBSJCheck.DataFPP), written
-// from its callers in part 053: the classes that file is read into and written back from
+// Stand-in for the invoicing software's invoice-data file (Tykp.Qyd.SBSJCheck.DataFPP), as
+// part 053 uses it: the classes that file is read into and written back from
 // (XmlSerializer, the fields as XML elements).
 using System.Xml.Serialization;
 

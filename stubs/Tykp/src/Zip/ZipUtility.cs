@@ -1,5 +1,5 @@
-// Stand-in for the invoicing software's zip helper (Tykp.Qyd.SBSJCheck.Zip), written from its
-// callers in part 053; it unpacks with SharpZipLib.
+// Stand-in for the invoicing software's zip helper (Tykp.Qyd.SBSJCheck.Zip), as part 053
+// uses it; it unpacks with SharpZipLib.
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;

@@ -1,4 +1,4 @@
-// Stand-in for agsXMPP (the XMPP client library), written from its callers
+// Stand-in for agsXMPP (the XMPP client library), as its callers use it
 // (005 FormMainFrame and the messenger of 095, VelvaTo.Messenger). See XmppClientConnection.cs.
 using System.Collections.Generic;
 using System.IO;
