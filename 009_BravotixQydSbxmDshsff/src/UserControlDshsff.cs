@@ -19,7 +19,7 @@ namespace Bravotix.Qyd.Sbxm.Dshsff
 	/// <summary>
 	/// 代上海市附费申报表页（SB026，旧版）：one row per fee item the assessment marks as collected on
 	/// the city's behalf (代收代缴标志 DSDSBZ "1"), with the number of deductions, the base and the fee
-	/// (基数 × 费率). Written from FormDshsff: it reads the assessment (InitData) and the saved
+	/// (基数 × 费率). FormDshsff hosts it: it reads the assessment (InitData) and the saved
 	/// return (LoadZenmetorData), saves the return itself, and is locked for a sent return
 	/// (SetDisabledMode).
 	/// </summary>

@@ -3,8 +3,8 @@ using Bravotix.Qyd.Sbxm.KjbbXqyNew;
 namespace Bravotix.Qyd.Sbxm.Kjbbltqy
 {
 	/// <summary>
-	/// 会计报表（FB501，商品流通企业）：the form the catalog and the balance sheet name, which the part
-	/// lacks; a KjbbStatementForm over the core's Kjbb data: a tree of the balance sheet and the
+	/// 会计报表（FB501，商品流通企业）：the form the catalog and the balance sheet name;
+	/// a KjbbStatementForm over the core's Kjbb data: a tree of the balance sheet and the
 	/// 损益表, checked before it saves SB0_电子报税帐户号_FB501_FB501_申报月份.xml.
 	/// </summary>
 	public class FormKjbbltqy : KjbbStatementForm

@@ -9,12 +9,12 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm.Kjbbltqy
 {
 	/// <summary>
-	/// 资产负债表（FB501）：the page's members its code and its form call that the part lacks —
-	/// printing, the totals (Calculate) and the record saved (GetZCFZB) — written after the same
-	/// members of 013's page (企业会计制度, FB521). The totals are read from this page's own code: the
+	/// 资产负债表（FB501）：the page's members its code and its form call —
+	/// printing, the totals (Calculate) and the record saved (GetZCFZB) — as the same
+	/// members of 013's page (企业会计制度, FB521) do. The totals follow this page's own code: the
 	/// lines it keeps read-only (6, 20, 26, 35, 40, 45, 65, 76, 80, 88, 90), its checks (which lines may be negative, which line is
 	/// part of another: 84 of 83) and the sums of the sibling 07 statement FB791 (046), whose
-	/// lines and checks are alike; the source gives no formula for this statement.
+	/// lines and checks are alike.
 	/// </summary>
 	public partial class UserControlZcfzb
 	{

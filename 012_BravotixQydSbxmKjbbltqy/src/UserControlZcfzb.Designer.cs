@@ -7,8 +7,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm.Kjbbltqy
 {
 	/// <summary>
-	/// 商品流通企业 资产负债表（FB501）的界面部分：the part has the page's code but not its controls; these
-	/// are the controls that code names (年初数 cellNcs and 期末数 cellQms for the 68 行次 it saves, the
+	/// 商品流通企业 资产负债表（FB501）的界面部分：the controls the page's code
+	/// names (年初数 cellNcs and 期末数 cellQms for the 68 行次 it saves, the
 	/// 5 补充资料 boxes editBoxBczl), the 编制单位, the period picker, the signature labels, the page
 	/// state the form sets and the order of the saved lines. Item names shown are those the code gives.
 	/// </summary>

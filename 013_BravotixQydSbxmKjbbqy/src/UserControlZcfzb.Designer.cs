@@ -7,8 +7,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm.Kjbbqy
 {
 	/// <summary>
-	/// 企业会计制度 资产负债表（FB521）的界面部分：the part has the page's code but not its controls; these
-	/// are the controls that code names (年初数 cellNcs and 期末数 cellQms for the 72 行次 it saves), the
+	/// 企业会计制度 资产负债表（FB521）的界面部分：the controls the page's code
+	/// names (年初数 cellNcs and 期末数 cellQms for the 72 行次 it saves), the
 	/// 编制单位, the period picker, the signature labels, the page state the form sets and the order of
 	/// the saved lines. Item names shown are those the code gives (its sums); other lines show their 行次.
 	/// </summary>

@@ -7,8 +7,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm.Kjbbysqy
 {
 	/// <summary>
-	/// 运输企业 资产负债表（FB561）的界面部分：the part has the page's code but not its controls; these
-	/// are the controls that code names (年初数 cellNcs and 期末数 cellQms for the 62 行次 it saves, the
+	/// 运输企业 资产负债表（FB561）的界面部分：the controls the page's code
+	/// names (年初数 cellNcs and 期末数 cellQms for the 62 行次 it saves, the
 	/// 6 补充资料 boxes editBoxBczl), the 编制单位, the period picker, the signature labels, the page
 	/// state the form sets and the order of the saved lines. Item names shown are those the code gives.
 	/// </summary>

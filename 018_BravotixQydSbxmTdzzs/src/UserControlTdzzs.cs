@@ -16,7 +16,7 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
 	/// 土地增值税纳税申报表页（旧版SB012/SB023）：the project's income, its deduction items, and the tax by
 	/// the progressive rates on the value added (增值额 = 收入 − 扣除项目; rate and quick deduction by
 	/// the ratio of the value added to the deductions: up to 50% 30% and 0, up to 100% 40% and 5%,
-	/// up to 200% 50% and 15%, beyond 60% and 35%). Written from the old FormTdzzs: the form finds
+	/// up to 200% 50% and 15%, beyond 60% and 35%). The old FormTdzzs hosts it: the form finds
 	/// the assessed item (Zspm) and sets the period (SetSsq); the page reads and saves the return
 	/// file itself (ReadXml, SaveXml, Save into a folder) and prints. Its twin in 087 is the newer
 	/// form of the same page.

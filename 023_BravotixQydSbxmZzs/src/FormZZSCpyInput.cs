@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Sbxm.Zzs
 	/// <summary>
 	/// 成品油购销存情况明细录入：adds a fuel grade's row to the page's grid ("Input") or changes the
 	/// focused row ("Modify", its values read from the grid), the grades offered from the grid's
-	/// grade lookup. Written from its caller, UserControlCpy (AddRecordCpy, ChangeRowValue).
+	/// grade lookup. UserControlCpy opens it (AddRecordCpy, ChangeRowValue).
 	/// </summary>
 	public class FormZZSCpyInput : System.Windows.Forms.Form
 	{

@@ -19,7 +19,7 @@ namespace Bravotix.Qyd.Sbxm07.Ccsys {
 
     /// <summary>
     /// 车船使用税申报表页（SB019）：one row per vehicle or vessel of the assessment (DJ_CCSYS), its tax
-    /// = 单位税额 × 车船数 × 核定载重 (× 1 when there is no tonnage). Written from FormCcsys: it reads
+    /// = 单位税额 × 车船数 × 核定载重 (× 1 when there is no tonnage). FormCcsys hosts it: it reads
     /// the assessment (IniData; HeDing tells whether there is one, Sure whether the user goes on
     /// without), reads and writes the return file itself (ReadXml, Save, SBFileName) and prints.
     /// </summary>

@@ -8,8 +8,8 @@ using Bravotix.Qyd.Data;
 namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
 {
 	/// <summary>
-	/// 成品油购销存情况明细表（FB015）：the form that hosts the page UserControlCpyGxcmxb, which the
-	/// source has without a form, in the plain form of its sibling forms: a tool bar (save,
+	/// 成品油购销存情况明细表（FB015）：the form that hosts the page UserControlCpyGxcmxb,
+	/// in the plain form of its sibling forms: a tool bar (save,
 	/// print, preview, add, change, delete, close) over the page, and what the opener calls.
 	/// </summary>
 	public class FormCpyGxcmxb : SbxmBase

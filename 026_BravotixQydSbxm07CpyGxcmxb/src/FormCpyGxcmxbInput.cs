@@ -13,8 +13,8 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
 {
 	/// <summary>
 	/// 成品油购销存情况明细录入：adds a fuel grade's row to the page's grid ("Input") or changes the
-	/// focused row ("MODIFY", the caller fills the fields and the grade list first). Written from
-	/// its caller, UserControlCpyGxcmxb (AddRecordCpy, ChangeRowValue).
+	/// focused row ("MODIFY", the caller fills the fields and the grade list first). UserControlCpyGxcmxb
+	/// opens it (AddRecordCpy, ChangeRowValue).
 	/// </summary>
 	public class FormCpyGxcmxbInput : System.Windows.Forms.Form
 	{

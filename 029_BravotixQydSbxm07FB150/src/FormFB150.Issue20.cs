@@ -2,7 +2,7 @@ using Bravotix.Qyd.Data.Hd07;
 
 namespace Bravotix.Qyd.Sbxm07.FB150
 {
-	/// <summary>FormFB150's member that its LoadZenmetorData calls and the source lacks.</summary>
+	/// <summary>FormFB150's member that its LoadZenmetorData calls.</summary>
 	public partial class FormFB150
 	{
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Bravotix.Qyd.Sbxm07.FB150
 {
 	/// <summary>
 	/// 印花税纳税申报（报告）表页：the 14 stamp-tax items and their total (FB150Calculator.RowCount
-	/// rows) by the calculator's 9 columns. Written from its callers (FormFB150, FB150Calculator):
+	/// rows) by the calculator's 9 columns. For its callers (FormFB150, FB150Calculator):
 	/// the cells are EditBoxes named editBoxRrrCcc, so that FindEdior finds them; column 7 (减免性质代码)
 	/// is text. An edit recalculates through FB150Calculator, and every value it changes
 	/// (SetEditorValue) recalculates what depends on it.

@@ -1013,8 +1013,8 @@ namespace Bravotix.Qyd.Sbxm07.FB152
 
         #region 营改增采集确认
         /// <summary>
-        /// 纳税人经营项目采集的确认：the main window calls it each time an account is selected
-        /// (written from that caller). When the rules offer FB152 to the account (NeedConfirmFB152),
+        /// 纳税人经营项目采集的确认：the main window calls it each time an account is selected.
+        /// When the rules offer FB152 to the account (NeedConfirmFB152),
         /// the collection form opens as the opener opens a declaration, with the main window's
         /// handlers; 退出 leaves it for the next time.
         /// </summary>

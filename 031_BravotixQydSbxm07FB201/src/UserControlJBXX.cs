@@ -11,7 +11,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.FB201
 {
 	/// <summary>
-	/// 纳税人基础信息确认表（FB201）的表页，written from FormFB201, which hosts its one shared
+	/// 纳税人基础信息确认表（FB201）的表页，FormFB201 hosts its one shared
 	/// instance: the taxpayer's registration and contact details, one ZbRow of the return's
 	/// Datazb. A new return is pre-filled by the form from the last FB201 (or SB054) return; with
 	/// none, and ReadHD set, from the registration data of the assessment (DJ_NSRXX). The period

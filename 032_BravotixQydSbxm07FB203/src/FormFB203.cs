@@ -12,8 +12,8 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.FB203
 {
 	/// <summary>
-	/// 工业制造业企业财务补充数据采集表（FB203）：the form the catalog names for the item, which the
-	/// source lacks; written after its sibling FormFB204. It hosts the shared UserControlGYZZY,
+	/// 工业制造业企业财务补充数据采集表（FB203）：the form the catalog names for the item, as
+	/// its sibling FormFB204 is. It hosts the shared UserControlGYZZY,
 	/// which calls RefreshToolBar, and saves, imports, prints and lists the return as FormFB204
 	/// does its own.
 	/// </summary>

@@ -7,8 +7,8 @@ namespace Bravotix.Qyd.Sbxm07.FB203
 {
 	/// <summary>
 	/// 可编辑的下拉框：a text box showing the chosen item's name with a drop-down list laid over it
-	/// while it has the focus, as the like-named controls of parts 080 and 087 are; written from
-	/// UserControlGYZZY, which needs also ReadOnly. Value is the chosen code (ValueMember); with
+	/// while it has the focus, as the like-named controls of parts 080 and 087 are;
+	/// UserControlGYZZY sets also ReadOnly. Value is the chosen code (ValueMember); with
 	/// no list bound (a sent return) it is the name shown. A value set by code is not a choice of
 	/// the user's: it raises no SelectedValueChanged (the page moves products up a row by setting
 	/// values, which its duplicate check must not see).

@@ -10,8 +10,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB204
 {
 	/// <summary>
-	/// 酒店业（餐饮、娱乐）财务补充数据采集表（FB204）的表页, written from FormFB204, which hosts
-	/// its one shared instance, and laid out as its sibling UserControlGYZZY (FB203): one amount a
+	/// 酒店业（餐饮、娱乐）财务补充数据采集表（FB204）的表页, FormFB204 hosts
+	/// its one shared instance; laid out as its sibling UserControlGYZZY (FB203): one amount a
 	/// data item (Body.Datajdy, a row each: HC_XH, BQFSS), the income total from its parts, a
 	/// month's period at most the month before the filing month, editable only for a month the
 	/// assessment's DJ_CJBBZ assigns the form (BBDM 04).

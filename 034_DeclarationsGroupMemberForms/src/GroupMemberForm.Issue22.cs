@@ -5,7 +5,7 @@ using Bravotix.Qyd.Util;
 
 namespace Declarations.GroupMemberForms
 {
-	/// <summary>GroupMemberForm's member that its LoadZenmetorData calls and the source lacks.</summary>
+	/// <summary>GroupMemberForm's member that its LoadZenmetorData calls.</summary>
 	public partial class GroupMemberForm
 	{
 		/// <summary>

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB306
 {
 	/// <summary>
-	/// 填表提示：the notice FormFB306 shows when the report is opened for editing (written from
-	/// that caller: a dialog to read and close).
+	/// 填表提示：the notice FormFB306 shows when the report is opened for editing:
+	/// a dialog to read and close.
 	/// </summary>
 	public class FormNotice : Form
 	{

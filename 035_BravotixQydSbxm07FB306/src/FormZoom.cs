@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB306
 {
 	/// <summary>
-	/// 缩放：scales the report page on the screen. Written from its callers (FormFB306 here, and
+	/// 缩放：scales the report page on the screen, for its callers (FormFB306 here, and
 	/// FormSB101 of part 083 in the same way): Control is the page, Result the zoom as "横向-纵向"
 	/// in tenths ("10-10" is 100%), which the caller keeps and hands back on the next call. OK
 	/// scales the page from the old zoom to the new one and leaves the new one in Result.

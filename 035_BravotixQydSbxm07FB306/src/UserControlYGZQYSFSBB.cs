@@ -12,7 +12,7 @@ using FB306Data = Bravotix.Qyd.Data.Zenmetor07.FB306;
 namespace Bravotix.Qyd.Sbxm07.FB306
 {
 	/// <summary>
-	/// 营业税改征增值税试点企业税负变化申报表（FB306）的申报表页，written from its one caller,
+	/// 营业税改征增值税试点企业税负变化申报表（FB306）的申报表页，hosted by its one caller,
 	/// FormFB306: the page reads its environment from the form it sits on, loads the saved report
 	/// (SB1_..._FB306_FB306_yyyyMM.xml) itself, and holds three tables:
 	/// 一、企业税负变化计算情况 (Qysfbhjsqk: one row per taxable service item of the VAT assessment

@@ -5,7 +5,7 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB601
 {
 	/// <summary>
-	/// 会计报表（FB601）：the form the catalog names for the item, which the part lacks. A
+	/// 会计报表（FB601）：the form the catalog names for the item. A
 	/// StatementTabForm, it hosts the part's balance sheet and a 利润表 page over the data's SYB, and
 	/// saves both into SB版本_纳税人识别号_FB601_FB601_申报月份.xml in the outbox.
 	/// </summary>

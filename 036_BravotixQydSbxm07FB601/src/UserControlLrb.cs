@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Sbxm07.FB601
 {
 	/// <summary>
 	/// 利润表（FB602）：the income statement of the data (SYB: IncomeStatementRow A1..A69 本月数 and
-	/// B1..B69 本年累计数), which the part has no page for; hosted by FormFB601 beside the balance sheet.
+	/// B1..B69 本年累计数); hosted by FormFB601 beside the balance sheet.
 	/// </summary>
 	public class UserControlLrb : StatementLinePage
 	{

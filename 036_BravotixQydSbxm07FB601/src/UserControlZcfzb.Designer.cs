@@ -7,10 +7,10 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB601
 {
 	/// <summary>
-	/// 资产负债表（FB601）的界面部分：the part has the page's code but not its controls; these are the
-	/// controls that code names (年初数 cellNcs1..103 and 年末数 cellNms1..103, one line a 行次, the
-	/// 编制单位, the period picker, the signature labels) and the two members its code calls and lacks
-	/// (IsEmpty, SetControlParam) and its period, which the form sets and reads. The code names no item, so lines show their 行次.
+	/// 资产负债表（FB601）的界面部分：the controls the page's code names
+	/// (年初数 cellNcs1..103 and 年末数 cellNms1..103, one line a 行次, the
+	/// 编制单位, the period picker, the signature labels) and the two members its code calls
+	/// (IsEmpty, SetControlParam) and its period, which the form sets and reads. Lines show their 行次.
 	/// </summary>
 	public partial class UserControlZcfzb : IPrintablePage
 	{

@@ -6,7 +6,7 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB611
 {
 	/// <summary>
-	/// 会计报表（FB611）：the form the catalog names for the item, which the part lacks. A
+	/// 会计报表（FB611）：the form the catalog names for the item. A
 	/// StatementTabForm, it hosts the part's balance sheet and a 利润表 page over the data's SYB; a
 	/// new report takes last month's 年初数 (the page's SetNcs), and the balance sheet's check
 	/// (Check) must pass before both are saved into SB版本_纳税人识别号_FB611_FB611_申报月份.xml in the

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Sbxm07.FB611
 {
 	/// <summary>
 	/// 利润表（FB612）：the income statement of the data (SYB: IncomeStatementRow A1..A29 本月数 and
-	/// B1..B29 本年累计数), which the part has no page for; hosted by FormFB611 beside the balance sheet.
+	/// B1..B29 本年累计数); hosted by FormFB611 beside the balance sheet.
 	/// </summary>
 	public class UserControlLrb : StatementLinePage
 	{

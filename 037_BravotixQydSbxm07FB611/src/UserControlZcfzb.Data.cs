@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Sbxm07.FB611
 	/// <summary>
 	/// 资产负债表（FB611）：the page's members that its code calls (SetCAModifiedState, cell_Validated,
 	/// dateTimePickerSsq_ValueChanged) and those its form calls (loading, the saved record, printing),
-	/// which the part lacks; written after the same members of the sibling statements (013, 046).
+	/// as the same members of the sibling statements (013, 046) do.
 	/// The record's A1..A63 are the 年初数 and B1..B63 the 期末数 of cells 1..63, as SetNcs reads them.
 	/// </summary>
 	public partial class UserControlZcfzb : IPrintablePage

@@ -7,8 +7,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB611
 {
 	/// <summary>
-	/// 资产负债表（FB611）的界面部分：the part has the page's code but not its controls; these are the
-	/// controls that code names (年初数 cellNc1..63 and 期末数 cellQm1..63, shown with the printed 行次 its
+	/// 资产负债表（FB611）的界面部分：the controls the page's code names
+	/// (年初数 cellNc1..63 and 期末数 cellQm1..63, shown with the printed 行次 its
 	/// SetCellValue maps them from: 1..33, 40..52, 60..65, 70..78, 80 and 90), the 编制单位, the period
 	/// picker, the signature labels and the page state. Item names shown are those its check gives.
 	/// </summary>

@@ -4,9 +4,9 @@ using Bravotix.Qyd.Sbxm.KjbbXqyNew;
 namespace Bravotix.Qyd.Sbxm07.FB691
 {
 	/// <summary>
-	/// 证券公司月度会计报表（FB691）：the form the catalog names, which the part lacks; a statement form
-	/// (StatementHostForm) over the core's FB691 data (Kjbb): a tree of the balance sheet (written
-	/// beside the part) and the part's 利润表 (UserControlLrb), checked before it saves
+	/// 证券公司月度会计报表（FB691）：the form the catalog names; a statement form
+	/// (StatementHostForm) over the core's FB691 data (Kjbb): a tree of the balance sheet
+	/// (UserControlZcfzb) and the part's 利润表 (UserControlLrb), checked before it saves
 	/// SB版本_电子报税帐户号_FB691_FB691_申报月份.xml in the outbox.
 	/// </summary>
 	public class FormFB691 : StatementHostForm

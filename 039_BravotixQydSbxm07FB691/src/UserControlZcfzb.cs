@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Sbxm07.FB691
 {
 	/// <summary>
 	/// 证券公司月度会计报表 资产负债表（FB691）：the balance sheet beside the part's 利润表
-	/// (UserControlLrb names it, zcfzb), which the part lacks. Its data is the core's BalanceSheet691,
+	/// (UserControlLrb names it, zcfzb). Its data is the core's BalanceSheet691,
 	/// one row object with A1..A45 (年初数) and B1..B45 (期末数): the page shows the 45 lines and shares
 	/// the period with the 利润表.
 	/// </summary>

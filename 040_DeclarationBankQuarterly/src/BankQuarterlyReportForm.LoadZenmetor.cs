@@ -8,8 +8,8 @@ using Bravotix.Qyd.Util;
 namespace Declaration.BankQuarterly
 {
 	/// <summary>
-	/// 商业银行季度会计报表：LoadZenmetor, which LoadZenmetorData calls and the part lacks; written
-	/// after the same member of the sibling statement form FormKjbbYSTL (046). It reads
+	/// 商业银行季度会计报表：LoadZenmetor, which LoadZenmetorData calls, as the same member
+	/// of the sibling statement form FormKjbbYSTL (046) does. It reads
 	/// SB版本_电子报税帐户号_FB701_FB701_申报月份.xml (the name SaveZenmetor writes) from the outbox or
 	/// the sent folder into both pages and sets the period: that of the saved report, else the
 	/// quarter before the month of filing.

@@ -7,7 +7,7 @@ namespace Declaration.BankQuarterly
 {
 	/// <summary>
 	/// 商业银行会计报表 利润表（FB702）：the income page BankQuarterlyReportForm hosts (zenmetorSyb),
-	/// which the part lacks. It lists the rows of the statement's LRB (行次, 项目, 本月数 BYS, 本年累计数
+	/// It lists the rows of the statement's LRB (行次, 项目, 本月数 BYS, 本年累计数
 	/// BNLJS) and answers what the form calls: SetSYB/GetSYB, the imported lines (given as 行次,
 	/// 本年累计数, 本月数) and the period shared with the balance sheet.
 	/// </summary>

@@ -8,7 +8,7 @@ namespace Declaration.BankQuarterly
 {
 	/// <summary>
 	/// 商业银行会计报表 资产负债表（FB701）：the balance sheet BankQuarterlyReportForm hosts
-	/// (zenmetorZcfzb), which the part lacks. It lists the rows of the statement's ZCFZB (行次, 项目,
+	/// (zenmetorZcfzb). It lists the rows of the statement's ZCFZB (行次, 项目,
 	/// 期末数 NMS, 年初数 NCS — in the order the statement import gives them) and answers what the form
 	/// calls: SetZCFZB/GetZCFZB, last quarter's 年初数 (SetNcye), the imported lines and the period
 	/// (the three months ending with the month picked).

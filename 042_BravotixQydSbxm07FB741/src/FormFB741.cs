@@ -5,8 +5,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB741
 {
 	/// <summary>
-	/// 民间非营利组织会计报表（FB741）：the form the catalog names for the item, which the part
-	/// lacks. A StatementTabForm, it hosts the part's balance sheet (FB741) and the 业务活动表
+	/// 民间非营利组织会计报表（FB741）：the form the catalog names for the item.
+	/// A StatementTabForm, it hosts the part's balance sheet (FB741) and the 业务活动表
 	/// (FB742) its data describes, prints both as reports and saves them into
 	/// SB版本_纳税人识别号_FB741_FB741_申报月份.xml in the outbox.
 	/// </summary>

@@ -5,8 +5,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB761
 {
 	/// <summary>
-	/// 农民专业合作社会计报表（FB761）：the form the catalog names for the item, which the part
-	/// lacks. A StatementTabForm, it hosts the balance sheet (FB761) and the part's 盈余及盈余分配表
+	/// 农民专业合作社会计报表（FB761）：the form the catalog names for the item.
+	/// A StatementTabForm, it hosts the balance sheet (FB761) and the part's 盈余及盈余分配表
 	/// (FB762), prints both as reports and saves them into
 	/// SB版本_纳税人识别号_FB761_FB761_申报月份.xml in the outbox.
 	/// </summary>

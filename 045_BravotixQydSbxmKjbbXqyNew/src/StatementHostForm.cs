@@ -16,7 +16,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 {
 	/// <summary>
-	/// 会计报表窗体（资产负债表与损益表/利润表）：what the statement forms written after the 07 sibling
+	/// 会计报表窗体（资产负债表与损益表/利润表）：what the statement forms shaped like the 07 sibling
 	/// FormKjbbYSTL (046) share: a tree of the balance sheet and the income statement, checked before
 	/// it saves SB版本_电子报税帐户号_表代码_表代码_申报月份.xml, signed page by page, with the import of
 	/// the statement lines (FormCwbbImport, in this part), printing and the HTML output. A derived

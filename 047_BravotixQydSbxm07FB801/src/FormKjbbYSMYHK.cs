@@ -3,8 +3,8 @@ using Bravotix.Qyd.Sbxm.KjbbXqyNew;
 namespace Bravotix.Qyd.Sbxm07.FB801
 {
 	/// <summary>
-	/// 运输（民用航空）企业会计报表（FB801）：the form the catalog and the balance sheet name, which the part
-	/// lacks; a statement form (StatementHostForm) as the sibling FormKjbbYSTL (046): a tree of the
+	/// 运输（民用航空）企业会计报表（FB801）：the form the catalog and the balance sheet name;
+	/// a statement form (StatementHostForm) as the sibling FormKjbbYSTL (046): a tree of the
 	/// balance sheet and the 损益表, checked before it saves SB版本_电子报税帐户号_FB801_FB801_申报月份.xml
 	/// in the outbox.
 	/// </summary>

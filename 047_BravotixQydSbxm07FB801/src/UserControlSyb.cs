@@ -3,8 +3,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB801
 {
 	/// <summary>
-	/// 损益表（FB802）：the income page the form hosts beside the balance sheet (zenmetorSyb),
-	/// which the part lacks: the rows of the statement's LRB (StatementIncomePage).
+	/// 损益表（FB802）：the income page the form hosts beside the balance sheet (zenmetorSyb):
+	/// the rows of the statement's LRB (StatementIncomePage).
 	/// </summary>
 	public class UserControlSyb : StatementIncomePage
 	{

@@ -7,8 +7,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB801
 {
 	/// <summary>
-	/// 企业会计制度 资产负债表（FB801）的界面部分：the part has the page's code but not its controls;
-	/// these are the controls that code names (年初数 cellNcs1..135, 期末数 cellQms1..135, one line a
+	/// 企业会计制度 资产负债表（FB801）的界面部分：the controls the page's code
+	/// names (年初数 cellNcs1..135, 期末数 cellQms1..135, one line a
 	/// 行次, the 编制单位, the period picker, the signature labels), the page state the form sets and
 	/// the form colours it names plainly. Item names shown are those the code gives (its checks).
 	/// </summary>

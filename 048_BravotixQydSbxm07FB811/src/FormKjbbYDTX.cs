@@ -3,8 +3,8 @@ using Bravotix.Qyd.Sbxm.KjbbXqyNew;
 namespace Bravotix.Qyd.Sbxm07.FB811
 {
 	/// <summary>
-	/// 邮电通信企业会计报表（FB811）：the form the catalog and the balance sheet name, which the part
-	/// lacks; a statement form (StatementHostForm) as the sibling FormKjbbYSTL (046): a tree of the
+	/// 邮电通信企业会计报表（FB811）：the form the catalog and the balance sheet name;
+	/// a statement form (StatementHostForm) as the sibling FormKjbbYSTL (046): a tree of the
 	/// balance sheet and the 损益表, checked before it saves SB版本_电子报税帐户号_FB811_FB811_申报月份.xml
 	/// in the outbox.
 	/// </summary>

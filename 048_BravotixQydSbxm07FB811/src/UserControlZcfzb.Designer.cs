@@ -7,8 +7,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB811
 {
 	/// <summary>
-	/// 邮电通信企业 资产负债表（FB811）的界面部分：the part has the page's code but not its controls;
-	/// these are the controls that code names (年初数 cellNcs and 期末数 cellQms for 行次 1..50, 50-1..50-3
+	/// 邮电通信企业 资产负债表（FB811）的界面部分：the controls the page's code
+	/// names (年初数 cellNcs and 期末数 cellQms for 行次 1..50, 50-1..50-3
 	/// and 51..100), the 编制单位, the period picker, the signature labels and the page state the form
 	/// sets. Item names shown are those the code gives (its checks).
 	/// </summary>

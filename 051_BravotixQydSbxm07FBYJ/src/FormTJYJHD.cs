@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Sbxm07.FBYJ
 	public delegate void FPYJDataRowHandler(DataRow dataRow);
 
 	/// <summary>
-	/// 添加（修改）验旧号段：written from FormFPYJ, which opens it to add a range of old invoices
+	/// 添加（修改）验旧号段：FormFPYJ opens it to add a range of old invoices
 	/// or to change the one it names by selectId. It gives the invoice kinds and the codes of
 	/// each (htFpzldm), the invoices bought (FP_GPXX), the ranges already in the request and those
 	/// already checked, and the date; so a range is checked against these: a code of the kind

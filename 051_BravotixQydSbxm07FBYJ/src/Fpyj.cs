@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 namespace Bravotix.Qyd.Sbxm07.FBYJ
 {
 	/// <summary>
-	/// 发票验旧申请（FP001）：written from FormFPYJ, which saves and reads it with StaticLib and
+	/// 发票验旧申请（FP001）：FormFPYJ saves and reads it with StaticLib and
 	/// reads the sent ones as /Fpyj/Body/Row (FPDM, FPHS, FPHZ).
 	/// </summary>
 	[XmlRoot("Fpyj", Namespace = "", IsNullable = false)]

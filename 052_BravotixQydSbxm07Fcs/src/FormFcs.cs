@@ -11,8 +11,8 @@ namespace Bravotix.Qyd.Sbxm07.Fcs
 {
 	/// <summary>
 	/// 房产税纳税申报表窗体（SB016）：hosts UserControlRealEstate and UserControlDeduction in tabs, as
-	/// FormTdsys hosts its pages. The source has the pages' helper, calculator and mediator and the
-	/// catalog names this form; written from them and the opener. A saved return is loaded back
+	/// FormTdsys hosts its pages, with the pages' helper, calculator and mediator; the
+	/// catalog names this form. A saved return is loaded back
 	/// through EstateHelper.LoadReport, a new one from the assessment through EstateHelper.LoadData,
 	/// and the mediator then calculates every building.
 	/// </summary>

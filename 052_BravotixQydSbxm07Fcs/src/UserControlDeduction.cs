@@ -14,7 +14,7 @@ namespace Bravotix.Qyd.Sbxm07.Fcs
 	/// <summary>
 	/// 房产税减免税明细页：the reliefs of the price-based buildings (FB147) and of the rented ones
 	/// (FB148), with the columns EstateHelper fills; each is tied to its building by ParentID.
-	/// Written from EstateMediator and EstateHelper: one shared page (Instance); a changed relief is
+	/// For EstateMediator and EstateHelper: one shared page (Instance); a changed relief is
 	/// summed into its building by the mediator.
 	/// </summary>
 	public class UserControlDeduction : UserControlSBXMBase

@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Sbxm07.Fcs
 {
 	/// <summary>
 	/// 房产税纳税申报表页（SB016）：the price-based buildings (从价计征, FB145) and the rented ones (从租计征,
-	/// FB146), with the columns EstateHelper fills and EstateCalculator computes. Written from its
+	/// FB146), with the columns EstateHelper fills and EstateCalculator computes. For its
 	/// callers (EstateMediator, EstateCalculator, EstateHelper): one shared page (Instance); an edit
 	/// recomputes the row's tax through the calculator, and a tax or deduction that changes
 	/// recomputes its balance.

@@ -7,7 +7,7 @@ using Bravotix.Qyd.Util;
 namespace Invoices.DetailReporting
 {
 	/// <summary>
-	/// 选择报送文件：written from FormAddSJWJ, which opens it to add archives to its list and reads
+	/// 选择报送文件：FormAddSJWJ opens it to add archives to its list and reads
 	/// the files chosen (InputFileName). Both sources it is opened for (radioIndex 2, the eTax@SH
 	/// invoicing software's report file; 3, another invoicing program's data file) come as zip
 	/// archives, which FormAddSJWJ unpacks.

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 namespace Invoices.DetailReporting
 {
 	/// <summary>
-	/// 开票明细报送表（FP002、FP003）：written from InvoiceSourceForm, which saves it beside the
+	/// 开票明细报送表（FP002、FP003）：InvoiceSourceForm saves it beside the
 	/// invoicing data file it reports (the attachment) and reads it back by type name. The
 	/// element names are the codes the file's own values come from (the summary of the invoicing
 	/// data: InvoiceSummary's ZPFS ... JXFS, JLS; its head's SCSJ).

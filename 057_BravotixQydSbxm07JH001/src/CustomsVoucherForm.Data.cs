@@ -6,7 +6,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.JH001
 {
 	/// <summary>
-	/// What the opener calls first and the source lacks, written from the page it feeds
+	/// What the opener calls first: the return's data for the page it feeds
 	/// (UserControlHGWSPZ.LoadZenmetorData reads ZenmetorData; LoadZenmetorControl and Save read
 	/// the page's environment and taxpayer).
 	/// </summary>

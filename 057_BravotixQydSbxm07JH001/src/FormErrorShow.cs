@@ -7,8 +7,8 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 {
 	/// <summary>
 	/// 导入错误信息：lists the records that the XML import rejected, one line each, with the
-	/// record's line number (column HC) and the reason (column NR). Written from its caller
-	/// (UserControlHGWSPZ.ImportXml).
+	/// record's line number (column HC) and the reason (column NR). UserControlHGWSPZ.ImportXml
+	/// shows it.
 	/// </summary>
 	public class FormErrorShow : System.Windows.Forms.Form
 	{

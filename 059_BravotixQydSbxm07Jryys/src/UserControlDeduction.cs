@@ -11,8 +11,8 @@ using SB039 = Bravotix.Qyd.Data.Zenmetor.SB039;
 namespace Bravotix.Qyd.Sbxm07.Jryys
 {
 	/// <summary>
-	/// 减免税明细表 of the financial and insurance return (Body/Datajmsmx, rows JmsmxRow), written
-	/// from FormJryys's calls after the sibling sheets of parts 075, 079 and 083: one row a relief,
+	/// 减免税明细表 of the financial and insurance return (Body/Datajmsmx, rows JmsmxRow), for
+	/// FormJryys, laid out as the sibling sheets of parts 075, 079 and 083: one row a relief,
 	/// its 征收品目, 减免性质 (the approved reliefs of WS_YHJHPJ, else typed in), 减免收入额, 税率 and
 	/// 减免税额 = 减免收入额 × 税率.
 	/// </summary>

@@ -20,7 +20,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
 	using TypeBody = Bravotix.Qyd.Data.Zenmetor.Jryys.TypeBody;
 
 	/// <summary>
-	/// 金融保险业营业税纳税申报表（SB018）的主表页, written from FormJryys's calls and the layout of
+	/// 金融保险业营业税纳税申报表（SB018）的主表页, for FormJryys, over the layout of
 	/// its data (Body/DataRows/Row: 17 slots of ZSPMDM, YSQBSR … XWQYJMBZ). Slots 1–8 are the
 	/// financial business of the assessed item Zspm, 9 and 11–13 the insurance items the form
 	/// assigns (ZSPMDM9 …), 10 the 其中 line of slot 9, 14 the 合计 of slots 1–9 and 11–13, 15–17

@@ -12,7 +12,6 @@ namespace Bravotix.Qyd.Util
 {
 	/// <summary>
 	/// 公共函数：日志、消息框、XML 序列化、数值与日期转换。
-	/// Written from its callers in every part.
 	/// </summary>
 	public class StaticLib
 	{

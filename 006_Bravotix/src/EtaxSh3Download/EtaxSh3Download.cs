@@ -14,7 +14,7 @@ namespace EtaxSh3Download
     /// "etax@sh3.setup" software is published. When it is not the one fetched before, the version's
     /// update.config (configurl) is downloaded into the folder EtaxSh3 of the program, the version
     /// noted there in ver.txt, and the finished update reported (G_FINISHUPDATE). Any failure only
-    /// ends the check. Written from its caller (FormMainFrame.Main) and the EtaxCM requests.
+    /// ends the check. FormMainFrame.Main starts it.
     /// </summary>
     public class EtaxSh3Download
     {

@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Sbxm.Zzs.Data
 {
 	/// <summary>
 	/// 代码数据集：DM_YPXH, the fuel grades (油品型号) of the DM1_SB_YPXH code file, keyed by their
-	/// code. Written from its caller, UserControlCpy (the grade lookup and Rows.Find).
+	/// code, for UserControlCpy (the grade lookup and Rows.Find).
 	/// </summary>
 	public class DatasetDM : DataSet
 	{

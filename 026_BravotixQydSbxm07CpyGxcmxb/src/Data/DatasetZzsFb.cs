@@ -6,7 +6,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs.Data
 	/// <summary>
 	/// 增值税附表数据集：TableCpy, the rows of the fuel purchase, sale and stock detail (FB015) as
 	/// the page's grid shows them, a fuel grade ("代码 名称") and its eighteen figures (第1列 to
-	/// 第18列). Written from its caller, UserControlCpyGxcmxb.
+	/// 第18列), for UserControlCpyGxcmxb.
 	/// </summary>
 	public class DatasetZzsFb : DataSet
 	{

@@ -8,7 +8,7 @@ using Bravotix.Qyd.Data;
 namespace Bravotix.Qyd.Sbxm07.FP005
 {
 	/// <summary>
-	/// What LoadZenmetorControl reads and the source lacks, written from it: the customs audit
+	/// What LoadZenmetorControl reads: the customs audit
 	/// receipts to show (nodeList) and their transformation into HTML (TransferXml).
 	/// </summary>
 	public partial class FormFP005

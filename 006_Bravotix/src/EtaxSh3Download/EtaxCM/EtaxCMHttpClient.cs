@@ -5,7 +5,7 @@ namespace EtaxSh3Download.EtaxCM
 {
     /// <summary>
     /// eTaxCM 的HTTP客户端：posts a request document (&lt;service&gt;, UTF-8) to the client portal
-    /// (Url) and gives back the answer's text. Written from its caller, BaseRequest.SendRequest.
+    /// (Url) and gives back the answer's text, for BaseRequest.SendRequest.
     /// </summary>
     public class EtaxCMHttpClient
     {

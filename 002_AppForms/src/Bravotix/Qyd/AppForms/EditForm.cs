@@ -4,8 +4,7 @@ namespace Bravotix.Qyd.AppForms
 {
 	/// <summary>
 	/// 录入窗体：a dialog that hosts a row control for editing. Its row controls (061's
-	/// UserControlSB050Row) hand it the Enter key to move on to the next field. Written from that
-	/// caller.
+	/// UserControlSB050Row) hand it the Enter key to move on to the next field.
 	/// </summary>
 	public class EditForm : Form
 	{

@@ -5,9 +5,8 @@ using System.Windows.Forms;
 namespace Bravotix.Qyd.AppForms
 {
 	/// <summary>
-	/// 显示一段说明文字，其中一段以指定的字体和颜色突出显示（如申报表保存后的税额）。Written from its caller
-	/// (092's FormZenmetorZzs03.Save): SetMessages gives the text, SetSpecialText the highlighted part,
-	/// which is added after it.
+	/// 显示一段说明文字，其中一段以指定的字体和颜色突出显示（如申报表保存后的税额，092 的 FormZenmetorZzs03.Save）：
+	/// SetMessages gives the text, SetSpecialText the highlighted part, which is added after it.
 	/// </summary>
 	public class FormShowRichMessage : Form
 	{

@@ -1,5 +1,5 @@
-// CA接口：the certificate and key operations under CAUtility, with the CA error codes. Written
-// from the callers of the CA layer in all parts (the CA vendor's library cannot be had). Keys work
+// CA接口：the certificate and key operations under CAUtility, with the CA error codes, for the
+// callers of the CA layer in all parts. Keys work
 // for real through System.Security.Cryptography:
 // - a certificate is an X.509 file, DER or PEM (.der .cer .crt .pem); its serial in hex is the
 //   CAXLH, its NotBefore/NotAfter the validity dates;

@@ -1,5 +1,5 @@
 // CA工具类：what the program asks of the account's CA certificate (load, sign, verify, encrypt
-// for the tax bureau, the certificate's serial and dates). Written from its callers in all parts;
+// for the tax bureau, the certificate's serial and dates), as its callers in all parts ask it;
 // the key scheme and file formats are described at the top of CAAPI.cs.
 using System;
 using System.Security.Cryptography.X509Certificates;

@@ -80,8 +80,7 @@ namespace Bravotix.Qyd.Data
 
 		/// <summary>
 		/// 营业税申报表的营业额：SB004 (root Yys) the 营业额 of its rows, SB018 (root Jryys) its total
-		/// 应税全部收入 (column 14). The 07 form of SB039 is not in the source, and its layout has no
-		/// such figure: it adds nothing.
+		/// 应税全部收入 (column 14). Any other return (such as the 07 form of SB039) adds nothing.
 		/// </summary>
 		private static decimal GetYYSYye(XmlDocument document)
 		{

@@ -4,7 +4,7 @@ using System.Xml;
 
 namespace Bravotix.Qyd.Data
 {
-	/// <summary>What the declaration parts of issue 22 call on SbxmBase (part 053).</summary>
+	/// <summary>What the declaration parts call on SbxmBase: the item code of the file name and the receipt's page (part 053).</summary>
 	public partial class SbxmBase
 	{
 		/// <summary>

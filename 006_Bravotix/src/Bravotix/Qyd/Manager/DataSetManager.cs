@@ -14,7 +14,7 @@ namespace Bravotix.Qyd.Manager
 	/// account its outbox (ToSend), sent packages (Sent) with their forms (SBMX), receipts and
 	/// vouchers (Received), filing status (SBQK) and tax-matter status (SSSXBLQK). Each account
 	/// keeps its rows in its partition files (Account.SerializePartitionFile), one element a row
-	/// and one child element a column. Written from its callers.
+	/// and one child element a column.
 	/// </summary>
 	public class DataSetManager : DataSet
 	{

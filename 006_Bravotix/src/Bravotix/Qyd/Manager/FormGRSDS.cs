@@ -8,7 +8,7 @@ namespace Bravotix.Qyd.Manager
 	/// 扣缴个人所得税报告表（SB009）：this item is filled in with the personal income tax software,
 	/// not with a form of this program. The dialog says so and, on 安装, hands the current
 	/// account to that software's installer (IncomeTaxInstaller: Install\TaxParam.ini, then
-	/// eTax@SH-Upgrade.exe from the Install folder). Written from its caller, ReportOpen.Show.
+	/// eTax@SH-Upgrade.exe from the Install folder). ReportOpen.Show opens it.
 	/// </summary>
 	public class FormGRSDS : Form
 	{

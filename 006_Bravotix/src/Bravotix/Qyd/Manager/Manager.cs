@@ -16,8 +16,8 @@ namespace Bravotix.Qyd.Manager
 	/// <summary>
 	/// 经理：the program's one object that holds the groups and their accounts, the site and the
 	/// server connection, the shared data set of the account lists and the current group and
-	/// account. Written from its callers in the main frame (005), the account views (094, 095),
-	/// the statistics (004) and the account classes (006).
+	/// account, for the main frame (005), the account views (094, 095), the statistics (004) and
+	/// the account classes (006).
 	/// Its own settings live in ManagerConfig.xml in the program's folder (RootDirectory), beside
 	/// the group folders, in the program's default encoding as Group and Account keep theirs:
 	/// &lt;ManagerConfig&gt;

@@ -10,7 +10,7 @@ namespace Bravotix.Qyd.Manager
 	/// <summary>
 	/// 代理共享（Manager.ShareModel）：several machines of an agent work on the same groups of
 	/// accounts in the shared program folder, and each account is worked on by one machine at a
-	/// time. Written from its callers (SwitchAccount before an action on an account, and with an
+	/// time (SwitchAccount claims an account before an action on it; it is called with an
 	/// empty account when the program closes). The claims are kept in ProxyShare.xml in the
 	/// program folder: &lt;ProxyShare&gt;&lt;Machine Name=".." Dzbszhh=".." Action=".." Time=".."/&gt;&lt;/ProxyShare&gt;.
 	/// </summary>

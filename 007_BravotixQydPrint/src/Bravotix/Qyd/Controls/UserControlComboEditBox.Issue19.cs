@@ -6,8 +6,8 @@ namespace Bravotix.Qyd.Controls
 	/// <summary>
 	/// 可编辑的下拉框的选择部分：the tax-row controls of SB050 and SB051 (parts 061, 062) pick their
 	/// item in it. The list lies over the text box while the control has the focus and is hidden
-	/// again when it leaves, the text box then showing the chosen text. Written from those callers:
-	/// they bind ComboBox.DataSource, read ComboBox.SelectedValue and set Value.
+	/// again when it leaves, the text box then showing the chosen text. The callers
+	/// bind ComboBox.DataSource, read ComboBox.SelectedValue and set Value.
 	/// </summary>
 	public partial class UserControlComboEditBox
 	{

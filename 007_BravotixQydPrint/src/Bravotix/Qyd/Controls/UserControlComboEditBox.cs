@@ -4,7 +4,7 @@ namespace Bravotix.Qyd.Controls
 {
 	/// <summary>
 	/// 可编辑的下拉框：打印时按其中的文本框打印（Print.cs、SB101 的打印链接按 TextBox 取文字）。
-	/// Written from its callers, which read only TextBox.
+	/// Its callers read only TextBox.
 	/// </summary>
 	public partial class UserControlComboEditBox : System.Windows.Forms.UserControl
 	{

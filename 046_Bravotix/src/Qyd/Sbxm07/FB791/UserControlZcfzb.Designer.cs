@@ -7,8 +7,8 @@ using Bravotix.Qyd.Forms;
 namespace Bravotix.Qyd.Sbxm07.FB791
 {
 	/// <summary>
-	/// 资产负债表（FB791）的界面部分：the part has the page's code but not its controls; these are the
-	/// controls that code names (年初数 cellNcs1..90 and 期末数 cellQms1..90, one line a 行次, the
+	/// 资产负债表（FB791）的界面部分：the controls the page's code names
+	/// (年初数 cellNcs1..90 and 期末数 cellQms1..90, one line a 行次, the
 	/// 编制单位, the period picker, the signature labels) and the page state the form sets. The item
 	/// names shown are those the code itself gives (its checks); other lines show their 行次 only.
 	/// </summary>
