@@ -15,8 +15,8 @@ using DevExpress.XtraPrinting;
 namespace Bravotix.Qyd.Sbxm07.SB050
 {
 	/// <summary>
-	/// 消费税申报表窗体（SB050）：the host of UserControlSB050Row, which the source lacks, in its
-	/// plainest working form after FormSB055 and 089's FormXfs (same columns, same data): one row
+	/// 消费税申报表窗体（SB050）：the host of UserControlSB050Row, laid out as FormSB055
+	/// and 089's FormXfs (same columns, same data): one row
 	/// per assessed consumption-tax item (DJ_SZPM), each picking its item in the row's list (an item
 	/// chosen in another row is refused); the head's tax is the rows' 未纳税额当月数. Saved as
 	/// SB版本_纳税人识别号_SB050_SB050_yyyyMM.xml (ConsumptionTax2, root Xfs).

@@ -15,8 +15,8 @@ using DevExpress.XtraPrinting;
 namespace Bravotix.Qyd.Sbxm07.SB051
 {
 	/// <summary>
-	/// 增值税预缴申报表窗体（SB051）：the host of UserControlSB051Row, which the source lacks, in its
-	/// plainest working form after FormSB055 and 061's FormSB051: the head's selection box 预缴类型
+	/// 增值税预缴申报表窗体（SB051）：the host of UserControlSB051Row, laid out as FormSB055
+	/// and 061's FormSB050: the head's selection box 预缴类型
 	/// (the rows' YJLX: 10 辅导期预缴 at 4%, else 一般增值税预缴 at the item's rate), one row per
 	/// assessed VAT item (DJ_SZPM), each picking its item in the row's list (an item chosen in another
 	/// row is refused); the head's tax is the rows' 预缴税额. Saved as

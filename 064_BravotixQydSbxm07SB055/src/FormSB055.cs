@@ -10,8 +10,8 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.SB055
 {
 	/// <summary>
-	/// 证券交易印花税代扣代缴申报表窗体（SB055）：hosts UserControlSB055. The source has the page
-	/// and the catalog names this form; written from its page and the opener, as FormFB140 is.
+	/// 证券交易印花税代扣代缴申报表窗体（SB055）：hosts UserControlSB055 as FormFB140 hosts its page;
+	/// the catalog names this form.
 	/// </summary>
 	public class FormSB055 : SbxmBase
 	{

@@ -4,7 +4,7 @@ using Bravotix.Qyd.Data.Zenmetor07.SB060;
 namespace Bravotix.Qyd.Sbxm07.SB060
 {
 	/// <summary>
-	/// 酒及酒精消费税纳税申报表：the form the catalog names for SB060, which the source lacks; a consumption
+	/// 酒及酒精消费税纳税申报表：the form the catalog names for SB060; a consumption
 	/// tax form (ConsumptionTaxTabForm) over tabs holding the part's pages (the main table
 	/// UserControlJjjjXfs, 本期准予抵减税额计算表, 准予抵减消费税凭证明细, 生产经营情况表). The deduction page
 	/// carries its total to the main table itself (setBQZKE). The return is saved as

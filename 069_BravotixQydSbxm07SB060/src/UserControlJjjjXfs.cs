@@ -6,8 +6,8 @@ namespace Bravotix.Qyd.Sbxm07.SB060
 	/// (ConsumptionTaxMainPage, laid out as 079's UserControlBattery). One row for each assessed
 	/// liquor item (征收品目 02xx), the tax due the quantity times the rate for an item taxed by
 	/// quantity (SB060Helper.IsCountRate), else the sales times it; the tax allowed for deduction
-	/// comes from the deduction page FB060 through setBQZKE. Written from its callers (the deduction
-	/// page: Instance, ResultForSave, setBQZKE).
+	/// comes from the deduction page FB060 through setBQZKE. The deduction
+	/// page calls Instance, ResultForSave and setBQZKE.
 	/// </summary>
 	public class UserControlJjjjXfs : ConsumptionTaxMainPage
 	{

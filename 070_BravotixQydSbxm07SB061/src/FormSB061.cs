@@ -5,7 +5,7 @@ using Bravotix.Qyd.Data.Zenmetor07.SB061;
 namespace Bravotix.Qyd.Sbxm07.SB061
 {
 	/// <summary>
-	/// 成品油消费税纳税申报表：the form the catalog names for SB061, which the source lacks; a consumption
+	/// 成品油消费税纳税申报表：the form the catalog names for SB061; a consumption
 	/// tax form (ConsumptionTaxTabForm) over tabs holding the part's pages (the main table
 	/// UserControlCpyXfs, 本期准予扣除税额计算表, 本期减（免）税额计算表, 成品油销售明细表). The two calculation
 	/// pages carry their totals to the main table when they change (OnInterCalculation), as

@@ -8,8 +8,8 @@ namespace Bravotix.Qyd.Sbxm07.SB061
 	/// item (SB061Helper.CodeList), the tax due the quantity times the rate per litre. The tax allowed
 	/// for deduction (from the page FB062) and the credit carried in make the credit due, of which as
 	/// much as the tax due is used and the rest carried on; the credit used, not the deduction, comes
-	/// off the tax due, with the reduced tax from the page FB075. Written from its callers (the sales
-	/// detail: Instance, isCpySzpm; FormSB061: the two deductions).
+	/// off the tax due, with the reduced tax from the page FB075. Its callers: the sales
+	/// detail (Instance, isCpySzpm) and FormSB061 (the two deductions).
 	/// </summary>
 	public class UserControlCpyXfs : ConsumptionTaxMainPage
 	{

@@ -4,7 +4,7 @@ using Bravotix.Qyd.Data.Zenmetor07.SB063;
 namespace Bravotix.Qyd.Sbxm07.ProductionStatus
 {
 	/// <summary>
-	/// 其他应税消费品消费税纳税申报表：the form the catalog names for SB063, which the source lacks; a
+	/// 其他应税消费品消费税纳税申报表：the form the catalog names for SB063; a
 	/// consumption tax form (ConsumptionTaxTabForm) over tabs holding the part's pages (the main table
 	/// UserControlQtysxfpXfs, 本期准予扣除税额计算表, 准予扣除消费税凭证明细表, 生产经营情况表). The deduction
 	/// page carries its total to the main table itself (setBQZKE). The return is saved as

@@ -6,8 +6,8 @@ namespace Bravotix.Qyd.Sbxm07.ProductionStatus
 	/// (ConsumptionTaxMainPage, laid out as 079's UserControlBattery). One row for each assessed item
 	/// of the other taxable goods (isCpySzpm: not cigarettes, liquor, oil, cars, batteries, coatings),
 	/// the tax due the sales times the rate; the tax allowed for deduction comes from the deduction
-	/// page FB065 through setBQZKE. Written from its callers (the schedules: Instance, isCpySzpm,
-	/// setBQZKE).
+	/// page FB065 through setBQZKE. The schedules call Instance, isCpySzpm and
+	/// setBQZKE.
 	/// </summary>
 	public class UserControlQtysxfpXfs : ConsumptionTaxMainPage
 	{

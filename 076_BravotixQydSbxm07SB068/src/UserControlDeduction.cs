@@ -16,11 +16,11 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 	using SB061 = Bravotix.Qyd.Data.Zenmetor07.SB061;
 
 	/// <summary>
-	/// 本期减（免）税额明细表（FB136）：the last page of FormSB068, in its plainest working form: a
+	/// 本期减（免）税额明细表（FB136）：the last page of FormSB068: a
 	/// grid of reduced taxes, one row each (item code, reduction nature code and name, reduced tax),
 	/// saved as the return's DataFBJM section. The reduction nature's name comes from the code table
-	/// DM1_SB_JMXZFLB (ReportHelper.GetDeductionNameByCode) when there is one. Written from
-	/// FormSB068, its caller (Instance, Title, Delete).
+	/// DM1_SB_JMXZFLB (ReportHelper.GetDeductionNameByCode) when there is one. FormSB068 calls
+	/// Instance, Title and Delete.
 	/// </summary>
 	public class UserControlDeduction : UserControlSBXMBase
 	{

@@ -19,7 +19,7 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 	/// item taxed by quantity (SB068Helper.IsPercentRate). Below them the tax for the period: the tax
 	/// due less the tax allowed for deduction, the reduced tax and the tax prepaid gives the tax to
 	/// pay (SE); the unpaid tax at the end is the unpaid tax at the start plus the tax to pay less
-	/// the earlier periods' tax paid now. Written from its callers, FormSB068 and the sales list.
+	/// the earlier periods' tax paid now. FormSB068 and the sales list call it.
 	/// </summary>
 	public class UserControlSB068 : UserControlSBXMBase
 	{

@@ -16,7 +16,7 @@ namespace Bravotix.Qyd.Sbxm07.SB069
 {
 	/// <summary>
 	/// SB069申报表页：one row per house whose tax was collected (SB069Row), for the account
-	/// (电子报税帐户号) it is filed under. Written from FormSB069: the rows are typed in or imported
+	/// (电子报税帐户号) it is filed under. In FormSB069 the rows are typed in or imported
 	/// from an Excel sheet that holds the rows of several accounts (Import returns their numbers,
 	/// the form then saves one return into each account's outbox through Save), and the return's
 	/// tax is the sum of the collected tax (实征税额).

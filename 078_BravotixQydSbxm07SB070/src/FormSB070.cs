@@ -17,8 +17,8 @@ namespace Bravotix.Qyd.Sbxm07.SB070
 	using SB070 = Bravotix.Qyd.Data.Zenmetor07.SB070;
 
 	/// <summary>
-	/// 涂料消费税纳税申报表：the form the catalog names for SB070, in its plainest working form
-	/// after its sibling FormSB071 (batteries, the same data layout): a tool bar (save, print,
+	/// 涂料消费税纳税申报表：the form the catalog names for SB070, laid out as
+	/// its sibling FormSB071 (batteries, the same data layout): a tool bar (save, print,
 	/// preview, 带征, close) over a tab holding the main table UserControlSB070. The rows are the
 	/// assessed coating items that SB070Helper accepts; the return is saved as
 	/// SB1_纳税人识别号_SB070_SB070_yyyyMM.xml in the outbox.

@@ -18,8 +18,8 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 	/// allowed for deduction, the reduced tax (本期减（免）税额, from the reductions page through
 	/// SetDeduction) and the tax prepaid, gives the tax to pay (Tax, the declaration's SE); the
 	/// unpaid tax at the end is the unpaid tax at the start plus the tax to pay less the earlier
-	/// periods' tax paid now. Written from its callers (FormSB071, UserControlDeduction) in the
-	/// manner of UserControlJM.
+	/// periods' tax paid now. Its callers are FormSB071 and UserControlDeduction; it works as
+	/// UserControlJM does.
 	/// </summary>
 	public class UserControlBattery : UserControlSBXMBase
 	{

@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 	/// 减免性质选择列表：the tree of reduction natures (大类 / 小类 / 减免性质, filled by
 	/// ReportHelper.LoadDeductionTree) that drops down from the 减免性质代码 cell of
 	/// UserControlDeduction. Only a reduction nature (a leaf, its first value the code) can be
-	/// chosen; the cell then takes its code. Written from UserControlDeduction, its caller.
+	/// chosen; the cell then takes its code.
 	/// </summary>
 	public class UserControlDeductionList : UserControl
 	{

@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Sbxm07.SB072
     /// 房地产开发企业预缴土地增值税申报表（主表）：rows 1-3 the income by house type (普通住宅,
     /// 非普通住宅, 其他住宅), 4 their total, 5 the prepayment rate (%), 6 the tax, 7 the tax already paid,
     /// 8 the tax to prepay; columns 1-6 cash and in-kind income of 保障性住房, 其他住房 and 非住房,
-    /// column 7 the row's total. Written from FormSB072 and SB072Calculator: the cells are EditBoxes
+    /// column 7 the row's total. For FormSB072 and SB072Calculator: the cells are EditBoxes
     /// named editBoxRrrCcc (FindEdior, SetEditorValue); rows 1-4 come from the schedule
     /// (CalculateDetailSum), the other housing's rate from the project's registration
     /// (LoadOtherApartmentRate), the non-housing rate is typed (Check), and every changed income or

@@ -16,7 +16,7 @@ namespace Bravotix.Qyd.Sbxm07.SB072
 
     /// <summary>
     /// 房地产开发企业预缴土地增值税申报表（附表，FB072）：one row per house sold in the period, of the
-    /// project chosen on the main table. Written from FormSB072 and SB072Calculator: the calculator
+    /// project chosen on the main table. For FormSB072 and SB072Calculator: the calculator
     /// reads its grid (DetailView: FWLX 房屋类型代码, Type 房屋类别, FWBH 房屋编号, MoneyIncome, InKindIncome)
     /// to check it and to total it into the main table, which it does after every change; the form
     /// deletes and imports rows through it and is told (UpdateToolBar) when deleting becomes possible.

@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 {
 	/// <summary>
 	/// 导入：shows what the Excel template must hold (Message) for a sheet (Title) and lets the user pick the
-	/// file (FileName). Written from the pages' Import (UserControlDJSEMX, UserControlJCXMMX).
+	/// file (FileName), for the pages' Import (UserControlDJSEMX, UserControlJCXMMX).
 	/// </summary>
 	public class FormImport : Form
 	{

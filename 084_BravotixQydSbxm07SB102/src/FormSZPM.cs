@@ -7,7 +7,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 {
 	/// <summary>
 	/// 选择申报品目：the assessed items (DMTable: DM, MC, SL, TZBZ) as a checked list, those already on the
-	/// return (SMTable, the main return's items by ZSPMDM) checked. Written from FormSB102.ShowSZPM: OK adds
+	/// return (SMTable, the main return's items by ZSPMDM) checked. FormSB102.ShowSZPM opens it: OK adds
 	/// the newly checked items to SMTable (with their rate) and drops the unchecked ones.
 	/// </summary>
 	public class FormSZPM : Form

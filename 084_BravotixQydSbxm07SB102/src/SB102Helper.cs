@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 {
 	/// <summary>
 	/// SB102Helper，增值税纳税申报表（适用于小规模纳税人）的ReportHelper（目录中的HelperClassName）。
-	/// Written from FormSB102, which reads it back as Helper as SB102Helper: whether the reliefs page
+	/// FormSB102 reads it back as Helper as SB102Helper: whether the reliefs page
 	/// (减免税申报明细表) is shown.
 	/// </summary>
 	public class SB102Helper : ReportHelper

@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 
 	/// <summary>
 	/// 增值税减免税申报明细表（FB125 减税项目, Body.Deduction; FB126 免税项目, Body.Exemption）of the
-	/// small-scale return. Written from FormSB102 (083's page of the same name works on the general
+	/// small-scale return, for FormSB102 (083's page of the same name works on the general
 	/// return and its pages, so this one is the small-scale return's own): two grids; 减税项目 本期应抵减
 	/// 税额 = 期初余额 + 本期发生额, 期末余额 = 应抵减 − 实际抵减; 免税项目 免税销售额合计 = 三类销售额之和,
 	/// 扣除后免税销售额 = 合计 − 扣除金额. Rows are typed in the grids' new-item rows.

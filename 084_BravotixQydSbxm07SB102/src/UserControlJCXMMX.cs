@@ -14,7 +14,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 
 	/// <summary>
 	/// 应税服务减除项目清单（附表三, FB108: Body.JCXMMX, with its summary Body.JCXMHZ）, shown when the
-	/// forced-filing flag FB3_BZ is "1" (FormSB102.ShowFB3). Written from FormSB102: one row per invoice
+	/// forced-filing flag FB3_BZ is "1" (FormSB102.ShowFB3): one row per invoice
 	/// of a deducted item (应税项目代码, 计税方法代码, 份数, 金额, 开票日期), rows added in the grid's new-item
 	/// row or imported from an Excel sheet (FormImport); Save writes the rows and their totals per item and
 	/// method (期初、期末余额 are not kept here: 本期实际减除金额 is the invoices' amount).

@@ -18,7 +18,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 	using Bravotix.Qyd.Data.Zenmetor07.SB102;
 
 	/// <summary>
-	/// 增值税纳税申报表（适用于小规模纳税人）主表（SB102）。Written from FormSB102: the assessed tax
+	/// 增值税纳税申报表（适用于小规模纳税人）主表（SB102）, hosted by FormSB102: the assessed tax
 	/// items (税种核定, DJ_SZPM07) are the rows of a grid (计税金额、减免税额、已缴税额 typed; 应纳税额 =
 	/// 计税金额 × 征收率, 本期应补(退)税额 = 应纳税额 − 减免税额 − 已缴税额), FormSZPM adds or drops items
 	/// (SZPMTable, DMNodeList, UpdateToSendSZPMControl); below them the return's lines: sales that are not

@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 
 	/// <summary>
 	/// 文化事业建设费申报表（FB111, Body.WHSYJSF），shown when the taxpayer's 税种调整 holds 文化事业建设费
-	/// (DZZSXMDM 65, DZZSPM 0330). Written from FormSB102: SetFL gives the rate of that row, SetKCXMBQFSE the
+	/// (DZZSXMDM 65, DZZSPM 0330). For FormSB102: SetFL gives the rate of that row, SetKCXMBQFSE the
 	/// total of the deduction list (UserControlYSFWKCXMQD), Calculate follows the main return, and SE is
 	/// 本期应补(退)费额, the 16th line, which the summary adds to the tax. Lines 1-16, column 本月数;
 	/// 本年累计 is this month's figure (no earlier months are read).

@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 
 	/// <summary>
 	/// 增值税纳税申报表（适用于小规模纳税人）附列资料：本期抵减税额（FB110NEW, Body.DJSEMXNEW）。
-	/// Written from FormSB102: one row per kind of offset (HC), columns 期初余额 and 本期发生额 typed,
+	/// Hosted by FormSB102: one row per kind of offset (HC), columns 期初余额 and 本期发生额 typed,
 	/// 本期应抵减税额 = 期初余额 + 本期发生额, 本期实际抵减税额 typed, 期末余额 = 应抵减 − 实际抵减. A change
 	/// recalculates the main return (FormSB102), whose reduction takes BQSJDJSE.
 	/// </summary>

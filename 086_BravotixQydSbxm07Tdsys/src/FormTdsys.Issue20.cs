@@ -5,7 +5,7 @@ using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.Sbxm07.Tdsys
 {
-	/// <summary>FormTdsys's member that its LoadZenmetorData calls and the source lacks.</summary>
+	/// <summary>FormTdsys's member that its LoadZenmetorData calls.</summary>
 	public partial class FormTdsys
 	{
 		/// <summary>

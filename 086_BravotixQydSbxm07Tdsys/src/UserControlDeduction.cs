@@ -13,7 +13,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 {
 	/// <summary>
 	/// 城镇土地使用税减免税额明细页（FB144）：one row per relief of a parcel (the columns LandUseHelper
-	/// fills). Written from FormTdsys and LandUseMediator: one shared page (Instance); a changed
+	/// fills). For FormTdsys and LandUseMediator: one shared page (Instance); a changed
 	/// relief is summed into its parcel by the mediator, and Save writes the reliefs into the return.
 	/// </summary>
 	public class UserControlDeduction : UserControlSBXMBase

@@ -15,7 +15,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 {
 	/// <summary>
 	/// 城镇土地使用税纳税申报表页（SB017）：one row per parcel (its columns are those LandUseHelper
-	/// fills and LandUseCalculator computes). Written from FormTdsys and LandUseMediator: the form
+	/// fills and LandUseCalculator computes). For FormTdsys and LandUseMediator: the form
 	/// creates it, the mediator reaches it through Instance (the last one created), and it writes
 	/// the parcels into the return (Save) after checking each parcel's period.
 	/// </summary>

@@ -17,7 +17,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 	/// 土地增值税纳税申报表页（SB012/SB023）：the project's income, its deduction items, and the tax by
 	/// the progressive rates on the value added (增值额 = 收入 − 扣除项目; rate and quick deduction by
 	/// the ratio of the value added to the deductions: up to 50% 30% and 0, up to 100% 40% and 5%,
-	/// up to 200% 50% and 15%, beyond 60% and 35%). Written from FormTdzzs: it reads the assessment
+	/// up to 200% 50% and 15%, beyond 60% and 35%). FormTdzzs hosts it: it reads the assessment
 	/// (LoadZenmetorData: ExistHD, Zspm), shows and saves the return (ReadXml, Save) and prints.
 	/// </summary>
 	public class UserControlTdzzs : UserControlSBXMBase

@@ -9,8 +9,8 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Xfs
 {
 	/// <summary>
-	/// 消费税纳税申报表（SB003）：the form the old catalog (version "0") names for SB003, which the
-	/// source lacks, in its plainest working form after its sibling, the old business tax form (021's
+	/// 消费税纳税申报表（SB003）：the form the old catalog (version "0") names for SB003, laid out
+	/// as its sibling, the old business tax form (021's
 	/// FormYys): a tool bar (save, print, preview, 带征, close) over the page UserControlXfs, which
 	/// reads and writes the return (SB0_纳税人识别号_SB003_SB003_yyyyMM.xml) itself.
 	/// </summary>

@@ -12,8 +12,8 @@ using DevExpress.XtraPrinting;
 namespace Bravotix.Qyd.Sbxm07.Xfs
 {
 	/// <summary>
-	/// 消费税纳税申报表（SB003，旧表）的其余部分：the piece of UserControlXfs that the source lacks,
-	/// written from the other piece and laid out as its sibling, the old business tax page (021's
+	/// 消费税纳税申报表（SB003，旧表）的其余部分：the rest of UserControlXfs beside its other piece,
+	/// laid out as its sibling, the old business tax page (021's
 	/// UserControlYys). Nine rows, one per taxed item (征收品目代码 A, 征税项目 B, chosen from the
 	/// assessed items in comboBoxSjsr): sales or quantity C, rate D (in percent; Tag holds the rate
 	/// as assessed), tax paid on goods bought in or processed E, tax due this month F = C x rate - E

@@ -8,7 +8,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Yys
 {
 	/// <summary>
-	/// 选择附件：the dialog UserControlYys.addAttachment opens, written from that caller. The user
+	/// 选择附件：the dialog UserControlYys.addAttachment opens. The user
 	/// picks the kind of list (PB006 运输发票开具清单 or PB011 货物运输业营业额扣除发票清单) and its
 	/// file; the file and its check file (same name, extension .CRC, when there is one) are copied
 	/// into the outbox, and the dialog gives their names, the number of invoices and their amount.

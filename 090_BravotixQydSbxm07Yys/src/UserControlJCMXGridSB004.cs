@@ -11,9 +11,9 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Yys
 {
 	/// <summary>
-	/// 营业税营业额减除项目明细表（SB004 的附表，Body/Datajcmx，行 FB004Row）：written from its
+	/// 营业税营业额减除项目明细表（SB004 的附表，Body/Datajcmx，行 FB004Row），for its
 	/// callers, FormYys here and FormJryys of part 059 (through its subclass UserControlJCMXGrid),
-	/// after the old grid of part 021. One row a deduction voucher: 税目, 应税项目, 序号, 减除凭证种类,
+	/// as the old grid of part 021. One row a deduction voucher: 税目, 应税项目, 序号, 减除凭证种类,
 	/// 凭证号码, 开具金额, 开具日期, 本期应减除金额 (column 8, which may not exceed column 6). The sums of
 	/// column 8 by item (DataRows) are the main table's 减除额.
 	/// </summary>

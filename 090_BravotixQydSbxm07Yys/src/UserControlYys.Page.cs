@@ -15,8 +15,8 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Yys
 {
 	/// <summary>
-	/// 上海市营业税纳税申报表（SB004）的主表页：the rest of the class, written from its callers
-	/// (FormYys, UserControlYys.cs, the statics ReCalculateZenmetor uses) after the old form of
+	/// 上海市营业税纳税申报表（SB004）的主表页：the rest of the class, for its callers
+	/// (FormYys, UserControlYys.cs, the statics ReCalculateZenmetor uses), as the old form of
 	/// part 021. Six item rows, columns A 征收品目代码, B 征税项目, C 营业额, D 减除额 (from the
 	/// 减除项目明细表), E 免税额, F 应税营业额 = C − D − E, G 税率 (%, the fraction in Tag), H 应缴当月数
 	/// = F × 税率 (0 under the small-business exemption), I 应缴累计数, J 已缴当月数, K 已缴累计数,

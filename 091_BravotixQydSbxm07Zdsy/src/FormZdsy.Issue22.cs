@@ -7,7 +7,7 @@ using TabPage = Crownwood.Magic.Controls.TabPage;
 
 namespace Bravotix.Qyd.Sbxm07.Zdsy
 {
-	/// <summary>FormZdsy's member that its LoadZenmetorData and Import call and the source lacks.</summary>
+	/// <summary>FormZdsy's member that its LoadZenmetorData and Import call.</summary>
 	public partial class FormZdsy
 	{
 		/// <summary>

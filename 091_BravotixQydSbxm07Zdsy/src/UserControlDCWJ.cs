@@ -7,8 +7,8 @@ using Bravotix.Qyd.Data.Zenmetor07;
 namespace Bravotix.Qyd.Sbxm07.Zdsy
 {
 	/// <summary>
-	/// 重点税源企业调查问卷（FB046，Body.DataB5，按季报送）, written from FormZdsy: the twelve answers
-	/// of the return's row (XM1 ... XM12); no file names the questions, so they are shown by
+	/// 重点税源企业调查问卷（FB046，Body.DataB5，按季报送）, hosted by FormZdsy: the twelve answers
+	/// of the return's row (XM1 ... XM12); the questions are shown by
 	/// number. The form signs no item for it and lists no name for it in the summary.
 	/// </summary>
 	public class UserControlDCWJ : UserControlSBXMBase

@@ -9,7 +9,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Zdsy
 {
 	/// <summary>
-	/// 重点税源企业基本情况（FB041，SB045 的第一页）, written from FormZdsy, which hosts its shared
+	/// 重点税源企业基本情况（FB041，SB045 的第一页）, FormZdsy hosts its shared
 	/// instance: one row of the return's Datazb (BusinessTaxBodyRow), the enterprise's tax
 	/// arrangements, its staff, wages and results and the taxes it expects to pay this year. Its
 	/// period picker asks the form for a new period (FormZdsy.SetNewSSQQ), and the form sets it

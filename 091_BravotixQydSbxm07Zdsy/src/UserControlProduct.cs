@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
 {
 	/// <summary>
 	/// 重点税源工业企业主要产品情况（FB042，Body.DataB2）：本期与上年同期的库存、产量、销量、价格、
-	/// 收入、利润与税额，每种产品一行；written from FormZdsy (a list page, ZdsyListPage).
+	/// 收入、利润与税额，每种产品一行；a list page of FormZdsy (ZdsyListPage).
 	/// </summary>
 	public class UserControlProduct : ZdsyListPage
 	{

@@ -5,8 +5,8 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
 {
 	/// <summary>
 	/// 重点税源房地产开发项目情况（FB044，Body.DataB4，按季报送）：每个开发项目一行，面积、收入、
-	/// 成本、预收款、价格与已缴的营业税、土地增值税；written from FormZdsy (a list page,
-	/// ZdsyListPage). Not part 052's property-tax page of the same name.
+	/// 成本、预收款、价格与已缴的营业税、土地增值税；a list page of FormZdsy
+	/// (ZdsyListPage). Not part 052's property-tax page of the same name.
 	/// </summary>
 	public class UserControlRealEstate : ZdsyListPage
 	{

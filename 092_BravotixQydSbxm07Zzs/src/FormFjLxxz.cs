@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
     /// <summary>
     /// 附件类型选择：the attachments the taxpayer may add to the return (which depends on its flags:
     /// 废旧物资 Fjwzbz, 机动车 Jdcbz, 外高桥保税区 BSQQNMYBZ), the file of the chosen one and its count,
-    /// amount and tax. Written from FormZenmetorZzs03.AddFj: OK copies the file into the outbox, records it
+    /// amount and tax. FormZenmetorZzs03.AddFj opens it: OK copies the file into the outbox, records it
     /// in ZzsFjmx under its code and gives its type (Fjlx). The 农产品 lists are typed in the form, so
     /// choosing PB012 asks for no file.
     /// </summary>

@@ -9,7 +9,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
     /// <summary>
-    /// 固定资产进项税额抵扣情况表（FB013, ZZS.GDZCJXSEDK）. Written from FormZenmetorZzs03: lines 1
+    /// 固定资产进项税额抵扣情况表（FB013, ZZS.GDZCJXSEDK）, hosted by FormZenmetorZzs03: lines 1
     /// 增值税专用发票, 2 海关进口增值税专用缴款书, 3 合计 (= 1 + 2); columns 当期申报抵扣固定资产进项税额
     /// and 申报抵扣固定资产进项税额累计, both typed.
     /// </summary>

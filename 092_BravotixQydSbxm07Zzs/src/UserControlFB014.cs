@@ -11,7 +11,7 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
     /// <summary>
-    /// 来料加工免税申报明细表（FB014, ZZS.LLJGSBMX）. Written from FormZenmetorZzs03: one row per exempt
+    /// 来料加工免税申报明细表（FB014, ZZS.LLJGSBMX）, hosted by FormZenmetorZzs03: one row per exempt
     /// processing-trade export (免税证明编号, 发票号码, 出口报关单号码, 免税金额 in a currency at a rate;
     /// 申报免税金额 = 免税金额 × 汇率), typed in the grid's new-item row. The table is saved and signed only
     /// when it holds rows (ExsitHD), and its total exempt amount goes into the sales schedule's exempt sales.

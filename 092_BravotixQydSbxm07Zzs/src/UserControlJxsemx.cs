@@ -10,9 +10,8 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
     /// <summary>
-    /// 增值税纳税申报表附列资料（表二）本期进项税额明细（FB012, ZZS.JXSEMX）of the 07 return. 024's page
-    /// of the same name (Bravotix.Qyd.Sbxm.Zzs) cannot be built (its declarations piece is missing), so
-    /// this one is written from FormZenmetorZzs03's calls: lines 1-13 with 份数, 金额, 税额. Line 1 (认证相符
+    /// 增值税纳税申报表附列资料（表二）本期进项税额明细（FB012, ZZS.JXSEMX）of the 07 return, for
+    /// FormZenmetorZzs03: lines 1-13 with 份数, 金额, 税额. Line 1 (认证相符
     /// 的专用发票) = 2 + 3; line 4 (其他扣税凭证) = 5 + ... + 9, whose lines come from the attachments when
     /// they are loaded (代开专用发票 PB001, 海关完税凭证 PB004, 农产品 PB012/PB013 through the form, 废旧
     /// 物资 PB003, 运输发票 PB002) or from the deduction lists of a taxpayer under guidance (UpdatePB*);

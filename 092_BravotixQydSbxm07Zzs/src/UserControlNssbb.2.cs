@@ -13,7 +13,7 @@ using DevExpress.XtraPrinting;
 namespace Bravotix.Qyd.Sbxm07.Zzs {
     /// <summary>
     /// 增值税纳税申报表（适用一般纳税人，SB001）主表：the rest of the class beside UserControlNssbb.cs,
-    /// written from it and from FormZenmetorZzs03. Lines 1-38 in four columns: A 一般货物及劳务本月数,
+    /// for FormZenmetorZzs03. Lines 1-38 in four columns: A 一般货物及劳务本月数,
     /// B 其本年累计, C 即征即退货物及劳务本月数, D 其本年累计. Lines 2, 4-6, 11 and 21 come from the sales
     /// schedule (XsqkmxData), 12 and 14 from the input schedule (JxsemxData), 13, 25, 26, 28-31, 36, 37
     /// from the assessment (SB_ZZSSB, ReadHeDing); the formula lines follow the tooltips (17=12+13-14-15+16,

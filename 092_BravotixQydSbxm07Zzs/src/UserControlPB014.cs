@@ -7,8 +7,8 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
     /// <summary>
-    /// 外高桥保税区区内贸易表（附件 PB014）的内容：shown in the form's attachment panel. Written from
-    /// FormZenmetorZzs03.ShowFjPanel, which gives it the taxpayer (NSRSBH) and the attachment (PB014).
+    /// 外高桥保税区区内贸易表（附件 PB014）的内容：shown in the form's attachment panel.
+    /// FormZenmetorZzs03.ShowFjPanel gives it the taxpayer (NSRSBH) and the attachment (PB014).
     /// </summary>
     public class UserControlPB014 : UserControl
     {

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
     /// <summary>
-    /// 增值税纳税申报表附列资料（表一）本期销售情况明细（FB011, ZZS.XSMX）. Written from
+    /// 增值税纳税申报表附列资料（表一）本期销售情况明细（FB011, ZZS.XSMX）, hosted by
     /// FormZenmetorZzs03: one row per assessed VAT item (征收品目 of DJ_SZPM07, with its rate); the sales
     /// are typed by kind of invoice (防伪税控专用发票, 普通发票, 其他普通发票, 未开具发票), 小计 is their sum,
     /// 纳税检查调整 is typed and 合计 = 小计 + 纳税检查调整. XsqkmxData gives the main return the sales and

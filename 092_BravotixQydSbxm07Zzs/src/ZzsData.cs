@@ -5,7 +5,7 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
     /// <summary>
     /// 附表一（本期销售情况明细）交给主表的数据：sales and output tax of the items taxed at the
     /// general rates, of those taxed by the simple method, their inspection adjustments, and the
-    /// exempt sales. Written from FormZenmetorZzs03.RefreshNssbb (UserControlNssbb.XsqkmxData).
+    /// exempt sales, for FormZenmetorZzs03.RefreshNssbb (UserControlNssbb.XsqkmxData).
     /// </summary>
     public class XsqkmxData
     {

@@ -9,7 +9,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Forms
 {
 	/// <summary>
-	/// 消费税申报表主表：what the main tables of the 07 consumption tax forms the source lacks
+	/// 消费税申报表主表：what the main tables of the 07 consumption tax forms
 	/// (FormSB059 ... FormSB063; laid out as 079's UserControlBattery) share. One row for each
 	/// assessed item the table takes (AcceptCode): its rate, sales quantity and sales, and the tax
 	/// due, the quantity times the rate for an item taxed by quantity (IsCountRate), else the sales

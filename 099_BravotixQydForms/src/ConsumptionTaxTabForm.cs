@@ -15,9 +15,9 @@ using TabPage = Crownwood.Magic.Controls.TabPage;
 namespace Bravotix.Qyd.Forms
 {
 	/// <summary>
-	/// 消费税申报表窗体：what the 07 consumption tax forms the source lacks (FormSB059 ... FormSB063,
-	/// written after the sibling forms of that era, FormSB071 and FormSB068) share, in their plainest
-	/// working form: a tool bar (save, print, preview, 带征, close) over tabs holding the part's pages
+	/// 消费税申报表窗体：what the 07 consumption tax forms (FormSB059 ... FormSB063,
+	/// laid out as their sibling forms FormSB071 and FormSB068) share:
+	/// a tool bar (save, print, preview, 带征, close) over tabs holding the part's pages
 	/// (AddTabPage), each of which loads and saves its own section of the return. The return (its
 	/// data class has Head, Body with its DataHead, and CASign, read and written through
 	/// DataElements) is saved as SB版本_纳税人识别号_申报项目_申报项目_yyyyMM.xml in the outbox, with

@@ -10,10 +10,10 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace Bravotix.Qyd.Forms
 {
 	/// <summary>
-	/// 按行次填报的会计报表页：the part holds this statement's data (rows of 行次, 项目 and amounts)
-	/// but not its layout, so the page lists the rows in a grid where the user enters each row's
-	/// 行次, 项目 and amounts, in the order entered. The source gives no calculation rule for the
-	/// statement: Calculate and Check change nothing.
+	/// 按行次填报的会计报表页：a statement whose data is rows of 行次, 项目 and amounts: the page
+	/// lists the rows in a grid where the user enters each row's
+	/// 行次, 项目 and amounts, in the order entered.
+	/// Calculate and Check change nothing.
 	/// </summary>
 	public class StatementGridPage : StatementPage
 	{
@@ -243,7 +243,7 @@ namespace Bravotix.Qyd.Forms
 			return GetRows().Length == 0;
 		}
 
-		/// <summary>计算：源码没有给出本表的计算规则，各行按填报的金额保存</summary>
+		/// <summary>计算：提交正在编辑的值，各行按填报的金额保存</summary>
 		public override void Calculate()
 		{
 			PostEditor();

@@ -7,11 +7,11 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Forms
 {
 	/// <summary>
-	/// 按行次填报的会计报表页（定长）：the part's data holds this statement as one row object whose
-	/// fields are numbered by 行次 (A1..An and B1..Bn, one field a column), but the part has no page
-	/// for it. This page shows the n lines, each with its 行次 and two amounts, and reads and writes
-	/// those fields. The source gives neither the item names nor a calculation rule for the
-	/// statement: lines show their 行次, and Calculate and Check change nothing.
+	/// 按行次填报的会计报表页（定长）：a statement held as one row object whose
+	/// fields are numbered by 行次 (A1..An and B1..Bn, one field a column).
+	/// This page shows the n lines, each with its 行次 and two amounts, and reads and writes
+	/// those fields. Lines show their 行次 (no item names), and Calculate and Check
+	/// change nothing.
 	/// </summary>
 	public class StatementLinePage : StatementPage
 	{

@@ -12,8 +12,8 @@ namespace Bravotix.Qyd.Forms
 	/// 会计报表页：what a statement form (StatementHostForm) asks of each of its pages, the balance
 	/// sheet and the income statement: the page state the form sets, calculation, check, clearing
 	/// (LoadComplete for a sent statement, LoadComplete1 for one to fill in), the period picker and
-	/// the imported lines. The parts' own pages answer it as they are; the written pages through
-	/// StatementPage.
+	/// the imported lines. The parts' own pages answer it as they are; the pages derived from
+	/// StatementPage through it.
 	/// </summary>
 	public interface IStatementPage
 	{
@@ -33,12 +33,12 @@ namespace Bravotix.Qyd.Forms
 	}
 
 	/// <summary>
-	/// 按行次填报的会计报表页的共同部分：a statement whose data the parts hold but whose layout they
-	/// lack. It keeps the title, the form code (the signature item's BDID), the period picker (the
+	/// 按行次填报的会计报表页的共同部分：a statement kept as numbered lines (行次) in its data class.
+	/// It keeps the title, the form code (the signature item's BDID), the period picker (the
 	/// month end of the chosen month, at the latest the end of the month before the filing month),
 	/// the 编制单位, the signature labels, the page state and the printing; a derived page lays out
 	/// its lines (StatementLinePage: a fixed number of numbered lines; StatementGridPage: rows the
-	/// user enters in a grid). The source gives no calculation or check rule for these statements:
+	/// user enters in a grid).
 	/// Calculate and Check change nothing.
 	/// </summary>
 	public abstract class StatementPage : UserControlSBXMBase, IStatementPage, IPrintablePage
@@ -127,12 +127,12 @@ namespace Bravotix.Qyd.Forms
 		/// <summary>设置某行次的两个金额（导入时调用）</summary>
 		public abstract void SetCellValue(string line, decimal value1, decimal value2);
 
-		/// <summary>计算：源码没有给出本表的计算规则，各行按填报的金额保存</summary>
+		/// <summary>计算：各行按填报的金额保存，不作计算</summary>
 		public virtual void Calculate()
 		{
 		}
 
-		/// <summary>审核：源码没有给出本表的审核规则</summary>
+		/// <summary>审核：不作审核</summary>
 		public void Check()
 		{
 		}

@@ -22,11 +22,11 @@ namespace Bravotix.Qyd.Forms
 	}
 
 	/// <summary>
-	/// 分页的会计报表窗体：what the statement forms written after the tabbed siblings (FormFB751,
-	/// FormFB731) share: one tab a page, the period of all pages kept alike, the data read from and
+	/// 分页的会计报表窗体：what the tabbed statement forms share, as the tabbed FormFB751 and
+	/// FormFB731 have them: one tab a page, the period of all pages kept alike, the data read from and
 	/// saved (with the signature of each page when the account signs) to
 	/// SB版本_纳税人识别号_申报项目_申报项目_申报月份.xml in the outbox. A derived form adds its pages
-	/// (AddTabPage; the period of a written page is followed, that of a part's own page the form
+	/// (AddTabPage; the period of an IStatementPage is followed, that of a part's own page the form
 	/// subscribes to userControl_SSQChanged), and changes what differs between the statements in
 	/// the virtual steps.
 	/// </summary>
@@ -247,7 +247,7 @@ namespace Bravotix.Qyd.Forms
 			ShowZenmetor();
 		}
 
-		/// <summary>报表页的底色与底图（框架设置）：those of the written pages (IStatementPage)</summary>
+		/// <summary>报表页的底色与底图（框架设置）：those of the pages that are IStatementPages</summary>
 		protected virtual void SetBackground()
 		{
 			foreach (UserControlSBXMBase page in pages)
@@ -356,7 +356,7 @@ namespace Bravotix.Qyd.Forms
 			}
 		}
 
-		/// <summary>保存之后：the written pages are no longer modified</summary>
+		/// <summary>保存之后：the IStatementPages are no longer modified</summary>
 		protected virtual void Saved()
 		{
 			foreach (UserControlSBXMBase page in pages)

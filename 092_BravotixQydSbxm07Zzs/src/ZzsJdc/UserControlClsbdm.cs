@@ -19,7 +19,7 @@ namespace Bravotix.Qyd.Sbxm07.ZzsJdc
     /// The lists of FormZenmetorZzs03 that are typed row by row, one at a time (ChangeView by the tree
     /// node's text): PB010 车辆识别代码清单 (kept in a file of its own in the outbox, listed in ZZS.FJ.PB010),
     /// and the two 农产品 deduction lists (QDMX.PB012 普通发票, QDMX.PB013 收购凭证), whose count, amount
-    /// and tax (FS, JE, SE) the form compares with line 7 of schedule two. Written from FormZenmetorZzs03.
+    /// and tax (FS, JE, SE) the form compares with line 7 of schedule two.
     /// </summary>
     public class UserControlClsbdm : UserControlSBXMBase
     {

@@ -5,7 +5,7 @@ using Bravotix.Qyd.Util;
 
 namespace Declarations.WasteFund
 {
-	/// <summary>FormSB074's member that its LoadZenmetorData calls and the source lacks.</summary>
+	/// <summary>FormSB074's member that its LoadZenmetorData calls.</summary>
 	public partial class FormSB074
 	{
 		/// <summary>

@@ -14,7 +14,7 @@ namespace Declarations.WasteFund
 {
 	/// <summary>
 	/// 废弃电器电子产品处理基金申报表页（SB074）：one row per assessed product (SB074Helper), its sales
-	/// (附表一) and its deducted purchases (附表二), and below them the return's summary. Written from
+	/// (附表一) and its deducted purchases (附表二), and below them the return's summary, hosted by
 	/// FormSB074: a product's fund is its taxable sales (sales less exempt exports) times its
 	/// standard (the assessed rate), its deduction the deductible purchases (imports, domestic
 	/// purchases and processed returns, less returned levied goods) times the standard; the

@@ -5,7 +5,7 @@ using Bravotix.Qyd.Data.Zenmetor07.SB059;
 namespace Bravotix.Qyd.Sbxm07.SB059
 {
 	/// <summary>
-	/// 卷烟消费税纳税申报表（生产）：the form the catalog names for SB059, which the source lacks; a
+	/// 卷烟消费税纳税申报表（生产）：the form the catalog names for SB059; a
 	/// consumption tax form (ConsumptionTaxTabForm) over tabs holding the part's pages (the main table
 	/// UserControlYlysxfpXfs, 各牌号规格卷烟计税价格, 卷烟销售明细表, 卷烟生产企业年度销售明细表); before
 	/// saving, the price and sales pages check their rows (ErrorCheck). The return is saved as
