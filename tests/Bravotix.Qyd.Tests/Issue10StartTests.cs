@@ -13,7 +13,7 @@ using Xunit;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// The start-up work that needs no window (issue 10), in a program folder of its own against the
+    /// The start-up work that needs no window, in a program folder of its own against the
     /// tax-server stand-in: the first account made and its downloads (XTCS.xml, the bureau's
     /// certificate), the Manager loading it from the folder at the next start, and that start's login,
     /// receipts and assessment data (A8); the update check finding nothing when the server lists the

@@ -16,7 +16,7 @@ using Xunit;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// Issue 12's jobs through the work the main window's progress forms do (without showing them),
+    /// Sending and receiving through the work the main window's progress forms do (without showing them),
     /// in a program folder of its own against the tax-server stand-in: a declaration saved in the
     /// outbox is sent and lands at the server and in the sent box; its receipt and a voucher are
     /// fetched, the voucher's print counted; a sent declaration is cancelled; and the refusals the

@@ -15,7 +15,7 @@ using Xunit;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// The rules behind issue 13's account, group and proxy jobs, each in a program folder of its
+    /// The rules behind the account, group and proxy jobs, each in a program folder of its
     /// own: an account created, renamed (names with @ . , ! or none refused) and deleted on disk
     /// and in its group's list; the search of 转到帐户 (J30); the filing-status statistics (J32)
     /// counted from a group's partition files; a sent form copied back to the outbox (J13).

@@ -15,7 +15,7 @@ using MessageBoxes = Bravotix.Qyd.Tests.Issue19Tests.MessageBoxes;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// Tools (issue 14), in a program folder of their own: 数据备份 then 数据恢复 gives back the account
+    /// Tools, in a program folder of their own: 数据备份 then 数据恢复 gives back the account
     /// files; the start by link (etaxshwsbs://) is checked against the account folders; 网络设置 is
     /// kept in the program's settings and read back.
     /// </summary>

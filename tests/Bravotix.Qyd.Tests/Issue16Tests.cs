@@ -12,7 +12,7 @@ using Xunit;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// Issue 16, the business tax parts: each declaration is created from the catalog in a program
+    /// The business tax parts: each declaration is created from the catalog in a program
     /// folder, with an account folder and assessment data the scenario writes, filled, calculated,
     /// saved and loaded back by a fresh form; then its calculation rules and checks.
     /// </summary>

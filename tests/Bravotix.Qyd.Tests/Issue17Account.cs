@@ -8,7 +8,7 @@ using Bravotix.Qyd.Data;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// An account folder for the enterprise income tax forms (issue 17) and the opener's steps:
+    /// An account folder for the enterprise income tax forms and the opener's steps:
     /// the catalog creates the form, the account gives it its environment, as Account.InitializeSbxmBase
     /// does. Message boxes the forms show are answered and kept in Messages.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// Issue 18's scenarios: an account folder (ToSend, Sent, Data, Hedsj) for one taxpayer, the
+    /// The scenarios' account folder (ToSend, Sent, Data, Hedsj) for one taxpayer, the
     /// forms opened from the catalog as the opener does, and the message boxes they show answered
     /// and recorded.
     /// </summary>

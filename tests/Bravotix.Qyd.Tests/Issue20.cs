@@ -9,7 +9,7 @@ using Bravotix.Qyd.Data;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// What the issue-20 scenarios share: an account folder, a form opened from the catalog as the
+    /// What the declaration scenarios share: an account folder, a form opened from the catalog as the
     /// opener opens it (SbxmBase.GetSbxmBase, then what Account.InitializeSbxmBase gives it), its
     /// toolbar clicked, and the message boxes it shows read and answered.
     /// </summary>

@@ -10,7 +10,7 @@ namespace Bravotix.Qyd.Tests
 {
     /// <summary>
     /// The statement forms with a tree of pages (balance sheet, income statement) that check
-    /// before they save: 046 FB791 and the forms written after it (047, 048, 012-014, 036, 037, 039).
+    /// before they save: 046 FB791 and the forms built like it (047, 048, 012-014, 036, 037, 039).
     /// </summary>
     public partial class Issue21Tests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
-    /// The financial statement parts (issue 21): each form comes from the catalog, runs in an
+    /// The financial statement parts: each form comes from the catalog, runs in an
     /// account folder of the scenario's own, saves into its outbox and loads back.
     /// </summary>
     public partial class Issue21Tests
