@@ -47,17 +47,17 @@ namespace Bravotix.Qyd.Tests
 
             Open(account, delegate (Form form)
             {
-                Assert.True(Issue20.Type(Box(form, "cellQms1"), "1000"));
-                Assert.True(Issue20.Type(Box(form, "cellQms81"), "1000"));
-                Issue20.Click(form, "保存");
+                Assert.True(LocalTaxScenario.Type(Box(form, "cellQms1"), "1000"));
+                Assert.True(LocalTaxScenario.Type(Box(form, "cellQms81"), "1000"));
+                LocalTaxScenario.Click(form, "保存");
             });
-            Assert.Contains("报表保存成功！", Issue20.Messages);
-            Assert.DoesNotContain(Question, Issue20.Messages);
+            Assert.Contains("报表保存成功！", LocalTaxScenario.Messages);
+            Assert.DoesNotContain(Question, LocalTaxScenario.Messages);
             Assert.Single(account.GetToSendRows());
 
-            Issue20.Messages.Clear();
+            LocalTaxScenario.Messages.Clear();
             Open(account, delegate (Form form) { Assert.Equal(1000m, Box(form, "cellQms90").Value); });
-            Assert.DoesNotContain(Question, Issue20.Messages);
+            Assert.DoesNotContain(Question, LocalTaxScenario.Messages);
         }
 
         /// <summary>Opens FB501 as the main window does; once it shows, runs the step on it and closes it.</summary>
@@ -75,12 +75,12 @@ namespace Bravotix.Qyd.Tests
                         {
                             try { step(form); }
                             catch (Exception e) { failure = e; }
-                            Issue20.Run(form.Close);
+                            LocalTaxScenario.Run(form.Close);
                         });
                     }
             };
             timer.Start();
-            Issue20.Run(() => ReportOpen.Show(null, "1", "FB501",
+            LocalTaxScenario.Run(() => ReportOpen.Show(null, "1", "FB501",
                 delegate (object sender, EventArgs e) { account.SaveSbxm((SbxmBase)sender); account.SerializePartitionFile(); },
                 delegate { return account.Password; }, account.GetStringSign, null));
             timer.Stop();

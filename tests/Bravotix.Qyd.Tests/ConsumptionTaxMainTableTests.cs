@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Xunit;
-using A = Bravotix.Qyd.Tests.Issue19Tests.Account;
-using M = Bravotix.Qyd.Tests.Issue19Tests.MessageBoxes;
+using A = Bravotix.Qyd.Tests.ConsumptionTaxTests.Account;
+using M = Bravotix.Qyd.Tests.ConsumptionTaxTests.MessageBoxes;
 
 namespace Bravotix.Qyd.Tests
 {

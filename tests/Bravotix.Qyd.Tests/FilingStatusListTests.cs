@@ -35,11 +35,11 @@ namespace Bravotix.Qyd.Tests
             manager.SetCurrentGroup(null, manager.DefaultGroup);
 
             FormSbqkList form = new FormSbqkList();
-            DataGrid grid = Issue20.Field<DataGrid>(form, "dataGridList");
-            Issue20.Run(() =>
+            DataGrid grid = LocalTaxScenario.Field<DataGrid>(form, "dataGridList");
+            LocalTaxScenario.Run(() =>
             {
                 form.Show();
-                Issue20.Field<Button>(form, "buttonQuery").PerformClick();
+                LocalTaxScenario.Field<Button>(form, "buttonQuery").PerformClick();
                 Application.DoEvents();
             });
             Assert.Equal(1, grid.VisibleRowCount);

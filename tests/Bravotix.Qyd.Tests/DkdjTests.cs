@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Sbxm.Dkdj;
+using Xunit;
+
+namespace Bravotix.Qyd.Tests
+{
+    /// <summary>Parts 027 and 008: SB013, the withholding return, its rows entered through FormLR.</summary>
+    public class DkdjTests
+    {
+        const string Name = "上海市代扣代缴税费申报表";
+        static readonly DateTime Sbny = new DateTime(2008, 3, 1);
+
+        static void Assess(ScenarioAccount a, string version)
+        {
+            a.Hd("DJ_SDSZPM_1.xml", "<DJ_SDSZPM><SDSZPM><Row><LSNSRDM>#0001</LSNSRDM><ZSXMDM>02</ZSXMDM></Row></SDSZPM></DJ_SDSZPM>");
+            a.Hd("SB_LSZS_1.xml", "<SB_LSZS><LSZS><Row><LSNSRDM>#0001</LSNSRDM><LSNSRMC>张三</LSNSRMC></Row>"
+                + "<Row><LSNSRDM>#0002</LSNSRDM><LSNSRMC>李四</LSNSRMC></Row></LSZS></SB_LSZS>");
+            a.Hd("DM_SB_ZSXM_1.xml", "<DM_SB_ZSXM><Row><ZSXMDM>02</ZSXMDM><ZSXMMC>营业税</ZSXMMC></Row></DM_SB_ZSXM>");
+            a.Hd((version == "0" ? "DM" : "DM1") + "_SB_ZSPM_1.xml", "<DM_SB_ZSPM><Row><ZSXMDM>02</ZSXMDM><ZSPMDM>0201</ZSPMDM><ZSPMMC>建筑业</ZSPMMC><SL>0.03</SL></Row></DM_SB_ZSPM>");
+        }
+
+        /// <summary>The row dialog: a taxpayer, the only item, an amount and a relief.</summary>
+        static Action<Form> Row(int taxpayer, decimal amount, decimal relief)
+        {
+            return f =>
+            {
+                FormLR lr = (FormLR)f;
+                lr.comboBoxNSR.SelectedIndex = taxpayer;
+                lr.comboBoxZSXM.SelectedIndex = 0;
+                lr.comboBoxZSPM.SelectedIndex = 0;
+                lr.textBoxJSJE.Value = amount;
+                lr.textBoxJMSE.Value = relief;
+                ScenarioAccount.Find<Button>(lr, "buttonOK").PerformClick();
+            };
+        }
+
+        [Theory]
+        [InlineData("1")]
+        [InlineData("0")]
+        public void RowsAddedSavedAndReopened(string version) => ProgramFolder.Run(GetType(), nameof(FillScenario), version);
+
+        public static void FillScenario(string[] args)
+        {
+            string version = args[0];
+            ScenarioAccount a = new ScenarioAccount("acct");
+            Assess(a, version);
+            SbxmBase form = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
+            Assert.Equal("", form.GetLoadError());
+            form.Show();
+            a.Dialog = Row(0, 10000, 0);
+            ScenarioAccount.Click(form, "增加");
+            a.Dialog = Row(1, 20000, 100);
+            ScenarioAccount.Click(form, "增加");
+            ScenarioAccount.Click(form, "保存");
+            Assert.Equal(1, a.Saves);
+            Assert.StartsWith("申报表保存成功！", (string)Assert.Single(a.Messages));
+            Assert.Equal(800m, decimal.Parse(form.GetSbxmAbstract().SE));
+            Assert.Equal("20080201", form.GetSbxmAbstract().SSQS);
+            string file = Assert.Single(form.GetDataFileList());
+            Assert.Equal("SB" + version + "_310000000000001_SB013_SB013_200803.xml", Path.GetFileName(file));
+            System.Xml.XmlDocument saved = new System.Xml.XmlDocument();
+            saved.Load(file);
+            Assert.Contains("<LSNSRMC>李四</LSNSRMC>", saved.OuterXml);
+            Assert.Single(form.GenerateSBKZRows(Directory.CreateDirectory("out").FullName));
+            form.Close();
+
+            SbxmBase again = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
+            again.Show();
+            DataGrid grid = ScenarioAccount.Find<DataGrid>(again, "dataGrid1");
+            System.Data.DataTable rows = ((System.Data.DataSet)grid.DataSource).Tables[grid.DataMember];
+            Assert.Equal(2, rows.Rows.Count);
+            Assert.Equal(500m, rows.Rows[1]["YSYE"]);
+            Assert.Equal(3m, rows.Rows[1]["SLSE"]);
+            Assert.Equal(800m, decimal.Parse(again.GetSbxmAbstract().SE));
+        }
+
+        [Fact]
+        public void WithoutAssessedItemsItCannotBeFilled() => ProgramFolder.Run(GetType(), nameof(NoAssessmentScenario));
+
+        public static void NoAssessmentScenario(string[] args)
+        {
+            ScenarioAccount a = new ScenarioAccount("acct");
+            a.Hd("DJ_SDSZPM_1.xml", "<DJ_SDSZPM><SDSZPM><Row><LSNSRDM>#0001</LSNSRDM><ZSXMDM>04</ZSXMDM></Row></SDSZPM></DJ_SDSZPM>");
+            SbxmBase form = a.Open("1", "SB013", Name, Sbny, FolderType.ToSend);
+            Assert.Equal("本期该申报表无核定信息，不能填写！", form.GetLoadError());
+        }
+    }
+}
