@@ -11,184 +11,184 @@ using Bravotix.Qyd.Util;
 
 namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
 {
-	/// <summary>
-	/// 成品油购销存情况明细录入：adds a fuel grade's row to the page's grid ("Input") or changes the
-	/// focused row ("MODIFY", the caller fills the fields and the grade list first). UserControlCpyGxcmxb
-	/// opens it (AddRecordCpy, ChangeRowValue).
-	/// </summary>
-	public class FormCpyGxcmxbInput : System.Windows.Forms.Form
-	{
-		public System.Windows.Forms.ComboBox cboYpxh;
-		public System.Windows.Forms.NumericUpDown txtQckcZgsl;
-		public System.Windows.Forms.NumericUpDown txtQckcDcsl;
-		public System.Windows.Forms.NumericUpDown txtQckcZgje;
-		public System.Windows.Forms.NumericUpDown txtBqrkZgsl;
-		public System.Windows.Forms.NumericUpDown txtBqrkDcsl;
-		public System.Windows.Forms.NumericUpDown txtBqrkZgje;
-		public System.Windows.Forms.NumericUpDown txtBqckYsSl;
-		public System.Windows.Forms.NumericUpDown txtBqckYsje;
-		private System.Windows.Forms.NumericUpDown txtBqckFysZysl;
-		public System.Windows.Forms.NumericUpDown txtBqckFysDcsl;
-		public System.Windows.Forms.NumericUpDown txtBqckFysZyje;
-		public System.Windows.Forms.NumericUpDown txtQmkcZgsl;
-		public System.Windows.Forms.NumericUpDown txtQmkcDcsl;
-		public System.Windows.Forms.NumericUpDown txtQmkcZgje;
-		private System.Windows.Forms.Button buttonOK;
-		private System.Windows.Forms.Button buttonCancel;
+    /// <summary>
+    /// 成品油购销存情况明细录入：adds a fuel grade's row to the page's grid ("Input") or changes the
+    /// focused row ("MODIFY", the caller fills the fields and the grade list first). UserControlCpyGxcmxb
+    /// opens it (AddRecordCpy, ChangeRowValue).
+    /// </summary>
+    public class FormCpyGxcmxbInput : System.Windows.Forms.Form
+    {
+        public System.Windows.Forms.ComboBox cboYpxh;
+        public System.Windows.Forms.NumericUpDown txtQckcZgsl;
+        public System.Windows.Forms.NumericUpDown txtQckcDcsl;
+        public System.Windows.Forms.NumericUpDown txtQckcZgje;
+        public System.Windows.Forms.NumericUpDown txtBqrkZgsl;
+        public System.Windows.Forms.NumericUpDown txtBqrkDcsl;
+        public System.Windows.Forms.NumericUpDown txtBqrkZgje;
+        public System.Windows.Forms.NumericUpDown txtBqckYsSl;
+        public System.Windows.Forms.NumericUpDown txtBqckYsje;
+        private System.Windows.Forms.NumericUpDown txtBqckFysZysl;
+        public System.Windows.Forms.NumericUpDown txtBqckFysDcsl;
+        public System.Windows.Forms.NumericUpDown txtBqckFysZyje;
+        public System.Windows.Forms.NumericUpDown txtQmkcZgsl;
+        public System.Windows.Forms.NumericUpDown txtQmkcDcsl;
+        public System.Windows.Forms.NumericUpDown txtQmkcZgje;
+        private System.Windows.Forms.Button buttonOK;
+        private System.Windows.Forms.Button buttonCancel;
 
-		/// <summary>true：增加一行；false：修改当前行</summary>
-		public bool blnAddNew = true;
-		private NsrEnvironment curEnv;
-		private GridControl gridControl;
-		private BandedGridView gridView;
-		/// <summary>栏次与输入框：column N of the grid (第N列) is the field at index N-1; null where the page has no input</summary>
-		private NumericUpDown[] columns;
+        /// <summary>true：增加一行；false：修改当前行</summary>
+        public bool blnAddNew = true;
+        private NsrEnvironment curEnv;
+        private GridControl gridControl;
+        private BandedGridView gridView;
+        /// <summary>栏次与输入框：column N of the grid (第N列) is the field at index N-1; null where the page has no input</summary>
+        private NumericUpDown[] columns;
 
-		public FormCpyGxcmxbInput(string mode)
-		{
-			blnAddNew = mode != "MODIFY";
-			InitializeComponent();
-			Text = (blnAddNew ? "增加" : "修改") + "成品油购销存情况明细";
-		}
+        public FormCpyGxcmxbInput(string mode)
+        {
+            blnAddNew = mode != "MODIFY";
+            InitializeComponent();
+            Text = (blnAddNew ? "增加" : "修改") + "成品油购销存情况明细";
+        }
 
-		private void InitializeComponent()
-		{
-			cboYpxh = new ComboBox();
-			cboYpxh.DropDownStyle = ComboBoxStyle.DropDownList;
-			cboYpxh.Location = new Point(120, 12);
-			cboYpxh.Size = new Size(300, 20);
-			Label label = new Label();
-			label.Text = "油品型号";
-			label.Location = new Point(12, 14);
-			label.Size = new Size(100, 20);
-			Controls.Add(label);
-			Controls.Add(cboYpxh);
+        private void InitializeComponent()
+        {
+            cboYpxh = new ComboBox();
+            cboYpxh.DropDownStyle = ComboBoxStyle.DropDownList;
+            cboYpxh.Location = new Point(120, 12);
+            cboYpxh.Size = new Size(300, 20);
+            Label label = new Label();
+            label.Text = "油品型号";
+            label.Location = new Point(12, 14);
+            label.Size = new Size(100, 20);
+            Controls.Add(label);
+            Controls.Add(cboYpxh);
 
-			txtQckcZgsl = Field("期初库存数量（自购）", 0);
-			txtQckcDcsl = Field("期初库存数量（代储）", 1);
-			txtQckcZgje = Field("期初库存金额（自购）", 2);
-			txtBqrkZgsl = Field("本期入库数量（自购）", 3);
-			txtBqrkDcsl = Field("本期入库数量（代储）", 4);
-			txtBqrkZgje = Field("本期入库金额（自购）", 5);
-			txtBqckYsSl = Field("本期出库应税数量", 6);
-			txtBqckYsje = Field("本期出库应税金额", 7);
-			txtBqckFysZysl = Field("非应税数量（自用）", 8);
-			txtBqckFysDcsl = Field("非应税数量（代储）", 9);
-			txtBqckFysZyje = Field("非应税金额（自用）", 10);
-			txtQmkcZgsl = Field("期末库存数量（自购）", 11);
-			txtQmkcDcsl = Field("期末库存数量（代储）", 12);
-			txtQmkcZgje = Field("期末库存金额（自购）", 13);
-			columns = new NumericUpDown[] { txtQckcZgsl, txtQckcDcsl, txtQckcZgje, null, txtBqrkZgsl, txtBqrkDcsl, txtBqrkZgje, null,
-				txtBqckYsSl, txtBqckYsje, txtBqckFysZysl, txtBqckFysDcsl, txtBqckFysZyje, null, txtQmkcZgsl, txtQmkcDcsl, txtQmkcZgje, null };
+            txtQckcZgsl = Field("期初库存数量（自购）", 0);
+            txtQckcDcsl = Field("期初库存数量（代储）", 1);
+            txtQckcZgje = Field("期初库存金额（自购）", 2);
+            txtBqrkZgsl = Field("本期入库数量（自购）", 3);
+            txtBqrkDcsl = Field("本期入库数量（代储）", 4);
+            txtBqrkZgje = Field("本期入库金额（自购）", 5);
+            txtBqckYsSl = Field("本期出库应税数量", 6);
+            txtBqckYsje = Field("本期出库应税金额", 7);
+            txtBqckFysZysl = Field("非应税数量（自用）", 8);
+            txtBqckFysDcsl = Field("非应税数量（代储）", 9);
+            txtBqckFysZyje = Field("非应税金额（自用）", 10);
+            txtQmkcZgsl = Field("期末库存数量（自购）", 11);
+            txtQmkcDcsl = Field("期末库存数量（代储）", 12);
+            txtQmkcZgje = Field("期末库存金额（自购）", 13);
+            columns = new NumericUpDown[] { txtQckcZgsl, txtQckcDcsl, txtQckcZgje, null, txtBqrkZgsl, txtBqrkDcsl, txtBqrkZgje, null,
+                txtBqckYsSl, txtBqckYsje, txtBqckFysZysl, txtBqckFysDcsl, txtBqckFysZyje, null, txtQmkcZgsl, txtQmkcDcsl, txtQmkcZgje, null };
 
-			buttonOK = new Button();
-			buttonOK.Text = "确定(&O)";
-			buttonOK.Location = new Point(120, 44 + 7 * 28);
-			buttonOK.Click += new EventHandler(buttonOK_Click);
-			buttonCancel = new Button();
-			buttonCancel.Text = "取消(&C)";
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(240, 44 + 7 * 28);
-			Controls.Add(buttonOK);
-			Controls.Add(buttonCancel);
+            buttonOK = new Button();
+            buttonOK.Text = "确定(&O)";
+            buttonOK.Location = new Point(120, 44 + 7 * 28);
+            buttonOK.Click += new EventHandler(buttonOK_Click);
+            buttonCancel = new Button();
+            buttonCancel.Text = "取消(&C)";
+            buttonCancel.DialogResult = DialogResult.Cancel;
+            buttonCancel.Location = new Point(240, 44 + 7 * 28);
+            Controls.Add(buttonOK);
+            Controls.Add(buttonCancel);
 
-			AcceptButton = buttonOK;
-			CancelButton = buttonCancel;
-			ClientSize = new Size(660, 84 + 7 * 28);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			Load += new EventHandler(FormCpyGxcmxbInput_Load);
-		}
+            AcceptButton = buttonOK;
+            CancelButton = buttonCancel;
+            ClientSize = new Size(660, 84 + 7 * 28);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Load += new EventHandler(FormCpyGxcmxbInput_Load);
+        }
 
-		/// <summary>一个金额或数量输入框, two to a line</summary>
-		private NumericUpDown Field(string caption, int index)
-		{
-			int x = 12 + (index % 2) * 320, y = 44 + (index / 2) * 28;
-			Label label = new Label();
-			label.Text = caption;
-			label.Location = new Point(x, y + 2);
-			label.Size = new Size(160, 20);
-			NumericUpDown box = new NumericUpDown();
-			box.DecimalPlaces = 2;
-			box.Maximum = 99999999999999m;
-			box.Minimum = -99999999999999m;
-			box.ThousandsSeparator = true;
-			box.TextAlign = HorizontalAlignment.Right;
-			box.Location = new Point(x + 164, y);
-			box.Size = new Size(140, 20);
-			Controls.Add(label);
-			Controls.Add(box);
-			return box;
-		}
+        /// <summary>一个金额或数量输入框, two to a line</summary>
+        private NumericUpDown Field(string caption, int index)
+        {
+            int x = 12 + (index % 2) * 320, y = 44 + (index / 2) * 28;
+            Label label = new Label();
+            label.Text = caption;
+            label.Location = new Point(x, y + 2);
+            label.Size = new Size(160, 20);
+            NumericUpDown box = new NumericUpDown();
+            box.DecimalPlaces = 2;
+            box.Maximum = 99999999999999m;
+            box.Minimum = -99999999999999m;
+            box.ThousandsSeparator = true;
+            box.TextAlign = HorizontalAlignment.Right;
+            box.Location = new Point(x + 164, y);
+            box.Size = new Size(140, 20);
+            Controls.Add(label);
+            Controls.Add(box);
+            return box;
+        }
 
-		[System.ComponentModel.Description("环境参数")]
-		public NsrEnvironment Environment
-		{
-			get { return curEnv; }
-			set { curEnv = value; }
-		}
+        [System.ComponentModel.Description("环境参数")]
+        public NsrEnvironment Environment
+        {
+            get { return curEnv; }
+            set { curEnv = value; }
+        }
 
-		/// <summary>录入的表格</summary>
-		public void InitData(GridControl grid, BandedGridView view, RepositoryItemLookUpEdit lookUpEditYpxh)
-		{
-			gridControl = grid;
-			gridView = view;
-		}
+        /// <summary>录入的表格</summary>
+        public void InitData(GridControl grid, BandedGridView view, RepositoryItemLookUpEdit lookUpEditYpxh)
+        {
+            gridControl = grid;
+            gridView = view;
+        }
 
-		private void FormCpyGxcmxbInput_Load(object sender, EventArgs e)
-		{
-			// 增加时从代码文件装载油品型号（修改时调用者已装载）
-			if (cboYpxh.Items.Count > 0 || curEnv == null)
-				return;
-			cboYpxh.Items.Add("--请选择--");
-			string[] xmlFiles = Directory.GetFiles(curEnv.HedsjDirectory, "*DM1_SB_YPXH*.xml");
-			if (xmlFiles.Length != 0)
-			{
-				Bravotix.Qyd.Data.Hd.DM_SB_YPXH dmypxh;
-				Bravotix.Qyd.Data.Hd.DM_SB_YPXH.DeSerial(xmlFiles[0], out dmypxh);
-				for (int i = 0; dmypxh != null && dmypxh.Row != null && i < dmypxh.Row.Length; i++)
-					cboYpxh.Items.Add(dmypxh.Row[i].YPXHDM + " " + dmypxh.Row[i].YPXHMC);
-			}
-			cboYpxh.SelectedIndex = 0;
-		}
+        private void FormCpyGxcmxbInput_Load(object sender, EventArgs e)
+        {
+            // 增加时从代码文件装载油品型号（修改时调用者已装载）
+            if (cboYpxh.Items.Count > 0 || curEnv == null)
+                return;
+            cboYpxh.Items.Add("--请选择--");
+            string[] xmlFiles = Directory.GetFiles(curEnv.HedsjDirectory, "*DM1_SB_YPXH*.xml");
+            if (xmlFiles.Length != 0)
+            {
+                Bravotix.Qyd.Data.Hd.DM_SB_YPXH dmypxh;
+                Bravotix.Qyd.Data.Hd.DM_SB_YPXH.DeSerial(xmlFiles[0], out dmypxh);
+                for (int i = 0; dmypxh != null && dmypxh.Row != null && i < dmypxh.Row.Length; i++)
+                    cboYpxh.Items.Add(dmypxh.Row[i].YPXHDM + " " + dmypxh.Row[i].YPXHMC);
+            }
+            cboYpxh.SelectedIndex = 0;
+        }
 
-		private void buttonOK_Click(object sender, EventArgs e)
-		{
-			if (cboYpxh.SelectedIndex <= 0)
-			{
-				StaticLib.WarningMsg("请选择油品型号！");
-				cboYpxh.Focus();
-				return;
-			}
-			DataRow row;
-			if (blnAddNew)
-			{
-				DataSet dataSet = (DataSet)gridControl.DataSource;
-				DataTable table = dataSet.Tables[gridControl.DataMember];
-				row = table.NewRow();
-				Fill(row);
-				table.Rows.Add(row);
-			}
-			else
-			{
-				row = gridView.GetDataRow(gridView.FocusedRowHandle);
-				Fill(row);
-			}
-			DialogResult = DialogResult.OK;
-		}
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            if (cboYpxh.SelectedIndex <= 0)
+            {
+                StaticLib.WarningMsg("请选择油品型号！");
+                cboYpxh.Focus();
+                return;
+            }
+            DataRow row;
+            if (blnAddNew)
+            {
+                DataSet dataSet = (DataSet)gridControl.DataSource;
+                DataTable table = dataSet.Tables[gridControl.DataMember];
+                row = table.NewRow();
+                Fill(row);
+                table.Rows.Add(row);
+            }
+            else
+            {
+                row = gridView.GetDataRow(gridView.FocusedRowHandle);
+                Fill(row);
+            }
+            DialogResult = DialogResult.OK;
+        }
 
-		/// <summary>把输入写入表格的一行（无输入的栏次不变）</summary>
-		private void Fill(DataRow row)
-		{
-			row["油品型号"] = cboYpxh.Text;
-			for (int i = 0; i < columns.Length; i++)
-				if (columns[i] != null)
-					row["第" + (i + 1) + "列"] = columns[i].Value;
-				else if (row.IsNull("第" + (i + 1) + "列"))
-					row["第" + (i + 1) + "列"] = 0m;
-		}
-	}
+        /// <summary>把输入写入表格的一行（无输入的栏次不变）</summary>
+        private void Fill(DataRow row)
+        {
+            row["油品型号"] = cboYpxh.Text;
+            for (int i = 0; i < columns.Length; i++)
+                if (columns[i] != null)
+                    row["第" + (i + 1) + "列"] = columns[i].Value;
+                else if (row.IsNull("第" + (i + 1) + "列"))
+                    row["第" + (i + 1) + "列"] = 0m;
+        }
+    }
 }

@@ -5,36 +5,36 @@ using Bravotix.Qyd.Data.Zenmetor07.FB601;
 
 namespace Bravotix.Qyd.Sbxm07.FB601
 {
-	/// <summary>
-	/// 利润表（FB602）：the income statement of the data (SYB: IncomeStatementRow A1..A69 本月数 and
-	/// B1..B69 本年累计数); hosted by FormFB601 beside the balance sheet.
-	/// </summary>
-	public class UserControlLrb : StatementLinePage
-	{
-		public UserControlLrb() : base("利润表", "FB602", 69, new string[] { "cellBys", "cellBnljs" }, new string[] { "本月数", "本年累计数" })
-		{
-		}
+    /// <summary>
+    /// 利润表（FB602）：the income statement of the data (SYB: IncomeStatementRow A1..A69 本月数 and
+    /// B1..B69 本年累计数); hosted by FormFB601 beside the balance sheet.
+    /// </summary>
+    public class UserControlLrb : StatementLinePage
+    {
+        public UserControlLrb() : base("利润表", "FB602", 69, new string[] { "cellBys", "cellBnljs" }, new string[] { "本月数", "本年累计数" })
+        {
+        }
 
-		/// <summary>填入保存的利润表</summary>
-		public void SetLRB(IncomeStatement lrb)
-		{
-			SetFields(lrb.LrbRow, "A", "B");
-		}
+        /// <summary>填入保存的利润表</summary>
+        public void SetLRB(IncomeStatement lrb)
+        {
+            SetFields(lrb.LrbRow, "A", "B");
+        }
 
-		/// <summary>取得要保存的利润表</summary>
-		public IncomeStatement GetLRB()
-		{
-			IncomeStatement lrb = new IncomeStatement();
-			lrb.LrbHead = new IncomeStatementHeader();
-			lrb.LrbHead.FormCode = XSLKey;
-			lrb.LrbHead.UnitName = NsrEnvironment.Nsrmc;
-			lrb.LrbHead.TaxpayerName = NsrBasicInfor.Nsrnm;
-			lrb.LrbHead.TaxpayerId = NsrBasicInfor.Nsrsbh;
-			lrb.LrbHead.AuthorityCode = "";
-			lrb.LrbHead.SSNY = GetDateTimePickerSsq().ToString("yyyyMM");
-			lrb.LrbRow = new IncomeStatementRow();
-			GetFields(lrb.LrbRow, "A", "B");
-			return lrb;
-		}
-	}
+        /// <summary>取得要保存的利润表</summary>
+        public IncomeStatement GetLRB()
+        {
+            IncomeStatement lrb = new IncomeStatement();
+            lrb.LrbHead = new IncomeStatementHeader();
+            lrb.LrbHead.FormCode = XSLKey;
+            lrb.LrbHead.UnitName = NsrEnvironment.Nsrmc;
+            lrb.LrbHead.TaxpayerName = NsrBasicInfor.Nsrnm;
+            lrb.LrbHead.TaxpayerId = NsrBasicInfor.Nsrsbh;
+            lrb.LrbHead.AuthorityCode = "";
+            lrb.LrbHead.SSNY = GetDateTimePickerSsq().ToString("yyyyMM");
+            lrb.LrbRow = new IncomeStatementRow();
+            GetFields(lrb.LrbRow, "A", "B");
+            return lrb;
+        }
+    }
 }

@@ -2,72 +2,72 @@ using Bravotix.Qyd.Sbxm.KjbbXqyNew;
 
 namespace Bravotix.Qyd.Sbxm07.FB801
 {
-	/// <summary>
-	/// 运输（民用航空）企业会计报表（FB801）：the form the catalog and the balance sheet name;
-	/// a statement form (StatementHostForm) as the sibling FormKjbbYSTL (046): a tree of the
-	/// balance sheet and the 损益表, checked before it saves SB版本_电子报税帐户号_FB801_FB801_申报月份.xml
-	/// in the outbox.
-	/// </summary>
-	public class FormKjbbYSMYHK : StatementHostForm
-	{
-		/// <summary>
-		/// 填报资产负债表
-		/// </summary>
-		private UserControlZcfzb zenmetorZcfzb = new UserControlZcfzb();
+    /// <summary>
+    /// 运输（民用航空）企业会计报表（FB801）：the form the catalog and the balance sheet name;
+    /// a statement form (StatementHostForm) as the sibling FormKjbbYSTL (046): a tree of the
+    /// balance sheet and the 损益表, checked before it saves SB版本_电子报税帐户号_FB801_FB801_申报月份.xml
+    /// in the outbox.
+    /// </summary>
+    public class FormKjbbYSMYHK : StatementHostForm
+    {
+        /// <summary>
+        /// 填报资产负债表
+        /// </summary>
+        private UserControlZcfzb zenmetorZcfzb = new UserControlZcfzb();
 
-		/// <summary>
-		/// 填报损益表
-		/// </summary>
-		private UserControlSyb zenmetorSyb = new UserControlSyb();
+        /// <summary>
+        /// 填报损益表
+        /// </summary>
+        private UserControlSyb zenmetorSyb = new UserControlSyb();
 
-		public FormKjbbYSMYHK() : base("FB801", "FB802", "运输（民用航空）企业会计报表", "损益表", typeof(Kjbb))
-		{
-			SetPages(zenmetorZcfzb, zenmetorSyb);
-		}
+        public FormKjbbYSMYHK() : base("FB801", "FB802", "运输（民用航空）企业会计报表", "损益表", typeof(Kjbb))
+        {
+            SetPages(zenmetorZcfzb, zenmetorSyb);
+        }
 
-		/// <summary>上月报表对象</summary>
-		public Kjbb PreMonthZenmetor
-		{
-			get { return PreMonth as Kjbb; }
-		}
+        /// <summary>上月报表对象</summary>
+        public Kjbb PreMonthZenmetor
+        {
+            get { return PreMonth as Kjbb; }
+        }
 
-		protected override void LinkPages()
-		{
-			zenmetorSyb.zenmetorZcfzb = zenmetorZcfzb;
-			zenmetorZcfzb.zenmetorSyb = zenmetorSyb;
-		}
+        protected override void LinkPages()
+        {
+            zenmetorSyb.zenmetorZcfzb = zenmetorZcfzb;
+            zenmetorZcfzb.zenmetorSyb = zenmetorSyb;
+        }
 
-		protected override void SetNcs(object preMonth)
-		{
-			if (((Kjbb)preMonth).Body.ZCFZB != null)
-				zenmetorZcfzb.SetNcs(((Kjbb)preMonth).Body.ZCFZB);
-		}
+        protected override void SetNcs(object preMonth)
+        {
+            if (((Kjbb)preMonth).Body.ZCFZB != null)
+                zenmetorZcfzb.SetNcs(((Kjbb)preMonth).Body.ZCFZB);
+        }
 
-		protected override void ShowZenmetor(object zenmetor)
-		{
-			Kjbb kjbb = (Kjbb)zenmetor;
-			if (kjbb.Body.ZCFZB != null)
-			{
-				zenmetorZcfzb.SetZCFZB(kjbb.Body.ZCFZB);
-				zenmetorZcfzb.NewModified = false;
-			}
-			if (kjbb.Body.LRB != null)
-			{
-				zenmetorSyb.SetSYB(kjbb.Body.LRB);
-				zenmetorSyb.NewModified = false;
-			}
-		}
+        protected override void ShowZenmetor(object zenmetor)
+        {
+            Kjbb kjbb = (Kjbb)zenmetor;
+            if (kjbb.Body.ZCFZB != null)
+            {
+                zenmetorZcfzb.SetZCFZB(kjbb.Body.ZCFZB);
+                zenmetorZcfzb.NewModified = false;
+            }
+            if (kjbb.Body.LRB != null)
+            {
+                zenmetorSyb.SetSYB(kjbb.Body.LRB);
+                zenmetorSyb.NewModified = false;
+            }
+        }
 
-		protected override object GetZenmetor()
-		{
-			Kjbb zenmetor = new Kjbb();
-			zenmetor.Body = new Body();
-			zenmetor.Body.ZCFZB = zenmetorZcfzb.GetZCFZB();
-			if (zenmetor.Body.ZCFZB == null)
-				return null;
-			zenmetorSyb.SetDateTimePickerSsq(zenmetorZcfzb.GetDateTimePickerSsq());
-			zenmetor.Body.LRB = zenmetorSyb.GetSYB();
-			return zenmetor.Body.LRB == null ? null : zenmetor;
-		}
-	}
+        protected override object GetZenmetor()
+        {
+            Kjbb zenmetor = new Kjbb();
+            zenmetor.Body = new Body();
+            zenmetor.Body.ZCFZB = zenmetorZcfzb.GetZCFZB();
+            if (zenmetor.Body.ZCFZB == null)
+                return null;
+            zenmetorSyb.SetDateTimePickerSsq(zenmetorZcfzb.GetDateTimePickerSsq());
+            zenmetor.Body.LRB = zenmetorSyb.GetSYB();
+            return zenmetor.Body.LRB == null ? null : zenmetor;
+        }
+    }
 }
