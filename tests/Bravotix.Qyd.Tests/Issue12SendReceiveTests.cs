@@ -76,7 +76,7 @@ namespace Bravotix.Qyd.Tests
         }
 
         /// <summary>The stand-in with taxpayers A and B (their keys issued on start) and a voucher of A waiting.</summary>
-        static TaxServer.Server StartServer(Manager.Manager manager)
+        internal static TaxServer.Server StartServer(Manager.Manager manager)
         {
             string data = Path.Combine(Application.StartupPath, "srv");
             foreach (string id in new[] { A, B })
@@ -96,7 +96,7 @@ namespace Bravotix.Qyd.Tests
         }
 
         /// <summary>An account of taxpayer dzbszhh using the key of keyOf, its registration data in place, the current account.</summary>
-        static Account NewAccount(Manager.Manager manager, string dzbszhh, string keyOf)
+        internal static Account NewAccount(Manager.Manager manager, string dzbszhh, string keyOf)
         {
             Account account = Account.CreateNewAccount(dzbszhh, "测试企业");
             account.WZ = manager.WZ;

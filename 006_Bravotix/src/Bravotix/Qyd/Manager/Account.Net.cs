@@ -365,7 +365,7 @@ namespace Bravotix.Qyd.Manager
 				}
 				((ArrayList)toSendDeleteListTable[key]).Add(row);
 				toSendDataFileTable[row] = sbxm.GetDataFileList();
-				sbxm.Dispose();
+				// Left undisposed, as the opener leaves its forms: the pages are the part's shared instances.
 			}
 			if(key >= 0)
 				ClosePackage(key);
