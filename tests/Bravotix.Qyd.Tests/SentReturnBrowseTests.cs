@@ -30,11 +30,11 @@ namespace Bravotix.Qyd.Tests
         public static void SendThenBrowse(string[] args)
         {
             Manager.Manager manager = Manager.Manager.GetManagerInstance();
-            TaxServer.Server server = Issue12SendReceiveTests.StartServer(manager);
+            TaxServer.Server server = SendReceiveTests.StartServer(manager);
             try
             {
-                Account account = Issue12SendReceiveTests.NewAccount(manager, A, A);
-                string[] assessed = Issue19Tests.Account.Assessed("03", "0104", "卷烟（甲类）", "0.56", "06", "0109", "卷烟（定额）", "150", "06");
+                Account account = SendReceiveTests.NewAccount(manager, A, A);
+                string[] assessed = ConsumptionTaxTests.Account.Assessed("03", "0104", "卷烟（甲类）", "0.56", "06", "0109", "卷烟（定额）", "150", "06");
                 File.WriteAllText(Path.Combine(account.HDSJDirectory, A + "_DJ_SZPM_20240301.xml"), assessed[1].Replace("310101000000019", A));
                 File.WriteAllText(Path.Combine(account.HDSJDirectory, A + "_DM1_SB_ZSPM_20240301.xml"), assessed[3]);
                 SbxmBase form = SbxmBase.GetSbxmBase("1", "SB059");
@@ -46,18 +46,18 @@ namespace Bravotix.Qyd.Tests
                 };
                 form.OnGetCAPassword += delegate { return account.Password; };
                 form.OnGetCASignString += account.GetStringSign;
-                Issue20.Run(() =>
+                LocalTaxScenario.Run(() =>
                 {
                     form.LoadZenmetorData();
                     form.LoadZenmetorControl();
                     form.Show();
                 });
                 Control main = Bravotix.Qyd.Sbxm07.SB059.UserControlYlysxfpXfs.Instance;
-                Issue19Tests.Account.Type(Issue19Tests.Account.Box(main, "editBoxR01C03"), 100000);
-                Issue20.Click(form, "保存");
+                ConsumptionTaxTests.Account.Type(ConsumptionTaxTests.Account.Box(main, "editBoxR01C03"), 100000);
+                LocalTaxScenario.Click(form, "保存");
                 // 关闭 hides the modal form the opener shows (Close on a form shown without ShowDialog would dispose it).
                 form.Hide();
-                Assert.Contains("申报表保存成功！\r\n税额：56,000.00元", Issue20.Messages);
+                Assert.Contains("申报表保存成功！\r\n税额：56,000.00元", LocalTaxScenario.Messages);
 
                 FormZenmetorSendProgress send = new FormZenmetorSendProgress();
                 send.Send();
@@ -79,7 +79,7 @@ namespace Bravotix.Qyd.Tests
                     foreach (Form dialog in new System.Collections.ArrayList(Application.OpenForms))
                         if (dialog is SbxmBase && dialog.Modal)
                         {
-                            EditBox sales = Issue19Tests.Account.Box(dialog, "editBoxR01C03");
+                            EditBox sales = ConsumptionTaxTests.Account.Box(dialog, "editBoxR01C03");
                             shown = sales == null ? "no main table" : sales.Value.ToString();
                             dialog.DialogResult = DialogResult.Cancel;
                         }
