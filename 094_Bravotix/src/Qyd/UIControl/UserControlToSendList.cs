@@ -284,7 +284,7 @@ namespace Bravotix.Qyd.UIControl
 					account.InitializeSbxmBase(sbxm, sbxmdm, FolderType.ToSend);
 					sbxm.NsrEnvironment.SBNY = sbny;
 					sbxm.DeleteToSendSbxm();
-					sbxm.Dispose();
+					// Left undisposed, as the opener leaves its forms: the pages are the part's shared instances.
 				}
 			}
 			catch(Exception ex)
