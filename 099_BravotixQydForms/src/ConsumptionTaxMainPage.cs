@@ -246,8 +246,7 @@ namespace Bravotix.Qyd.Forms
 			labelNSRSBH.Text = "纳税人识别号：" + NsrBasicInfor.Nsrsbh;
 			labelNSRMC.Text = "纳税人名称（公章）：" + NsrBasicInfor.Nsrmc;
 			labelTBRQ.Text = "填表日期：" + NsrEnvironment.CurDate.ToString("yyyy年M月d日");
-			if (NsrEnvironment.CurFolder == FolderType.ToSend)
-				Calculate();
+			Calculate();
 			SetEditControlBackColor();
 			ZenmetorControlLoaded = true;
 		}

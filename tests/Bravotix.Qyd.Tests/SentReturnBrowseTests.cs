@@ -80,13 +80,13 @@ namespace Bravotix.Qyd.Tests
                         if (dialog is SbxmBase && dialog.Modal)
                         {
                             EditBox sales = ConsumptionTaxTests.Account.Box(dialog, "editBoxR01C03");
-                            shown = sales == null ? "no main table" : sales.Value.ToString();
+                            shown = sales == null ? "no main table" : sales.Value + " " + ConsumptionTaxTests.Account.Box(dialog, "editBoxR01C04").Value;
                             dialog.DialogResult = DialogResult.Cancel;
                         }
                 };
                 watch.Start();
                 typeof(FormMainFrame).GetMethod("sentList_OnBrowseZenmetor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frame, new object[] { sentList, EventArgs.Empty });
-                Assert.Equal("100000.00", shown);
+                Assert.Equal("100000.00 56000.00", shown);
             }
             finally
             {
