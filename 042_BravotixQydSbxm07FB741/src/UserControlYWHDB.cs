@@ -1,5 +1,6 @@
 using System.Data;
 using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.Util;
 using DevExpress.XtraGrid.Columns;
 
 namespace Bravotix.Qyd.Sbxm07.FB741
@@ -24,14 +25,9 @@ namespace Bravotix.Qyd.Sbxm07.FB741
         {
             string name = e.Column.ColumnName;
             if (name == "JE0" || name == "JE1")
-                e.Row["JE2"] = Amount(e.Row, "JE0") + Amount(e.Row, "JE1");
+                e.Row["JE2"] = StaticLib.ToDecimal(e.Row["JE0"]) + StaticLib.ToDecimal(e.Row["JE1"]);
             else if (name == "JE3" || name == "JE4")
-                e.Row["JE5"] = Amount(e.Row, "JE3") + Amount(e.Row, "JE4");
-        }
-
-        private static decimal Amount(DataRow row, string column)
-        {
-            return row[column] is decimal ? (decimal)row[column] : 0m;
+                e.Row["JE5"] = StaticLib.ToDecimal(e.Row["JE3"]) + StaticLib.ToDecimal(e.Row["JE4"]);
         }
     }
 }

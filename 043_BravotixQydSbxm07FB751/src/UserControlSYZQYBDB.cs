@@ -1,5 +1,6 @@
 using System.Data;
 using Bravotix.Qyd.Forms;
+using Bravotix.Qyd.Util;
 using DevExpress.XtraGrid.Columns;
 
 namespace Bravotix.Qyd.Sbxm07.FB751
@@ -29,13 +30,8 @@ namespace Bravotix.Qyd.Sbxm07.FB751
 			if (column < 0 || column % 6 == 5)
 				return;
 			int first = column - column % 6;
-			e.Row["JE" + (first + 5)] = Amount(e.Row, first) + Amount(e.Row, first + 1) - Amount(e.Row, first + 2)
-				+ Amount(e.Row, first + 3) + Amount(e.Row, first + 4);
-		}
-
-		private static decimal Amount(DataRow row, int column)
-		{
-			return row["JE" + column] is decimal ? (decimal)row["JE" + column] : 0m;
+			e.Row["JE" + (first + 5)] = StaticLib.ToDecimal(e.Row["JE" + first]) + StaticLib.ToDecimal(e.Row["JE" + (first + 1)]) - StaticLib.ToDecimal(e.Row["JE" + (first + 2)])
+				+ StaticLib.ToDecimal(e.Row["JE" + (first + 3)]) + StaticLib.ToDecimal(e.Row["JE" + (first + 4)]);
 		}
 	}
 }
