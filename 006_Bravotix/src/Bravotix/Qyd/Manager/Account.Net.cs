@@ -586,22 +586,23 @@ namespace Bravotix.Qyd.Manager
 				sr.Close();
 			}
 			string title = hzlx == DataTableReceivedList.PZHZLX ? "电子缴款凭证" : HZSJB.GetHZLXString(hzlx, null);
-			StringBuilder html = new StringBuilder();
 			// A notice (types 2 and 7) is shown as its text (TZNR) under its title (BT where it has
 			// one), signed with the tax office and the date; its attachment and feedback are UserControlHZ's.
-			if(hzlx == "2" || hzlx == "7")
+			bool notice = hzlx == "2" || hzlx == "7";
+			if(notice)
+				title = StaticLib.DereializeElement(doc.DocumentElement, "BT") ?? title;
+			StringBuilder html = new StringBuilder();
+			html.Append("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=" + Encoding.Default.WebName + "\"><title>");
+			html.Append(HttpUtility.HtmlEncode(title)).Append("</title></head><body>");
+			html.Append("<h3 align=\"center\">").Append(HttpUtility.HtmlEncode(title)).Append("</h3>");
+			if(notice)
 			{
-				html.Append("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=" + Encoding.Default.WebName + "\"></head><body>");
-				html.Append("<h3 align=\"center\">").Append(HttpUtility.HtmlEncode(StaticLib.DereializeElement(doc.DocumentElement, "BT") ?? title)).Append("</h3>");
 				foreach(string line in (StaticLib.DereializeElement(doc.DocumentElement, "TZNR") ?? string.Empty).Split('\n'))
 					html.Append("<p>").Append(HttpUtility.HtmlEncode(line.TrimEnd('\r'))).Append("</p>");
 				html.Append("<p align=\"right\">").Append(HttpUtility.HtmlEncode(StaticLib.DereializeElement(doc.DocumentElement, "SWJGMC"))).Append("<br>")
 					.Append(HttpUtility.HtmlEncode(StaticLib.DereializeElement(doc.DocumentElement, "FSSJ"))).Append("</p></body></html>");
 				return html.ToString();
 			}
-			html.Append("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=" + Encoding.Default.WebName + "\"><title>");
-			html.Append(HttpUtility.HtmlEncode(title)).Append("</title></head><body>");
-			html.Append("<h3 align=\"center\">").Append(HttpUtility.HtmlEncode(title)).Append("</h3>");
 			html.Append("<table border=\"1\" cellspacing=\"0\" cellpadding=\"3\" width=\"100%\">");
 			XmlNode records = null;
 			foreach(XmlNode node in doc.DocumentElement.ChildNodes)
