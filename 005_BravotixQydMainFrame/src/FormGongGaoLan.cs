@@ -11,8 +11,8 @@ namespace Bravotix.Qyd.UIForm
 	/// <summary>
 	/// 公告栏：the notices (通知, receipts of type 2 and 7) the tax bureau sent the account, newest
 	/// first, unread ones marked; the chosen notice is shown as the inbox shows it (UserControlHZ,
-	/// with its attachment and feedback) and counts as read. The main window opens it once at start
-	/// and from 帮助 > 电子报税服务网站 > 公告栏.
+	/// with its attachment and feedback) and counts as read at once, as in the inbox. The main
+	/// window opens it once at start and from 帮助 > 电子报税服务网站 > 公告栏.
 	/// </summary>
 	public class FormGongGaoLan : Form
 	{
@@ -25,10 +25,12 @@ namespace Bravotix.Qyd.UIForm
 		private Label labelEmpty;
 		private Panel panelButtons;
 		private Button buttonClose;
-		private bool readChanged;
 
 		/// <summary>公告所属的帐户</summary>
 		public Account Account;
+
+		/// <summary>一份公告读过（已保存），as the inbox's OnReceivedListChanged</summary>
+		public event EventHandler OnReceivedListChanged;
 
 		public FormGongGaoLan()
 		{
@@ -83,7 +85,6 @@ namespace Bravotix.Qyd.UIForm
 			StartPosition = FormStartPosition.CenterParent;
 			Text = "公告栏";
 			Load += new EventHandler(FormGongGaoLan_Load);
-			Closed += new EventHandler(FormGongGaoLan_Closed);
 			ResumeLayout(false);
 		}
 
@@ -130,16 +131,12 @@ namespace Bravotix.Qyd.UIForm
 			if(!(row["READ"] is bool && (bool)row["READ"]))
 			{
 				row["READ"] = true;
-				readChanged = true;
 				item.SubItems[2].Text = "是";
 				item.Font = listViewNotice.Font;
-			}
-		}
-
-		private void FormGongGaoLan_Closed(object sender, EventArgs e)
-		{
-			if(readChanged)
 				Account.SerializePartitionFile();
+				if(OnReceivedListChanged != null)
+					OnReceivedListChanged(this, EventArgs.Empty);
+			}
 		}
 	}
 }

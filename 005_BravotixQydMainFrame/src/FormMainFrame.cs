@@ -2125,6 +2125,7 @@ namespace Bravotix.Qyd.MainFrame
 			{
 				FormGongGaoLan f=new FormGongGaoLan();
 				f.Account=CurrentAccount;
+				f.OnReceivedListChanged+=new EventHandler(receivedList_OnReceivedListChanged);
 				f.ShowDialog(this);
 			}
 		}
@@ -2315,6 +2316,7 @@ namespace Bravotix.Qyd.MainFrame
 			{
 				formGongGaoLan = new FormGongGaoLan();
 				formGongGaoLan.Account = manager.DefaultAccount;
+				formGongGaoLan.OnReceivedListChanged += new EventHandler(receivedList_OnReceivedListChanged);
 				formGongGaoLan.ShowDialog(this);
 			}
 			// A linked action applies to one selection only.
