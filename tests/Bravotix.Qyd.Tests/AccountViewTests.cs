@@ -1,8 +1,13 @@
 using System;
 using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
 using Bravotix.Qyd.Data.XTCS;
 using Bravotix.Qyd.Manager;
 using Bravotix.Qyd.UIControl;
+using Bravotix.Qyd.WinControls;
 using Xunit;
 
 namespace Bravotix.Qyd.Tests
@@ -10,7 +15,8 @@ namespace Bravotix.Qyd.Tests
     /// <summary>
     /// The rules the main window's account views rest on (part 094), each run in a program folder of
     /// its own (the Manager singleton, the accounts' folders): which rows the outbox and the sent
-    /// list show for a month, and when a filed declaration may be cancelled.
+    /// list show for a month, how the mail lists follow their rows, and when a filed declaration may
+    /// be cancelled.
     /// </summary>
     public class AccountViewTests
     {
@@ -81,6 +87,106 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(3, sent.Count);
             sent.UpdateList("2023");
             Assert.Equal(1, sent.Count);
+        }
+
+        [Fact]
+        public void MailListsFollowTheirRowsAsTheyShrinkGrowAndChangeAccount()
+        {
+            ProgramFolder.Run(typeof(AccountViewTests), nameof(MailListScenario));
+        }
+
+        /// <summary>A press on a row of a mail list, as the user's click gives it.</summary>
+        static void Press(UserControlMailList grid, int row)
+        {
+            Rectangle cell = grid.GetCellBounds(row, 0);
+            LocalTaxScenario.Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + cell.Height / 2, 0));
+        }
+
+        /// <summary>
+        /// 已发件: the fourth form of a package of four chosen, then a package of one, then a press
+        /// in its form list; 发件箱: a form saved after a send emptied the list; 收件箱: the list
+        /// shown for another account and again for the first.
+        /// </summary>
+        public static void MailListScenario(string[] args)
+        {
+            Manager.Manager manager = Start(new DateTime(2024, 4, 10));
+            Account a = NewAccount(manager, A);
+            Account b = NewAccount(manager, B);
+            DataSetManager ds = manager.DataSetManager;
+            DateTime april = new DateTime(2024, 4, 1);
+            AddRow(ds.DataTableSentList, "Dzbszhh", A, "SBXH", "1", "SBCS", "1", "SBNY", april);
+            AddRow(ds.DataTableSentList, "Dzbszhh", A, "SBXH", "2", "SBCS", "2", "SBNY", april);
+            foreach (string code in new[] { "SB055", "SB059", "SB062", "SB068" })
+                AddRow(ds.DataTableSBMXList, "Dzbszhh", A, "SBXH", "1", "SBXMDM", code);
+            AddRow(ds.DataTableSBMXList, "Dzbszhh", A, "SBXH", "2", "SBXMDM", "SB001");
+            AddRow(ds.DataTableToSendList, "Dzbszhh", A, "SBNY", april, "SBXMDM", "SB055", "SBXMMC", "印花税");
+            File.WriteAllText(Path.Combine(a.ReceivedDirectory, "9001.xml"), "<TZ><HZHM>9001</HZHM><TZNR>通知</TZNR></TZ>", Encoding.Default);
+            AddRow(ds.DataTableReceivedList, "Dzbszhh", A, "HZHM", "9001", "HZLX", "2", "FILENAME", "9001.xml", "FCRQ", april, "SBNY", april, "READ", true);
+            manager.CurrentAccount = a;
+            a.SBNY = april;
+            Form form = new Form { Width = 900, Height = 600 };
+            form.Show();
+
+            UserControlSentList sent = new UserControlSentList { Dock = DockStyle.Fill };
+            form.Controls.Add(sent);
+            sent.LoadAccountData();
+            sent.UpdateList(april);
+            UserControlMailList packages = LocalTaxScenario.Field<UserControlMailList>(sent, "dataGridSent");
+            UserControlMailList forms = LocalTaxScenario.Field<UserControlMailList>(sent, "dataGridSBMX");
+            Press(packages, 1);                                  // newest first: package 1 is the second row
+            Press(forms, 3);
+            Press(packages, 0);
+            Press(forms, 0);
+            Assert.Equal(1, forms.Count);
+            Assert.Equal(0, forms.SelectedRowIndex);
+
+            form.Controls.Clear();
+            UserControlToSendList toSend = new UserControlToSendList { Dock = DockStyle.Fill };
+            form.Controls.Add(toSend);
+            toSend.LoadAccountData();
+            ds.DataTableToSendList.Rows.RemoveAt(0);            // sent
+            toSend.RefreshDataBinding();
+            AddRow(ds.DataTableToSendList, "Dzbszhh", A, "SBNY", april, "SBXMDM", "SB059", "SBXMMC", "消费税");
+            toSend.UpdateToSendRows();                          // saved
+            Assert.Equal(1, toSend.Count);
+
+            form.Controls.Clear();
+            UserControlReceivedList received = new UserControlReceivedList { Dock = DockStyle.Fill };
+            form.Controls.Add(received);
+            received.Initialize();
+            received.LoadAccountData();
+            manager.CurrentAccount = b;
+            received.LoadAccountData();
+            manager.CurrentAccount = a;
+            received.LoadAccountData();
+            UserControlMailList inbox = LocalTaxScenario.Field<UserControlMailList>(received, "dataGrid1");
+            Assert.Equal(1, inbox.Count);
+            Assert.Equal(8, inbox.TableStyles["DataTableReceivedList"].GridColumnStyles.Count);
+            form.Close();
+        }
+
+        [Fact]
+        public void ANoticeReadOnTheBoardIsSavedAndTheInboxCountTold()
+        {
+            ProgramFolder.Run(typeof(AccountViewTests), nameof(NoticeBoardScenario));
+        }
+
+        /// <summary>公告栏 shows the newest notice, which is then read: saved, and the main window told as by the inbox.</summary>
+        public static void NoticeBoardScenario(string[] args)
+        {
+            Manager.Manager manager = Start(new DateTime(2024, 4, 10));
+            Account a = NewAccount(manager, A);
+            DateTime april = new DateTime(2024, 4, 1);
+            File.WriteAllText(Path.Combine(a.ReceivedDirectory, "9001.xml"), "<TZ><HZHM>9001</HZHM><TZNR>通知</TZNR></TZ>", Encoding.Default);
+            AddRow(manager.DataSetManager.DataTableReceivedList, "Dzbszhh", A, "HZHM", "9001", "HZLX", "2", "FILENAME", "9001.xml", "FCRQ", april, "SBNY", april, "READ", false);
+            int told = 0;
+            Bravotix.Qyd.UIForm.FormGongGaoLan board = new Bravotix.Qyd.UIForm.FormGongGaoLan { Account = a };
+            board.OnReceivedListChanged += delegate { told++; };
+            board.Show();
+            Application.DoEvents();
+            Assert.Equal(1, told);
+            Assert.Contains("<READ>True</READ>", File.ReadAllText(a.PartitionFile));
+            board.Close();
         }
 
         [Fact]

@@ -38,6 +38,23 @@ namespace Bravotix.Qyd.WinControls
 			}
 		}
 
+		/// <summary>
+		/// 绑定的表，设为空串即解除绑定（列表换帐户时这样做）。Mono's DataGrid, given an empty
+		/// member on a bound data set, clears the columns of the table's style, and the list then
+		/// showed no columns, even bound again; the grid is left with no source instead.
+		/// </summary>
+		public new string DataMember
+		{
+			get { return base.DataMember; }
+			set
+			{
+				if(string.IsNullOrEmpty(value) && Binding != null)
+					SetDataBinding(null, string.Empty);
+				else
+					base.DataMember = value;
+			}
+		}
+
 		private CurrencyManager Binding
 		{
 			get
@@ -70,14 +87,30 @@ namespace Bravotix.Qyd.WinControls
 			Select(selectedRowIndex);
 		}
 
+		/// <summary>
+		/// 绑定数据：先清除表格选中的行。Mono's DataGrid keeps the rows it selected by number
+		/// across a binding, and its next click fails on one past the end of a shorter list.
+		/// </summary>
+		public new void SetDataBinding(object dataSource, string dataMember)
+		{
+			ResetSelection();
+			base.SetDataBinding(dataSource, dataMember);
+		}
+
 		/// <summary>数据改变（增删行）后重读绑定的行，再选中当前行</summary>
 		public void RefreshDataBinding()
 		{
-			// Binds again rather than CurrencyManager.Refresh: Mono's DataGrid keeps its current
-			// cell on a removed last row, and the refresh then fails on that row (the list could
-			// not delete its last filing); binding again starts the grid from its first cell.
+			// Binds again, through no source, rather than CurrencyManager.Refresh: Mono's DataGrid
+			// keeps its current cell on a removed last row, and the refresh then fails on that row;
+			// and it makes its rows anew only for another list, while the first row added to an
+			// empty list fails before they are made (Select then fails on it).
 			if(Binding != null)
-				SetDataBinding(DataSource, DataMember);
+			{
+				object source = DataSource;
+				string member = DataMember;
+				SetDataBinding(null, string.Empty);
+				SetDataBinding(source, member);
+			}
 			RefreshSelect();
 		}
 
