@@ -12,12 +12,15 @@ namespace Bravotix.Qyd.Tests
     public class FilingStatusListTests
     {
         [Fact]
-        public void FirstQueryShowsTheAccountsRow()
+        public void FirstQueryShowsTheAccountsRowWithTheTaxOfItsStandingFilings()
         {
             ProgramFolder.Run(GetType(), nameof(FirstQueryScenario));
         }
 
-        /// <summary>One account whose April 2024 declaration was accepted, listed by the first 查询.</summary>
+        /// <summary>
+        /// One account whose April 2024 package of two was accepted, one of its filings cancelled
+        /// since, listed by the first 查询 with the tax of the filing that stands.
+        /// </summary>
         public static void FirstQueryScenario(string[] args)
         {
             Manager.Manager manager = Manager.Manager.GetManagerInstance();
@@ -29,8 +32,10 @@ namespace Bravotix.Qyd.Tests
             manager.DefaultGroup.AddAccount(account);
             File.WriteAllText(Path.Combine(account.HDSJDirectory, account.Dzbszhh + "_DJ_NSRXX_20240301.xml"),
                 "<DJ_NSRXX><NSRNM>11</NSRNM><NSRSBM>310101000000011</NSRSBM><NSRMC>受理公司</NSRMC></DJ_NSRXX>");
-            File.WriteAllText(account.PartitionFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Partition><SBXH>1</SBXH><ToSend/><Sent/><Received/><SBQK><SBQKRow>"
-                + "<SBXH>1</SBXH><SBXMDM>SB001</SBXMDM><SBNY>202404</SBNY><SBRQ>20240409100000</SBRQ><SE>100</SE><SBQKDM>0000</SBQKDM></SBQKRow></SBQK></Partition>");
+            File.WriteAllText(account.PartitionFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Partition><SBXH>1</SBXH><ToSend/><Sent><SentRow><SBXH>1</SBXH>"
+                + "<SBCS>1</SBCS><SBNY>202404</SBNY><SE>150</SE></SentRow></Sent><Received/><SBQK><SBQKRow>"
+                + "<SBXH>1</SBXH><SBXMDM>SB001</SBXMDM><SBNY>202404</SBNY><SBRQ>20240409100000</SBRQ><SE>100</SE><SBQKDM>0000</SBQKDM></SBQKRow><SBQKRow>"
+                + "<SBXH>1</SBXH><SBXMDM>SB055</SBXMDM><SBNY>202404</SBNY><SBRQ>20240409100000</SBRQ><SE>50</SE><SBQKDM>0000</SBQKDM><SBCXDM>40000</SBCXDM></SBQKRow></SBQK></Partition>");
             manager.LoadGroups();
             manager.SetCurrentGroup(null, manager.DefaultGroup);
 
@@ -44,6 +49,7 @@ namespace Bravotix.Qyd.Tests
             });
             Assert.Equal(1, grid.VisibleRowCount);
             Assert.Equal("受理公司", grid[0, 2]);
+            Assert.Equal(100m, Convert.ToDecimal(grid[0, 3]));         // 征收合计 without the cancelled filing
             form.Close();
         }
     }

@@ -383,13 +383,19 @@ namespace Bravotix.Qyd.Manager
 			return rows.Length > 0 ? rows[0] : null;
 		}
 
-		/// <summary>征收合计：the tax of the packages sent in the month</summary>
+		/// <summary>征收合计：the tax of the packages sent in the month, less that of their cancelled filings</summary>
 		public decimal GetZSHJ(string dzbszhh, DateTime sbny)
 		{
 			decimal sum = 0;
+			DataTableSBQKList sbqk = ((DataSetManager)DataSet).DataTableSBQKList;
 			foreach(DataRow row in SelectMonth(dzbszhh, sbny, null, null))
+			{
 				if(row["SE"] is decimal)
 					sum += (decimal)row["SE"];
+				foreach(DataRow filing in sbqk.GetSBQKRows(dzbszhh, row["SBXH"] as string ?? string.Empty))
+					if(DataTableSBQKList.GetSBQKType(filing) == SBQKType.SBCX && filing["SE"] is decimal)
+						sum -= (decimal)filing["SE"];
+			}
 			return sum;
 		}
 	}
