@@ -31,7 +31,7 @@ namespace TaxServer
     ///   pz/&lt;PZHM&gt;.xml   payment vouchers to hand out; pz/fetched/ once handed out
     ///   hg/&lt;yyyyMM&gt;/&lt;HZHM&gt;.xml   customs records of a month; hg/fetched/ once handed out
     ///   sb/&lt;SBXH&gt;/     each declaration package received: SBSJB.xml, files/ (its declarations),
-    ///                  CXSJB.xml once cancelled
+    ///                  CXSJB_&lt;SBXMDM&gt;.xml for each item cancelled
     ///   hz/&lt;HZHM&gt;.xml   receipts waiting (the HZSJB answer); hz/fetched/ once handed out
     ///   tz/&lt;HZHM&gt;.xml   notices (TZ documents) placed by hand; in the receipt list as type 2
     ///   tzfk/, survey/, YHXXDJ.xml   notice feedback, surveys and user details received

@@ -234,17 +234,34 @@ namespace TaxServer
             return a;
         }
 
-        /// <summary>The declarations received from a taxpayer, serial to package, cancelled ones left out unless asked.</summary>
+        /// <summary>
+        /// The declarations received from a taxpayer, serial to package; unless asked, a package
+        /// holds only its items not cancelled, and one with none is left out.
+        /// </summary>
         private SortedDictionary<string, SBSJB> Filed(Taxpayer t, bool withCancelled)
         {
             SortedDictionary<string, SBSJB> filed = new SortedDictionary<string, SBSJB>(StringComparer.Ordinal);
             foreach (string dir in Directory.GetDirectories(t.Dir("sb")))
             {
                 string file = Path.Combine(dir, "SBSJB.xml");
-                if (File.Exists(file) && (withCancelled || !File.Exists(Path.Combine(dir, "CXSJB.xml"))))
-                    filed[Path.GetFileName(dir)] = (SBSJB)StaticLib.DeSerialize(file, typeof(SBSJB));
+                if (!File.Exists(file))
+                    continue;
+                SBSJB package = (SBSJB)StaticLib.DeSerialize(file, typeof(SBSJB));
+                List<SBSJBSBXMHSBXM> standing = new List<SBSJBSBXMHSBXM>();
+                foreach (SBSJBSBXMHSBXM item in package.SBXMH)
+                    if (withCancelled || !File.Exists(CancelFile(dir, item)))
+                        standing.Add(item);
+                package.SBXMH = standing.ToArray();
+                if (standing.Count > 0)
+                    filed[Path.GetFileName(dir)] = package;
             }
             return filed;
+        }
+
+        /// <summary>The cancel request kept for an item of a package once it is cancelled.</summary>
+        private static string CancelFile(string dir, SBSJBSBXMHSBXM item)
+        {
+            return Path.Combine(dir, "CXSJB_" + item.SBXMDM + ".xml");
         }
 
         /// <summary>The serial of a standing declaration of the same item and period, or null.</summary>
@@ -374,8 +391,18 @@ namespace TaxServer
             string dir = IsPlainName(q.SBXH) ? Path.Combine(t.Dir("sb"), q.SBXH) : null;
             if (dir == null || !File.Exists(Path.Combine(dir, "SBSJB.xml")))
                 return Refuse(a, "申报序号不存在：" + q.SBXH);
-            if (File.Exists(Path.Combine(dir, "CXSJB.xml")))
-                return Refuse(a, "该申报已撤销：" + q.SBXH);
+            SBSJB filed = (SBSJB)StaticLib.DeSerialize(Path.Combine(dir, "SBSJB.xml"), typeof(SBSJB));
+            // The items of the package the request names (by item or form code).
+            List<SBSJBSBXMHSBXM> named = new List<SBSJBSBXMHSBXM>();
+            foreach (SBSJBSBXMHSBXM item in filed.SBXMH)
+                foreach (SBSJBSBXMHSBXM asked in q.SBXMH ?? new SBSJBSBXMHSBXM[0])
+                    if (IsPlainName(item.SBXMDM) && (asked.SBXMDM == item.SBXMDM || asked.SBXMDM == item.SBBDM) && !named.Contains(item))
+                        named.Add(item);
+            if (named.Count == 0)
+                return Refuse(a, "申报项目不存在：" + q.SBXH);
+            foreach (SBSJBSBXMHSBXM item in named)
+                if (File.Exists(CancelFile(dir, item)))
+                    return Refuse(a, "该申报已撤销：" + q.SBXH + " " + item.SBXMMC);
             if (q.YSJMSJB != null && q.YSJMSJB.Length > 0)
             {
                 try
@@ -387,8 +414,8 @@ namespace TaxServer
                     return Refuse(a, e.ElinkMessage);
                 }
             }
-            StaticLib.Serial(q, Path.Combine(dir, "CXSJB.xml"));
-            SBSJB filed = (SBSJB)StaticLib.DeSerialize(Path.Combine(dir, "SBSJB.xml"), typeof(SBSJB));
+            foreach (SBSJBSBXMHSBXM item in named)
+                StaticLib.Serial(q, CancelFile(dir, item));
 
             // 撤销回执: an SBCXHZ, queued for the receipt list.
             string hzhm = bureau.NextNumber();
@@ -402,11 +429,11 @@ namespace TaxServer
             Add(root, "SWJGMC", t.Swjgmc);
             Add(root, "FSSJ", Now());
             Add(root, "HZNR", "您的申报已撤销。");
-            Add(root, "Count", filed.SBXMH.Length.ToString());
+            Add(root, "Count", named.Count.ToString());
             Add(root, "ErrCount", "0");
             XmlElement hzjl = Add(root, "HZJL", null);
             List<HZSJBSBXMHSBXM> items = new List<HZSJBSBXMHSBXM>();
-            foreach (SBSJBSBXMHSBXM item in filed.SBXMH)
+            foreach (SBSJBSBXMHSBXM item in named)
             {
                 XmlElement row = Add(hzjl, "HZH", null);
                 Add(row, "SBXH", q.SBXH);

@@ -226,7 +226,7 @@ namespace Bravotix.Qyd.Tests
                 LocalTaxScenario.Run(sbqk.ZuoFei);
                 Assert.Contains("撤销请求发送成功，请耐心等待处理结果。", LocalTaxScenario.Messages);
                 Assert.Equal("-1", status["SBCXDM"]);
-                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "srv", A, "sb", (string)status["SBXH"], "CXSJB.xml")));
+                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "srv", A, "sb", (string)status["SBXH"], "CXSJB_SB055.xml")));
 
                 // The cancel receipt: the filing status shows the bureau's answer.
                 FormHZReceiveProgress receive = new FormHZReceiveProgress();
