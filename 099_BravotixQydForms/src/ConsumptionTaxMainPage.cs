@@ -347,5 +347,13 @@ namespace Bravotix.Qyd.Forms
 		{
 			get { return labelCASignContent; }
 		}
+
+		/// <summary>
+		/// Never scaled by a host form: its rows are laid out in pixels at each load, also after
+		/// the first host form has scaled the one instance the part keeps.
+		/// </summary>
+		protected override void ScaleCore(float dx, float dy)
+		{
+		}
 	}
 }

@@ -536,6 +536,11 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(16950m, Bravotix.Qyd.Sbxm07.SB068.UserControlSB068.Instance.SE);
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal("16950.00", form.GetSbxmAbstract().SE);
+            // the one main page the part keeps, taken in by each new form: its rows under its column headers
+            Label header = LocalTaxScenario.FindAll<Label>(main).Find(l => l.Text == "应税消费品名称");
+            Label firstRow = LocalTaxScenario.FindAll<Label>(main).Find(l => l.Text == "卷烟批发");
+            Assert.True(firstRow.Top >= header.Bottom, firstRow.Bounds + " under " + header.Bounds);
+            Assert.Equal(header.Left, firstRow.Left);
         }
 
         /// <summary>Adds a row to a page's grid table and enters its cells one by one, as typing does.</summary>

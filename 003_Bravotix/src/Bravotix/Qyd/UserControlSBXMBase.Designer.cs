@@ -49,6 +49,7 @@ namespace Bravotix.Qyd.Data
         private SbxmBase parentSbxmBase = null;
         private bool fullScreen = false;
         private bool userModified = false;
+        private bool scaled = false;
         private AxHost caHost = null;
         private System.ComponentModel.Container components = null;
 
@@ -810,6 +811,17 @@ namespace Bravotix.Qyd.Data
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+        /// <summary>
+        /// A page is scaled by its first host form only: a part keeps one instance of a page
+        /// (Instance) that each new host form takes in and would scale once more.
+        /// </summary>
+        protected override void ScaleCore(float dx, float dy)
+        {
+            if(scaled)
+                return;
+            scaled = true;
+            base.ScaleCore(dx, dy);
         }
         private bool ExistGridControl(System.Windows.Forms.Panel parentPanel)
         {
