@@ -1717,6 +1717,12 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
 
 		private void Compute(string tableName)
 		{
+			// Mono's bool column shows the tick the current cell had when it became current; that
+			// edit is ended, so the grid shows the rows' ticks.
+			int current = this.dataGrid1.CurrentRowIndex;
+			if (current >= 0 && current < dataSet1.Tables[tableName].Rows.Count)
+				this.dataGrid1.EndEdit(this.dataGrid1.TableStyles[tableName].GridColumnStyles[0], current, true);
+
 			// A bool column name alone is a valid filter, so "BZ" selects the ticked rows.
 			this.labelFS1.Text = "已选" + dataSet1.Tables[tableName].Select("BZ").Length.ToString() + "份";
 			this.labelFS2.Text = "共" + dataSet1.Tables[tableName].Rows.Count.ToString() + "份";

@@ -79,7 +79,13 @@ namespace Bravotix.Qyd.Tests
                 Assert.NotNull(found);
                 tree.SelectedNode = found;                                         // each page shown in turn, FB006 the last
             }
-            Assert.Equal(2, ((DataGrid)typeof(UserControlZYFPDKMX).GetField("dataGrid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).VisibleRowCount);
+            DataGrid grid = (DataGrid)typeof(UserControlZYFPDKMX).GetField("dataGrid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+            Assert.Equal(2, grid.VisibleRowCount);
+            int blank = TickInk(grid, 1);
+            PressTick(grid, 0);
+            PressTick(grid, 1);
+            Assert.Equal("已选2份", ((Label)typeof(UserControlZYFPDKMX).GetField("labelFS1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Text);
+            Assert.True(TickInk(grid, 1) > blank, "the ticked invoice last pressed shows no tick");
             ((CheckBox)typeof(UserControlZYFPDKMX).GetField("checkBoxSelectAll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Checked = true;
             Assert.Equal("已选2份", ((Label)typeof(UserControlZYFPDKMX).GetField("labelFS1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Text);
             Assert.Equal(2m, Cell(input, "cellFS2"));
@@ -115,6 +121,31 @@ namespace Bravotix.Qyd.Tests
             row.ZSPMDM_MC = name;
             row.SL = rate;
             return row;
+        }
+
+        /// <summary>A press on a row's tick box, as the user's click gives it.</summary>
+        private static void PressTick(DataGrid grid, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            LocalTaxScenario.Raise(grid, "OnMouseDown", e);
+            LocalTaxScenario.Raise(grid, "OnMouseUp", e);
+        }
+
+        /// <summary>The dark pixels of a row's tick box as the grid draws it (a tick adds its mark).</summary>
+        private static int TickInk(DataGrid grid, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                int ink = 0;
+                for (int x = cell.Left + 1; x < cell.Right - 1; x++)
+                    for (int y = cell.Top + 1; y < cell.Bottom - 1; y++)
+                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.25f)
+                            ink++;
+                return ink;
+            }
         }
 
         private static T Page<T>(FormZenmetorZzs03 form, string field)
