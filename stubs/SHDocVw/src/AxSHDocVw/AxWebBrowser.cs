@@ -254,13 +254,17 @@ namespace AxSHDocVw
 			string[] lines = view.Lines;
 			Font font = Font;
 			int next = 0;
-			// Mono 的打印机画布把排版矩形里的文字整个裁掉，所以不裁剪
-			StringFormat noClip = new StringFormat(StringFormatFlags.NoClip);
 			PrintDocument printDocument = new PrintDocument();
 			printDocument.BeginPrint += delegate { next = 0; };
 			printDocument.PrintPage += delegate(object sender, PrintPageEventArgs e)
 			{
 				RectangleF area = e.MarginBounds;
+				// 打印时以磅为单位排版：Mono 的打印机画布总以磅画文字，按页边（1/100 英寸）排的长行会超出页宽
+				if(!printDocument.PrintController.IsPreview)
+				{
+					e.Graphics.PageUnit = GraphicsUnit.Point;
+					area = new RectangleF(area.X * 0.72f, area.Y * 0.72f, area.Width * 0.72f, area.Height * 0.72f);
+				}
 				float y = area.Top;
 				while(next < lines.Length)
 				{
@@ -272,7 +276,7 @@ namespace AxSHDocVw
 						e.HasMorePages = true;
 						return;
 					}
-					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height), noClip);
+					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height));
 					y += height;
 					next++;
 				}
