@@ -603,5 +603,13 @@ namespace Bravotix.Qyd.Sbxm07.SB071
                 return new Point(10, 2);
             }
         }
+
+        /// <summary>
+        /// Never scaled by a host form: its boxes are made in pixels at each load, also after
+        /// the first host form has scaled the one instance the part keeps.
+        /// </summary>
+        protected override void ScaleCore(float dx, float dy)
+        {
+        }
     }
 }

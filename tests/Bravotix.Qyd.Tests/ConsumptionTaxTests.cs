@@ -445,6 +445,10 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(4000m, Bravotix.Qyd.Sbxm07.SB071.UserControlBattery.Instance.Tax);
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal(2000m, rows.Rows[0]["TAX"]);
+            // the agency page the part keeps, its boxes made again at this load: level with their captions
+            Control agency = Bravotix.Qyd.Sbxm07.SB071.UserControlAgency.Instance;
+            Label rate = LocalTaxScenario.FindAll<Label>(agency).Find(l => l.Text == "适用税率");
+            Assert.Equal(rate.Top, Account.Box(agency, "editBoxR01C01").Top);
         }
 
         [Fact]
