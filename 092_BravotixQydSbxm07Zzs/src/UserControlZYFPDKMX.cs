@@ -1825,6 +1825,8 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
 					foreach (DataRow row in dataSet1.Tables[dataGrid1.DataMember].Rows)
 						row["BZ"] = false;
 				}
+				// Mono's grid hears of a changed row only while one is edited: it is drawn again.
+				dataGrid1.Invalidate();
 
 				//刷新表头统计
 				Compute(dataGrid1.DataMember);

@@ -92,6 +92,10 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(3000m, Cell(input, "cellJE2"));
             Assert.Equal(510m, Cell(input, "cellSE2"));
             Assert.Equal(0m, Cell(input, "cellSE9"));
+            int ticked = ShownTickInk(grid, 0);
+            ((CheckBox)typeof(UserControlZYFPDKMX).GetField("checkBoxSelectAll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Checked = false;
+            Assert.Equal("已选0份", ((Label)typeof(UserControlZYFPDKMX).GetField("labelFS1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Text);
+            Assert.True(ShownTickInk(grid, 0) < ticked, "全选 unticked: the invoice not current still shows its tick");
             form.Close();
         }
 
@@ -142,6 +146,24 @@ namespace Bravotix.Qyd.Tests
                 int ink = 0;
                 for (int x = cell.Left + 1; x < cell.Right - 1; x++)
                     for (int y = cell.Top + 1; y < cell.Bottom - 1; y++)
+                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.25f)
+                            ink++;
+                return ink;
+            }
+        }
+
+        /// <summary>The dark pixels of a row's tick box as the screen shows it once the grid has drawn what it must.</summary>
+        private static int ShownTickInk(DataGrid grid, int row)
+        {
+            Application.DoEvents();
+            System.Drawing.Rectangle cell = grid.RectangleToScreen(grid.GetCellBounds(row, 0));
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(cell.Width, cell.Height))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                    g.CopyFromScreen(cell.Location, System.Drawing.Point.Empty, cell.Size);
+                int ink = 0;
+                for (int x = 1; x < cell.Width - 1; x++)
+                    for (int y = 1; y < cell.Height - 1; y++)
                         if (bitmap.GetPixel(x, y).GetBrightness() < 0.25f)
                             ink++;
                 return ink;
