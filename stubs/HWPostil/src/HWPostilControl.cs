@@ -136,9 +136,10 @@ namespace HWPostil
 			string[] lines = view.Lines;
 			Font font = Font;
 			int next = 0;
+			string rest = null;
 			PrintDocument printDocument = new PrintDocument();
 			printDocument.DocumentName = Path.GetFileName(fileName);
-			printDocument.BeginPrint += delegate { next = 0; };
+			printDocument.BeginPrint += delegate { next = 0; rest = null; };
 			printDocument.PrintPage += delegate(object sender, PrintPageEventArgs e)
 			{
 				RectangleF area = e.MarginBounds;
@@ -151,17 +152,27 @@ namespace HWPostil
 				float y = area.Top;
 				while(next < lines.Length)
 				{
-					SizeF size = e.Graphics.MeasureString(lines[next], font, (int)area.Width);
+					string line = rest != null ? rest : lines[next];
+					SizeF size = e.Graphics.MeasureString(line, font, (int)area.Width);
 					float height = Math.Max(size.Height, font.GetHeight(e.Graphics));
-					// 放不下的行留到下一页，除非它是本页第一行
-					if(y + height > area.Bottom && y > area.Top)
+					// 放不下的行留到下一页；本页第一行比一页还长时，印下放得下的部分，其余接到下一页
+					if(y + height > area.Bottom)
 					{
+						if(y == area.Top)
+						{
+							int chars, filled;
+							StringFormat format = new StringFormat(StringFormatFlags.LineLimit);
+							e.Graphics.MeasureString(line, font, area.Size, format, out chars, out filled);
+							e.Graphics.DrawString(line.Substring(0, chars), font, Brushes.Black, area, format);
+							rest = line.Substring(chars);
+						}
 						e.HasMorePages = true;
 						return;
 					}
-					e.Graphics.DrawString(lines[next], font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height));
+					e.Graphics.DrawString(line, font, Brushes.Black, new RectangleF(area.Left, y, area.Width, height));
 					y += height;
 					next++;
+					rest = null;
 				}
 				e.HasMorePages = false;
 			};
