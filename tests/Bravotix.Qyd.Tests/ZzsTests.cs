@@ -139,16 +139,10 @@ namespace Bravotix.Qyd.Tests
         /// <summary>The dark pixels of a row's tick box as the grid draws it (a tick adds its mark).</summary>
         private static int TickInk(DataGrid grid, int row)
         {
-            System.Drawing.Rectangle cell = grid.GetCellBounds(row, 0);
             using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
             {
                 grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
-                int ink = 0;
-                for (int x = cell.Left + 1; x < cell.Right - 1; x++)
-                    for (int y = cell.Top + 1; y < cell.Bottom - 1; y++)
-                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.25f)
-                            ink++;
-                return ink;
+                return Ink(bitmap, grid.GetCellBounds(row, 0));
             }
         }
 
@@ -161,13 +155,19 @@ namespace Bravotix.Qyd.Tests
             {
                 using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
                     g.CopyFromScreen(cell.Location, System.Drawing.Point.Empty, cell.Size);
-                int ink = 0;
-                for (int x = 1; x < cell.Width - 1; x++)
-                    for (int y = 1; y < cell.Height - 1; y++)
-                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.25f)
-                            ink++;
-                return ink;
+                return Ink(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, cell.Size));
             }
+        }
+
+        /// <summary>The dark pixels inside a cell's border on a picture of it.</summary>
+        private static int Ink(System.Drawing.Bitmap bitmap, System.Drawing.Rectangle cell)
+        {
+            int ink = 0;
+            for (int x = cell.Left + 1; x < cell.Right - 1; x++)
+                for (int y = cell.Top + 1; y < cell.Bottom - 1; y++)
+                    if (bitmap.GetPixel(x, y).GetBrightness() < 0.25f)
+                        ink++;
+            return ink;
         }
 
         private static T Page<T>(FormZenmetorZzs03 form, string field)
