@@ -402,7 +402,7 @@ namespace Bravotix.Qyd.Tests
         {
             MessageBoxes.Watch();
             string[] files = new string[] {
-                "WS_YHJHPJ_1.xml", "<WS_YHJHPJ><YHJHPJ><Row><ZSPMDM>1733</ZSPMDM><SSQS>20240101</SSQS><SSQZ></SSQZ></Row></YHJHPJ></WS_YHJHPJ>",
+                "WS_YHJHPJ_1.xml", "<WS_YHJHPJ><YHJHPJ><Row><ZSPMDM>1733</ZSPMDM><SSRQS>20240101</SSRQS><SSRQZ></SSRQZ></Row></YHJHPJ></WS_YHJHPJ>",
                 "DM1_SB_ZSPM.xml", "<DM_SB_ZSPM><Row><ZSXMDM>03</ZSXMDM><ZSPMDM>1733</ZSPMDM><ZSPMMC>锂原电池</ZSPMMC></Row></DM_SB_ZSPM>",
                 "DM1_SB_JMXZFLB.xml", "<DM_SB_JMXZFLB><Row><SRZLDM>02</SRZLDM><JMXZDLDM>01</JMXZDLDM><JMXZXLDM>01</JMXZXLDM><JMXZDLMC>支持其他各项事业</JMXZDLMC>"
                     + "<JMXZXLMC>电池</JMXZXLMC><JMXZDM>0002064001</JMXZDM><JMXZMC>锂原电池免征消费税</JMXZMC><FBNF/><WH/><YHTK/><YXQQ/><YXQZ/><SXSM/><JMFS/><BZ/></Row></DM_SB_JMXZFLB>" };
@@ -449,6 +449,26 @@ namespace Bravotix.Qyd.Tests
             Control agency = Bravotix.Qyd.Sbxm07.SB071.UserControlAgency.Instance;
             Label rate = LocalTaxScenario.FindAll<Label>(agency).Find(l => l.Text == "适用税率");
             Assert.Equal(rate.Top, Account.Box(agency, "editBoxR01C01").Top);
+        }
+
+        [Fact]
+        public void BatteryReturnSB071OffersReliefOnlyFromADocumentCoveringThePeriod()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(BatteryRelief));
+        }
+
+        /// <summary>
+        /// 003/079: a relief row's window (SSRQS to SSRQZ) that ended before the period gives no
+        /// 减免 page row; one that covers the period does.
+        /// </summary>
+        public static void BatteryRelief(string[] args)
+        {
+            List<string> hedsj = new List<string>(new string[] { "WS_YHJHPJ_1.xml", "<WS_YHJHPJ><YHJHPJ>"
+                + "<Row><ZSPMDM>1733</ZSPMDM><SSRQS>20230101</SSRQS><SSRQZ>20231231</SSRQZ></Row>"
+                + "<Row><ZSPMDM>1734</ZSPMDM><SSRQS>20240101</SSRQS><SSRQZ>20241231</SSRQZ></Row></YHJHPJ></WS_YHJHPJ>" });
+            hedsj.AddRange(Account.Assessed("03", "1733", "锂原电池", "0.04", "06", "1734", "锂离子蓄电池", "0.04", "06"));
+            SbxmBase form = Account.Open("1", Account.Make("SB071", new DateTime(2024, 3, 1), hedsj.ToArray()));
+            Assert.Equal(new object[] { "1734" }, ((Bravotix.Qyd.Sbxm07.SB071.SB071Helper)form.Helper).DeductionCodeList.ToArray());
         }
 
         [Fact]

@@ -544,15 +544,12 @@ namespace Bravotix.Qyd.Data {
             return false;
         }
         public bool ValidateDeductionInfoPeriod(XmlNode node) {
-            string ssqs=node["SSQS"] == null ? string.Empty : node["SSQS"].InnerText;
-            string ssqz=node["SSQZ"] == null ? string.Empty : node["SSQZ"].InnerText;
-            // The row matches when SSQS lies inside the row's window, or when SSQZ is on or after
-            // the row start and not past its end. An empty SSQZ on the row leaves the window
-            // open-ended.
-            return !(string.Compare(SSQS.ToString("yyyyMMdd"), ssqs) < 0 ||
-                    ssqz!=null && ssqz.Length>0 && string.Compare (SSQS.ToString("yyyyMMdd"), ssqz) > 0) ||
-                    (string.Compare(SSQZ.ToString("yyyyMMdd"), ssqs) >= 0 &&
-                    !(ssqz!=null && ssqz.Length>0 && string.Compare(SSQZ.ToString("yyyyMMdd"), ssqz) > 0));
+            string ssqs=node["SSRQS"] == null ? string.Empty : node["SSRQS"].InnerText;
+            string ssqz=node["SSRQZ"] == null ? string.Empty : node["SSRQZ"].InnerText;
+            // The row matches when its window covers the period, compared by month (yyyyMM). An
+            // empty SSRQZ on the row leaves the window open-ended.
+            return string.Compare(ssqs.Length > 6 ? ssqs.Substring(0, 6) : ssqs, SSQS.ToString("yyyyMM")) <= 0 &&
+                    (ssqz.Length == 0 || string.Compare(ssqz.Length > 6 ? ssqz.Substring(0, 6) : ssqz, SSQZ.ToString("yyyyMM")) >= 0);
         }
 
        
