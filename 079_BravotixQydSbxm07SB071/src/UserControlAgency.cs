@@ -154,8 +154,9 @@ namespace Bravotix.Qyd.Sbxm07.SB071
                         else
                         {
                             // Read-only boxes recalculate on TextChanged. When row 6 is updated,
-                            // this triggers the row-8 calculation through editBox_Validated. Rows
-                            // 7 and 8 also fire the handler, but it matches no branch for them.
+                            // this triggers the row-7 and row-8 calculations through
+                            // editBox_Validated. Rows 7 and 8 also fire the handler, but it
+                            // matches no branch for them.
                             control.TextChanged += new EventHandler(this.editBox_Validated);
                         }
                         base.panelContent.Controls.Add(control);
@@ -175,8 +176,8 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 
         /// <summary>
         /// Recalculation order matters. A change in row 4 or 5 rewrites row 6, and the TextChanged
-        /// hook on row 6 then recomputes row 8. A change in row 2 or 3 recomputes rows 7 and 8
-        /// directly.
+        /// hook on row 6 then recomputes rows 7 and 8. A change in row 2 or 3 recomputes rows 7
+        /// and 8 directly.
         /// </summary>
         private void editBox_Validated(object sender, EventArgs e)
         {
@@ -187,7 +188,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
             {
                 this.CalculateIndicativeTax(rowByControlName, columnByControlName);
             }
-            if ((rowByControlName == 2) || (rowByControlName == 3))
+            if (((rowByControlName == 6) || (rowByControlName == 2)) || (rowByControlName == 3))
             {
                 this.CalculateTax(rowByControlName, columnByControlName);
             }

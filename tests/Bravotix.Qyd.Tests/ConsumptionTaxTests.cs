@@ -472,6 +472,27 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void BatteryReturnSB071WorksOutTheAgencyTaxFromTheComposedPrice()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(BatteryAgency));
+        }
+
+        /// <summary>
+        /// 079, 本期代收代缴税额计算表: the tax (row 7) is rate × 同类价格 × 数量 + rate × 组成计税价格
+        /// (row 6, from 材料成本 and 加工费), whichever is typed last.
+        /// </summary>
+        public static void BatteryAgency(string[] args)
+        {
+            Account.Open("1", Account.Make("SB071", new DateTime(2024, 3, 1), Account.Assessed("03", "1731", "无汞原电池", "0.04", "06")));
+            Control agency = Bravotix.Qyd.Sbxm07.SB071.UserControlAgency.Instance;
+            Account.Type(Account.Box(agency, "editBoxR02C01"), 10);
+            Account.Type(Account.Box(agency, "editBoxR03C01"), 100);
+            Account.Type(Account.Box(agency, "editBoxR04C01"), 900);
+            Account.Type(Account.Box(agency, "editBoxR05C01"), 60);
+            Assert.Equal(80m, Account.Box(agency, "editBoxR07C01").Value);
+        }
+
+        [Fact]
         public void CoatingReturnSB070CalculatesSavesAndLoadsBack()
         {
             ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(CoatingReturn));
