@@ -53,9 +53,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
                 decimal quantity = base.FindControl(2, col).Value;
                 decimal num3 = base.FindControl(3, col).Value;
                 decimal price = base.FindControl(6, col).Value;
-                // With no same-kind price (row 3 is zero), the result is zero, whatever the
-                // composed price in row 6 holds.
-                decimal num5 = (num3 == 0M) ? decimal.Zero : (((num3 * quantity) * num) + (price * num));
+                decimal num5 = ((num3 * quantity) * num) + (price * num);
                 base.SetEditorValue(base.FindControl(8, col), SbxmBase.Round(num5));
             }
         }
@@ -85,7 +83,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
                 decimal quantity = base.FindControl(2, col).Value;
                 decimal num3 = base.FindControl(3, col).Value;
                 decimal price = base.FindControl(6, col).Value;
-                decimal num5 = (num3 == 0M) ? decimal.Zero : (((num3 * quantity) * num) + (price * num));
+                decimal num5 = ((num3 * quantity) * num) + (price * num);
                 base.SetEditorValue(base.FindControl(7, col), SbxmBase.Round(num5));
             }
         }

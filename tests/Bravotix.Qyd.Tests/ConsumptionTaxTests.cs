@@ -478,8 +478,9 @@ namespace Bravotix.Qyd.Tests
         }
 
         /// <summary>
-        /// 079, 本期代收代缴税额计算表: the tax (row 7) is rate × 同类价格 × 数量 + rate × 组成计税价格
-        /// (row 6, from 材料成本 and 加工费), whichever is typed last.
+        /// 079, 本期代收代缴税额计算表: the tax (row 7, and row 8 in the 减(免)税 column) is rate ×
+        /// 同类价格 × 数量 + rate × 组成计税价格 (row 6, from 材料成本 and 加工费), whichever is typed
+        /// last, also with no 同类价格.
         /// </summary>
         public static void BatteryAgency(string[] args)
         {
@@ -490,6 +491,12 @@ namespace Bravotix.Qyd.Tests
             Account.Type(Account.Box(agency, "editBoxR04C01"), 900);
             Account.Type(Account.Box(agency, "editBoxR05C01"), 60);
             Assert.Equal(80m, Account.Box(agency, "editBoxR07C01").Value);
+            // no 同类产品销售价格: the composed price alone, in either column
+            Account.Type(Account.Box(agency, "editBoxR03C01"), 0);
+            Assert.Equal(40m, Account.Box(agency, "editBoxR07C01").Value);
+            Account.Type(Account.Box(agency, "editBoxR04C02"), 900);
+            Account.Type(Account.Box(agency, "editBoxR05C02"), 60);
+            Assert.Equal(40m, Account.Box(agency, "editBoxR08C02").Value);
         }
 
         [Fact]
