@@ -90,10 +90,10 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 
         private void ClearCodeList()
         {
-            for (int i = 1; i <= this.helper.OldCodeList.Count; i++)
+            for (int i = 1; i <= 2; i++)
             {
                 base.panelContent.Controls.Remove(base.FindControlByName("labelC" + i.ToString("00")));
-                for (int j = 1; j <= 3; j++)
+                for (int j = 1; j <= 8; j++)
                 {
                     base.panelContent.Controls.Remove(base.FindControl(j, i));
                 }

@@ -472,7 +472,7 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
-        public void BatteryReturnSB071WorksOutTheAgencyTaxFromTheComposedPrice()
+        public void BatteryReturnSB071AgencyPageWorksOutTheTaxFromTheComposedPriceAtEveryOpening()
         {
             ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(BatteryAgency));
         }
@@ -480,11 +480,11 @@ namespace Bravotix.Qyd.Tests
         /// <summary>
         /// 079, 本期代收代缴税额计算表: the tax (row 7, and row 8 in the 减(免)税 column) is rate ×
         /// 同类价格 × 数量 + rate × 组成计税价格 (row 6, from 材料成本 and 加工费), whichever is typed
-        /// last, also with no 同类价格.
+        /// last, also with no 同类价格. Opened again, the page holds each of its boxes once.
         /// </summary>
         public static void BatteryAgency(string[] args)
         {
-            Account.Open("1", Account.Make("SB071", new DateTime(2024, 3, 1), Account.Assessed("03", "1731", "无汞原电池", "0.04", "06")));
+            SbxmBase form = Account.Open("1", Account.Make("SB071", new DateTime(2024, 3, 1), Account.Assessed("03", "1731", "无汞原电池", "0.04", "06")));
             Control agency = Bravotix.Qyd.Sbxm07.SB071.UserControlAgency.Instance;
             Account.Type(Account.Box(agency, "editBoxR02C01"), 10);
             Account.Type(Account.Box(agency, "editBoxR03C01"), 100);
@@ -497,6 +497,13 @@ namespace Bravotix.Qyd.Tests
             Account.Type(Account.Box(agency, "editBoxR04C02"), 900);
             Account.Type(Account.Box(agency, "editBoxR05C02"), 60);
             Assert.Equal(40m, Account.Box(agency, "editBoxR08C02").Value);
+
+            // opened again in the same session: the boxes of the last opening are gone, none stands twice
+            form.Hide();
+            Account.Open("1", form.NsrEnvironment);
+            for (int row = 1; row <= 8; row++)
+                for (int col = 1; col <= 2; col++)
+                    Assert.Single(agency.Controls.Find("editBoxR" + row.ToString("00") + "C" + col.ToString("00"), true));
         }
 
         [Fact]
