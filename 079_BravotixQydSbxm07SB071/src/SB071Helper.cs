@@ -71,7 +71,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
             else
             {
                 Bravotix.Qyd.Data.Zenmetor07.SB071 report = reportData as Bravotix.Qyd.Data.Zenmetor07.SB071;
-                if (report.Body.Deduction != null && report.Body.Rows.Length > 0)
+                if (report.Body.Rows != null && report.Body.Rows.Length > 0)
                 { // 读已报
                     foreach (ConsumptionTaxRow row in report.Body.Rows)
                         codeList.Add(row.TaxCode); // 报表税种代码

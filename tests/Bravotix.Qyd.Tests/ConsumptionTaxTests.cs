@@ -507,6 +507,32 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void BatteryReturnSB071WithoutReliefShowsItsRowsWhenSent()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(BatterySent));
+        }
+
+        /// <summary>
+        /// 079: a return saved with no 减免 schedule (no relief document), opened from 已发件, shows
+        /// its item rows.
+        /// </summary>
+        public static void BatterySent(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB071", new DateTime(2024, 3, 1), Account.Assessed("03", "1731", "无汞原电池", "0.04", "06"));
+            SbxmBase form = Account.Open("1", env);
+            UserControlSBXMBase main = Bravotix.Qyd.Sbxm07.SB071.UserControlBattery.Instance;
+            Account.Type(Account.Box(main, "editBoxR01C03"), 1000);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal(1, Account.Saves);
+            form.Hide();
+            File.Move(Path.Combine(env.ToSendDirectory, "SB1_310101000000019_SB071_SB071_202403.xml"), Path.Combine(env.SentDirectory, "SB1_310101000000019_SB071_SB071_202403.xml"));
+            env.CurFolder = FolderType.Sent;
+            Account.Open("1", env);
+            Assert.Equal(1000m, Account.Box(main, "editBoxR01C03")?.Value);
+        }
+
+        [Fact]
         public void CoatingReturnSB070CalculatesSavesAndLoadsBack()
         {
             ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(CoatingReturn));
