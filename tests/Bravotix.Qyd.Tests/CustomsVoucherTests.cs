@@ -90,6 +90,13 @@ namespace Bravotix.Qyd.Tests
 
             string root = Path.Combine(Environment.CurrentDirectory, "account");
             NsrEnvironment env = S.Account(root, "JH002", "海关稽核结果确认", new DateTime(2024, 4, 1));
+            // Before any audit result is received the form opens with no tab, nothing to confirm or print.
+            FormFP005 none = (FormFP005)S.Open("1", env);
+            Assert.Equal(0, ((Crownwood.Magic.Controls.TabControl)Field(none, "tabControl")).TabPages.Count);
+            Assert.False(((Button)Field(none, "buttonOK")).Enabled);
+            ((Button)Field(none, "buttonPrint")).PerformClick();
+            none.Close();
+
             File.WriteAllText(Path.Combine(env.ReceivedDirectory, "JH003_202403.xml"), "<JH003><NSRSBH>" + S.Nsrsbh + "</NSRSBH><XFSE>1500.50</XFSE></JH003>");
             File.WriteAllText(Path.Combine(root, "account_Partition.xml"), "<Partition><SBXH>1</SBXH><Received>"
                 + "<ReceivedRow><HZLX>6</HZLX><SBNY>202403</SBNY><FILENAME>JH003_202403.xml</FILENAME></ReceivedRow>"

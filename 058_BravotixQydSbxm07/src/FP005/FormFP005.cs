@@ -213,7 +213,7 @@ namespace Bravotix.Qyd.Sbxm07.FP005
 			}
 			tabControl.SelectionChanged+=new EventHandler(tabControl_SelectionChanged);
 			// Called once by hand so the confirm button state matches the initially selected tab;
-			// if no tab was added, SelectedTab is null here.
+			// if no tab was added, SelectedTab is null here and confirmation is off.
 			tabControl_SelectionChanged(tabControl,null);
 		}
 
@@ -330,7 +330,8 @@ namespace Bravotix.Qyd.Sbxm07.FP005
 
 		private void buttonPrint_Click(object sender, EventArgs e)
 		{
-			// Assumes each tab holds its browser as its first control.
+			// Assumes each tab holds its browser as its first control; with no tab there is nothing to print.
+			if(this.tabControl.SelectedTab==null) return;
 			AxWebBrowser axWebBrowser=this.tabControl.SelectedTab.Controls[0] as AxWebBrowser;
 			if(axWebBrowser.Document!=null)
 			{
@@ -345,6 +346,11 @@ namespace Bravotix.Qyd.Sbxm07.FP005
 		private void tabControl_SelectionChanged(object sender, EventArgs e)
 		{
 			bool enabled=true;
+			if(this.tabControl.SelectedTab==null)
+			{
+				this.buttonOK.Enabled=false;
+				return;
+			}
 			DateTime tag=(DateTime)this.tabControl.SelectedTab.Tag;
 			// Confirmation is disabled for the current month, for a month that already has a JH004
 			// result file for last month, and when the account's status record shows JH002 for
