@@ -397,6 +397,8 @@ namespace Bravotix.Qyd.Sbxm07.Zzs {
       // In the HGD folder the tree stays usable even without approval.
       this.treeViewZenmetor.Enabled = NsrEnvironment.CurFolder == FolderType.HGD || bHeding == true;
       zenmetorNssbb.LoadZenmetorControl();
+      // The schedules are loaded: from here on an edit of schedule one or two raises its change event.
+      zenmetorXsqkmx.ZenmetorControlLoaded = zenmetorJxsemx.ZenmetorControlLoaded = true;
     }
     public override string[] WarningCheck() {
       System.Collections.ArrayList arlMsg = new System.Collections.ArrayList();

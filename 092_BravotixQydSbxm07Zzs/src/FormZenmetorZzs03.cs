@@ -173,6 +173,9 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
             ((UserControlSBXMBase)zenmetorXsqkmx).ZenmetorChanged += new EventHandler(zenmetorNssbb_ZenmetorChanged);
             zenmetorGdzcjxsedk.ZenmetorChanged += new EventHandler(zenmetorNssbb_ZenmetorChanged);
             zenmetorLljgmssbmx.ZenmetorChanged += new EventHandler(zenmetorNssbb_ZenmetorChanged);
+            // An edit of schedule one or two also works out line 23 of the main return (DoZbA23).
+            ((UserControlSBXMBase)zenmetorJxsemx).ZenmetorChanged += new EventHandler(zenmetorJxsemx_OnFb2Changed);
+            ((UserControlSBXMBase)zenmetorXsqkmx).ZenmetorChanged += new EventHandler(zenmetorXsqkmx_OnFbyChanged);
 		}
 
 		/// <summary>

@@ -42,6 +42,41 @@ namespace Bravotix.Qyd.Tests
             ProgramFolder.Run(typeof(ZzsTests), nameof(PendingInvoicesScenario));
         }
 
+        [Fact]
+        public void AReducedItemsTaxInScheduleOneIsLine23OfTheMainReturn()
+        {
+            ProgramFolder.Run(typeof(ZzsTests), nameof(ReductionScenario));
+        }
+
+        /// <summary>
+        /// An item assessed with the reduction flag (SDHBZ 1) and sold in schedule one: its tax is line 23,
+        /// and lines 24 and 34 and the saved SE are less by it.
+        /// </summary>
+        public static void ReductionScenario(string[] args)
+        {
+            S.Watch();
+            NsrEnvironment env = Account(Path.Combine(Environment.CurrentDirectory, "account"), "1");
+            DJ_SZPM szpm = new DJ_SZPM();
+            szpm.TaxpayerId = S.Nsrsbh;
+            DJ_SZPMRow reduced = Item("0102", "减税货物", "0.17");
+            reduced.ReductionFlagCode = "1";
+            szpm.SZPM = new DJ_SZPMRow[] { Item("0101", "货物", "0.17"), reduced };
+            szpm.Serial(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_DJ_SZPM_20240401.xml"));
+            FormZenmetorZzs03 form = (FormZenmetorZzs03)S.Open("1", env);
+            Sale(form, 0, "ZZSFP", 10000m);
+            Sale(form, 1, "ZZSFP", 5000m);
+            UserControlNssbb main = Page<UserControlNssbb>(form, "zenmetorNssbb");
+            // 23 = 5000 × 17%; 24 = 19 − 23 = (2550 − 500) − 850; 34 = 24 − 100.
+            Assert.Equal(850m, Cell(main, "cellA23"));
+            Assert.Equal(1200m, Cell(main, "cellA24"));
+            Assert.Equal(1100m, Cell(main, "cellA34"));
+            S.OnDialog = delegate (Form f) { f.Close(); };
+            Assert.True(Save(form));
+            form.Close();
+            ZZS data = (ZZS)StaticLib.DeSerialize(Path.Combine(env.ToSendDirectory, "SB1_" + S.Nsrsbh + "_SB001_SB001_202404.xml"), typeof(ZZS));
+            Assert.Equal(1100m, StaticLib.ToDecimal(data.Head.SE));
+        }
+
         /// <summary>
         /// A guided general taxpayer (25) with pending invoices of the month before: FB006 (FPLB 20),
         /// FB007 (02) and FB008 (28) list them, each page shows its rows when shown after another,
