@@ -519,8 +519,7 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
             sbxmAbstract.Nsrmc = NsrEnvironment.Nsrmc;
             sbxmAbstract.Nsrsbh = NsrBasicInfor.Nsrsbh;
             // FB041 is always listed. FB042, FB044 and FB046 are added only for sheets whose
-            // NeedSB is set, but the names list has no entry for DCWJ, so the two lists can differ
-            // in length.
+            // NeedSB is set, each with its sheet's name.
             sbxmAbstract.Sbbdm = NsrEnvironment.SBXMDM + ",FB041";
             if (UserControlProduct.Instance.NeedSB)
                 sbxmAbstract.Sbbdm += ",FB042";
@@ -534,6 +533,8 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
                 sbxmAbstract.Sbbmc += "," + UserControlProduct.Instance.Title;
             if (UserControlRealEstate.Instance.NeedSB)
                 sbxmAbstract.Sbbmc += "," + UserControlRealEstate.Instance.Title;
+            if (UserControlDCWJ.Instance.NeedSB)
+                sbxmAbstract.Sbbmc += "," + UserControlDCWJ.Instance.Title;
             if (NsrEnvironment.SaveCASign)
             {
                 sbxmAbstract.Sbbdm += ",CASign";

@@ -101,7 +101,10 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("3600000", saved.Body.DataB2.DataRows[0].BQXSSR_JE);
             Assert.Equal("示例花园", saved.Body.DataB4.DataRows[0].XMMC);
             Assert.Equal("答12", saved.Body.DataB5.DataRows[0].XM12);
-            Assert.Equal("SB045,FB041,FB042,FB044,FB046", form.GetSbxmAbstract().Sbbdm);
+            SbxmAbstract summary = form.GetSbxmAbstract();
+            Assert.Equal("SB045,FB041,FB042,FB044,FB046", summary.Sbbdm);
+            Assert.EndsWith(",重点税源企业调查问卷", summary.Sbbmc);
+            Assert.Equal(summary.Sbbdm.Split(',').Length, summary.Sbbmc.Split(',').Length);
 
             SbxmBase again = Open(new DateTime(2008, 7, 1), "200801", "06", "07", "08", "09");
             Assert.Equal("市经委", Box(again, "ZGBM").Text);
