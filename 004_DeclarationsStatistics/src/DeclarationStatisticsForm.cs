@@ -446,6 +446,7 @@ namespace Declarations.Statistics
                         break;
                     case SBQKType.Xc_SBSB: //3
                         SBSB++;
+                        YISBS++;
                         break;
                     // Every state not listed above counts as filed.
                     default:

@@ -174,10 +174,10 @@ namespace Bravotix.Qyd.Tests
             });
             Func<string, string> count = name => LocalTaxScenario.Field<TextBox>(form, name).Text;
             Assert.Equal("7", count("textBoxYsbs"));  // 应申报
-            Assert.Equal("5", count("textBoxYisbs")); // 已申报：受理, 扣款成功, 余额不足, 扣款失败, 处理中
-            Assert.Equal("1", count("textBoxWsbs"));
+            Assert.Equal("6", count("textBoxYisbs")); // 已申报：受理, 扣款成功, 余额不足, 扣款失败, 申报失败, 处理中
+            Assert.Equal("1", count("textBoxWsbs"));  // 应申报 = 已申报 + 未申报
             Assert.Equal("1", count("textBoxSbsbs"));
-            Assert.Equal("4", count("textBoxSbcgs"));
+            Assert.Equal("5", count("textBoxSbcgs")); // 已申报 less 申报失败
             Assert.Equal("2", count("textBoxKksbs"));
             Assert.Equal("1", count("textBoxYebzs"));
             form.Close();
