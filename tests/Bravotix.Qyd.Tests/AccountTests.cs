@@ -220,5 +220,20 @@ namespace Bravotix.Qyd.Tests
             File.Move(old, Path.Combine(account.ToSendDirectory, "SB1_" + A + "_SB101_SB101_202404.xml"));
             Assert.Equal("1", ReportSendCheck.CheckVersion(null, new Data.ZenmetorSetRow { SBXMDM = "SB101" }));
         }
+
+        /// <summary>
+        /// 发送 with only a statement selected (FB801, of a month before last): no warning of reports not
+        /// yet sent, as for FB5*-FB7* statements.
+        /// </summary>
+        [Fact]
+        public void SendingOnlyAnFB8StatementIsNotWarned()
+        {
+            Account account = NewAccount(A);
+            manager.DefaultGroup.AddAccount(account);
+            account.ZenmetorSetRowList.Add(new Data.ZenmetorSetRow { SBXMDM = "FB801", SelectFlag = true });
+            AddRow(manager.DataSetManager.DataTableToSendList, "Dzbszhh", A, "SBNY", new DateTime(2024, 4, 1), "SBXMDM", "FB801", "XZBZ", true);
+            File.WriteAllText(Path.Combine(account.ToSendDirectory, "SB1_" + A + "_FB801_FB801_202404.xml"), "<Kjbb><Head><SSQS>20240201</SSQS></Head></Kjbb>");
+            account.WarningCheck();
+        }
     }
 }

@@ -265,7 +265,7 @@ namespace Bravotix.Qyd.Manager
 			string sbxmdm = string.Compare(SBNY.ToString("yyyyMM"),"200901") > 0 ? "FB206" : "SB045";
 			string filter = "Dzbszhh='" + Dzbszhh + "' AND " + StaticLib.GetMonthFilterString("SBNY",SBNY) +
 				" AND XZBZ=true AND (SBXMDM LIKE 'SB*' OR NOT (SBXMDM LIKE 'FB5*' OR SBXMDM LIKE 'FB6*' " +
-				"OR SBXMDM LIKE 'FB7*' OR SBXMDM LIKE 'FP*' OR SBXMDM LIKE 'JH*' OR " +
+				"OR SBXMDM LIKE 'FB7*' OR SBXMDM LIKE 'FB8*' OR SBXMDM LIKE 'FP*' OR SBXMDM LIKE 'JH*' OR " +
 				"SBXMDM LIKE 'SXP*') AND SBXMDM<>'HJ001' AND SBXMDM<>'HJ002' AND SBXMDM<>'HJ004' AND " +
 				"SBXMDM<>'HJ005' AND SBXMDM<>'FB201' AND SBXMDM<>'FB202' AND SBXMDM<>'FB203' AND SBXMDM<>'FB204' AND SBXMDM<>'FB205' AND SBXMDM<>'FB206')";
 			if( Dzbszhh == Nsrsbm )	//只需要检查报表审计会计报表
