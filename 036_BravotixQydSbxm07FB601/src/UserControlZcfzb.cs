@@ -164,7 +164,7 @@ namespace Bravotix.Qyd.Sbxm07.FB601 {
                 kjbbBodyZCFZB.ZcfzbRow.A43 = cellNcs43.Value.ToString();
                 kjbbBodyZCFZB.ZcfzbRow.A44 = cellNcs44.Value.ToString();
                 kjbbBodyZCFZB.ZcfzbRow.A45 = cellNcs45.Value.ToString();
-                kjbbBodyZCFZB.ZcfzbRow.A46 = cellNcs45.Value.ToString();
+                kjbbBodyZCFZB.ZcfzbRow.A46 = cellNcs46.Value.ToString();
                 kjbbBodyZCFZB.ZcfzbRow.A47 = cellNcs47.Value.ToString();
                 kjbbBodyZCFZB.ZcfzbRow.A48 = cellNcs48.Value.ToString();
                 kjbbBodyZCFZB.ZcfzbRow.A49 = cellNcs49.Value.ToString();

@@ -162,6 +162,8 @@ namespace Bravotix.Qyd.Tests
             Assert.NotEqual("", tabs.TabPages[0].Title);                // the balance sheet's tab takes its page's title
             Box(form, "cellNcs1").Value = 1200m;
             Box(form, "cellNms103").Value = 3400m;
+            Box(form, "cellNcs45").Value = 45m;
+            Box(form, "cellNcs46").Value = 46m;
             Box(form, "cellBys1").Value = 56m;
             Box(form, "cellBnljs69").Value = 789m;
             Invoke(form, "Save");
@@ -170,6 +172,7 @@ namespace Bravotix.Qyd.Tests
             SbxmBase again = Open("1", "FB601");
             Assert.Equal(1200m, Box(again, "cellNcs1").Value);
             Assert.Equal(3400m, Box(again, "cellNms103").Value);
+            Assert.Equal(46m, Box(again, "cellNcs46").Value);         // row 46's 年初数 from its own box, not row 45's
             Assert.Equal(56m, Box(again, "cellBys1").Value);
             Assert.Equal(789m, Box(again, "cellBnljs69").Value);
             Assert.Equal("20240229", again.GetSbxmAbstract().SSQZ);
