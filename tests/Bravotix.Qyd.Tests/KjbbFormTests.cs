@@ -250,5 +250,25 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("20240331", again.GetSbxmAbstract().SSQZ);
             CloseAll();
         }
+
+        [Fact]
+        public void FB701TakesItsOpeningBalancesFromLastQuartersFiledReturn()
+        {
+            ProgramFolder.Run(typeof(StatementTests), nameof(FB701LastQuarterScenario));
+        }
+
+        public static void FB701LastQuarterScenario(string[] args)
+        {
+            // 第一季度的报表，4月（本季度的第一个月）已发送
+            string sent = Path.Combine(Application.StartupPath, "Account", "Sent", "2024041");
+            Directory.CreateDirectory(sent);
+            File.WriteAllText(Path.Combine(sent, "SB1_310101000000021_FB701_FB701_202404.xml"), "<Kjbb><Head><SSQZ>20240331</SSQZ></Head>"
+                + "<Body><ZCFZB><ZcfzbRow><XMMC>cash</XMMC><HC>1</HC><NCS>800</NCS><NMS>950</NMS></ZcfzbRow></ZCFZB></Body></Kjbb>");
+
+            SbxmBase form = Open("1", "FB701", new System.DateTime(2024, 7, 10));    // the second quarter's return
+            string[][] rows = (string[][])Invoke(Field(form, "zenmetorZcfzb"), "GetRows");
+            Assert.Equal("800", rows[0][3]);                                          // 年初数 from last quarter
+            CloseAll();
+        }
     }
 }

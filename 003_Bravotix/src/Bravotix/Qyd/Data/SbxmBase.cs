@@ -439,20 +439,25 @@ namespace Bravotix.Qyd.Data
 		}
 
 		/// <summary>
-		/// 取得以前申报的本申报表：the one filed for the period months (default -1) before ssq
-		/// (yyyyMM), that is, in the month after that period; read from the sent folders, the latest
-		/// when there are several. Null when there is none.
+		/// 取得以前申报的本申报表：the one filed for a period up to months (default -1) before ssq
+		/// (yyyyMM), that is, in a filing month from the month after that period up to ssq's month
+		/// (-1: ssq's month only; -3: ssq's month and the two before), the newest month first; read
+		/// from the sent folders, the latest when there are several. Null when there is none.
 		/// </summary>
 		public object GetPreMonthZenmetor(string ssq, Type type, int months)
 		{
-			DateTime sbny = DateTime.ParseExact(ssq, "yyyyMM", null).AddMonths(months + 1);
 			if (NsrEnvironment.SentDirectory == null || !Directory.Exists(NsrEnvironment.SentDirectory))
 				return null;
-			string[] files = Directory.GetFiles(NsrEnvironment.SentDirectory, "SB*_" + NsrEnvironment.SBXMDM + "_" + sbny.ToString("yyyyMM") + ".xml", SearchOption.AllDirectories);
-			if (files.Length == 0)
-				return null;
-			Array.Sort(files);
-			return StaticLib.DeSerialize(files[files.Length - 1], type);
+			for (int i = 0; i > months; i--)
+			{
+				DateTime sbny = DateTime.ParseExact(ssq, "yyyyMM", null).AddMonths(i);
+				string[] files = Directory.GetFiles(NsrEnvironment.SentDirectory, "SB*_" + NsrEnvironment.SBXMDM + "_" + sbny.ToString("yyyyMM") + ".xml", SearchOption.AllDirectories);
+				if (files.Length == 0)
+					continue;
+				Array.Sort(files);
+				return StaticLib.DeSerialize(files[files.Length - 1], type);
+			}
+			return null;
 		}
 
 		public object GetPreMonthZenmetor(string ssq, Type type)
