@@ -235,8 +235,9 @@ namespace Bravotix.Qyd.Sbxm07.FB731
             sa.SBNY = NsrEnvironment.SBNY.ToString("yyyyMM");
             sa.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd");
             sa.SE = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB731.FB731).Head.SE;
-            sa.SSQS = ssqs.ToString("yyyyMMdd");
-            sa.SSQZ = ssqz.ToString("yyyyMMdd");
+            // The period Save writes: the whole month of ssqs (a picked period leaves ssqz as it was).
+            sa.SSQS = ssqs.ToString("yyyyMM") + "01";
+            sa.SSQZ = ssqs.ToString("yyyyMM") + DateTime.DaysInMonth(ssqs.Year, ssqs.Month);
             sa.Sbbdm = "FB731,FB732,FB733";
             sa.Sbbmc = "村集体经济组织会计报表(资产负债表),村集体经济组织会计报表(收益及收益分配表),村集体经济组织会计报表(补充资料)";
             sa.ZSXMDM = string.Empty;
@@ -596,7 +597,7 @@ namespace Bravotix.Qyd.Sbxm07.FB731
         private void userControlZCFZB_SSQChanged(object sender, EventArgs e)
         {
             // Keeps the two tabs on the same period: whichever control raised the event pushes its
-            // start date to the other. Only ssqs is synced; ssqz is left unchanged.
+            // start date to the other. Only ssqs is synced; Save and the summary take the month from it.
             if (sender is UserControlZCFZB)
             {
                 ssqs = userControlZCFZB.SSQS;

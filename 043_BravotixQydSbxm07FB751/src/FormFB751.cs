@@ -362,8 +362,9 @@ namespace Bravotix.Qyd.Sbxm07.FB751
 			sbxmAbstract.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd");
 			// ZenmetorData must already be loaded as an FB751. If it is null, this line throws.
 			sbxmAbstract.SE = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB751.FB751).Head.SE;
-			sbxmAbstract.SSQS = ssqs.ToString("yyyyMMdd");
-			sbxmAbstract.SSQZ = ssqz.ToString("yyyyMMdd");
+			// The period Save writes: the whole month of ssqs (a picked period leaves ssqz as it was).
+			sbxmAbstract.SSQS = ssqs.ToString("yyyyMM")+"01";
+			sbxmAbstract.SSQZ = ssqs.ToString("yyyyMM")+DateTime.DaysInMonth(ssqs.Year,ssqs.Month).ToString();
 			// The codes and names are comma lists that correspond by position. The signature entry
 			// is appended last only when signing is on.
 			sbxmAbstract.Sbbdm = "FB751,FB752,FB753,FB754";
@@ -684,7 +685,7 @@ namespace Bravotix.Qyd.Sbxm07.FB751
 		/// <summary>
 		/// One handler is shared by all four sheets. The sheet that changed supplies ssqs, and the
 		/// other three are set to it, so the start period stays the same on every tab. ssqz is not
-		/// touched here.
+		/// touched here: Save and the summary take the month from ssqs.
 		/// </summary>
 		private void userControlZCFZB_SSQChanged(object sender, System.EventArgs e)
 		{

@@ -92,6 +92,25 @@ namespace Bravotix.Qyd.Tests
             CloseAll();
         }
     
+        [Theory]
+        [InlineData("FB731")]
+        [InlineData("FB751")]
+        public void TabStatementGivesTheOutboxThePeriodItSavesAfterAnotherMonthIsPicked(string code)
+        {
+            ProgramFolder.Run(typeof(StatementTests), nameof(PickedPeriodScenario), code);
+        }
+
+        public static void PickedPeriodScenario(string[] args)
+        {
+            SbxmBase form = Open("1", args[0]);                     // February 2024 at first
+            LocalTaxScenario.Find<DateTimePicker>(Find(form, "UserControlZCFZB")).Value = new System.DateTime(2024, 1, 10);
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+            Assert.Equal("20240101", form.GetSbxmAbstract().SSQS);  // January, as the saved head
+            Assert.Equal("20240131", form.GetSbxmAbstract().SSQZ);
+            CloseAll();
+        }
+
         [Fact]
         public void FB761HostsItsBalanceSheetBesideTheSurplusStatementAndLoadsBoth()
         {
