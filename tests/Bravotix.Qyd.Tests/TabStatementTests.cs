@@ -92,6 +92,25 @@ namespace Bravotix.Qyd.Tests
             CloseAll();
         }
     
+        [Theory]
+        [InlineData("FB731")]
+        [InlineData("FB751")]
+        public void TabStatementGivesTheOutboxThePeriodItSavesAfterAnotherMonthIsPicked(string code)
+        {
+            ProgramFolder.Run(typeof(StatementTests), nameof(PickedPeriodScenario), code);
+        }
+
+        public static void PickedPeriodScenario(string[] args)
+        {
+            SbxmBase form = Open("1", args[0]);                     // February 2024 at first
+            LocalTaxScenario.Find<DateTimePicker>(Find(form, "UserControlZCFZB")).Value = new System.DateTime(2024, 1, 10);
+            Invoke(form, "Save");
+            Assert.True(Said("保存成功"));
+            Assert.Equal("20240101", form.GetSbxmAbstract().SSQS);  // January, as the saved head
+            Assert.Equal("20240131", form.GetSbxmAbstract().SSQZ);
+            CloseAll();
+        }
+
         [Fact]
         public void FB761HostsItsBalanceSheetBesideTheSurplusStatementAndLoadsBoth()
         {
@@ -162,6 +181,8 @@ namespace Bravotix.Qyd.Tests
             Assert.NotEqual("", tabs.TabPages[0].Title);                // the balance sheet's tab takes its page's title
             Box(form, "cellNcs1").Value = 1200m;
             Box(form, "cellNms103").Value = 3400m;
+            Box(form, "cellNcs45").Value = 45m;
+            Box(form, "cellNcs46").Value = 46m;
             Box(form, "cellBys1").Value = 56m;
             Box(form, "cellBnljs69").Value = 789m;
             Invoke(form, "Save");
@@ -170,6 +191,7 @@ namespace Bravotix.Qyd.Tests
             SbxmBase again = Open("1", "FB601");
             Assert.Equal(1200m, Box(again, "cellNcs1").Value);
             Assert.Equal(3400m, Box(again, "cellNms103").Value);
+            Assert.Equal(46m, Box(again, "cellNcs46").Value);         // row 46's 年初数 from its own box, not row 45's
             Assert.Equal(56m, Box(again, "cellBys1").Value);
             Assert.Equal(789m, Box(again, "cellBnljs69").Value);
             Assert.Equal("20240229", again.GetSbxmAbstract().SSQZ);
