@@ -201,9 +201,9 @@ namespace Bravotix.Qyd.Sbxm07.FB150
         /// <returns></returns>
         private bool CalculateBanlanceDue(int row)
         {
-            decimal amount = 0;
-            // The balance due is always set to zero here; the row's tax due, prior payment and
-            // deduction are not read.
+            decimal amount = reportControl.FindEdior(row, FB150Calculator.TaxDueColumn).Value
+                - reportControl.FindEdior(row, FB150Calculator.PriorPaymentColumn).Value
+                - reportControl.FindEdior(row, FB150Calculator.DeductionColumn).Value;
             return reportControl.SetEditorValue(reportControl.FindEdior(row, FB150Calculator.BalanceDueColumn), amount);
         }
 

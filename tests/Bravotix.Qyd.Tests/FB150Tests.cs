@@ -75,5 +75,24 @@ namespace Bravotix.Qyd.Tests
             Assert.True(Cell(form, 1, 2).ReadOnly);
             Assert.True(Cell(form, 15, 1).ReadOnly);
         }
+
+        [Fact]
+        public void BalanceDueIsTaxDueLessTheDeduction()
+        {
+            ProgramFolder.Run(typeof(FB150Tests), nameof(BalanceDue));
+        }
+
+        public static void BalanceDue(string[] args)
+        {
+            SbxmBase form = Open("30");
+            LocalTaxScenario.Type(Cell(form, 1, 1), "1000000");
+            LocalTaxScenario.Type(Cell(form, 5, 1), "200000");
+            LocalTaxScenario.Type(Cell(form, 5, 8), "50");
+            LocalTaxScenario.Type(Cell(form, 13, 1), "4");
+            Assert.Equal(300m, Cell(form, 1, 9).Value);
+            Assert.Equal(150m, Cell(form, 5, 9).Value);
+            Assert.Equal(20m, Cell(form, 13, 9).Value);
+            Assert.Equal(470m, Cell(form, 15, 9).Value);
+        }
     }
 }
