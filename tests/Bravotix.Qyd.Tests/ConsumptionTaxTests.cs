@@ -565,9 +565,9 @@ namespace Bravotix.Qyd.Tests
 
         /// <summary>
         /// 068: SB059 from the catalog (its helper the joined Bravotix.Qyd.Sbxm07.SB059.SB059Helper)
-        /// hosts the price, sales and yearly sales pages; a price row's sales are its quantity
-        /// times its price; an incomplete price row is refused with the page's own message; saved
-        /// and loaded back.
+        /// hosts the price, sales and yearly sales pages; a price or sales row's sales are its
+        /// quantity (万支) times its price (元/条) times 50 (条 per 万支); an incomplete price row is
+        /// refused with the page's own message; saved and loaded back.
         /// </summary>
         public static void CigaretteProductionReturn(string[] args)
         {
@@ -579,7 +579,7 @@ namespace Bravotix.Qyd.Tests
             Enter(prices, "dataTableXSMX", "gridView1", "ZYPH", "中华", "XL", 10m, "JSJG", 12000m);
             Enter(prices, "dataTableXSMX", "gridView1", "ZYPH", "红双喜", "BZGG", "84mm", "XL", 5m, "JSJG", 6000m);
             DataTable rows = (DataTable)Field(prices, "dataTableXSMX");
-            Assert.Equal(120000m, rows.Rows[0]["XSE"]);
+            Assert.Equal(6000000m, rows.Rows[0]["XSE"]);
             Account.Press(form, "toolBarSave");
             Assert.Equal("各牌号规格卷烟消费税计税价格数据不完整,不能保存！", MessageBoxes.Take());
             Assert.Equal(0, Account.Saves);
@@ -591,8 +591,11 @@ namespace Bravotix.Qyd.Tests
             form = Account.Open("1", env);
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal("70mm", rows.Rows[0]["BZGG"]);
-            Assert.Equal(30000m, StaticLibDecimal(rows.Rows[1]["XSE"]));
+            Assert.Equal(1500000m, StaticLibDecimal(rows.Rows[1]["XSE"]));
             Assert.Equal("SB059,FB071,FB067,FB074", form.GetSbxmAbstract().Sbbdm);
+            Control sales = Bravotix.Qyd.Sbxm07.SB059.UserControlYlysxfpXSMX.Instance;
+            Enter(sales, "dataTableXSMX", "gridView1", "XL", 2m, "JSJG", 100m);
+            Assert.Equal(10000m, ((DataTable)Field(sales, "dataTableXSMX")).Rows[0]["XSE"]);
         }
 
         private static decimal StaticLibDecimal(object value)

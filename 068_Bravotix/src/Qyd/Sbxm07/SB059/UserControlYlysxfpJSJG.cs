@@ -986,10 +986,10 @@ namespace Bravotix.Qyd.Sbxm07.SB059
                             row["XL"] = o2;
                             row["JSJG"] = o3;
                             // XSE is recomputed from the parsed text of the two cells, not from
-                            // the validated v values. With v = 12.5 and 300, this stores 3750.
-                            // Text that parsed only with NumberStyles.Any (the exponent form) can
-                            // throw here.
-                            row["XSE"] = decimal.Parse(o2.ToString()) * decimal.Parse(o3.ToString());
+                            // the validated v values. With v = 12.5 and 300, this stores 187500
+                            // (1 万支 = 50 条). Text that parsed only with NumberStyles.Any (the
+                            // exponent form) can throw here.
+                            row["XSE"] = decimal.Parse(o2.ToString()) * decimal.Parse(o3.ToString()) * 50;
                             row["BZ"] = bz;
                             dataTableXSMX.Rows.Add(row);
                         }
@@ -1248,9 +1248,9 @@ namespace Bravotix.Qyd.Sbxm07.SB059
                 decimal xl = (xlStr.Length > 0 ? Decimal.Parse(xlStr) : 0);
                 decimal jsjg = (jsjgStr.Length > 0 ? Decimal.Parse(jsjgStr) : 0);
 
-                // XSE is always xl times jsjg, and a missing operand counts as 0. This keeps the
-                // sales amount in step with either of its inputs.
-                gridView1.SetRowCellValue(e.RowHandle, gridColumnXSE, xl * jsjg);
+                // XSE is xl (万支) times jsjg (元/条) times 50 (条 per 万支), and a missing operand
+                // counts as 0. This keeps the sales amount in step with either of its inputs.
+                gridView1.SetRowCellValue(e.RowHandle, gridColumnXSE, xl * jsjg * 50);
             }
 
             if (e.Column.FieldName == "ZYPH" || e.Column.FieldName == "BZGG")

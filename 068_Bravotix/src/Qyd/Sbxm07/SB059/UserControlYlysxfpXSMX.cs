@@ -1052,8 +1052,8 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 						dr["CL"]		= CL;
 						dr["XL"]		= XL;
 						dr["JSJG"]		= JSJG;
-						// XSE is always XL times JSJG, e.g. 12.5 × 200 = 2500.
-						dr["XSE"]		= (object)(decimal.Parse(XL.ToString()) * decimal.Parse(JSJG.ToString()));
+						// XSE is XL (万支) times JSJG (元/条) times 50, e.g. 12.5 × 200 × 50 = 125000.
+						dr["XSE"]		= (object)(decimal.Parse(XL.ToString()) * decimal.Parse(JSJG.ToString()) * 50);
 						dr["BZ"]		= (object)BZ;
 						dataTableXSMX.Rows.Add( dr );
 
@@ -1314,14 +1314,14 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 			{
 				// The display text is parsed rather than the raw value. It is formatted as
 				// "#,##0.#0", and the default decimal.Parse accepts the group separators, e.g.
-				// "1,200.00" × "50.00" → 60000.
+				// "1,200.00" × "50.00" × 50 → 3000000.
 				string xl   = this.gridView1.GetRowCellDisplayText( e.RowHandle, this.gridColumnXL );
 				string jsjg = this.gridView1.GetRowCellDisplayText( e.RowHandle, this.gridColumnJSJG );
 				// An empty cell counts as 0, so XSE becomes 0 until both XL and JSJG are filled.
 				decimal topxl   = xl.Length <= 0 ? 0 : decimal.Parse(xl); 
 				decimal topjsjg = jsjg.Length <= 0 ? 0 : decimal.Parse(jsjg);
 
-				gridView1.SetRowCellValue( e.RowHandle, this.gridColumnXSE, (object)(topxl * topjsjg));
+				gridView1.SetRowCellValue( e.RowHandle, this.gridColumnXSE, (object)(topxl * topjsjg * 50));
 			}
 
 			// Setting the truncated value raises this handler again; the second pass sees the
