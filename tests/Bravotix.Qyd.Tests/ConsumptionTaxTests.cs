@@ -598,6 +598,24 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(10000m, ((DataTable)Field(sales, "dataTableXSMX")).Rows[0]["XSE"]);
         }
 
+        [Fact]
+        public void CigaretteProductionReturnSB059RefusesASingleIncompletePriceRow()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(CigaretteSinglePriceRow));
+        }
+
+        /// <summary>068: a price list of one row without its 烟支包装规格 is refused as a longer one is.</summary>
+        public static void CigaretteSinglePriceRow(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB059", new DateTime(2024, 3, 1), Account.Assessed("03", "0104", "卷烟（甲类）", "0.56", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Enter(Bravotix.Qyd.Sbxm07.SB059.UserControlYlysxfpJSJG.Instance, "dataTableXSMX", "gridView1", "ZYPH", "中华", "XL", 10m, "JSJG", 12000m);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("各牌号规格卷烟消费税计税价格数据不完整,不能保存！", MessageBoxes.Take());
+            Assert.Equal(0, Account.Saves);
+        }
+
         private static decimal StaticLibDecimal(object value)
         {
             return Bravotix.Qyd.Util.StaticLib.ToDecimal(value);

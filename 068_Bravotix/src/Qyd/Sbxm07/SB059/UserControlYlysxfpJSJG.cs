@@ -1043,9 +1043,9 @@ namespace Bravotix.Qyd.Sbxm07.SB059
             gridView1.CloseEditor();
             gridView1.UpdateCurrentRow();
 
-            // RowCount is never negative, so this block never runs. Every check is done by the
-            // loop below.
-            if (gridView1.RowCount < 0)
+            // A single row is checked on its own (the loop below stops before it); when it has
+            // no data row, the grid is treated as empty and passes.
+            if (gridView1.RowCount == 1)
             {
                 System.Data.DataRow lastRow = gridView1.GetDataRow(0);
                 if (lastRow == null) return "";
