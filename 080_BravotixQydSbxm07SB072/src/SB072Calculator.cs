@@ -46,24 +46,24 @@ namespace Bravotix.Qyd.Sbxm07.SB072
                 if (DetailView.IsNewItemRow(rowIndex))
                     continue;
 
-                // A row without a Type or FWLX is left out of the totals. CheckDetail allows a
-                // blank Type only when FWLX is "030".
+                // A row without FWLX, or without a Type unless FWLX is "030" (as CheckDetail
+                // allows), is left out of the totals.
                 string sType = DetailView.GetRowCellValue(rowIndex, DetailView.Columns["Type"]) as string;
-                if (sType == null)
-                    continue;
 
                 string sFWLX = DetailView.GetRowCellValue(rowIndex, DetailView.Columns["FWLX"]) as string;
-                if (sFWLX == null)
+                if (sFWLX == null || (sType == null && sFWLX != "030"))
                     continue;
 
                 object money = DetailView.GetRowCellValue(rowIndex, DetailView.Columns["MoneyIncome"]);
                 // This assumes Type is "1" to "3", as LoadType supplies. Any other text throws
-                // here, and a number outside 1-4 falls outside the array.
-                int row = Int32.Parse(sType);
+                // here, and a number outside 1-4 falls outside the array. A row without a Type
+                // (0) counts in the sum row 4 only.
+                int row = sType == null ? 0 : Int32.Parse(sType);
                 int column = GetColumn(sFWLX, true);
                 if (money is decimal)
                 {
-                    sum[GetIndex(row, column)] += (decimal)money;
+                    if (row > 0)
+                        sum[GetIndex(row, column)] += (decimal)money;
                     // Each amount is added twice: once to its own row and once to the sum row 4.
                     sum[GetIndex(sumRow, column)] += (decimal)money;
                 }
@@ -72,7 +72,8 @@ namespace Bravotix.Qyd.Sbxm07.SB072
                 if (payment is decimal)
                 {
                     column = GetColumn(sFWLX, false);
-                    sum[GetIndex(row, column)] += (decimal)payment;
+                    if (row > 0)
+                        sum[GetIndex(row, column)] += (decimal)payment;
                     sum[GetIndex(sumRow, column)] += (decimal)payment;
                 }
             }

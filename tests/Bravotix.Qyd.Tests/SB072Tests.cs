@@ -91,6 +91,22 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void ANonHousingRowWithoutATypeIsTaxedInTheTotalRow()
+        {
+            ProgramFolder.Run(typeof(SB072Tests), nameof(NonHousingWithoutType));
+        }
+
+        public static void NonHousingWithoutType(string[] args)
+        {
+            SbxmBase form = Open(true);
+            AddHouse(Detail(form), "030", null, "0201", 500000m);
+            LocalTaxScenario.Type(Master(form).FindEdior(5, 5), "3");
+            Assert.Equal(0m, Cell(form, 2, 5));
+            Assert.Equal(500000m, Cell(form, 4, 5));
+            Assert.Equal(15000m, Cell(form, 8, 5));
+        }
+
+        [Fact]
         public void RatesHouseNumbersAndThePresalePermitAreChecked()
         {
             ProgramFolder.Run(typeof(SB072Tests), nameof(Checks));
