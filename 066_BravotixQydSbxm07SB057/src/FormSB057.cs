@@ -713,11 +713,13 @@ namespace Bravotix.Qyd.Sbxm07.SB057
                 {
                     data.CASign.BDList[data.CASign.BDList.Length - 1] = UserControlXWQQXXXB.Instance.GetCASignItem(password);
                 }
-                else
+                else if (this.tabControl1.TabPages[3].MyVisible)
                 {
-                    // The last slot takes XWQQXX whenever page 2 is hidden, even when the Small
-                    // page is the one that was saved.
                     data.CASign.BDList[data.CASign.BDList.Length - 1] = UserControlXWQQXX.Instance.GetCASignItem(password);
+                }
+                else if (this.tabControl1.TabPages[4].MyVisible)
+                {
+                    data.CASign.BDList[data.CASign.BDList.Length - 1] = UserControlSmall.Instance.GetCASignItem(password);
                 }
             }
             // Save always writes to the to-send directory, whichever folder the return was opened

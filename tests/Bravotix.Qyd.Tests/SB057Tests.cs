@@ -78,6 +78,34 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void SignedSaveSignsTheSmallPageItSaved()
+        {
+            ProgramFolder.Run(typeof(SB057Tests), nameof(SignedSave));
+        }
+
+        /// <summary>A new return saves the Small page (FB120): the last signature is that page's, and it carries it again when reopened.</summary>
+        public static void SignedSave(string[] args)
+        {
+            IncomeTaxAccount account = Account(Path.GetFullPath("acct"));
+            SbxmBase form = Open(account, 4);
+            form.NsrEnvironment.SaveCASign = true;
+            form.OnGetCAPassword += delegate { return "ca"; };
+            form.OnGetCASignString += delegate (string source) { return "sign:" + source.Length; };
+            form.LoadZenmetorControl();
+            IncomeTaxAccount.Find<UserControlSB057>(form)["RevenueTotal"] = 100000;
+            ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex = 1;
+            IncomeTaxAccount.Call(form, "Save");
+            Assert.Equal(1, account.Saves);
+            form.Dispose();
+
+            SbxmBase again = Open(account, 4);
+            CASignItem[] signs = ((Bravotix.Qyd.Data.Zenmetor07.SB057.QysdsydnssbB)again.ZenmetorData).CASign.BDList;
+            Assert.Equal("FB120", signs[signs.Length - 1].BDID);
+            Assert.StartsWith("sign:", signs[signs.Length - 1].SignStr);
+            account.Done();
+        }
+
+        [Fact]
         public void IndustryIsRequiredAndOnlyQuarterMonthsAreOpen()
         {
             ProgramFolder.Run(typeof(SB057Tests), nameof(Checks));
