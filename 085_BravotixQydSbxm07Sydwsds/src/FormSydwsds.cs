@@ -470,11 +470,12 @@ namespace Bravotix.Qyd.Sbxm07.Sydwsds
             {
                 DialogResult dr = MessageBox.Show("申报表已被修改，要保存吗？", "保存提示",
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                // Yes saves and then closes. No closes without saving. Only Cancel keeps the form
-                // open.
+                // Yes saves and then closes. No closes without saving. Cancel, or a save that
+                // SaveXml refuses, keeps the form open.
                 if (dr == DialogResult.Yes)
                 {
-                    this.sydwsds.SaveXml();
+                    if (!this.sydwsds.SaveXml())
+                        return false;
                     this.TriggerSaveEvent();
                 }
                 if (dr == DialogResult.Cancel)
@@ -489,12 +490,12 @@ namespace Bravotix.Qyd.Sbxm07.Sydwsds
             if (keyData.Equals(Keys.F1))
                 this.HelpBZ();
             // This compares the numeric value of keyData with Keys.S plus Keys.Control, so it
-            // matches Ctrl+S only. The result of SaveXml is not checked here, and the key still
-            // goes on to the base handler.
+            // matches Ctrl+S only. The save event fires only when SaveXml reports success, and
+            // the key still goes on to the base handler.
             if (keyData.GetHashCode() == Keys.S.GetHashCode() + Keys.Control.GetHashCode())
             {
-                this.sydwsds.SaveXml();
-                this.TriggerSaveEvent();
+                if (this.sydwsds.SaveXml())
+                    this.TriggerSaveEvent();
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }

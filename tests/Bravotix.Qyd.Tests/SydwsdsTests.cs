@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
+using Bravotix.Qyd.Forms;
 using Bravotix.Qyd.Sbxm07.Sydwsds;
 using Xunit;
 
@@ -72,6 +73,32 @@ namespace Bravotix.Qyd.Tests
             Assert.False(page.SaveXml());
             Assert.Contains("分摊比例不能大于1！", account.Messages);
             Assert.Empty(Directory.GetFiles(account.ToSend));
+            account.Done();
+        }
+
+        [Fact]
+        public void RefusedSaveIsNotReportedAndKeepsTheFormOpen()
+        {
+            ProgramFolder.Run(typeof(SydwsdsTests), nameof(RefusedSave));
+        }
+
+        /// <summary>A ratio over 1, typed in: Ctrl+S and 是 on closing are refused by SaveXml, nothing is reported saved and the form stays open.</summary>
+        public static void RefusedSave(string[] args)
+        {
+            IncomeTaxAccount account = new IncomeTaxAccount(Path.GetFullPath("acct"));
+            account.Szpm("0.25", "30");
+            SbxmBase form = Show(account);
+            EditBox ratio = (EditBox)IncomeTaxAccount.Find<UserControlSydwsds>(form).Controls["TZ_FTBL"];
+            ratio.Value = 1.2M;
+            ratio.IsModified = true;
+            IncomeTaxAccount.Call(ratio, "OnValidated", EventArgs.Empty);
+            IncomeTaxAccount.Call(form, "ProcessCmdKey", new Message(), Keys.Control | Keys.S);
+            Assert.Contains("分摊比例不能大于1！", account.Messages);
+            Assert.Equal(0, account.Saves);
+            form.Close();
+            Assert.Contains("申报表已被修改，要保存吗？", account.Messages);
+            Assert.Equal(0, account.Saves);
+            Assert.True(form.Visible);
             account.Done();
         }
     }
