@@ -27,7 +27,7 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
         public System.Windows.Forms.NumericUpDown txtBqrkZgje;
         public System.Windows.Forms.NumericUpDown txtBqckYsSl;
         public System.Windows.Forms.NumericUpDown txtBqckYsje;
-        private System.Windows.Forms.NumericUpDown txtBqckFysZysl;
+        public System.Windows.Forms.NumericUpDown txtBqckFysZysl;
         public System.Windows.Forms.NumericUpDown txtBqckFysDcsl;
         public System.Windows.Forms.NumericUpDown txtBqckFysZyje;
         public System.Windows.Forms.NumericUpDown txtQmkcZgsl;

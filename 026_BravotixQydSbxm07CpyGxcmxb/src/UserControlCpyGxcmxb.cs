@@ -1683,6 +1683,7 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
             formInput.txtBqrkZgje.Value = decimal.Parse(drv["第7列"].ToString());
             formInput.txtBqckYsSl.Value = decimal.Parse(drv["第9列"].ToString());
             formInput.txtBqckYsje.Value = decimal.Parse(drv["第10列"].ToString());
+            formInput.txtBqckFysZysl.Value = decimal.Parse(drv["第11列"].ToString());
             formInput.txtBqckFysDcsl.Value = decimal.Parse(drv["第12列"].ToString());
             formInput.txtBqckFysZyje.Value = decimal.Parse(drv["第13列"].ToString());
             formInput.txtQmkcZgsl.Value = decimal.Parse(drv["第15列"].ToString());

@@ -95,5 +95,40 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("20240331", summary.SSQZ);
             again.Close();
         }
+
+        [Fact]
+        public void ChangingARowKeepsItsOwnUseQuantity()
+        {
+            ProgramFolder.Run(typeof(FuelStockTests), nameof(ChangeRowScenario));
+        }
+
+        /// <summary>A row with 自用 100 (第11列) changed through 修改 in another figure keeps its 自用 100 in the saved row and total.</summary>
+        public static void ChangeRowScenario(string[] args)
+        {
+            S.Watch();
+            NsrEnvironment env = Account(Path.Combine(Environment.CurrentDirectory, "account"));
+            FormCpyGxcmxb form = (FormCpyGxcmxb)S.Open("1", env);
+            S.OnDialog = delegate (Form f)
+            {
+                FormCpyGxcmxbInput input = (FormCpyGxcmxbInput)f;
+                input.cboYpxh.SelectedIndex = 1;
+                input.txtBqckFysZysl.Value = 100m;
+                ((Button)f.AcceptButton).PerformClick();
+            };
+            Page(form).AddRecordCpy();
+            S.OnDialog = delegate (Form f)
+            {
+                ((FormCpyGxcmxbInput)f).txtBqckYsje.Value = 1000m;
+                ((Button)f.AcceptButton).PerformClick();
+            };
+            Page(form).ChangeRowValue();
+            Assert.True(form.Save());
+            form.Close();
+
+            CpyGxcmxb data = (CpyGxcmxb)StaticLib.DeSerialize(Path.Combine(env.ToSendDirectory, "SB1_" + S.Nsrsbh + "_FB015_FB015_202404.xml"), typeof(CpyGxcmxb));
+            Assert.Equal(1000m, StaticLib.ToDecimal(data.Body.DataRows[0].BQCKYSJE));
+            Assert.Equal(100m, StaticLib.ToDecimal(data.Body.DataRows[0].BQCKFYSSL_ZY));
+            Assert.Equal(100m, StaticLib.ToDecimal(data.Body.DataXj.BQCKFYSSL_ZY));
+        }
     }
 }
