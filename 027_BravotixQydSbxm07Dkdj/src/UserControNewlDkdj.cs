@@ -1342,8 +1342,7 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 
 		public void SetModify()
 		{
-			// SL is not written back, so an edited row keeps its earlier SL. rowNumber must point
-			// to an existing row.
+			// rowNumber must point to an existing row.
 			dataTableDJDK.Rows[rowNumber]["LSNSR"] = this.LSNSR;
 			dataTableDJDK.Rows[rowNumber]["LSNSRDM"] = this.NSRDM;
 			dataTableDJDK.Rows[rowNumber]["ZSXM"] = this.ZSXM;
@@ -1354,6 +1353,7 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 			dataTableDJDK.Rows[rowNumber]["JMSE"] = this.JMSE;
 			dataTableDJDK.Rows[rowNumber]["SLSE"] = this.SLSE;
 			dataTableDJDK.Rows[rowNumber]["YSYE"] = this.YSSE;
+			dataTableDJDK.Rows[rowNumber]["SL"] = this.SL;
 			dataTableDJDK.Rows[rowNumber]["ZSPM"] = this.ZSPM;
 			dataTableDJDK.Rows[rowNumber]["XMBH"] = this.XMBH;
             dataTableDJDK.Rows[rowNumber]["BABH"] = this.BABH;

@@ -19,18 +19,19 @@ namespace Bravotix.Qyd.Tests
             a.Hd("SB_LSZS_1.xml", "<SB_LSZS><LSZS><Row><LSNSRDM>#0001</LSNSRDM><LSNSRMC>张三</LSNSRMC></Row>"
                 + "<Row><LSNSRDM>#0002</LSNSRDM><LSNSRMC>李四</LSNSRMC></Row></LSZS></SB_LSZS>");
             a.Hd("DM_SB_ZSXM_1.xml", "<DM_SB_ZSXM><Row><ZSXMDM>02</ZSXMDM><ZSXMMC>营业税</ZSXMMC></Row></DM_SB_ZSXM>");
-            a.Hd((version == "0" ? "DM" : "DM1") + "_SB_ZSPM_1.xml", "<DM_SB_ZSPM><Row><ZSXMDM>02</ZSXMDM><ZSPMDM>0201</ZSPMDM><ZSPMMC>建筑业</ZSPMMC><SL>0.03</SL></Row></DM_SB_ZSPM>");
+            a.Hd((version == "0" ? "DM" : "DM1") + "_SB_ZSPM_1.xml", "<DM_SB_ZSPM><Row><ZSXMDM>02</ZSXMDM><ZSPMDM>0201</ZSPMDM><ZSPMMC>建筑业</ZSPMMC><SL>0.03</SL></Row>"
+                + "<Row><ZSXMDM>02</ZSXMDM><ZSPMDM>0501</ZSPMDM><ZSPMMC>娱乐业</ZSPMMC><SL>0.05</SL></Row></DM_SB_ZSPM>");
         }
 
-        /// <summary>The row dialog: a taxpayer, the only item, an amount and a relief.</summary>
-        static Action<Form> Row(int taxpayer, decimal amount, decimal relief)
+        /// <summary>The row dialog: a taxpayer, an item (建筑业 3%, 娱乐业 5%), an amount and a relief.</summary>
+        static Action<Form> Row(int taxpayer, decimal amount, decimal relief, int item = 0)
         {
             return f =>
             {
                 FormLR lr = (FormLR)f;
                 lr.comboBoxNSR.SelectedIndex = taxpayer;
                 lr.comboBoxZSXM.SelectedIndex = 0;
-                lr.comboBoxZSPM.SelectedIndex = 0;
+                lr.comboBoxZSPM.SelectedIndex = item;
                 lr.textBoxJSJE.Value = amount;
                 lr.textBoxJMSE.Value = relief;
                 ScenarioAccount.Find<Button>(lr, "buttonOK").PerformClick();
@@ -75,6 +76,35 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(500m, rows.Rows[1]["YSYE"]);
             Assert.Equal(3m, rows.Rows[1]["SLSE"]);
             Assert.Equal(800m, decimal.Parse(again.GetSbxmAbstract().SE));
+        }
+
+        [Fact]
+        public void ARowChangedToAnItemOfAnotherRateIsSavedWithThatRate() => ProgramFolder.Run(GetType(), nameof(ModifyScenario));
+
+        public static void ModifyScenario(string[] args)
+        {
+            ScenarioAccount a = new ScenarioAccount("acct");
+            Assess(a, "1");
+            SbxmBase form = a.Open("1", "SB013", Name, Sbny, FolderType.ToSend);
+            form.Show();
+            a.Dialog = Row(0, 10000, 0);
+            ScenarioAccount.Click(form, "增加");
+            // the row clicked, then 修改 to 娱乐业 (5%)
+            DataGrid rows = ScenarioAccount.Find<DataGrid>(form, "dataGrid1");
+            System.Drawing.Rectangle cell = rows.GetCellBounds(0, 0);
+            LocalTaxScenario.Raise(rows, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
+            a.Dialog = Row(0, 20000, 0, 1);
+            ScenarioAccount.Click(form, "修改");
+            ScenarioAccount.Click(form, "保存");
+            Assert.Contains("<SL>0.05</SL>", File.ReadAllText(Assert.Single(form.GetDataFileList()), System.Text.Encoding.GetEncoding("gb2312")));
+            form.Close();
+
+            SbxmBase again = a.Open("1", "SB013", Name, Sbny, FolderType.ToSend);
+            again.Show();
+            DataGrid grid = ScenarioAccount.Find<DataGrid>(again, "dataGrid1");
+            System.Data.DataRow row = ((System.Data.DataSet)grid.DataSource).Tables[grid.DataMember].Rows[0];
+            Assert.Equal(5m, row["SLSE"]);
+            Assert.Equal(1000m, row["YSYE"]);
         }
 
         [Fact]
