@@ -1315,9 +1315,9 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 
 		public void Delete()
 		{
-			// rowNumber starts at -1, so with rows present and nothing clicked, RemoveAt(-1) is
-			// still reached. An index past the end shows the "select first" message.
-			if(dataTableDJDK.Rows.Count > 0 && rowNumber <= dataTableDJDK.Rows.Count - 1)
+			// rowNumber starts at -1 until a row is clicked. An index before the first row or past
+			// the end shows the "select first" message.
+			if(dataTableDJDK.Rows.Count > 0 && rowNumber >= 0 && rowNumber <= dataTableDJDK.Rows.Count - 1)
 			{
 				if(MessageBox.Show(this,"确定要删除选中的记录吗?","提示",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)==DialogResult.Yes)
 				{

@@ -76,6 +76,12 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(500m, rows.Rows[1]["YSYE"]);
             Assert.Equal(3m, rows.Rows[1]["SLSE"]);
             Assert.Equal(800m, decimal.Parse(again.GetSbxmAbstract().SE));
+
+            // 删除 before any row is clicked
+            a.Answer = DialogResult.Yes;
+            ScenarioAccount.Click(again, "删除");
+            Assert.Equal("请先选择要删除的数据！", a.Messages[a.Messages.Count - 1]);
+            Assert.Equal(2, rows.Rows.Count);
         }
 
         [Fact]
