@@ -249,6 +249,7 @@ namespace Invoices.DetailReporting
                                         ss[m] = dataFPP.KP.KPZL[m];
                                     ss[dataFPP.KP.KPZL.Length] = kpzl;
                                     dataFPP.KP.KPZL = ss;
+                                    dataFPP.KP.RecNum = "" + dataFPP.KP.KPZL.Length;
                                 }
                             }
                         }

@@ -27,13 +27,18 @@ namespace Bravotix.Qyd.Tests
             return form;
         }
 
-        /// <summary>An invoicing software's report file: a zip holding its data file of the invoices issued.</summary>
         static string Archive(string name, string nsrsbh, string from, string to, params string[] numbers)
+        {
+            return KindArchive(name, "01", nsrsbh, from, to, numbers);
+        }
+
+        /// <summary>An invoicing software's report file: a zip holding its data file of the invoices of one kind issued.</summary>
+        static string KindArchive(string name, string kpzldm, string nsrsbh, string from, string to, params string[] numbers)
         {
             InvoiceReport report = new InvoiceReport();
             report.Head = new InvoiceReportHead { NSRSBH = nsrsbh, SCSJ = "20240405 10:00:00" };
             report.FPSY = new InvoiceSummary { KSSJ = from, JSSJ = to, ZPFS = numbers.Length.ToString(), ZPJE = "1000.50", TPFS = "0", TPJE = "0", FPFS = "0", YSFS = "0", JXFS = "0", JLS = numbers.Length.ToString() };
-            InvoiceCategoryRecord kind = new InvoiceCategoryRecord { KPZLDM = "01", RecNum = numbers.Length.ToString() };
+            InvoiceCategoryRecord kind = new InvoiceCategoryRecord { KPZLDM = kpzldm, RecNum = numbers.Length.ToString() };
             kind.DataRows = numbers.Select(n => new InvoiceIssueRecord { FPDM = Fpdm, FPHM = n }).ToArray();
             report.KP = new InvoiceIssueSection { RecNum = "1", KPZL = new[] { kind } };
             string dir = Directory.CreateDirectory(Path.GetFullPath("files")).FullName;
@@ -120,6 +125,25 @@ namespace Bravotix.Qyd.Tests
             string page = LocalTaxScenario.Find<TextBox>(LocalTaxScenario.Field<Control>(sent, "axWebBrowser1")).Text;
             Assert.Contains("开票明细报送（未通过）", page);
             Assert.Contains("号段不符", page);
+        }
+
+        [Fact]
+        public void FilesOfTwoInvoiceKindsAreMergedWithTheirCounts()
+        {
+            ProgramFolder.Run(typeof(InvoiceDetailTests), nameof(MergeKinds));
+        }
+
+        public static void MergeKinds(string[] args)
+        {
+            SbxmBase form = Open("FP002", FolderType.ToSend);
+            Import(form, KindArchive("k1", "01", LocalTaxScenario.Nsrsbh, "20240301 00:00:00", "20240315 23:59:59", Enumerable.Range(1, 10).Select(n => n.ToString("D8")).ToArray()),
+                KindArchive("k2", "02", LocalTaxScenario.Nsrsbh, "20240316 00:00:00", "20240331 23:59:59", Enumerable.Range(11, 5).Select(n => n.ToString("D8")).ToArray()));
+            LocalTaxScenario.Field<Button>(form, "buttonSave").PerformClick();
+            string toSend = form.NsrEnvironment.ToSendDirectory;
+            InvoiceDetailDocument saved = (InvoiceDetailDocument)StaticLib.DeSerialize(Path.Combine(toSend, "SB1_310101000000020_FP002_FP002_202404.xml"), typeof(InvoiceDetailDocument));
+            InvoiceReport attachment = (InvoiceReport)StaticLib.DeSerialize(Path.Combine(toSend, saved.Attachments.Primary.PATH), typeof(InvoiceReport));
+            Assert.Equal(2, attachment.KP.KPZL.Length);
+            Assert.Equal("2", attachment.KP.RecNum);
         }
 
         [Fact]
