@@ -192,6 +192,7 @@ namespace Invoices.DetailReporting
                     dataFPP.FPSY.FPFS = "" + (StaticLib.ToInt(dataFPP.FPSY.FPFS) + StaticLib.ToInt(dataFPPs[i].FPSY.FPFS));
                     dataFPP.FPSY.YSFS = "" + (StaticLib.ToInt(dataFPP.FPSY.YSFS) + StaticLib.ToInt(dataFPPs[i].FPSY.YSFS));
                     dataFPP.FPSY.JXFS = "" + (StaticLib.ToInt(dataFPP.FPSY.JXFS) + StaticLib.ToInt(dataFPPs[i].FPSY.JXFS));
+                    dataFPP.FPSY.JLS = "" + (StaticLib.ToInt(dataFPP.FPSY.JLS) + StaticLib.ToInt(dataFPPs[i].FPSY.JLS));
                     #endregion
                     #region 发票明细
                     if (StaticLib.ToInt(dataFPPs[i].KP.RecNum) > 0)

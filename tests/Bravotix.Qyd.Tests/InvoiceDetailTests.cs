@@ -144,6 +144,7 @@ namespace Bravotix.Qyd.Tests
             InvoiceReport attachment = (InvoiceReport)StaticLib.DeSerialize(Path.Combine(toSend, saved.Attachments.Primary.PATH), typeof(InvoiceReport));
             Assert.Equal(2, attachment.KP.KPZL.Length);
             Assert.Equal("2", attachment.KP.RecNum);
+            Assert.Equal("15", saved.Attachments.Primary.RecordCount);
         }
 
         [Fact]
