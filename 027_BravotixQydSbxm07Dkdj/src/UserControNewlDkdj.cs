@@ -1315,9 +1315,9 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 
 		public void Delete()
 		{
-			// rowNumber starts at -1, so with rows present and nothing clicked, RemoveAt(-1) is
-			// still reached. An index past the end shows the "select first" message.
-			if(dataTableDJDK.Rows.Count > 0 && rowNumber <= dataTableDJDK.Rows.Count - 1)
+			// rowNumber starts at -1 until a row is clicked. An index before the first row or past
+			// the end shows the "select first" message.
+			if(dataTableDJDK.Rows.Count > 0 && rowNumber >= 0 && rowNumber <= dataTableDJDK.Rows.Count - 1)
 			{
 				if(MessageBox.Show(this,"确定要删除选中的记录吗?","提示",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)==DialogResult.Yes)
 				{
@@ -1342,8 +1342,7 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 
 		public void SetModify()
 		{
-			// SL is not written back, so an edited row keeps its earlier SL. rowNumber must point
-			// to an existing row.
+			// rowNumber must point to an existing row.
 			dataTableDJDK.Rows[rowNumber]["LSNSR"] = this.LSNSR;
 			dataTableDJDK.Rows[rowNumber]["LSNSRDM"] = this.NSRDM;
 			dataTableDJDK.Rows[rowNumber]["ZSXM"] = this.ZSXM;
@@ -1354,6 +1353,7 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 			dataTableDJDK.Rows[rowNumber]["JMSE"] = this.JMSE;
 			dataTableDJDK.Rows[rowNumber]["SLSE"] = this.SLSE;
 			dataTableDJDK.Rows[rowNumber]["YSYE"] = this.YSSE;
+			dataTableDJDK.Rows[rowNumber]["SL"] = this.SL;
 			dataTableDJDK.Rows[rowNumber]["ZSPM"] = this.ZSPM;
 			dataTableDJDK.Rows[rowNumber]["XMBH"] = this.XMBH;
             dataTableDJDK.Rows[rowNumber]["BABH"] = this.BABH;
