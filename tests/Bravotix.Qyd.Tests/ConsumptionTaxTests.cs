@@ -804,5 +804,56 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(20000m, Account.Box(page, "cellJ0").Value);
             Assert.Equal(8000m, Account.Box(page, "cellH9").Value);
         }
+
+        [Fact]
+        public void CollectedTaxRowChangedToAnItemTaxedPerUnitKeepsItsRate()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(CollectedTaxRowChanged));
+        }
+
+        /// <summary>
+        /// 073: a SB064 row added for an item taxed by percentage (0.3, shown as 30) and changed
+        /// through 修改 to an item taxed per unit (250) is saved with 250 and reopens with it.
+        /// </summary>
+        public static void CollectedTaxRowChanged(string[] args)
+        {
+            ScenarioAccount a = new ScenarioAccount("acct");
+            string rows = "";
+            foreach (string[] item in new string[][] { new string[] { "0101", "甲类卷烟", "0.3" }, new string[] { "0203", "啤酒", "250" } })
+                rows += "<Row><LSNSRDM>#0001</LSNSRDM><ZSXMDM>03</ZSXMDM><ZSPMDM>" + item[0] + "</ZSPMDM><ZSPMDM_MC>" + item[1] + "</ZSPMDM_MC><SL>" + item[2]
+                    + "</SL><SDBZDM>1</SDBZDM><KSSBNY>200001</KSSBNY><JSSBNY></JSSBNY></Row>";
+            a.Hd("DJ_SDSZPM_1.xml", "<DJ_SDSZPM><SDSZPM>" + rows + "</SDSZPM></DJ_SDSZPM>");
+            a.Hd("DJ_SZPM_1.xml", "<DJ_SZPM><SZPM /></DJ_SZPM>");
+            a.Hd("SB_LSZS_1.xml", "<SB_LSZS><LSZS><Row><LSNSRDM>#0001</LSNSRDM><LSNSRMC>张三加工厂</LSNSRMC></Row></LSZS></SB_LSZS>");
+            string name = ZenmetorSetRow.GetSbxmmc("1", "SB064");
+            SbxmBase form = a.Open("1", "SB064", name, new DateTime(2024, 3, 1), FolderType.ToSend);
+            form.Show();
+            int chosen = 0;
+            a.Dialog = f =>
+            {
+                Bravotix.Qyd.Sbxm07.SB064.FormLR lr = (Bravotix.Qyd.Sbxm07.SB064.FormLR)f;
+                lr.comboBoxNSR.SelectedIndex = 0;
+                lr.comboBoxZSPM.SelectedIndex = chosen;
+                lr.textBoxSTJGSL.Value = 10;
+                lr.textBoxBQDSDJSK.Value = chosen == 0 ? 600 : 2500;
+                ScenarioAccount.Find<Button>(lr, "buttonOK").PerformClick();
+            };
+            ScenarioAccount.Click(form, "增加");
+            DataGrid grid = ScenarioAccount.Find<DataGrid>(form, "dataGrid1");
+            System.Drawing.Rectangle cell = grid.GetCellBounds(0, 1);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+            chosen = 1;
+            ScenarioAccount.Click(form, "修改");
+            ScenarioAccount.Click(form, "保存");
+            Assert.Equal(1, a.Saves);
+            Assert.Contains("<SYSL>250.00</SYSL>", File.ReadAllText(Path.Combine(a.Dir, "ToSend", "SB1_310000000000001_SB064_SB064_202403.xml"), Encoding.GetEncoding("gb2312")));
+            form.Close();
+
+            form = a.Open("1", "SB064", name, new DateTime(2024, 3, 1), FolderType.ToSend);
+            form.Show();
+            grid = ScenarioAccount.Find<DataGrid>(form, "dataGrid1");
+            DataTable table = ((DataSet)grid.DataSource).Tables[grid.DataMember];
+            Assert.Equal(250m, Convert.ToDecimal(table.Rows[0]["SYSL"]));
+        }
 }
 }

@@ -1333,8 +1333,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064 {
 
 
 		/// <summary>
-		/// Assumes rowNumber is a valid row, normally checked by GetModify first. IsBlsl is left as
-		/// the row had it, so a changed rate keeps its old unit.
+		/// Assumes rowNumber is a valid row, normally checked by GetModify first.
 		/// </summary>
 		public void SetModify() { 
 			dataTableDJDK.Rows[rowNumber]["LSNSRMC"] = LSNSR;
@@ -1351,6 +1350,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064 {
 			dataTableDJDK.Rows[rowNumber]["ZCJSJG"] = ZCJSJG; 
 			dataTableDJDK.Rows[rowNumber]["BQDSDJSK"] = BQDSDJSK; 
 			dataTableDJDK.Rows[rowNumber]["ZSPMMC"] = ZSPM; 
+			dataTableDJDK.Rows[rowNumber]["IsBlsl"] = isBlsl;
 			ClearUnit();
 			CalculateSummary();
 			Modified=true;
