@@ -213,11 +213,11 @@ namespace Bravotix.Qyd.Sbxm07.SB056
 			}
 			// The check uses only the year-to-date column. Let P be Profit plus
 			// SpecialTaxableIncome, and R be row 1 minus row 19 minus row 31. The return is
-			// rejected when P > R and row 1 > P, or when P <= R and row 19 minus row 31 is not
+			// rejected when P > R and row 1 > P, or when P <= R and row 19 plus row 31 is not
 			// zero. For example, P = 100, row 1 = 150, row 19 = 40 and row 31 = 20 give R = 90,
 			// and the return is rejected.
 			if((UserControlSB056.Instance.Profit + UserControlSB056.Instance.SpecialTaxableIncome > FindControl(1,2).Value - FindControl(19,2).Value - FindControl(31,2).Value && FindControl(1,2).Value > UserControlSB056.Instance.Profit + UserControlSB056.Instance.SpecialTaxableIncome)
-				|| (UserControlSB056.Instance.Profit + UserControlSB056.Instance.SpecialTaxableIncome <= FindControl(1,2).Value - FindControl(19,2).Value - FindControl(31,2).Value && FindControl(19,2).Value - FindControl(31,2).Value != 0))
+				|| (UserControlSB056.Instance.Profit + UserControlSB056.Instance.SpecialTaxableIncome <= FindControl(1,2).Value - FindControl(19,2).Value - FindControl(31,2).Value && FindControl(19,2).Value + FindControl(31,2).Value != 0))
 			{
 				MessageBox.Show(this,"附表1的所得减免和抵扣应纳税所得额不应超过利润总额加特定业务计算的应纳税所得额减附表1的不征税收入、免税收入、减计收入、加计扣除后的余额。",Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				return false;

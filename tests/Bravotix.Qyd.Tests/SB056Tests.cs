@@ -123,6 +123,33 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void DeductionsOfIncomeOverTheProfitLeftAreRefused()
+        {
+            ProgramFolder.Run(typeof(SB056Tests), nameof(DeductionsOverProfit));
+        }
+
+        /// <summary>
+        /// 附表1 with a profit of 100 and 200 of tax-free income, so nothing is left for 所得减免
+        /// (row 19) and 抵扣应纳税所得额 (row 31): 40 in each is refused, though they are equal.
+        /// </summary>
+        public static void DeductionsOverProfit(string[] args)
+        {
+            IncomeTaxAccount account = Account(Path.GetFullPath("acct"));
+            SbxmBase form = Open(account, 4);
+            form.LoadZenmetorControl();
+            ((ComboBox)UserControlSmall.Instance.Controls.Find("comboBoxSSHY", true)[0]).SelectedIndex = 0;
+            UserControlSB056 main = IncomeTaxAccount.Find<UserControlSB056>(form);
+            main["LRZE", 2] = 100;
+            Enter(UserControlIncomeDeduction.Instance, 4, 2, 200);
+            Enter(UserControlIncomeDeduction.Instance, 23, 2, 40);
+            Enter(UserControlIncomeDeduction.Instance, 31, 2, 40);
+            IncomeTaxAccount.Call(form, "Save");
+            Assert.Contains("附表1的所得减免和抵扣应纳税所得额不应超过利润总额加特定业务计算的应纳税所得额减附表1的不征税收入、免税收入、减计收入、加计扣除后的余额。", account.Messages);
+            Assert.Equal(0, account.Saves);
+            account.Done();
+        }
+
+        [Fact]
         public void AClickOnTheReadOnlyBranchSheetAddsNoBranch()
         {
             ProgramFolder.Run(typeof(SB056Tests), nameof(BranchSheet));
