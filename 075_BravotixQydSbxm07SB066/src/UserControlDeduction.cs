@@ -1252,7 +1252,12 @@ namespace Bravotix.Qyd.Sbxm07.SB066
             else
             {
                 for (int r = 1; r <= rowCount; r++)
-                    SetEditorValue(FindControl(r, 1), 0);
+                {
+                    for (int c = 1; c <= 2; c++)
+                        SetEditorValue(FindControl(r, c), 0);
+                    if (SB066Helper.IsOtherDeductionRow(r))
+                        this.FindContainerEditByRow(r).EditValue = null;
+                }
             }
 
             // 显示信息

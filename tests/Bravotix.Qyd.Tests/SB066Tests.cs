@@ -81,6 +81,38 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void NewReturnOfAnotherAccountStartsWithEmptyPreferences()
+        {
+            ProgramFolder.Run(typeof(SB066Tests), nameof(SecondAccount));
+        }
+
+        /// <summary>The preferences page is one for the part: a second account's new return shows none of the first one's 累计 or relief codes.</summary>
+        public static void SecondAccount(string[] args)
+        {
+            IncomeTaxAccount first = new IncomeTaxAccount(Path.GetFullPath("first"));
+            IncomeTaxAccount second = new IncomeTaxAccount(Path.GetFullPath("second"));
+            foreach (IncomeTaxAccount account in new IncomeTaxAccount[] { first, second })
+            {
+                account.Szpm("0.25", "30");
+                account.Hd("DJ_NSRXX", "<ZCLXDM>250</ZCLXDM>");
+            }
+            SbxmBase form = Open(first, 4);
+            form.LoadZenmetorControl();
+            UserControlDeduction deduction = IncomeTaxAccount.Find<UserControlDeduction>(form);
+            Enter(deduction, 3, 2, 4000);
+            ((PopupContainerEdit)deduction.Controls.Find("containerEdit07", true)[0]).EditValue = "0004011001";
+
+            form = Open(second, 4);
+            form.LoadZenmetorControl();
+            deduction = IncomeTaxAccount.Find<UserControlDeduction>(form);
+            Assert.Equal(0M, deduction.FindEdior(3, 2).Value);
+            Assert.Equal(0M, deduction.FindEdior(1, 2).Value);
+            Assert.Null(((PopupContainerEdit)deduction.Controls.Find("containerEdit07", true)[0]).EditValue);
+            first.Done();
+            second.Done();
+        }
+
+        [Fact]
         public void FormRefusesAMissingCountryAndResidentEnterprises()
         {
             ProgramFolder.Run(typeof(SB066Tests), nameof(Checks));
