@@ -127,10 +127,12 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(3000m, Cell(input, "cellJE2"));
             Assert.Equal(510m, Cell(input, "cellSE2"));
             Assert.Equal(0m, Cell(input, "cellSE9"));
-            int ticked = ShownTickInk(grid, 0);
+            int ticked = TickInk(grid, 0);
+            bool redrawn = false;                                                  // the screen shows a cell anew only where the grid is invalidated
+            grid.Invalidated += delegate(object sender, InvalidateEventArgs e) { redrawn |= e.InvalidRect.Contains(grid.GetCellBounds(0, 0)); };
             ((CheckBox)typeof(UserControlZYFPDKMX).GetField("checkBoxSelectAll", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Checked = false;
             Assert.Equal("已选0份", ((Label)typeof(UserControlZYFPDKMX).GetField("labelFS1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Text);
-            Assert.True(ShownTickInk(grid, 0) < ticked, "全选 unticked: the invoice not current still shows its tick");
+            Assert.True(redrawn && TickInk(grid, 0) < ticked, "全选 unticked: the invoice not current still shows its tick");
             form.Close();
         }
 
@@ -178,19 +180,6 @@ namespace Bravotix.Qyd.Tests
             {
                 grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
                 return Ink(bitmap, grid.GetCellBounds(row, 0));
-            }
-        }
-
-        /// <summary>The dark pixels of a row's tick box as the screen shows it once the grid has drawn what it must.</summary>
-        private static int ShownTickInk(DataGrid grid, int row)
-        {
-            Application.DoEvents();
-            System.Drawing.Rectangle cell = grid.RectangleToScreen(grid.GetCellBounds(row, 0));
-            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(cell.Width, cell.Height))
-            {
-                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
-                    g.CopyFromScreen(cell.Location, System.Drawing.Point.Empty, cell.Size);
-                return Ink(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, cell.Size));
             }
         }
 
