@@ -235,9 +235,9 @@ namespace Bravotix.Qyd.Sbxm07.FB731
             sa.SBNY = NsrEnvironment.SBNY.ToString("yyyyMM");
             sa.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd");
             sa.SE = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB731.FB731).Head.SE;
-            // The period Save writes: the whole month of ssqs (a picked period leaves ssqz as it was).
-            sa.SSQS = ssqs.ToString("yyyyMM") + "01";
-            sa.SSQZ = ssqs.ToString("yyyyMM") + DateTime.DaysInMonth(ssqs.Year, ssqs.Month);
+            // The period Save wrote into the head (a picked period leaves ssqz as it was).
+            sa.SSQS = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB731.FB731).Head.SSQS;
+            sa.SSQZ = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB731.FB731).Head.SSQZ;
             sa.Sbbdm = "FB731,FB732,FB733";
             sa.Sbbmc = "村集体经济组织会计报表(资产负债表),村集体经济组织会计报表(收益及收益分配表),村集体经济组织会计报表(补充资料)";
             sa.ZSXMDM = string.Empty;

@@ -362,9 +362,9 @@ namespace Bravotix.Qyd.Sbxm07.FB751
 			sbxmAbstract.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd");
 			// ZenmetorData must already be loaded as an FB751. If it is null, this line throws.
 			sbxmAbstract.SE = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB751.FB751).Head.SE;
-			// The period Save writes: the whole month of ssqs (a picked period leaves ssqz as it was).
-			sbxmAbstract.SSQS = ssqs.ToString("yyyyMM")+"01";
-			sbxmAbstract.SSQZ = ssqs.ToString("yyyyMM")+DateTime.DaysInMonth(ssqs.Year,ssqs.Month).ToString();
+			// The period Save wrote into the head (a picked period leaves ssqz as it was).
+			sbxmAbstract.SSQS = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB751.FB751).Head.SSQS;
+			sbxmAbstract.SSQZ = (ZenmetorData as Bravotix.Qyd.Data.Zenmetor07.FB751.FB751).Head.SSQZ;
 			// The codes and names are comma lists that correspond by position. The signature entry
 			// is appended last only when signing is on.
 			sbxmAbstract.Sbbdm = "FB751,FB752,FB753,FB754";
