@@ -206,6 +206,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 				cells[i, 1].Value = Bravotix.Qyd.Util.StaticLib.ToDecimal(helper.GetRate(codes[i] as string, report));
 				cells[i, 2].Value = saved == null ? 0 : Bravotix.Qyd.Util.StaticLib.ToDecimal(saved.Quantity);
 				cells[i, 3].Value = saved == null ? 0 : Bravotix.Qyd.Util.StaticLib.ToDecimal(saved.Sales);
+				cells[i, 4].Value = saved == null ? 0 : Bravotix.Qyd.Util.StaticLib.ToDecimal(saved.TaxDue);
 			}
 			ConsumptionTax tax = report == null || report.Body.Tax == null ? null : helper.GetTaxData(report);
 			string[] values = tax == null ? new string[taxTitles.Length] : new string[] { tax.SpecialDeduction, tax.OtherDeduction, tax.Deduction,

@@ -472,6 +472,34 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void BatteryReturnSB071ReadsTheReliefDocumentOfTheAccountOpeningIt()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(BatteryReliefOfEachAccount));
+        }
+
+        /// <summary>
+        /// 006/003: SB071's helper, which the session keeps, handed by one account and then another,
+        /// reads each one's own relief document (WS_YHJHPJ): the second, which has none, gets none.
+        /// </summary>
+        public static void BatteryReliefOfEachAccount(string[] args)
+        {
+            Manager.Manager manager = Manager.Manager.GetManagerInstance();
+            manager.RootDirectory = Path.Combine(Application.StartupPath, "accounts");
+            manager.LoadGroups();
+            ZenmetorSetRow row = ZenmetorSetRow.GetZenmetorSetRow("SB071");
+            Manager.Account first = Manager.Account.CreateNewAccount("310101000000019", "有减免");
+            manager.DefaultGroup.AddAccount(first);
+            Directory.CreateDirectory(first.HDSJDirectory);
+            File.WriteAllText(Path.Combine(first.HDSJDirectory, first.Dzbszhh + "_WS_YHJHPJ_20240301.xml"),
+                "<WS_YHJHPJ><YHJHPJ><Row><ZSPMDM>1733</ZSPMDM><SSRQS>20240101</SSRQS><SSRQZ></SSRQZ></Row></YHJHPJ></WS_YHJHPJ>");
+            Assert.NotNull(first.InitializeReportHelper(row, FolderType.ToSend).GetDeductionInfo());
+            Manager.Account second = Manager.Account.CreateNewAccount("310101000000020", "无减免");
+            manager.DefaultGroup.AddAccount(second);
+            Directory.CreateDirectory(second.HDSJDirectory);
+            Assert.Null(second.InitializeReportHelper(row, FolderType.ToSend).GetDeductionInfo());
+        }
+
+        [Fact]
         public void BatteryReturnSB071AgencyPageWorksOutTheTaxFromTheComposedPriceAtEveryOpening()
         {
             ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(BatteryAgency));
@@ -514,7 +542,7 @@ namespace Bravotix.Qyd.Tests
 
         /// <summary>
         /// 079: a return saved with no 减免 schedule (no relief document), opened from 已发件, shows
-        /// its item rows.
+        /// its item rows with their tax as saved.
         /// </summary>
         public static void BatterySent(string[] args)
         {
@@ -530,6 +558,7 @@ namespace Bravotix.Qyd.Tests
             env.CurFolder = FolderType.Sent;
             Account.Open("1", env);
             Assert.Equal(1000m, Account.Box(main, "editBoxR01C03")?.Value);
+            Assert.Equal(40m, Account.Box(main, "editBoxR01C04").Value);
         }
 
         [Fact]
@@ -542,7 +571,7 @@ namespace Bravotix.Qyd.Tests
         /// 078: SB070 cannot be filled without a coating item assessed; with one, the tax is the
         /// sales at its rate, the tax to pay that less the prepaid tax, the unpaid tax at the end
         /// the unpaid tax at the start plus the tax to pay less the earlier tax paid now; saved and
-        /// loaded back by a fresh form.
+        /// loaded back by a fresh form, and from 已发件.
         /// </summary>
         public static void CoatingReturn(string[] args)
         {
@@ -572,6 +601,12 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(200000m, Account.Box(main, "editBoxR01C03").Value);
             Assert.Equal(500m, tax[3].Value);
             Assert.Equal(7000m, Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance.Tax);
+            form.Hide();
+            // opened from 已发件, where nothing is worked out again: the row's tax as saved
+            File.Move(Path.Combine(env.ToSendDirectory, "SB1_310101000000019_SB070_SB070_202403.xml"), Path.Combine(env.SentDirectory, "SB1_310101000000019_SB070_SB070_202403.xml"));
+            env.CurFolder = FolderType.Sent;
+            Account.Open("1", env);
+            Assert.Equal(8000m, Account.Box(main, "editBoxR01C04").Value);
         }
 
         [Fact]

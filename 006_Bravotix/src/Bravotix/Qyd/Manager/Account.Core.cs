@@ -517,6 +517,7 @@ namespace Bravotix.Qyd.Manager
 			helper.NsrEnvironment = CreateNsrEnvironment(version, zenmetorSetRow.SBXMDM, folderType);
 			helper.NsrBasicInfor = GetNsrBasicInfor();
 			helper.DJ_SZPM = DJ_SZPM07;
+			helper.ClearAccountData();
 			helper.DJ_FCS = DJ_FCS07;
 			helper.DJ_TDSYS = DJ_TDSYS07;
 			helper.ExistAuthorizedData = DJ_SZPM07 != null;
