@@ -1206,11 +1206,12 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
             dataTableDJDK.Rows[rowNumber]["KSSL"] = KSSL;
             dataTableDJDK.Rows[rowNumber]["JMSE"] = JMSE;
             dataTableDJDK.Rows[rowNumber]["SLSE"] = SLSE;
-            // SL is not written back, so a changed rate keeps the row's old SL in the saved file.
             dataTableDJDK.Rows[rowNumber]["YSYE"] = YSSE;
+            dataTableDJDK.Rows[rowNumber]["SL"] = SL;
             dataTableDJDK.Rows[rowNumber]["ZSPM"] = ZSPM;
             ClearUnit();
             CalculateSummary();
+            dataGrid1.Invalidate();
             Modified = true;
         }
 

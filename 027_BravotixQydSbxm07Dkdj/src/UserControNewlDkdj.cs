@@ -1359,6 +1359,7 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
             dataTableDJDK.Rows[rowNumber]["BABH"] = this.BABH;
 			ClearUnit();
 			CalculateSummary();
+			dataGrid1.Invalidate();
 			this.Modified = true;
 			this.HideCA();
 			this.DisableCALabel();

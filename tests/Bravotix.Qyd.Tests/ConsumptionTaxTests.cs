@@ -980,7 +980,11 @@ namespace Bravotix.Qyd.Tests
             System.Drawing.Rectangle cell = grid.GetCellBounds(0, 1);
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
             chosen = 1;
+            bool changed = false, redrawn = false;                  // the screen shows the changed row anew only where the grid is invalidated after the change
+            ((DataSet)grid.DataSource).Tables[grid.DataMember].ColumnChanged += delegate { changed = true; };
+            grid.Invalidated += delegate(object sender, InvalidateEventArgs e) { redrawn |= changed && e.InvalidRect.Contains(cell); };
             ScenarioAccount.Click(form, "修改");
+            Assert.True(redrawn, "the changed row is not drawn again");
             ScenarioAccount.Click(form, "保存");
             Assert.Equal(1, a.Saves);
             Assert.Contains("<SYSL>250.00</SYSL>", File.ReadAllText(Path.Combine(a.Dir, "ToSend", "SB1_310000000000001_SB064_SB064_202403.xml"), Encoding.GetEncoding("gb2312")));

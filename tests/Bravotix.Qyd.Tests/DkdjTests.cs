@@ -84,14 +84,17 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(2, rows.Rows.Count);
         }
 
-        [Fact]
-        public void ARowChangedToAnItemOfAnotherRateIsSavedWithThatRate() => ProgramFolder.Run(GetType(), nameof(ModifyScenario));
+        [Theory]
+        [InlineData("1")]
+        [InlineData("0")]
+        public void ARowChangedToAnItemOfAnotherRateIsSavedWithThatRateAndDrawnAtOnce(string version) => ProgramFolder.Run(GetType(), nameof(ModifyScenario), version);
 
         public static void ModifyScenario(string[] args)
         {
+            string version = args[0];
             ScenarioAccount a = new ScenarioAccount("acct");
-            Assess(a, "1");
-            SbxmBase form = a.Open("1", "SB013", Name, Sbny, FolderType.ToSend);
+            Assess(a, version);
+            SbxmBase form = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
             form.Show();
             a.Dialog = Row(0, 10000, 0);
             ScenarioAccount.Click(form, "增加");
@@ -99,13 +102,18 @@ namespace Bravotix.Qyd.Tests
             DataGrid rows = ScenarioAccount.Find<DataGrid>(form, "dataGrid1");
             System.Drawing.Rectangle cell = rows.GetCellBounds(0, 0);
             LocalTaxScenario.Raise(rows, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
+            System.Data.DataTable table = ((System.Data.DataSet)rows.DataSource).Tables[rows.DataMember];
+            bool changed = false, redrawn = false;                  // the screen shows the changed row anew only where the grid is invalidated after the change
+            table.ColumnChanged += delegate { changed = true; };
+            rows.Invalidated += delegate(object sender, InvalidateEventArgs e) { redrawn |= changed && e.InvalidRect.Contains(cell); };
             a.Dialog = Row(0, 20000, 0, 1);
             ScenarioAccount.Click(form, "修改");
+            Assert.True(redrawn, "the changed row is not drawn again");
             ScenarioAccount.Click(form, "保存");
             Assert.Contains("<SL>0.05</SL>", File.ReadAllText(Assert.Single(form.GetDataFileList()), System.Text.Encoding.GetEncoding("gb2312")));
             form.Close();
 
-            SbxmBase again = a.Open("1", "SB013", Name, Sbny, FolderType.ToSend);
+            SbxmBase again = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
             again.Show();
             DataGrid grid = ScenarioAccount.Find<DataGrid>(again, "dataGrid1");
             System.Data.DataRow row = ((System.Data.DataSet)grid.DataSource).Tables[grid.DataMember].Rows[0];

@@ -1353,6 +1353,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064 {
 			dataTableDJDK.Rows[rowNumber]["IsBlsl"] = isBlsl;
 			ClearUnit();
 			CalculateSummary();
+			dataGrid1.Invalidate();
 			Modified=true;
 		}
 		/// <summary>
