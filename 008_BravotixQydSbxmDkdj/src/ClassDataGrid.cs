@@ -92,5 +92,14 @@ namespace Bravotix.Qyd.Sbxm
             get { return initializing ? null : base.BindingContext; }
             set { base.BindingContext = value; }
         }
+
+        // Windows Forms draws the rows in the colours of the table style in use; Mono's grid draws
+        // them in its own ForeColor, which the page sets to the inactive colour (the old SB013 page's
+        // rows showed near-white in the work folder). The rows take the table style's.
+        public override System.Drawing.Color ForeColor
+        {
+            get { DataGridTableStyle style = TableStyles == null ? null : TableStyles[DataMember]; return style != null ? style.ForeColor : base.ForeColor; }
+            set { base.ForeColor = value; }
+        }
     }
 }

@@ -656,6 +656,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 				if(!textBoxJSSL.Enabled)
 					textBoxJSSL.Enabled=true;
 			}
+			textBoxJMSE_TextChanged(sender,e);
 		}
 
 		private void textBoxJSSL_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

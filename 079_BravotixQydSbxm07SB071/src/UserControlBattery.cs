@@ -206,7 +206,6 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 				cells[i, 1].Value = Bravotix.Qyd.Util.StaticLib.ToDecimal(helper.GetRate(codes[i] as string, report));
 				cells[i, 2].Value = saved == null ? 0 : Bravotix.Qyd.Util.StaticLib.ToDecimal(saved.Quantity);
 				cells[i, 3].Value = saved == null ? 0 : Bravotix.Qyd.Util.StaticLib.ToDecimal(saved.Sales);
-				cells[i, 4].Value = saved == null ? 0 : Bravotix.Qyd.Util.StaticLib.ToDecimal(saved.TaxDue);
 			}
 			ConsumptionTax tax = report == null || report.Body.Tax == null ? null : helper.GetTaxData(report);
 			string[] values = tax == null ? new string[taxTitles.Length] : new string[] { tax.SpecialDeduction, tax.OtherDeduction, tax.Deduction,
@@ -218,8 +217,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 			labelNSRSBH.Text = "纳税人识别号：" + (report != null && NsrEnvironment.CurFolder != FolderType.ToSend ? report.Head.NSRSBH : NsrBasicInfor.Nsrsbh);
 			labelNSRMC.Text = "纳税人名称（公章）：" + (report != null && NsrEnvironment.CurFolder != FolderType.ToSend ? report.Head.NSRMC : NsrBasicInfor.Nsrmc);
 			labelTBRQ.Text = "填表日期：" + NsrEnvironment.CurDate.ToString("yyyy年M月d日");
-			if (NsrEnvironment.CurFolder == FolderType.ToSend)
-				Calculate();
+			Calculate();
 			SetEditControlBackColor();
 			ZenmetorControlLoaded = true;
 		}

@@ -542,7 +542,7 @@ namespace Bravotix.Qyd.Tests
 
         /// <summary>
         /// 079: a return saved with no 减免 schedule (no relief document), opened from 已发件, shows
-        /// its item rows with their tax as saved.
+        /// its item rows with their tax, and the 合计 of those rows, not the one the session's page held.
         /// </summary>
         public static void BatterySent(string[] args)
         {
@@ -553,12 +553,14 @@ namespace Bravotix.Qyd.Tests
             Account.Type(Account.Box(main, "editBoxR01C03"), 1000);
             Account.Press(form, "toolBarSave");
             Assert.Equal(1, Account.Saves);
+            Account.Type(Account.Box(main, "editBoxR01C03"), 5000);     // not saved: the session's page now holds another 合计
             form.Hide();
             File.Move(Path.Combine(env.ToSendDirectory, "SB1_310101000000019_SB071_SB071_202403.xml"), Path.Combine(env.SentDirectory, "SB1_310101000000019_SB071_SB071_202403.xml"));
             env.CurFolder = FolderType.Sent;
             Account.Open("1", env);
             Assert.Equal(1000m, Account.Box(main, "editBoxR01C03")?.Value);
             Assert.Equal(40m, Account.Box(main, "editBoxR01C04").Value);
+            Assert.Equal(40m, ((EditBox[])Field(main, "sums"))[4].Value);
         }
 
         [Fact]
@@ -601,12 +603,14 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(200000m, Account.Box(main, "editBoxR01C03").Value);
             Assert.Equal(500m, tax[3].Value);
             Assert.Equal(7000m, Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance.Tax);
+            Account.Type(Account.Box(main, "editBoxR01C03"), 100000);   // not saved
             form.Hide();
-            // opened from 已发件, where nothing is worked out again: the row's tax as saved
+            // opened from 已发件: the row's tax and 合计 of the saved rows
             File.Move(Path.Combine(env.ToSendDirectory, "SB1_310101000000019_SB070_SB070_202403.xml"), Path.Combine(env.SentDirectory, "SB1_310101000000019_SB070_SB070_202403.xml"));
             env.CurFolder = FolderType.Sent;
             Account.Open("1", env);
             Assert.Equal(8000m, Account.Box(main, "editBoxR01C04").Value);
+            Assert.Equal(8000m, ((EditBox[])Field(main, "sums"))[4].Value);
         }
 
         [Fact]
@@ -950,7 +954,8 @@ namespace Bravotix.Qyd.Tests
 
         /// <summary>
         /// 073: a SB064 row added for an item taxed by percentage (0.3, shown as 30) and changed
-        /// through 修改 to an item taxed per unit (250) is saved with 250 and reopens with it.
+        /// through 修改 to an item taxed per unit (250), nothing else typed, is saved with 250 and
+        /// its tax at that rate, and reopens with them.
         /// </summary>
         public static void CollectedTaxRowChanged(string[] args)
         {
@@ -971,8 +976,11 @@ namespace Bravotix.Qyd.Tests
                 Bravotix.Qyd.Sbxm07.SB064.FormLR lr = (Bravotix.Qyd.Sbxm07.SB064.FormLR)f;
                 lr.comboBoxNSR.SelectedIndex = 0;
                 lr.comboBoxZSPM.SelectedIndex = chosen;
-                lr.textBoxSTJGSL.Value = 10;
-                lr.textBoxBQDSDJSK.Value = chosen == 0 ? 600 : 2500;
+                if (chosen == 0)
+                {
+                    lr.textBoxSTJGSL.Value = 10;
+                    lr.textBoxBQDSDJSK.Value = 600;
+                }
                 ScenarioAccount.Find<Button>(lr, "buttonOK").PerformClick();
             };
             ScenarioAccount.Click(form, "增加");
@@ -995,6 +1003,7 @@ namespace Bravotix.Qyd.Tests
             grid = ScenarioAccount.Find<DataGrid>(form, "dataGrid1");
             DataTable table = ((DataSet)grid.DataSource).Tables[grid.DataMember];
             Assert.Equal(250m, Convert.ToDecimal(table.Rows[0]["SYSL"]));
+            Assert.Equal(2500m, Convert.ToDecimal(table.Rows[0]["BQDSDJSK"]));   // 10 at 250, worked out when only the item changed
         }
 }
 }

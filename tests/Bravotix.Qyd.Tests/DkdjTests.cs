@@ -76,6 +76,17 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(500m, rows.Rows[1]["YSYE"]);
             Assert.Equal(3m, rows.Rows[1]["SLSE"]);
             Assert.Equal(800m, decimal.Parse(again.GetSbxmAbstract().SE));
+            // the rows are drawn in the table style's colour (black in the work folder), not the grid's own
+            System.Drawing.Rectangle first = grid.GetCellBounds(0, 0);
+            using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                int darkest = 255;
+                for (int x = first.Left; x < first.Right; x++)
+                    for (int y = first.Top; y < first.Bottom; y++)
+                        darkest = Math.Min(darkest, shot.GetPixel(x, y).G);
+                Assert.True(darkest < 100, "row 1 is drawn in " + darkest);
+            }
 
             // 删除 before any row is clicked
             a.Answer = DialogResult.Yes;
@@ -106,7 +117,11 @@ namespace Bravotix.Qyd.Tests
             bool changed = false, redrawn = false;                  // the screen shows the changed row anew only where the grid is invalidated after the change
             table.ColumnChanged += delegate { changed = true; };
             rows.Invalidated += delegate(object sender, InvalidateEventArgs e) { redrawn |= changed && e.InvalidRect.Contains(cell); };
-            a.Dialog = Row(0, 20000, 0, 1);
+            a.Dialog = f =>                                         // only the item changed: the tax is worked out again
+            {
+                ((FormLR)f).comboBoxZSPM.SelectedIndex = 1;
+                ScenarioAccount.Find<Button>(f, "buttonOK").PerformClick();
+            };
             ScenarioAccount.Click(form, "修改");
             Assert.True(redrawn, "the changed row is not drawn again");
             ScenarioAccount.Click(form, "保存");
@@ -118,7 +133,7 @@ namespace Bravotix.Qyd.Tests
             DataGrid grid = ScenarioAccount.Find<DataGrid>(again, "dataGrid1");
             System.Data.DataRow row = ((System.Data.DataSet)grid.DataSource).Tables[grid.DataMember].Rows[0];
             Assert.Equal(5m, row["SLSE"]);
-            Assert.Equal(1000m, row["YSYE"]);
+            Assert.Equal(500m, row["YSYE"]);
         }
 
         [Fact]

@@ -91,7 +91,7 @@ namespace DevExpress.XtraPrinting.Native
 
 		private static bool IsFlow(BrickModifier area)
 		{
-			return area == BrickModifier.Detail || area == BrickModifier.DetailBand || area == BrickModifier.UnGrouped || area == BrickModifier.None;
+			return area == BrickModifier.Detail || area == BrickModifier.UnGrouped || area == BrickModifier.None;
 		}
 
 		private ArrayList Select(BrickModifier area)
@@ -229,7 +229,7 @@ namespace DevExpress.XtraPrinting.Native
 
 		/// <summary>
 		/// 排页。每页上方为 MarginalHeader，下方为 MarginalFooter；中间依次流动
-		/// ReportHeader、明细与 ReportFooter，DetailHeader 在每页明细之上重复。
+		/// ReportHeader、明细、DetailBand 与 ReportFooter，DetailHeader 在每页明细之上重复。
 		/// 页眉页脚合起来占去大半页时，页眉改作报表头只出现一次。内容比纸宽时横向分页。
 		/// </summary>
 		internal ArrayList Layout(SizeF paper, System.Drawing.Printing.Margins margins)
@@ -242,6 +242,7 @@ namespace DevExpress.XtraPrinting.Native
 			ArrayList marginalFooter = Select(BrickModifier.MarginalFooter);
 			ArrayList reportHeader = Select(BrickModifier.ReportHeader);
 			ArrayList detailHeader = Select(BrickModifier.DetailHeader);
+			ArrayList detailBand = Select(BrickModifier.DetailBand);
 			ArrayList reportFooter = Select(BrickModifier.ReportFooter);
 			ArrayList detail = SelectFlow();
 
@@ -265,6 +266,9 @@ namespace DevExpress.XtraPrinting.Native
 			foreach (DocumentBrick b in detail)
 				flow.Add(new FlowItem(b, y));
 			y += Bottom(detail);
+			foreach (DocumentBrick b in detailBand)
+				flow.Add(new FlowItem(b, y));
+			y += Bottom(detailBand);
 			foreach (DocumentBrick b in reportFooter)
 				flow.Add(new FlowItem(b, y));
 

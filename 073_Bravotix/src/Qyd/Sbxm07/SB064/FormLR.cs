@@ -597,6 +597,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064
 				if (!textBoxTLCPXSJG.Enabled) textBoxTLCPXSJG.Enabled = true;
 				if (!textBoxSTJGSL.Enabled) textBoxSTJGSL.Enabled = true;                
 			}
+			text_Validated(sender, e);
 		}
 
 
