@@ -23,15 +23,15 @@ namespace Bravotix.Qyd.Tests
                 + "<Row><ZSXMDM>02</ZSXMDM><ZSPMDM>0501</ZSPMDM><ZSPMMC>娱乐业</ZSPMMC><SL>0.05</SL></Row></DM_SB_ZSPM>");
         }
 
-        /// <summary>The row dialog: a taxpayer, an item (建筑业 3%, 娱乐业 5%), an amount and a relief.</summary>
-        static Action<Form> Row(int taxpayer, decimal amount, decimal relief, int item = 0)
+        /// <summary>The row dialog: a taxpayer, the first item (建筑业 3%), an amount and a relief.</summary>
+        static Action<Form> Row(int taxpayer, decimal amount, decimal relief)
         {
             return f =>
             {
                 FormLR lr = (FormLR)f;
                 lr.comboBoxNSR.SelectedIndex = taxpayer;
                 lr.comboBoxZSXM.SelectedIndex = 0;
-                lr.comboBoxZSPM.SelectedIndex = item;
+                lr.comboBoxZSPM.SelectedIndex = 0;
                 lr.textBoxJSJE.Value = amount;
                 lr.textBoxJMSE.Value = relief;
                 ScenarioAccount.Find<Button>(lr, "buttonOK").PerformClick();
