@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using System.Text;
+using System.Security;
 
 namespace Bravotix.Qyd.Data.Net
 {
@@ -39,22 +40,22 @@ namespace Bravotix.Qyd.Data.Net
 			// Built by hand so the header declares gb2312. Null fields concatenate as empty text
 			// and still produce empty elements.
 			StringBuilder sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"gb2312\" ?><!--服务调查信息发送请求--><FWDCXXFCQQ>"); 
-			sb.Append("<DZBSZHH>"+DZBSZHH+"</DZBSZHH>");
-			sb.Append("<NSRSBH>"+NSRSBH+"</NSRSBH>");
-			sb.Append("<BSYF>"+BSYF+"</BSYF>");
-			sb.Append("<MYDLX>"+MYDLX+"</MYDLX>");
-			sb.Append("<LXDH>"+LXDH+"</LXDH>");
-			sb.Append("<LXR>"+LXR+"</LXR>");
-			sb.Append("<BZ>"+BZ+"</BZ>");
-			sb.Append("<CAXLH>"+CAXLH+"</CAXLH>");
+			sb.Append("<DZBSZHH>"+SecurityElement.Escape(DZBSZHH)+"</DZBSZHH>");
+			sb.Append("<NSRSBH>"+SecurityElement.Escape(NSRSBH)+"</NSRSBH>");
+			sb.Append("<BSYF>"+SecurityElement.Escape(BSYF)+"</BSYF>");
+			sb.Append("<MYDLX>"+SecurityElement.Escape(MYDLX)+"</MYDLX>");
+			sb.Append("<LXDH>"+SecurityElement.Escape(LXDH)+"</LXDH>");
+			sb.Append("<LXR>"+SecurityElement.Escape(LXR)+"</LXR>");
+			sb.Append("<BZ>"+SecurityElement.Escape(BZ)+"</BZ>");
+			sb.Append("<CAXLH>"+SecurityElement.Escape(CAXLH)+"</CAXLH>");
 			// BSND is the first four characters of BSYF, e.g. "201503" gives "2015". It is left
 			// out when BSYF is null or four characters or shorter.
 			if (BSYF !=null && BSYF.Length >4)
-				sb.Append("<BSND>"+BSYF.Substring(0,4)+"</BSND>");
+				sb.Append("<BSND>"+SecurityElement.Escape(BSYF.Substring(0,4))+"</BSND>");
 
 			// SIGNSTR is written only when set, and always last.
 			if (SIGNSTR !=null)
-				sb.Append("<SIGNSTR>"+SIGNSTR +"</SIGNSTR>");
+				sb.Append("<SIGNSTR>"+SecurityElement.Escape(SIGNSTR) +"</SIGNSTR>");
 
 			sb.Append("</FWDCXXFCQQ>");
 
