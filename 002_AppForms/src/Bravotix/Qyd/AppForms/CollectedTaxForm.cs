@@ -694,7 +694,7 @@ namespace Bravotix.Qyd.AppForms
 				YYET =YYET + dzse;
 				// hsItems is reused here: the row index as a string now maps to that row's
 				// collected-item code, which the relief step reads back by index.
-				hsItems.Add(""+(this.listViewSzdz.Items.Count - 1),dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM);
+				hsItems[""+(this.listViewSzdz.Items.Count - 1)] = dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM;
 				// Each of these keeps the amount of the last row with that code, not a sum. Codes
 				// 61, 16, 44 and 60 form the base for relief, and 06 takes any excess.
 				switch (dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM)
@@ -763,7 +763,7 @@ namespace Bravotix.Qyd.AppForms
 				else
 					item.SubItems.Add("1");
 
-				hsItems.Add(""+(this.listViewSzdz.Items.Count - 1),dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM);
+				hsItems[""+(this.listViewSzdz.Items.Count - 1)] = dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM;
 				switch (dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM)
 				{
 					case "61":	ZZSET = dzse ;break;
@@ -1353,7 +1353,7 @@ namespace Bravotix.Qyd.AppForms
 				else
 					item.SubItems.Add("1");
 				YYET =YYET + dzse;
-				hsItems.Add(""+(this.listViewSzdz.Items.Count - 1),dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM);
+				hsItems[""+(this.listViewSzdz.Items.Count - 1)] = dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM;
 				switch (dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM)
 				{
 					case "61":	ZZSET = dzse ;break;
@@ -1410,7 +1410,7 @@ namespace Bravotix.Qyd.AppForms
 				else
 					item.SubItems.Add("1");
 
-				hsItems.Add(""+(this.listViewSzdz.Items.Count - 1),dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM);
+				hsItems[""+(this.listViewSzdz.Items.Count - 1)] = dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM;
 				switch (dj_szdz_kz.Dj_Szdz_Row.DZZSXMDM)
 				{
 					case "61":	ZZSET = dzse ;break;
