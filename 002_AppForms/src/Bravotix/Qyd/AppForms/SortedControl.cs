@@ -436,6 +436,7 @@ namespace Bravotix.Qyd.AppForms
 
     public static void ControlToHtml(Control[] controls, string destfilename, double rate)
     {
+      SortedControl.onePageForCA = (UserControlSBXMBase) null;
       StreamWriter streamWriter = new StreamWriter(destfilename, false, Encoding.Default);
       // The meta tag declares gb2312 while the bytes use the system ANSI code page. The two match
       // only where that code page is 936.
@@ -450,6 +451,7 @@ namespace Bravotix.Qyd.AppForms
 
     public static void ControlToHtml(Control control, string destfilename, double rate)
     {
+      SortedControl.onePageForCA = (UserControlSBXMBase) null;
       StreamWriter streamWriter = new StreamWriter(destfilename, false, Encoding.Default);
       streamWriter.WriteLine("<HTML><HEAD><TITLE>申报表</TITLE><META http-equiv=Content-Type content=\"text/html; charset=gb2312\"><BODY>");
       streamWriter.WriteLine(SortedControl.ControlToHtml(control, rate, 0, 0));
@@ -564,7 +566,9 @@ namespace Bravotix.Qyd.AppForms
             str = str + "\" >" + WebUtility.HtmlEncode(text).Replace(" ", "&nbsp;").Replace(Environment.NewLine, "<br>") + "</div>";
           }
           else if (theControl.GetType().FullName == "System.Windows.Forms.DataGrid")
-            str += SortedControl.DataGridToHtml((DataGrid) theControl, (float) rate, num1, num2);
+          {
+            // The grid itself is rendered by the recursive ControlToHtml call above.
+          }
           else if (theControl is GridControl)
             str += SortedControl.XtraGridToHtml(theControl as GridControl, (float) rate, num1, num2);
           else if (theControl.GetType().FullName == "System.Windows.Forms.DateTimePicker")
