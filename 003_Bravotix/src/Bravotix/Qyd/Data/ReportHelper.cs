@@ -144,7 +144,7 @@ namespace Bravotix.Qyd.Data {
 				case "HJ005":
 					// HJ004 and HJ005 always report on the previous calendar year, whatever
 					// periodType is given.
-					return new DateTime[] {new DateTime(sbny.Year - 1, 1, 1), new DateTime(sbny.Year - 1, 12, 30)};
+					return new DateTime[] {new DateTime(sbny.Year - 1, 1, 1), new DateTime(sbny.Year - 1, 12, 31)};
 				default:
 					return GetSSQ(periodType,sbny);
 			}
@@ -487,16 +487,21 @@ namespace Bravotix.Qyd.Data {
         }
         private XmlDocument LoadTaxCodeInfoDoc() {
             if (taxCodeInfoDoc == null) {
-                taxCodeInfoDoc = new XmlDocument();
                 string[] files = Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DM1_SB_ZSPM*.xml");
+                if (files.Length == 0)
+                    return null;
+                XmlDocument doc = new XmlDocument();
                 // The first matching file is loaded once per helper and kept until the helper is
                 // discarded.
-                taxCodeInfoDoc.Load(files[0]);
+                doc.Load(files[0]);
+                taxCodeInfoDoc = doc;
             }
             return taxCodeInfoDoc;
         }
         public XmlNode GetTaxCodeInfo(string taxType, string taxCode) {
             XmlDocument doc = LoadTaxCodeInfoDoc();
+            if (doc == null)
+                return null;
             XmlNodeList list = doc.DocumentElement.SelectNodes("/DM_SB_ZSPM/Row[ZSXMDM='" + taxType + "' and ZSPMDM = '" + taxCode + "']");
             if (list.Count > 0)
                 return list[0];
