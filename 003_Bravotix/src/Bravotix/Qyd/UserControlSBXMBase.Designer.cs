@@ -807,7 +807,7 @@ namespace Bravotix.Qyd.Data
                     return base.ProcessCmdKey(ref msg, keyData);
             if (msg.WParam.ToInt32() == (int)Keys.Enter)//'\r'
             {
-                GetNextControl(this, true).Focus();
+                SelectNextControl(ActiveControl, true, true, true, true);
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
