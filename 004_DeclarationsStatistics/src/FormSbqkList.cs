@@ -925,9 +925,9 @@ namespace Declarations.Statistics
 					this.dataGridTextBoxColumnSehj.Width = 0;
 					break;
 				case kksbIndex: // 扣款失败
-					this.dataGridTextBoxColumnZshj.Width = 0;
-					this.dataGridTextBoxColumnKkje.Width = 75;
-					this.dataGridTextBoxColumnKksj.Width = 75;
+					this.dataGridTextBoxColumnZshj.Width = 75;
+					this.dataGridTextBoxColumnKkje.Width = 0;
+					this.dataGridTextBoxColumnKksj.Width = 0;
 					this.dataGridTextBoxColumnXse.Width = 0;
 					this.dataGridTextBoxColumnZzse.Width = 0;
 					this.dataGridTextBoxColumnYye.Width = 0;
