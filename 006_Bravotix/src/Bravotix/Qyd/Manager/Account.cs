@@ -200,7 +200,7 @@ namespace Bravotix.Qyd.Manager
 			}
 			//考虑到外来端发送信息时使用的客户端软件帐户名可能与本地客户端软件不同，
 			//增加从文件路径中获取帐户目录名，最终用于处理收悉登录名
-			string accountName = new FileInfo(partitionfile).Directory.Parent.Name;
+			string accountName = new FileInfo(partitionfile).Directory.Name;
 			
 			try
 			{
