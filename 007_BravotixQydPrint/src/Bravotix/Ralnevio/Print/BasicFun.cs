@@ -662,10 +662,9 @@ namespace Bravotix.Qyd.Print
             for ( int rowhandle = 0 ; rowhandle < grdv.DataRowCount ; rowhandle++ )
                 {
                 left2 = left;
-                // When the new-item row is shown and only one data row exists, no rows and no
-                // footer are drawn.
-                if ( grdv.OptionsView.ShowNewItemRow && grdv.DataRowCount == 1 )
-                    return;
+                // The new-item row is not drawn.
+                if ( grdv.IsNewItemRow ( rowhandle ) )
+                    continue;
                 for ( int i = 0 ; i < grdv.Columns.Count ; i++ )
                     {
                     if ( i < col1 || i > col2 ) continue;
@@ -1001,12 +1000,9 @@ namespace Bravotix.Qyd.Print
                 // rowHeight, which stays indexed by the original row handle.
                 if ( bgrdv.IsNewItemRow ( rowhandle ) || !bgrdv.IsValidRowHandle ( rowhandle ) ) continue;
                 left1 = left;
-                // When the view has exactly one data row, the method returns before drawing any
-                // row or the footer.
-                if ( bgrdv.DataRowCount == 1 )
-                    return;
                 for ( int i = 0 ; i < bgrdv.Columns.Count ; i++ )
                     {
+                    if ( bgrdv.Columns[i].VisibleIndex < 0 ) continue;
                     #region "Print Horz Alignment"
                     StringAlignment srtalign = StringAlignment.Near;
                     // A numeric display format forces right alignment, ahead of any column style.
@@ -1164,7 +1160,7 @@ namespace Bravotix.Qyd.Print
                     }
 
                 //draw band
-                left = grd.Left;
+                left = grd.Left + containerTopLeft.X;
                 yPos = 0;
                 graph.Font = new Font ( headerpanelfont.Name ,
                                 headerpanelfont.Size * zoomfactor * PIXELS_PER_MM );
@@ -1206,7 +1202,7 @@ namespace Bravotix.Qyd.Print
 
 
 
-            left = grd.Left;
+            left = grd.Left + containerTopLeft.X;
             yPos = containerTopLeft.Y + grd.Top + draw_total_row * BandHeight;
             // With PrintHeader on, each band that has columns gets a fixed 21-pixel caption row
             // showing its first column's caption.
@@ -1224,19 +1220,16 @@ namespace Bravotix.Qyd.Print
                     }
                 yPos += BandHeight;
                 }
-            left = grd.Left;
+            left = grd.Left + containerTopLeft.X;
             int[] rowHeight = GetBandedGridViewRowHeight ( bgrdv , printingsystem , zoomfactor );
             graph.Font = new Font ( rowfont.Name , rowfont.Size * zoomfactor * PIXELS_PER_MM );
             for ( int rowhandle = 0 ; rowhandle < bgrdv.DataRowCount ; rowhandle++ )
                 {
                 if ( !bgrdv.IsValidRowHandle ( rowhandle ) || bgrdv.IsNewItemRow ( rowhandle ) ) continue;
-                left = grd.Left;
-                // When the view has exactly one data row, the method returns here, so neither rows
-                // nor footer are drawn.
-                if ( bgrdv.DataRowCount == 1 )
-                    return;
+                left = grd.Left + containerTopLeft.X;
                 for ( int i = 0 ; i < bgrdv.Columns.Count ; i++ )
                     {
+                    if ( bgrdv.Columns[i].VisibleIndex < 0 ) continue;
                     #region "Print Horz Alignment"
                     StringAlignment srtalign = StringAlignment.Near;
                     if ( bgrdv.Columns[i].DisplayFormat.FormatType == DevExpress.Utils.FormatType.Numeric )
@@ -1274,7 +1267,7 @@ namespace Bravotix.Qyd.Print
                 RowHeight = bgrdv.RowHeight + 1;
             if ( bgrdv.OptionsPrint.PrintFooter )
                 {
-                float left2 = grd.Left;
+                float left2 = grd.Left + containerTopLeft.X;
                 for ( int i = 0 ; i < bgrdv.Columns.Count ; i++ )
                     {
                     if ( bgrdv.Columns[i].VisibleIndex < 0 ) continue;
@@ -1691,10 +1684,10 @@ namespace Bravotix.Qyd.Print
             if ( ctl.Tag is string )
                 if ( ( ctl.Tag as string ).ToUpper ( ) == "NOPRINT" )
                     return;
-            // Any control that derives from the DevExpress BaseEdit class stops here and is not
-            // printed by this method. This check runs before the custom-print, grid and type-name
-            // checks below.
-            if ( ctl is BaseEdit )
+            // Any control that derives from the DevExpress BaseEdit class and whose exact type
+            // name is not in the table above stops here and is not printed by this method. This
+            // check runs before the custom-print, grid and type-name checks below.
+            if ( ctl is BaseEdit && !ControlsName.ContainsKey ( ctl.GetType ( ).FullName ) )
                 return;
             RectangleF rectf = new RectangleF ( ctl.Left * zoomfactor , ctl.Top * zoomfactor ,
                             ctl.Width * zoomfactor , ctl.Height * zoomfactor );
