@@ -190,11 +190,11 @@ namespace Bravotix.Qyd.Print
             #region 如果是中心对齐，计算左边偏离量
 
             // Only when height is the limiting direction is there spare width to centre in; the
-            // page width is converted back to pixels at the height factor and half the difference
+            // page width is converted back to pixels at the zoom factor and half the difference
             // becomes the left offset.
             if (pageHorAlign == HorAlignment.Center && fw > fh)
             {
-                fx = (this.printingSystem.PageSettings.UsefulPageSize.Width - 1) * 0.254f / fh;
+                fx = (this.printingSystem.PageSettings.UsefulPageSize.Width - 1) * 0.254f / fZoomFactor;
                 ix = Convert.ToInt32(fx);
                 // Math.Abs keeps the offset non-negative even if the drawn area is wider than the
                 // page at this scale.
@@ -217,8 +217,9 @@ namespace Bravotix.Qyd.Print
         public void PrintContainer()
         {
             basicFun.Zoom9 = Zoom9;
-            // A new handler is added on every call, so repeated printing raises CustomDrawCellText
-            // once per earlier call.
+            // The handler is removed before it is added, so repeated printing raises CustomDrawCellText
+            // once per cell.
+            this.basicFun.CustomDrawCellText -= new Bravotix.Qyd.Print.BasicFun.CustomDrawCellHandler(CustomDrawCell);
             this.basicFun.CustomDrawCellText += new Bravotix.Qyd.Print.BasicFun.CustomDrawCellHandler(CustomDrawCell);
             basicFun.DrawContainerControls(ctlContainer, pointContainerTopLeft, printingSystem, fZoomFactor);
 
