@@ -27,7 +27,7 @@ namespace Bravotix.Qyd.Print
                 sizefPaper = value;
                 // PaperSize is given in millimetres; e.g. 210 mm becomes (int)(210*3.937) = 826.
                 PaperSize papersize = new PaperSize("税票", (int)(sizefPaper.Width * INCH100_PER_MM), (int)(sizefPaper.Height * INCH100_PER_MM));
-                printDocument.PrinterSettings.DefaultPageSettings.PaperSize = papersize;
+                printDocument.DefaultPageSettings.PaperSize = papersize;
             }
         }
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
