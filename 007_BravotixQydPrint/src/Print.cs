@@ -339,6 +339,17 @@ namespace Bravotix.Qyd.Print
 						graph.DrawString(col.Caption, Color.Black, r, BorderSide.All);
 						x += col.VisibleWidth;
 					}
+				if (bands.Count == 0)
+					foreach (BandedGridColumn col in bgrdv.Columns)
+						if (col.VisibleIndex >= 0)
+						{
+							RectangleF r = new RectangleF(x * rateX, 
+								y * rateY, col.VisibleWidth * rateX, 
+								21f * rateY);
+
+							graph.DrawString(col.Caption, Color.Black, r, BorderSide.All);
+							x += col.VisibleWidth;
+						}
 				y += bandedRowHeight;
 			}
 
@@ -357,6 +368,9 @@ namespace Bravotix.Qyd.Print
 				x = grd.Left;
 				for (int j = 0; j < bgrdv.Columns.Count; j++)
 				{
+					if (bgrdv.Columns[j].VisibleIndex < 0)
+						continue;
+
 					StringAlignment sa = StringAlignment.Near;
 					// Numeric columns are right aligned. Otherwise the column style decides, and
 					// the calc editor name is checked only when there is no style.
