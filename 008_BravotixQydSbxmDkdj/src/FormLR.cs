@@ -506,7 +506,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 				decimal yzse=0;
 				// Relief may not exceed amount or quantity times the rate. Amount is tested first,
 				// as in the TextChanged handlers.
-				if(textBoxJSJE.Text!=null&&textBoxJSJE.Text!="")
+				if(textBoxJSJE.Text!=null&&textBoxJSJE.Text!=""&&textBoxJSJE.Value>0)
 				{
 					yzse=textBoxJSJE.Value*decimal.Parse(listBoxSL.SelectedItem.ToString());
 					if(textBoxJMSE.Value>yzse)
@@ -602,8 +602,14 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 				StreamReader sr=new StreamReader(filesP[filesP.Length-1],System.Text.Encoding.Default);
 				XmlDocument dom=new XmlDocument();
 				dom.XmlResolver=null;
-				dom.LoadXml(sr.ReadToEnd());
-				sr.Close();
+				try
+				{
+					dom.LoadXml(sr.ReadToEnd());
+				}
+				finally
+				{
+					sr.Close();
+				}
 				comboBoxZSPM.Items.Clear();
 				listBoxZSPMDM.Items.Clear();
 				listBoxSL.Items.Clear();
@@ -677,8 +683,9 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 
 		private void textBoxJSSL_TextChanged(object sender, System.EventArgs e)
 		{
-			if(this.textBoxJSSL.Text!=null&&this.textBoxJSSL.Text!="")
-				this.textBoxYZSE.Value=decimal.Parse(this.textBoxJSSL.Text.Replace(",",""))*decimal.Parse(listBoxSL.SelectedItem.ToString())-this.textBoxJMSE.Value;
+			decimal jssl;
+			if(this.textBoxJSSL.Text!=null&&this.textBoxJSSL.Text!=""&&listBoxSL.SelectedItem!=null&&decimal.TryParse(this.textBoxJSSL.Text.Replace(",",""),out jssl))
+				this.textBoxYZSE.Value=jssl*decimal.Parse(listBoxSL.SelectedItem.ToString())-this.textBoxJMSE.Value;
 			else
 				this.textBoxYZSE.Value=0;
 		}
@@ -687,8 +694,9 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 		{
 			// Tax due is the amount with commas removed, times the rate, minus relief. For 1,000
 			// at rate 0.03 with relief 5, that is 1000 × 0.03 − 5 = 25.
-			if(this.textBoxJSJE.Text!=null&&this.textBoxJSJE.Text!="")
-				this.textBoxYZSE.Value=decimal.Parse(this.textBoxJSJE.Text.Replace(",",""))*decimal.Parse(this.listBoxSL.SelectedItem.ToString())-this.textBoxJMSE.Value;
+			decimal jsje;
+			if(this.textBoxJSJE.Text!=null&&this.textBoxJSJE.Text!=""&&this.listBoxSL.SelectedItem!=null&&decimal.TryParse(this.textBoxJSJE.Text.Replace(",",""),out jsje))
+				this.textBoxYZSE.Value=jsje*decimal.Parse(this.listBoxSL.SelectedItem.ToString())-this.textBoxJMSE.Value;
 			else
 				this.textBoxYZSE.Value=0;
 		}
@@ -697,13 +705,13 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 		{
 			int i=0;
 			string s=string.Empty;
-			if(e.KeyCode==Keys.Enter)
+			if(e.KeyCode==Keys.Enter&&this.listBoxNSRDM.Items.Count>0)
 			{
 				s=this.textBoxNSRDM.Text ;
 				this.listBoxNSRDM.SelectedIndex=i;
 				// This is a linear search for the typed code, and the single & evaluates both
 				// sides. With no match, i ends at Items.Count; with 3 codes, i is 3 and the
-				// taxpayer selection is cleared. An empty list throws at the first SelectedItem.
+				// taxpayer selection is cleared.
 				while((this.listBoxNSRDM.SelectedItem.ToString())!=s&i<this.listBoxNSRDM.Items.Count)
 				{
 					i++;
@@ -732,7 +740,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 		{
 			int i=0;
 			string s=string.Empty;
-			if(this.textBoxNSRDM.Text!=null)
+			if(this.textBoxNSRDM.Text!=null&&this.listBoxNSRDM.Items.Count>0)
 			{
 				s=this.textBoxNSRDM.Text ;
 				this.listBoxNSRDM.SelectedIndex=i;
@@ -762,21 +770,17 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 		private void textBoxJMSE_TextChanged(object sender, System.EventArgs e)
 		{
 			// When relief changes, tax due is recomputed from amount if it is positive, else from
-			// quantity. If neither is positive, tax due keeps its old value.
+			// quantity. If neither is positive, or no sub-item (rate) is chosen, tax due keeps its
+			// old value. Relief text that is not a number yet ("", "-", ".") counts as 0.
+			if(this.listBoxSL.SelectedItem==null)
+				return;
+			decimal jmse;
+			if(!decimal.TryParse(this.textBoxJMSE.Text.Replace(",",""),out jmse))
+				jmse=0;
 			if(this.textBoxJSJE.Value>0)
-			{
-				if(this.textBoxJMSE.Text!=null&&this.textBoxJMSE.Text!="")
-					this.textBoxYZSE.Value=this.textBoxJSJE.Value*decimal.Parse(listBoxSL.SelectedItem.ToString())-decimal.Parse(this.textBoxJMSE.Text.Replace(",",""));
-				else
-					this.textBoxYZSE.Value=this.textBoxJSJE.Value*decimal.Parse(listBoxSL.SelectedItem.ToString());
-			}
+				this.textBoxYZSE.Value=this.textBoxJSJE.Value*decimal.Parse(listBoxSL.SelectedItem.ToString())-jmse;
 			else if(textBoxJSSL.Value>0)
-			{
-				if(this.textBoxJMSE.Text!=null&&this.textBoxJMSE.Text!="")
-					this.textBoxYZSE.Value=this.textBoxJSSL.Value*decimal.Parse(listBoxSL.SelectedItem.ToString())-decimal.Parse(this.textBoxJMSE.Text.Replace(",",""));
-				else
-					this.textBoxYZSE.Value=this.textBoxJSSL.Value*decimal.Parse(this.listBoxSL.SelectedItem.ToString());
-			}
+				this.textBoxYZSE.Value=this.textBoxJSSL.Value*decimal.Parse(this.listBoxSL.SelectedItem.ToString())-jmse;
 		}
 
 	}
