@@ -205,7 +205,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
 
         /// <summary>
         /// Builds the summary shown in lists of returns. SE sums only rows with a positive tax, and
-        /// it stops at the first row that lacks a withheld party, item or sub-item.
+        /// it skips each row that lacks a withheld party, item or sub-item.
         /// </summary>
         [Description("申报项目摘要信息")]
         public SbxmAbstract SbxmAbstract
@@ -222,13 +222,13 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
                 sbxmAbstract.SBRQ = Environment.CurDate.ToString("yyyyMMdd");
 
                 decimal SE = 0;
-                // This loop uses break, while Calculate and Save skip incomplete rows and go on.
-                // Rows after a gap therefore count in the totals but not in SE here.
+                // Like Calculate and Save, this loop skips incomplete rows and goes on.
+                // Rows after a gap therefore count in SE here as well.
                 for (int i = 0; i < cellA.Length; i++)
                 {
                     if (cellA[i].Text.Equals("") || cellB[i].Text.Equals("") || cellC[i].Text.Equals(""))
                     {
-                        break;
+                        continue;
                     }
                     if (cellH[i].Value > 0)
                     {
