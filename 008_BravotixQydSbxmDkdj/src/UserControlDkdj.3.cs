@@ -662,6 +662,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
             double count1, count2;
             string name = ((EditBox)sender).Name;
             int index = int.Parse(name.Substring(5));
+            if (cellE[index].Tag == null) return;
             count1 = double.Parse(cellF[index].Value.ToString());//计税金额
             count2 = double.Parse(cellE[index].Tag.ToString());//税率
             double jsjeSe = count1 * count2;//计税金额*税率
