@@ -1962,7 +1962,7 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
             // "1,000 " becomes "1000". A single "0" is then turned into an empty cell instead of
             // being kept as zero.
             cellD0.Text = cellD0.Text.TrimEnd().Replace(",", "");
-            if (cellD0.Text != "0")
+            if (cellD0.Text != "0" && cellD0.Text != "")
             {
                 // This parses the sender's text, which is the same cell as cellD0 when the handler
                 // is wired to cellD0.
