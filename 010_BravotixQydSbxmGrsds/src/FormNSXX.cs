@@ -312,6 +312,7 @@ namespace Bravotix.Qyd.Sbxm.Grsds
 			// 
 			this.menuItemJS.Index = 0;
 			this.menuItemJS.Text = "计算(&C)";
+			this.menuItemJS.Click += new System.EventHandler(this.menuItemJS_Click);
 			// 
 			// menuItemTJ
 			// 
@@ -757,6 +758,11 @@ namespace Bravotix.Qyd.Sbxm.Grsds
 		private void menuItemTJ_Click(object sender, System.EventArgs e)
 		{
 			userControlNSXX.TJNSXX();
+		}
+
+		private void menuItemJS_Click(object sender, System.EventArgs e)
+		{
+			userControlNSXX.Calculate();
 		}
 
 		private void menuItemFind_Click(object sender, System.EventArgs e)
