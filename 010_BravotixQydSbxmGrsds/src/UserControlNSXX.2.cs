@@ -201,7 +201,7 @@ namespace Bravotix.Qyd.Sbxm.Grsds
                 //添加到ListView
                 strArrLvView[0] = grda.GrdaBody.GrdaDataRows[i].GH;
                 strArrLvView[1] = grda.GrdaBody.GrdaDataRows[i].XM; 
-                strArrLvView[2] = grda.GrdaBody.GrdaDataRows[i].ZJHM;
+                strArrLvView[2] = strZJHM;
                 strArrLvView[3] = grda.GrdaBody.GrdaDataRows[i].ZJLX;
                 strArrLvView[4] = grda.GrdaBody.GrdaDataRows[i].HSBZ;
                 strArrLvView[5] = grda.GrdaBody.GrdaDataRows[i].SBFS;
@@ -321,7 +321,7 @@ namespace Bravotix.Qyd.Sbxm.Grsds
             }
             data.GrdaBody.GrdaDataXj = new Bravotix.Qyd.Data.Zenmetor.Grda.TypeGrdaDataXj();
             data.GrdaBody.GrdaDataXj.COUNT = TabZGXX.Rows.Count.ToString();
-            data.Serial(this.fileZGXX);
+            data.Serial(fileName);
         }
 
         //把全部的增加记录放在 组
