@@ -1192,6 +1192,20 @@ namespace FuelStation.MonthlyOilSalesSummary
 				CertifiedPumpCumulativeBox.SelectAll();
 				return false;
 			}
+			if (!StaticLib.IsNumber(NonCertifiedPumpCurrentMonthBox.Text))
+			{
+				StaticLib.ErrMsg("非法数字");
+				NonCertifiedPumpCurrentMonthBox.Focus();			
+				NonCertifiedPumpCurrentMonthBox.SelectAll();
+				return false;
+			}
+			if (GetDouble(NonCertifiedPumpCurrentMonthBox.Text) < 0)
+			{
+				StaticLib.ErrMsg("数字不能小于零");
+				NonCertifiedPumpCurrentMonthBox.Focus();			
+				NonCertifiedPumpCurrentMonthBox.SelectAll();
+				return false;
+			}
 			if (!StaticLib.IsNumber(NonCertifiedPumpCumulativeBox.Text))
 			{
 				StaticLib.ErrMsg("非法数字");
