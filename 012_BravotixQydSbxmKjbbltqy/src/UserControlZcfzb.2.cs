@@ -314,15 +314,18 @@ namespace Bravotix.Qyd.Sbxm.Kjbbltqy
 					if(e.KeyCode == Keys.Down)
 					{
 						// Up and Down follow KeyUpDownIndex order and wrap around at both ends. If
-						// every cell in the list were read-only, this loop would never end.
+						// every cell in the list is read-only, focus stays where it is.
 						int index = sortedList.IndexOfKey(eb.KeyUpDownIndex);
 						if(index == sortedList.Count -1)
 							index = 0;
 						else
 							index++;
 						EditBox ebnext = (EditBox)sortedList.GetByIndex(index);
+						int tries = 0;
 						while(ebnext.ReadOnly)
 						{
+							if(++tries >= sortedList.Count)
+								return;
 							index = sortedList.IndexOfKey(ebnext.KeyUpDownIndex);
 							if(index == sortedList.Count -1)
 								index = 0;
@@ -340,8 +343,11 @@ namespace Bravotix.Qyd.Sbxm.Kjbbltqy
 						else
 							index--;
 						EditBox ebnext = (EditBox)sortedList.GetByIndex(index);
+						int tries = 0;
 						while(ebnext.ReadOnly)
 						{
+							if(++tries >= sortedList.Count)
+								return;
 							index = sortedList.IndexOfKey(ebnext.KeyUpDownIndex);
 							if(index == 0)
 								index = sortedList.Count - 1;
