@@ -280,11 +280,13 @@ namespace Bravotix.Qyd.Sbxm.Kjbbysqy
                     {
                         int i = sortedList.IndexOfKey(pEdit.KeyUpDownIndex);
                         // Navigation wraps at both ends of the index order. If every cell in
-                        // sortedList is read-only, this loop never ends.
+                        // sortedList is read-only, focus stays where it is.
                         if (i == sortedList.Count - 1) i = 0; else i++;
                         EditBox pControl = (EditBox)sortedList.GetByIndex(i);
+                        int n = 0;
                         while (pControl.ReadOnly)
                         {
+                            if (++n >= sortedList.Count) return;
                             i = sortedList.IndexOfKey(pControl.KeyUpDownIndex);
                             if (i == sortedList.Count - 1) i = 0; else i++;
                             pControl = (EditBox)sortedList.GetByIndex(i);
@@ -296,8 +298,10 @@ namespace Bravotix.Qyd.Sbxm.Kjbbysqy
                         int i = sortedList.IndexOfKey(pEdit.KeyUpDownIndex);
                         if (i == 0) i = sortedList.Count - 1; else i--;
                         EditBox pControl = (EditBox)sortedList.GetByIndex(i);
+                        int n = 0;
                         while (pControl.ReadOnly)
                         {
+                            if (++n >= sortedList.Count) return;
                             i = sortedList.IndexOfKey(pControl.KeyUpDownIndex);
                             if (i == 0) i = sortedList.Count - 1; else i--;
                             pControl = (EditBox)sortedList.GetByIndex(i);
