@@ -424,9 +424,9 @@ namespace Tax.Declaration.ForeignIncomeB
             try
             {
                 string[] fileNames;
-                // The pattern has no period in it, so the first SB028 file in the outbox is
-                // deleted whatever its month.
-                fileNames = System.IO.Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*SB028*.xml");
+                // The pattern includes the yyyyMM period, so only the current month's SB028 file
+                // in the outbox is deleted.
+                fileNames = System.IO.Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*SB028_" + NsrEnvironment.SBNY.ToString("yyyyMM") + ".xml");
                 if (fileNames.Length != 0)
                     System.IO.File.Delete(fileNames[0]);
 
@@ -491,7 +491,7 @@ namespace Tax.Declaration.ForeignIncomeB
             // The prompt runs from the Closing event. Answering Cancel cancels the close and
             // leaves the return open.
             if (IsCloseReady())
-                this.Close();
+                return;
             else
                 e.Cancel = true;
         }
