@@ -577,12 +577,16 @@ namespace Bravotix.Qyd.Sbxm.DeemedIncomeTax
 			// Read-only returns close without prompting.
 			if(zenmetorNzsds.Browsed)
 				return true;
-			if(zenmetorNzsds.Modified)
+			if(zenmetorNzsds.Modified || zenmetorFb.Modified)
 			{
 				DialogResult dr =MessageBox.Show("申报表已被修改，要保存吗？","保存提示",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
 				// Yes saves; if saving fails the close is cancelled. No closes without saving.
 				if(dr == DialogResult.Yes)
+				{
+					zenmetorFb.Save();
+					zenmetorNzsds.NZSDS = zenmetorFb.NZSDS;
                     if (zenmetorNzsds.SaveXml()) { base.TriggerSaveEvent(); } else return false;
+				}
 				if(dr == DialogResult.Cancel)
 					return false;
 			}
@@ -594,11 +598,11 @@ namespace Bravotix.Qyd.Sbxm.DeemedIncomeTax
 			if(keyData.Equals(Keys.F1))
 				HelpBZ();
 
-			// Matches Ctrl+S as the sum of key and modifier values, which saves only the main
-			// return without first saving the schedule.
+			// Matches Ctrl+S as the sum of key and modifier values, and saves like the save
+			// button when saving is enabled.
 			if(keyData.GetHashCode() == Keys.S.GetHashCode()+Keys.Control.GetHashCode())
 			{
-                if (zenmetorNzsds.SaveXml()) { base.TriggerSaveEvent(); }
+                if (this.toolBarSave.Enabled) Save();
 			}
 
 			return base.ProcessCmdKey (ref msg, keyData);
