@@ -503,9 +503,7 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
         {
             // Cancelling the save prompt in IsCloseReady keeps the form open; Yes saves before
             // closing and No closes without saving.
-            if (IsCloseReady())
-                Close();
-            else
+            if (!IsCloseReady())
                 e.Cancel = true;
         }
 
