@@ -426,9 +426,8 @@ namespace Bravotix.Qyd.Sbxm.Wzsds {
 		// 删除申报
 		public override bool DeleteToSendSbxm() {
 			try {
-				// This pattern has no month, so it can delete a return from any month in the
-				// outbox, and only the first match is removed.
-				string[] records = Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*SB007*.xml");
+				// This pattern matches the return month, and only the first match is removed.
+				string[] records = Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*SB007_"+NsrEnvironment.SBNY.ToString("yyyyMM") + ".xml");
 				if (records.Length != 0)
 				{
 					File.Delete(records[0]);
@@ -457,7 +456,7 @@ namespace Bravotix.Qyd.Sbxm.Wzsds {
 			
 			// The hash code of a Keys value is its numeric value, so this tests for exactly
 			// Ctrl+S. The key is still passed to the base class afterwards.
-			if(keyData.GetHashCode() == (Keys.S.GetHashCode() + Keys.Control.GetHashCode())) {
+			if(toolBarSave.Enabled && keyData.GetHashCode() == (Keys.S.GetHashCode() + Keys.Control.GetHashCode())) {
 				zenmetorWzsds.SaveXml();
 				this.TriggerSaveEvent();
 			}
@@ -485,7 +484,7 @@ namespace Bravotix.Qyd.Sbxm.Wzsds {
 			// Returns false only when the user picks Cancel in the save prompt, which keeps the
 			// form open.
 			if(this.IsCloseReady()) {
-				this.Close();
+				e.Cancel = false;
 			}
 			else {
 				e.Cancel =true;
