@@ -442,7 +442,7 @@ namespace ForeignIncomeReturn
 				string[] strFiles;
 
 				// Only the first matching file is deleted.
-				strFiles = System.IO.Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*"+"SB027"+"*.xml");
+				strFiles = System.IO.Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*"+"SB027_"+NsrEnvironment.SBNY.ToString("yyyyMM")+".xml");
 				if(strFiles.Length != 0)
 					System.IO.File.Delete(strFiles[0]);
 				// The approved items are cleared and the form is marked new, so the next load
@@ -526,7 +526,7 @@ namespace ForeignIncomeReturn
 		private void FormWzsdsB_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if(IsCloseReady())
-				this.Close();
+				e.Cancel=false;
 			else
 				e.Cancel=true;
 		}
