@@ -886,7 +886,7 @@ namespace Bravotix.Qyd.Sbxm.Yys {
                 row.XH = dataRow["XH"].ToString();
                 row.ZSPMDM = dataRow["ZSPMDM"] as string;
                 row.ZSPMMC = this.repositoryItemLookUpEditZSPM.GetDisplayValueByKeyValue(row.ZSPMDM) as string;
-                row.JCXH = dataRow["XH"] as string;
+                row.JCXH = dataRow["XH"].ToString();
                 row.JCPZZL = dataRow["JCPZZLDM"] as string;
                 row.JCPZZLMC = this.repositoryItemLookUpEditPZZL.GetDisplayValueByKeyValue(row.JCPZZL) as string;
                 row.JCPZHM = dataRow["JCPZHM"] as string;
