@@ -1419,8 +1419,7 @@ namespace Bravotix.Qyd.Sbxm.Zzs
 				DataRow dataRow = datasetZzsFb.TableCpy.NewRow();
 
 				// GetYpxh rebuilds the "code name" text so that GetCPY can cut the code back out.
-				// An unknown code leaves foundRow null, and GetYpxh then throws; nothing in this
-				// method catches that.
+				// An unknown code leaves foundRow null, and GetYpxh then returns the code alone.
 				string valStr=GetYpxh(cpy.DataRows[row].YPXH.ToString());
 				dataRow["油品型号"]=valStr;
 				dataRow["第1列"]= StaticLib.ToDecimal(cpy.DataRows[row].QCKCSL_ZG);
@@ -1502,6 +1501,8 @@ namespace Bravotix.Qyd.Sbxm.Zzs
 			// Rows.Find looks up by the primary key of DM_YPXH. That table is filled only by
 			// LoadDm, so if no code file was found, every lookup comes back null.
 			DataRow foundRow = datasetDM.DM_YPXH.Rows.Find(strYpxh);
+			if (foundRow == null)
+				return strYpxh;
 			string strYpxhNew=strYpxh+" "+((DatasetDM.DM_YPXHRow)(foundRow)).YPXHMC.ToString();
 			return strYpxhNew;
 		}
