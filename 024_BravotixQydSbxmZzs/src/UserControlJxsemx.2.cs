@@ -337,7 +337,7 @@ namespace Bravotix.Qyd.Sbxm.Zzs
             if (calcedit.Name == "cellFS6" && fdqybnsr && (0) < (int)cellFS6.Value)
             {
                 StaticLib.WarningMsg("提示：附表二,第6行的“份数”应 小于等于 当期稽核系统比对相符和协查后允许抵扣的农产品收购凭证及普通发票数据之和。" + "\n");
-                cellFS6.Value = iHgwspzFs;
+                cellFS6.Value = 0;
             }
 
             if (calcedit.Name == "cellFS7" && Zzsnslx == "7" && iFjwzFs < (int)cellFS7.Value)
@@ -355,7 +355,7 @@ namespace Bravotix.Qyd.Sbxm.Zzs
                 StaticLib.WarningMsg("提示：附表二,第9行的“份数”应 小于等于 当期稽核系统比对相符和协查后允许抵扣的税务机关代开专用发票数据。" + "\n");
                 cellFS9.Value = iDk6Fs;
             }
-            if (calcedit.Name == "cellFS10" && Zzsnslx == "10" && iDk4Fs < (int)cellFS10.Value)
+            if (calcedit.Name == "cellFS10" && Zzsnslx == "7" && iDk4Fs < (int)cellFS10.Value)
             {
                 StaticLib.WarningMsg("提示：附表二,第10行的“份数”应 小于等于 当期稽核系统比对相符和协查后允许抵扣的税务机关代开专用发票数据。" + "\n");
                 cellFS10.Value = iDk4Fs;
