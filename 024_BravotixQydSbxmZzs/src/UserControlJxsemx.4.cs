@@ -101,15 +101,18 @@ namespace Bravotix.Qyd.Sbxm.Zzs
 						x.BackColor = Color.White;
 						x.EnterBackColor = SbxmBase.ActiveTextBoxBackColor;
 					}                    	
-					// Each call adds the handlers again. If this runs more than once on the same
-					// controls, the handlers fire more than once.
+					// Each call removes the handlers before adding them, so running this more than
+					// once on the same controls leaves one subscription each.
+					x.Validated -= new System.EventHandler(cell_Validated);
 					x.Validated += new System.EventHandler(cell_Validated);
 					// Only boxes with an index of 1 or more take part in arrow-key navigation. An
 					// index of 0 or less leaves the box out.
 					if (x.KeyUpDownIndex >= 1)
 					{
 						sortedList.Add(x.KeyUpDownIndex,x);
+						x.KeyUp -= new System.Windows.Forms.KeyEventHandler(editBox_KeyUp);
 						x.KeyUp += new System.Windows.Forms.KeyEventHandler(editBox_KeyUp);
+						x.KeyDown -= new System.Windows.Forms.KeyEventHandler(editBox_KeyDown);
 						x.KeyDown += new System.Windows.Forms.KeyEventHandler(editBox_KeyDown);
 					}
 				}
