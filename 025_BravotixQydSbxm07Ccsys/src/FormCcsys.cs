@@ -314,10 +314,12 @@ namespace Bravotix.Qyd.Sbxm07.Ccsys {
                 DialogResult rslt = MessageBox.Show("报表已修改，要保存吗？", "保存提示",
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (rslt == DialogResult.Yes) {//保存
-                    // Choosing Yes still lets the form close even when Save returns false. Only
-                    // Cancel keeps the form open.
+                    // Choosing Yes keeps the form open when Save returns false. Cancel also keeps
+                    // the form open.
                     if (userControlCcsys1.Save())
                         TriggerSaveEvent();
+                    else
+                        return false;
                 }
                 if (rslt == DialogResult.Cancel) {//取消
                     return false;
@@ -347,8 +349,8 @@ namespace Bravotix.Qyd.Sbxm07.Ccsys {
                 }
                 return (string[])ar.ToArray(typeof(string));
             }
-            // Returns null when no file matches. GenerateSBKZRows reads flist.Length straight away
-            // and would throw on a null result.
+            // Returns null when no file matches. GenerateSBKZRows then returns null too, and the
+            // send skips this item.
             return null;
         }
         /// <summary>
@@ -358,6 +360,8 @@ namespace Bravotix.Qyd.Sbxm07.Ccsys {
         /// <returns></returns>
         public override SBKZRow[] GenerateSBKZRows(string path) {
             string[] flist = GenerateSbFiles(path);
+            if (flist == null)
+                return null;
             // There is one send-list row per copied file. Every row carries the same return code
             // and name from the environment.
             SBKZRow[] row = new SBKZRow[flist.Length];
