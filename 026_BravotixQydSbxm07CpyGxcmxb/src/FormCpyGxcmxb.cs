@@ -144,7 +144,7 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
             PostEditor();
             if (!userControlCpyGxcmxb.Save())
                 return false;
-            // 申报表数据取自刚保存的文件（页面只在签名时记下它）
+            // 申报表数据取自刚保存的文件
             ZenmetorData = userControlCpyGxcmxb.ZenmetorData = Bravotix.Qyd.Util.StaticLib.DeSerialize(
                 Path.Combine(NsrEnvironment.ToSendDirectory, userControlCpyGxcmxb.sbFileName), typeof(Bravotix.Qyd.Data.Zenmetor.CpyGxcmxb.CpyGxcmxb));
             TriggerSaveEvent();

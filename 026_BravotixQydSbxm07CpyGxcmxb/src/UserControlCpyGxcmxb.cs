@@ -1427,6 +1427,8 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
                     cpyGxcmxb.CASign.BDList = new Bravotix.Qyd.Data.CASignItem[1];
                     cpyGxcmxb.CASign.BDList[0] = base.GetCASignItem(password);
                 }
+                else
+                    base.ParentSbxmBase.ZenmetorData = this.ZenmetorData = cpyGxcmxb;
 
                 string zenmetorFileName = Path.Combine(NsrEnvironment.ToSendDirectory, this.sbFileName);
 
@@ -1624,12 +1626,15 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
             // on to the base afterwards.
             if (keyData.GetHashCode() == Keys.Delete.GetHashCode())
             {
-                if (this.bandedGridViewFb.RowCount > 1)
+                if (this.bandedGridViewFb.RowCount > 1 && NsrEnvironment.CurFolder != FolderType.已报)
                 {
                     try
                     {
                         this.bandedGridViewFb.DeleteRow(this.bandedGridViewFb.FocusedRowHandle);
                         StaticLib.WarningMsg("删除数据成功！");
+                        Modified = true;
+                        HideCA();
+                        DisableCALabel();
                     }
                     catch (Exception exp)
                     {
