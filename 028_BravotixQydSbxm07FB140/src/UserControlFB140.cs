@@ -590,6 +590,7 @@ namespace Bravotix.Qyd.Sbxm07.FB140
 					gridView1.EndUpdate();
 				}
                 CalculateSum();
+                if (ZenmetorControlLoaded) UserModified = true;
 			}
 		}
         #endregion
@@ -635,9 +636,10 @@ namespace Bravotix.Qyd.Sbxm07.FB140
                 // goes into the "other" block. Each distinct code is added once, with its display
                 // text taken from the first row that uses it.
                 int deductionIndex = FB140Helper.GetDeductionIndex(code);
-                // This is a direct cast. DEDUCTION defaults to 0, so rows created through the
-                // table always have a decimal here.
-                decimal deduction = (decimal)gridView1.GetRowCellValue(row, gridView1.Columns["DEDUCTION"]);
+                // DEDUCTION defaults to 0, so rows created through the table have a decimal here.
+                // A cleared cell holds DBNull and counts as 0.
+                object deductionValue = gridView1.GetRowCellValue(row, gridView1.Columns["DEDUCTION"]);
+                decimal deduction = deductionValue is decimal ? (decimal)deductionValue : 0;
                 if (deductionIndex < 0)
                 {
                     if (otherList.IndexOf(code) < 0)
