@@ -89,7 +89,7 @@ namespace Bravotix.Qyd.Sbxm07.FB152
                     {
                         if (GetJYZSXMValue((row["ZSSMDM"] as string)) != DBNull.Value)
                         {
-                            dataTableYGZPM.Rows.Add(new String[] { row["ZSSMDM"] as string, row["MC"] as string, "01", "0", ((row["ZSSMDM"] as string) != "1060900000")?(Math.Round((decimal)row["MR_SL"], 2, MidpointRounding.AwayFromZero) * 100).ToString() : "6" });                        
+                            dataTableYGZPM.Rows.Add(new String[] { row["ZSSMDM"] as string, row["MC"] as string, "01", "0", ((row["ZSSMDM"] as string) != "1060900000")?(((row["MR_SL"] == System.DBNull.Value) ? 0m : Math.Round((decimal)row["MR_SL"], 2, MidpointRounding.AwayFromZero)) * 100).ToString() : "6" });                        
                         }
                     }
                 }
@@ -304,7 +304,7 @@ namespace Bravotix.Qyd.Sbxm07.FB152
                 if (row != null)
                 {
                     dt.Rows.Add((row["DM"] as string).PadLeft(2, '0'), "--" + (row["DM"] as string).PadLeft(2, '0') + "--" + row["MC"]);
-                    DataRow[] rows = DataTableJYZS.Select("ZT = '" + code + "'");
+                    DataRow[] rows = DataTableJYZS.Columns.Contains("ZT") ? DataTableJYZS.Select("ZT = '" + code + "'") : new DataRow[0];
                     foreach (DataRow rowdr in rows) dt.Rows.Add(rowdr["DM"], rowdr["MC"]);
                 }
             }
