@@ -405,9 +405,10 @@ namespace Bravotix.Qyd.Sbxm07.FB152
                         continue;
                     DataRow theRow = dataTable.NewRow();
                     theRow["ZSXM"] = "增值税";
-                    // Indexes [0] without a check. A saved row whose ZSPM is absent from the
-                    // catalogue throws IndexOutOfRangeException.
-                    theRow["ZSPMMC"] = DataTableYGZPM.Select("PMDM='" + row.ZSPM + "'")[0]["PMMC"] as string;
+                    // A saved row whose ZSPM is absent from the catalogue keeps its bare code as
+                    // the display name.
+                    DataRow[] pmRows = DataTableYGZPM.Select("PMDM='" + row.ZSPM + "'");
+                    theRow["ZSPMMC"] = pmRows.Length > 0 ? pmRows[0]["PMMC"] as string : row.ZSPM;
                     theRow["ZSPM"] = row.ZSPM;
                     theRow["NSQX"] = GetNSQX();
                     theRow["JSFS"] = row.JSFS == "01" ? CommonMethod : row.JSFS == "02" ? SimpleMethod : "--";
