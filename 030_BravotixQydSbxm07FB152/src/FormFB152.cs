@@ -660,7 +660,8 @@ namespace Bravotix.Qyd.Sbxm07.FB152
 
         private void buttonDelete_Click(object sender, EventArgs e)
         {
-            if ((bool)this.gridView2.GetRowCellValue(this.gridView2.FocusedRowHandle, this.gridView2.Columns["READONLY"])) MessageBox.Show(this, "该行无法删除！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            object obj = this.gridView2.GetRowCellValue(this.gridView2.FocusedRowHandle, this.gridView2.Columns["READONLY"]);
+            if (obj is bool && (bool)obj) MessageBox.Show(this, "该行无法删除！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             else this.gridView2.DeleteRow(this.gridView2.FocusedRowHandle);
         }
 
@@ -837,7 +838,7 @@ namespace Bravotix.Qyd.Sbxm07.FB152
                 
                 fb152.Head = head;
 
-                fb152.DataRows = new FB152Row[this.dataTableYGZ.Rows.Count + this.dataTableYYS.Rows.Count];
+                fb152.DataRows = new FB152Row[this.dataTableYGZ.Select().Length + this.dataTableYYS.Rows.Count];
 
                 int index = 0;
                 foreach (DataRow row in this.dataTableYYS.Rows)
