@@ -201,9 +201,9 @@ namespace Declarations.GroupMemberForms
                     gcxxb.Datazb[i].ShareRatio = "0";
                 else
                    gcxxb.Datazb[i].ShareRatio = string.Format("{0:N2}", d.ToString());
-                // The year comes from the current date, but the half comes from SSQS: months 1 to
+                // The year and the half both come from SSQS: months 1 to
                 // 6 give "0" and months 7 to 12 give "1".
-                gcxxb.Datazb[i].ReportYear = NsrEnvironment.CurDate.Year.ToString();
+                gcxxb.Datazb[i].ReportYear = SSQS.Year.ToString();
                 if (SSQS.Month < 7)
                     gcxxb.Datazb[i].ReportPeriod = "0";
                 else
