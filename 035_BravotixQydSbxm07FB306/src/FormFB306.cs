@@ -529,6 +529,8 @@ namespace Bravotix.Qyd.Sbxm07.FB306
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
+
             if (NsrEnvironment.CurFolder == FolderType.Editing)
             {
                 // The notice dialog is shown only when the form opens in editing mode.
