@@ -1993,10 +1993,10 @@ namespace Bravotix.Qyd.Sbxm07.FB691
             //判断所属日期是否Leave过
             if (this.isSsqModified)
                 this.dateTimePickerSsq_Leave(null, null);
-            // Row 1 sums rows 2, 4, 5, 6, 7, 9, 10 and 11. Row 3 and row 8 are "of which"
+            // Row 1 sums rows 2, 6, 7, 9, 10 and 11. Rows 3 to 5 and row 8 are "of which"
             // breakdowns of rows 2 and 7 and are left out so they are not counted twice.
-            this.cellBqje1.Value = this.cellBqje2.Value + this.cellBqje4.Value + this.cellBqje5.Value + this.cellBqje6.Value + this.cellBqje7.Value + this.cellBqje9.Value + this.cellBqje10.Value + this.cellBqje11.Value;
-            this.cellSqje1.Value = this.cellSqje2.Value + this.cellSqje4.Value + this.cellSqje5.Value + this.cellSqje6.Value + this.cellSqje7.Value + this.cellSqje9.Value + this.cellSqje10.Value + this.cellSqje11.Value;
+            this.cellBqje1.Value = this.cellBqje2.Value + this.cellBqje6.Value + this.cellBqje7.Value + this.cellBqje9.Value + this.cellBqje10.Value + this.cellBqje11.Value;
+            this.cellSqje1.Value = this.cellSqje2.Value + this.cellSqje6.Value + this.cellSqje7.Value + this.cellSqje9.Value + this.cellSqje10.Value + this.cellSqje11.Value;
             // Row 12 is the sum of rows 13 to 16.
             this.cellBqje12.Value = this.cellBqje13.Value + this.cellBqje14.Value + this.cellBqje15.Value + this.cellBqje16.Value;
             this.cellSqje12.Value = this.cellSqje13.Value + this.cellSqje14.Value + this.cellSqje15.Value + this.cellSqje16.Value;

@@ -203,7 +203,7 @@ namespace Bravotix.Qyd.Tests
             Box(zcfzb, "cellQms45").Value = 9500m;
             Box(lrb, "cellBqje2").Value = 400m;
             Box(lrb, "cellBqje3").Value = 150m;     // 其中, not added to row 1
-            Box(lrb, "cellBqje4").Value = 100m;
+            Box(lrb, "cellBqje4").Value = 100m;     // 其中, not added to row 1
             Box(lrb, "cellBqje13").Value = 300m;
             Box(lrb, "cellBqje18").Value = 10m;
             Box(lrb, "cellBqje19").Value = 5m;
@@ -212,10 +212,10 @@ namespace Bravotix.Qyd.Tests
 
             SbxmBase again = Open("1", "FB691");
             lrb = (Control)Field(again, "zenmetorSyb");
-            Assert.Equal(500m, Box(lrb, "cellBqje1").Value);
-            Assert.Equal(200m, Box(lrb, "cellBqje17").Value);    // 1 - 12
-            Assert.Equal(205m, Box(lrb, "cellBqje20").Value);    // 17 + 18 - 19
-            Assert.Equal(155m, Box(lrb, "cellBqje22").Value);    // 20 - 21
+            Assert.Equal(400m, Box(lrb, "cellBqje1").Value);
+            Assert.Equal(100m, Box(lrb, "cellBqje17").Value);    // 1 - 12
+            Assert.Equal(105m, Box(lrb, "cellBqje20").Value);    // 17 + 18 - 19
+            Assert.Equal(55m, Box(lrb, "cellBqje22").Value);    // 20 - 21
             zcfzb = (Control)Field(again, "zenmetorZcfzb");
             Assert.Equal(9000m, Box(zcfzb, "cellNcs1").Value);
             Assert.Equal(9500m, Box(zcfzb, "cellQms45").Value);
