@@ -689,6 +689,8 @@ namespace Declaration.BankQuarterly
 			{
 				StaticLib.WrtieErrorLog(ex.ToString());
 				StaticLib.ErrMsg(ex.ToString());
+				writer.Close();
+				return false;
 			}
 			writer.Close();
 			zenmetorZcfzb.Modified=false;
