@@ -407,7 +407,7 @@ namespace Bravotix.Qyd.Sbxm07.FB731
             ContainerPrintLink link = new ContainerPrintLink(pt);
             // The four extra pixels widen the print area slightly past the control width.
             link.DrawAreaSize = new Size(currentControl.Width + 4, currentControl.Height);
-            link.Container = this;
+            link.Container = currentControl;
             link.ContainerTopLeft = new Point(0, 0);
             link.Print();
         }
