@@ -609,7 +609,7 @@ namespace Bravotix.Qyd.Sbxm07.FB751
 			// Four extra units of width are added to the drawn area beyond the control.
 			printLink.DrawAreaSize = new Size(currentControl.Width + 4, currentControl.Height);
 
-			printLink.Container = this;
+			printLink.Container = this.currentControl;
 			printLink.ContainerTopLeft = new Point(0, 0);
 
 			printLink.Print();
