@@ -439,9 +439,10 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 					}
 					break;
 			}
-			// The dialog closes after every attempt, including ones that listed errors. The caller
-			// then reads arrData, which may be empty or partial.
-			Close();
+			// The dialog stays open when errors were listed, so they can be read; otherwise it
+			// closes. The caller then reads arrData, which may be empty or partial.
+			if (ListErr.Items.Count == 0)
+				Close();
 		}
 
 		#endregion
