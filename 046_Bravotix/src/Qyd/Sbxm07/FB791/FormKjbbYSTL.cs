@@ -1055,9 +1055,12 @@ namespace Bravotix.Qyd.Sbxm07.FB791
 			{
 				StaticLib.WrtieErrorLog(ee.ToString());
 				StaticLib.ErrMsg(ee.ToString());
+				sw.Close();
+				File.Delete(xmlFile);
+				return false;
 			}
-			// The writer is closed and the reports are marked unmodified even when serialization
-			// threw, so the success prompt still appears after a logged error.
+			// The writer is closed and the reports are marked unmodified only when serialization
+			// completed, so the success prompt appears only after a full write.
 			sw.Close();
 
 						// 标志改变
