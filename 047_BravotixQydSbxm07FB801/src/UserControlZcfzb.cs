@@ -576,10 +576,12 @@ namespace Bravotix.Qyd.Sbxm07.FB801
                         else index = index + 1;
 
                         EditBox target = (EditBox)this.sortedList.GetByIndex(index);
-                        // Read-only boxes are skipped. If every indexed box is read-only, this
-                        // loop never ends.
+                        // Read-only boxes are skipped. If every indexed box is read-only, focus
+                        // stays where it is.
+                        int tries = 0;
                         while (target.ReadOnly)
                         {
+                            if (++tries >= this.sortedList.Count) return;
                             index = this.sortedList.IndexOfKey(target.KeyUpDownIndex);
                             if (index == this.sortedList.Count - 1) index = 0;
                             else index = index + 1;
@@ -597,8 +599,10 @@ namespace Bravotix.Qyd.Sbxm07.FB801
                         else index = index - 1;
 
                         EditBox target = (EditBox)this.sortedList.GetByIndex(index);
+                        int tries = 0;
                         while (target.ReadOnly)
                         {
+                            if (++tries >= this.sortedList.Count) return;
                             index = this.sortedList.IndexOfKey(target.KeyUpDownIndex);
                             if (index == 0) index = this.sortedList.Count - 1;
                             else index = index - 1;
