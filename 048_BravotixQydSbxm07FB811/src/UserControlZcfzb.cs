@@ -702,15 +702,17 @@ namespace Bravotix.Qyd.Sbxm07.FB811
                 if (e.KeyCode == Keys.Down)
                 {
                     // Down wraps from the last entry to the first. If every cell in sortedList is
-                    // read-only, this loop never ends.
+                    // read-only, the search stops after one full pass.
                     int index = sortedList.IndexOfKey(cell.KeyUpDownIndex);
                     if (index == sortedList.Count - 1)
                         index = 0;
                     else
                         index++;
                     EditBox nextCell = (EditBox)sortedList.GetByIndex(index);
+                    int steps = 1;
                     while (nextCell.ReadOnly)
                     {
+                        if (steps++ >= sortedList.Count) return;
                         index = sortedList.IndexOfKey(nextCell.KeyUpDownIndex);
                         if (index == sortedList.Count - 1)
                             index = 0;
@@ -724,7 +726,7 @@ namespace Bravotix.Qyd.Sbxm07.FB811
 
                 if (e.KeyCode == Keys.Up)
                 {
-                    // Up wraps from the first entry to the last; the same all-read-only caveat
+                    // Up wraps from the first entry to the last; the same all-read-only handling
                     // applies.
                     int index = sortedList.IndexOfKey(cell.KeyUpDownIndex);
                     if (index == 0)
@@ -732,8 +734,10 @@ namespace Bravotix.Qyd.Sbxm07.FB811
                     else
                         index--;
                     EditBox nextCell = (EditBox)sortedList.GetByIndex(index);
+                    int steps = 1;
                     while (nextCell.ReadOnly)
                     {
+                        if (steps++ >= sortedList.Count) return;
                         index = sortedList.IndexOfKey(nextCell.KeyUpDownIndex);
                         if (index == 0)
                             index = sortedList.Count - 1;
