@@ -678,11 +678,11 @@ namespace Bravotix.Qyd.Sbxm07.FBYJ
 				//设置备案日期
 				string strBeiAnDate = "";
 				// The SQRQ returned with the reply takes precedence; otherwise the saved SBRQ is
-				// shown. Only the first 8 characters are parsed.
+				// shown. It is parsed as yyyy-MM-dd, as in GetHtmlString.
 				if (SQRQ != null && SQRQ.Length >= 8)
 				{
 					//已返回申报时间
-					strBeiAnDate = StaticLib.ToDate(SQRQ.Substring(0,8),"yyyyMMdd").ToString("yyyy年MM月dd日");							
+					strBeiAnDate = StaticLib.ToDate(SQRQ,"yyyy-MM-dd").ToString("yyyy年MM月dd日");							
 				}
 				else
 				{
@@ -853,8 +853,7 @@ namespace Bravotix.Qyd.Sbxm07.FBYJ
 					"	text-align: center;"+
 					"}");
 				string strSqrqhz = "";
-				// SQRQ here is parsed as yyyy-MM-dd, whereas LoadZenmetorControl reads its first 8
-				// characters as yyyyMMdd.
+				// SQRQ is parsed as yyyy-MM-dd, here and in LoadZenmetorControl.
 				strSqrqhz = StaticLib.ToDate(this.SQRQ,"yyyy-MM-dd").ToString("yyyy年MM月dd日");
 				string strJgrqhz = "";
 				strJgrqhz = StaticLib.ToDate(strCjrq,"yyyy-MM-dd").ToString("yyyy年MM月dd日");
@@ -1104,6 +1103,8 @@ namespace Bravotix.Qyd.Sbxm07.FBYJ
 								Array.Sort(fileNames);
 								doc2.Load(fileNames[fileNames.Length-1]);
 							}
+							if (doc2.DocumentElement == null)
+								continue;
 							foreach(XmlNode node3 in doc2.DocumentElement.SelectNodes("/Fpyj/Body/Row"))
 							{
 								DataRow drow = this.dataTable2.NewRow();
@@ -1294,9 +1295,9 @@ namespace Bravotix.Qyd.Sbxm07.FBYJ
 			fpyj.Head.SBBDM = this.BDDM;
 			fpyj.Head.SBBMC = this.BDMC;
 			fpyj.Head.SBNY = NsrEnvironment.SBNY.ToString("yyyyMM");
-			// First day of the month before SBNY. For SBNY on the 15th of March, AddMonths(-1)
-			// gives 15 February, and adding (1 - 15) days gives 1 February.
-			fpyj.Head.SSQS = NsrEnvironment.SBNY.AddMonths(-1).AddDays((1 - NsrEnvironment.SBNY.Day)).ToString("yyyyMMdd");
+			// First day of the month before SBNY. For SBNY on the 15th of March, adding (1 - 15)
+			// days gives 1 March, and AddMonths(-1) gives 1 February.
+			fpyj.Head.SSQS = NsrEnvironment.SBNY.AddDays((1 - NsrEnvironment.SBNY.Day)).AddMonths(-1).ToString("yyyyMMdd");
 			// Last day of the month before SBNY. Subtracting SBNY.Day days from the 15th of March
 			// lands on the last day of February, in leap and common years alike.
 			fpyj.Head.SSQZ = NsrEnvironment.SBNY.AddDays(-1 * NsrEnvironment.SBNY.Day).ToString("yyyyMMdd");
