@@ -100,9 +100,8 @@ namespace Bravotix.Qyd.Sbxm07.Fcs
             decimal taxDue = 0;
             if (ratio != 0 && rate != 0 && beginDate is DateTime && endDate is DateTime)
             {
-                // Price net of the rented share. When this is zero or negative it is returned as
-                // it stands, without scaling or rounding.
-                taxDue = price - rentalPrice;
+                // Price net of the rented share. When this is zero or negative the tax due is zero.
+                taxDue = Math.Max(price - rentalPrice, 0);
                 if (taxDue > 0)
                 {
                     // Counts calendar months with both ends included, ignoring the day. From
