@@ -1088,9 +1088,9 @@ namespace Invoices.DetailReporting
 		public override string[] GenerateSbFiles(string path)
 		{
 			string zipFile = Path.Combine(NsrEnvironment.ToSendDirectory, this.sbFileName);
-			// Returns null unless both the saved filing and the attachment path are known.
-			// copyFile returns "" for a source that has disappeared.
-			if (File.Exists(zipFile)&&fpmxFiles!=null&&fpmxFiles.Length>0)
+			// Returns null unless both the saved filing and its attachment exist, so a filing
+			// whose attachment has disappeared is not sent without it.
+			if (File.Exists(zipFile)&&fpmxFiles!=null&&fpmxFiles.Length>0&&File.Exists(fpmxFiles[0]))
 			{
 				string[] sbfiles = new string[2];
 				sbfiles[0] = copyFile(zipFile,path);
@@ -1103,7 +1103,7 @@ namespace Invoices.DetailReporting
 		public override Bravotix.Qyd.Data.SBKZRow[] GenerateSBKZRows(string path)
 		{
 			string zipFile = Path.Combine(NsrEnvironment.ToSendDirectory, this.sbFileName);
-			if (File.Exists(zipFile) && fpmxFiles != null && fpmxFiles.Length > 0)
+			if (File.Exists(zipFile) && fpmxFiles != null && fpmxFiles.Length > 0 && File.Exists(fpmxFiles[0]))
 			{
 				string[] sbfiles = new string[2];
 				Bravotix.Qyd.Data.SBKZRow[] kzRows = new SBKZRow[2];
