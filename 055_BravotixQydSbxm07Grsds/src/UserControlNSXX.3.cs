@@ -498,7 +498,7 @@ namespace Bravotix.Qyd.Sbxm07.Grsds
                             this.ArrShuiMXX[b, a] = reader.Value;
                             for (j = 0; j < this.TabShuiL.Rows.Count; j++)
                             {
-                                if (this.TabShuiL.Rows[j][0].ToString().StartsWith(this.ArrShuiMXX[b, 1].Substring(0, 2)))
+                                if (this.TabShuiL.Rows[j][0].ToString().StartsWith(this.ArrShuiMXX[b, 0].Substring(0, 2)))
                                 {
                                     b++;
                                     break;
