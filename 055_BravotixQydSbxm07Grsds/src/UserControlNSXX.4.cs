@@ -341,7 +341,7 @@ namespace Bravotix.Qyd.Sbxm07.Grsds
             }
             zenmetor.GrdaBody.GrdaDataXj = new Bravotix.Qyd.Data.Zenmetor.Grda.TypeGrdaDataXj();
             zenmetor.GrdaBody.GrdaDataXj.COUNT = TabZGXX.Rows.Count.ToString();
-            zenmetor.Serial(fileZGXX);
+            zenmetor.Serial(fileName);
 
         }
 
