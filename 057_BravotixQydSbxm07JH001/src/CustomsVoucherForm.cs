@@ -371,7 +371,7 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 			hgjhb.Head.SBBMC=NsrEnvironment.SBXMMC;
 			hgjhb.Head.SBBLX="0";
 			hgjhb.Head.SBNY=NsrEnvironment.SBNY.ToString("yyyyMM");
-			hgjhb.Head.SBRQ=NsrEnvironment.CurDate.ToString("yyyyMMdd hhmmss");
+			hgjhb.Head.SBRQ=NsrEnvironment.CurDate.ToString("yyyyMMdd HHmmss");
 			hgjhb.Head.SE=(usercontrolHGWSPZ.rowCount()).ToString();
 			hgjhb.Head.SSQS=SSQS.ToString("yyyyMMdd");
 			hgjhb.Head.SSQZ=SSQZ.ToString("yyyyMMdd");
@@ -519,10 +519,13 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 
 		protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
 		{
-			// Ctrl+S calls Save directly, whatever the toolbar buttons' enabled state.
+			// Ctrl+S calls Save only while the toolbar save button is enabled.
 			if (keyData==(Keys.Control | Keys.S))//保存
 			{
-				Save();
+				if (this.toolBarSave.Enabled)
+				{
+					Save();
+				}
 				return true;
 			}
 			else
