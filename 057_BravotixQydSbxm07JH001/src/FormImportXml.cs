@@ -294,16 +294,20 @@ namespace Bravotix.Qyd.Sbxm07.JH001
 			bool ok = false;
 			for (int i = 0; i < arr.Length; i++)
 			{
-				// Takes the first file in GetFiles order that ends with this suffix. The
-				// comparison is case-sensitive, so a lowercase ".xml" does not match.
+				// Takes the current month's interface file when the folder holds it, else the
+				// first file in GetFiles order that ends with this suffix (ImportXml asks before
+				// importing another period). The comparison is case-sensitive, so a lowercase
+				// ".xml" does not match.
 				if (arr[i].EndsWith("_" + Environment.Dzbszhh + "_JK.XML"))	//发现接口文件
 				{
+					bool current = Path.GetFileName(arr[i]) == "HGWSPZ" + Environment.SBNY.ToString("yyyyMM") + "_" + Environment.Dzbszhh + "_JK.XML";
 					// Keeps the leading separator: "C:\DKZK\X_JK.XML" gives "\X_JK.XML". This
-					// replaces the name built in Load, so the match need not be for the current
-					// month. The separator is the system's ('\' on Windows, '/' under Mono on Linux).
-					fileName = arr[i].Substring(arr[i].LastIndexOf(Path.DirectorySeparatorChar));
+					// replaces the name built in Load. The separator is the system's ('\' on Windows, '/' under Mono on Linux).
+					if (!ok || current)
+						fileName = arr[i].Substring(arr[i].LastIndexOf(Path.DirectorySeparatorChar));
 					ok = true;
-					break;
+					if (current)
+						break;
 				}		
 			}
 			if (!ok)
