@@ -507,7 +507,7 @@ namespace Bravotix.Qyd.Sbxm07.JH001
             XmlContent += "SSSQ=\"" + NsrEnvironment.SBNY.ToString("yyyyMM") + "\">";
             // RECORDCOUNT is the full table row count and matches the number of Record elements
             // written below.
-            XmlContent += "<TAXPAYER SWSBH=\"" + NsrBasicInfor.Nsrsbh + "\" NSRMC=\"" + NsrBasicInfor.Nsrmc + "\" SBRQ=\"" + NsrEnvironment.CurDate.ToString("yyyy-MM-dd") + "\" RECORDCOUNT=\"" + dt.Rows.Count + "\" CJLX=\"DKZK\" CJRDM=\"" + NsrBasicInfor.Nsrsbh + "\" CJRMC=\"" + NsrBasicInfor.Nsrmc + "\">";
+            XmlContent += "<TAXPAYER SWSBH=\"" + System.Security.SecurityElement.Escape(NsrBasicInfor.Nsrsbh) + "\" NSRMC=\"" + System.Security.SecurityElement.Escape(NsrBasicInfor.Nsrmc) + "\" SBRQ=\"" + NsrEnvironment.CurDate.ToString("yyyy-MM-dd") + "\" RECORDCOUNT=\"" + dt.Rows.Count + "\" CJLX=\"DKZK\" CJRDM=\"" + System.Security.SecurityElement.Escape(NsrBasicInfor.Nsrsbh) + "\" CJRMC=\"" + System.Security.SecurityElement.Escape(NsrBasicInfor.Nsrmc) + "\">";
             XmlContent += "<Records>";
             if (xmlsch.TAXPAYER == null)
                 xmlsch.TAXPAYER = new TAXPAYER();
@@ -528,7 +528,7 @@ namespace Bravotix.Qyd.Sbxm07.JH001
             {
                 // Each row must have a date. A DBNull TFRQ makes this cast throw. SE is written
                 // through objToDecimal, so a blank amount is written as 0.
-                hgjhbmx += "<Record FPHM=\"" + dt.Rows[i]["ZYJKSHM"].ToString() + "\" TFRQ=\"" + ((DateTime)dt.Rows[i]["TFRQ"]).ToString("yyyy-MM-dd") + "\" SE=\"" + (objToDecimal(dt.Rows[i]["SKJE"])).ToString() + "\" JKKAMC=\"" + dt.Rows[i]["JKKAMC"].ToString() + "\" JKKADM=\"" + dt.Rows[i]["JKKADM"].ToString() + "\" BZ=\"" + dt.Rows[i]["BZ"].ToString() + "\"/>";
+                hgjhbmx += "<Record FPHM=\"" + System.Security.SecurityElement.Escape(dt.Rows[i]["ZYJKSHM"].ToString()) + "\" TFRQ=\"" + ((DateTime)dt.Rows[i]["TFRQ"]).ToString("yyyy-MM-dd") + "\" SE=\"" + (objToDecimal(dt.Rows[i]["SKJE"])).ToString() + "\" JKKAMC=\"" + System.Security.SecurityElement.Escape(dt.Rows[i]["JKKAMC"].ToString()) + "\" JKKADM=\"" + System.Security.SecurityElement.Escape(dt.Rows[i]["JKKADM"].ToString()) + "\" BZ=\"" + System.Security.SecurityElement.Escape(dt.Rows[i]["BZ"].ToString()) + "\"/>";
                 xmlsch.TAXPAYER.Records[i].FPHM = dt.Rows[i]["ZYJKSHM"].ToString();
                 xmlsch.TAXPAYER.Records[i].JKKADM = dt.Rows[i]["JKKADM"].ToString();
                 xmlsch.TAXPAYER.Records[i].JKKAMC = dt.Rows[i]["JKKAMC"].ToString();
@@ -918,10 +918,6 @@ namespace Bravotix.Qyd.Sbxm07.JH001
                 return;
             }
 
-            // Existing rows are removed here. A later return (number or period mismatch) leaves
-            // the sheet empty.
-            dt.Rows.Clear();
-
             SCHEMA xmlsch = null;
             using (StreamReader sr = new StreamReader(filename, Encoding.Default))
             {
@@ -960,6 +956,10 @@ namespace Bravotix.Qyd.Sbxm07.JH001
                         return;
                     }
                 }
+
+                // Existing rows are removed only after the file has been read and has passed the
+                // number and period checks.
+                dt.Rows.Clear();
 
                 // Row errors are keyed by 1-based row number. The Contains guards keep only the
                 // first error for each row.
