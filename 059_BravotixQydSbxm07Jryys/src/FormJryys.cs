@@ -54,6 +54,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
         private Bravotix.Qyd.AppForms.FormSzdz frmSzdz;
         private UserControlJryys zenmetorJryys = new UserControlJryys();
         private bool oldMZ = false;
+        private bool lastSaveDone = false;
 
 		public FormJryys()
 		{
@@ -445,6 +446,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
 
         private void Save()
         {
+            lastSaveDone = false;
             if (!Check())
                 return;
 
@@ -538,6 +540,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
             // The baseline moves only after a full save, so the next save compares against the
             // exemption choice that was actually stored.
             oldMZ = zenmetorJryys.MZ;
+            lastSaveDone = true;
         }
 
         private void toolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
@@ -914,10 +917,14 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
             if(zenmetorJryys.Modified)
             {
                 DialogResult r = System.Windows.Forms.MessageBox.Show("申报表已被修改，要保存吗？","保存提示",System.Windows.Forms.MessageBoxButtons.YesNoCancel,System.Windows.Forms.MessageBoxIcon.Question);
-                // After Yes, closing goes ahead even if Save stopped on a failed check or a
-                // cancelled prompt, so those unsaved edits are lost.
+                // After Yes, closing stops if Save stopped on a failed check or a
+                // cancelled prompt, so those unsaved edits are kept.
                 if(r==DialogResult.Yes)
+                {
                     this.Save();
+                    if(!lastSaveDone)
+                        return false;
+                }
                 if(r==DialogResult.Cancel)
                     return false;
             }
