@@ -236,6 +236,8 @@ namespace Bravotix.Qyd.Sbxm07.Lxsds
 			string[] filelist=Directory.GetFiles(strHdPath,"*DJ_SZPM*.xml");
 			if(filelist.Length==0)return false;
 			Bravotix.Qyd.Data.Hd07.DJ_SZPM.DeSerial(filelist[0],out hdzspm);	
+			if(zenmetorLxsds.Zspm_Pm_List!=null)
+			  zenmetorLxsds.Zspm_Pm_List.Clear();
 			if(zenmetorLxsds.Zspm_SL_List!=null)
 			  zenmetorLxsds.Zspm_SL_List.Clear();
 			else 
@@ -643,7 +645,7 @@ namespace Bravotix.Qyd.Sbxm07.Lxsds
 		{
 			// The save prompt appears only in the outbox. Closing in the sent folder never asks.
 			if(NsrEnvironment.CurFolder==Bravotix.Qyd.Data.FolderType.SENDING)
-				if(IsCloseReady())Close();
+				if(IsCloseReady())return;
 				else e.Cancel=true;
 		}
 
