@@ -396,6 +396,7 @@ namespace Bravotix.Qyd.Sbxm07.SB050
 				}
 			}
 			Calculate();
+			editBoxXSE_Validated(null, null);
 			if ( ZSPMChanged != null )
 				ZSPMChanged( this, e );
 		}
