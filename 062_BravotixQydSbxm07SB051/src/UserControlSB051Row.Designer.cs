@@ -256,7 +256,7 @@ namespace Bravotix.Qyd.Sbxm07.SB051
             else
             {//申报卷不需要加载可选列表，但需要同时加载税品名和税率的值
                 editBoxZSPM.TextBox.Text = dataRow == null ? string.Empty : dataRow.ZSPMMC;
-                editBoxSL.Value = dataRow == null ? 0 : StaticLib.ToDecimal(dataRow.SL);
+                editBoxSL.Value = dataRow == null ? 0 : StaticLib.ToDecimal(dataRow.SL) * 100;
             }
             editBoxHWMC.Text = dataRow == null ? string.Empty : dataRow.HWMC;
             editBoxGZXH.Text = dataRow == null ? string.Empty : dataRow.GZXH;
