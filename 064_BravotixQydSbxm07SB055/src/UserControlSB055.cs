@@ -76,6 +76,7 @@ namespace Bravotix.Qyd.Sbxm07.SB055
                 // Amount edits set jeChanged; leaving the amount box then recomputes the tax from
                 // it. Editing the tax box alone never triggers a recompute.
                 this.EditBox(i, 1).TextChanged += new EventHandler(UserControlSB055_TextChanged);
+                this.EditBox(i, 3).TextChanged += new EventHandler(dateTimePickerSSQZ_ValueChanged);
                 this.EditBox(i, 1).Validated += new EventHandler(UserControlSB055_Validated);
                 this.EditBox(i, 3).Validating += new System.ComponentModel.CancelEventHandler(this.UserControlSB055_Validating);
             }
@@ -391,7 +392,10 @@ namespace Bravotix.Qyd.Sbxm07.SB055
             this.dateTimePickerSSQS.ValueChanged -= new EventHandler(this.dateTimePickerSSQZ_ValueChanged);
             this.dateTimePickerSSQZ.ValueChanged -= new EventHandler(this.dateTimePickerSSQZ_ValueChanged);
             for (int i = 1; i <= rowCount; i++)
+            {
                 this.EditBox(i, 1).TextChanged -= new EventHandler(this.UserControlSB055_TextChanged);
+                this.EditBox(i, 3).TextChanged -= new EventHandler(this.dateTimePickerSSQZ_ValueChanged);
+            }
             this.labelNSRDM.Text = yhs.Head.NSRSBH;
             this.labelNSRMC.Text = yhs.Head.NSRMC;
             // SBRQ must be exactly yyyyMMdd, or ParseExact throws.
@@ -429,7 +433,10 @@ namespace Bravotix.Qyd.Sbxm07.SB055
             // was edited by hand.
             this.jeChanged = false;
             for (int i = 1; i <= rowCount; i++)
+            {
                 this.EditBox(i, 1).TextChanged += new EventHandler(this.UserControlSB055_TextChanged);
+                this.EditBox(i, 3).TextChanged += new EventHandler(this.dateTimePickerSSQZ_ValueChanged);
+            }
             this.dateTimePickerSSQS.ValueChanged += new EventHandler(this.dateTimePickerSSQZ_ValueChanged);
             this.dateTimePickerSSQZ.ValueChanged += new EventHandler(this.dateTimePickerSSQZ_ValueChanged);
         }
@@ -478,8 +485,14 @@ namespace Bravotix.Qyd.Sbxm07.SB055
                     string xpath = "ZSXMDM='09' and substring(ZSPMDM, 1, 2)='16'";
                     XmlNodeList nodeList = doc.DocumentElement.SelectNodes("/DJ_SZPM/SZPM/Row[" + xpath + "]");
                     // The array is sized to all matching nodes, not to rowCount. A DataRows array
-                    // that already exists is reused, and it can be shorter than the matches.
+                    // that already exists is reused, and grown when it is shorter than the matches.
                     if (yhs.Body.DataRows == null) yhs.Body.DataRows = new YhsBodyDataRowsRow[nodeList.Count];
+                    else if (yhs.Body.DataRows.Length < nodeList.Count)
+                    {
+                        YhsBodyDataRowsRow[] rows = yhs.Body.DataRows;
+                        Array.Resize(ref rows, nodeList.Count);
+                        yhs.Body.DataRows = rows;
+                    }
                     int rowCounter = 0;
                     for (int i = 0; i < nodeList.Count && rowCounter < rowCount; i++)
                         if (nodeList[i]["JSSBNY"] == null || nodeList[i]["JSSBNY"].InnerText.Length == 0 || string.Compare(nodeList[i]["JSSBNY"].InnerText.Substring(0, 6), SSQZ.ToString("yyyyMM")) > 0)
