@@ -875,11 +875,13 @@ namespace Bravotix.Qyd.Sbxm07.SB056
                 XmlNode node3 = ((XmlNode) this.kjbbSQXmlDoc.DocumentElement).SelectSingleNode("Row[SBBDM='KJBB' and starts-with(SSQZ,'" + str2 + "')]");
                 XmlNode node4 = ((XmlNode) this.kjbbSQXmlDoc.DocumentElement).SelectSingleNode("Row[SBBDM='SB056' and starts-with(SSQZ,'" + str2 + "')]");
                 // The previous-period return exists but its accounting statement does not. The
-                // user is warned, and the method returns early, before UpdateDepreciationXXWL runs
-                // and before ZenmetorControlLoaded is set.
+                // user is warned, and the method returns early, after UpdateDepreciationXXWL runs
+                // and ZenmetorControlLoaded is set.
                 if ((node4 != null) && (node3 == null))
                 {
                     MessageBox.Show(this, "税务机关仍未收到您的上期会计利润表（损益表），请尽快提交。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    this.UpdateDepreciationXXWL();
+                    this.ZenmetorControlLoaded = true;
                     return;
                 }
                 if (node4 != null)
@@ -946,7 +948,14 @@ namespace Bravotix.Qyd.Sbxm07.SB056
                 this.szpmXmlDoc = new XmlDocument();
                 files = Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DJ_SZPM*.xml");
                 Array.Sort((Array) files);
-                this.szpmXmlDoc.Load(files[files.Length - 1]);
+                if (files.Length > 0)
+                {
+                    this.szpmXmlDoc.Load(files[files.Length - 1]);
+                }
+                else
+                {
+                    this.szpmXmlDoc.LoadXml("<DJ_SZPM/>");
+                }
                 XmlNodeList list = this.szpmXmlDoc.DocumentElement.SelectNodes("/DJ_SZPM/SZPM/Row[ZSXMDM='04']");
                 bool flag = list.Count > 0;
                 this.userControlSB056.LJSXmlDoc = null;
