@@ -1083,6 +1083,7 @@ this.labelMessage.Text = string.Empty; }
             // at the end.
             this.ZenmetorControlLoaded = false;
             base.LoadZenmetorControl();
+            this.hdFHXS = false;
             if (NsrEnvironment.CurFolder == FolderType.法人共享库)
             {
                 if (!this.New)
