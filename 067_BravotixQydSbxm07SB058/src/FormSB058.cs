@@ -348,7 +348,8 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 				this.szpmXmlDoc.XmlResolver=null;
 				files=System.IO.Directory.GetFiles(this.NsrEnvironment.HedsjDirectory,"*DJ_SZPM*.xml");
 				System.Array.Sort(files);
-				this.szpmXmlDoc.Load(files[files.Length-1]);
+				if(files.Length>0) this.szpmXmlDoc.Load(files[files.Length-1]);
+				else this.szpmXmlDoc.LoadXml("<DJ_SZPM/>");
 				// Only rows with ZSXMDM '04' are read. The row order in the file decides which row
 				// is "first" below.
 				System.Xml.XmlNodeList rows=this.szpmXmlDoc.DocumentElement.SelectNodes(@"/DJ_SZPM/SZPM/Row[ZSXMDM='04']");//最新时点有效
