@@ -1302,16 +1302,16 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 						dataRow["XH"] = NO + 1;
 						dataRow["JYTBZSPTM"] = cell0;
 						dataRow["JYPHGG"] = cell1;
-						dataRow["CL"] = cell2;
-						dataRow["XL"] = cell3;
-						dataRow["XSJG"] = cell4;
-						dataRow["TBJG"] = cell5;
-						dataRow["XFSJSJG"] = cell6;
+						dataRow["CL"] = Decimal.Parse(cell2.ToString(), System.Globalization.NumberStyles.Any);
+						dataRow["XL"] = Decimal.Parse(cell3.ToString(), System.Globalization.NumberStyles.Any);
+						dataRow["XSJG"] = Decimal.Parse(cell4.ToString(), System.Globalization.NumberStyles.Any);
+						dataRow["TBJG"] = Decimal.Parse(cell5.ToString(), System.Globalization.NumberStyles.Any);
+						dataRow["XFSJSJG"] = Decimal.Parse(cell6.ToString(), System.Globalization.NumberStyles.Any);
 						// Sales amount is volume times price times 50, the same rule as the grid
 						// edit handler; the 50 turns a per-carton price into the
 						// per-ten-thousand-stick unit in the header. Example: volume 2, price 100
 						// gives 2 * 100 * 50 = 10000.
-						dataRow["XSE"] = decimal.Parse(cell3.ToString())*decimal.Parse(cell4.ToString())*50;
+						dataRow["XSE"] = decimal.Parse(cell3.ToString(), System.Globalization.NumberStyles.Any)*decimal.Parse(cell4.ToString(), System.Globalization.NumberStyles.Any)*50;
 						dataRow["BZ"] = temp_cell8;
 						dataTableXSMX.Rows.Add(dataRow);
 					}
