@@ -707,7 +707,7 @@ namespace Bravotix.Qyd.Sbxm07.SB060
 			dataTableZSPM.Rows.Clear();
 			// Tax item codes are filled only while editing. Item code "03" is combined with a
 			// product code accepted by isJiulXfp.
-			if (NsrEnvironment.CurFolder == FolderType.Edited)
+			if (NsrEnvironment.CurFolder == FolderType.Edited && this.DM_SB_ZSPM != null)
 				foreach (Qyd.Data.Hd07.DM_SB_ZSPMRow zspm in this.DM_SB_ZSPM.Items)
 					//加入消费税商品偏码
 					if (zspm.ZSXMDM == "03" && isJiulXfp(zspm.ZSPMDM))
