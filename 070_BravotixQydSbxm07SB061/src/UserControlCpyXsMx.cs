@@ -772,6 +772,16 @@ namespace Bravotix.Qyd.Sbxm07.SB061
                 return "0";
         }
         /// <summary>
+        /// True for the blank row AddNewRow adds (every typed column still empty); rows loaded
+        /// from the file carry 0 amounts and never count as blank.
+        /// </summary>
+        private bool IsBlankRow(DataRow dataRow)
+        {
+            foreach (string col in new string[] { "CPYMC", "FPDM", "FPHM", "XL", "XSE", "GHFNSRMC", "GHFNSRSBH", "BZ" })
+                if (dataRow[col] != DBNull.Value && dataRow[col].ToString() != string.Empty) return false;
+            return true;
+        }
+        /// <summary>
         /// 设置是否禁止修改模式
         /// </summary>
         public void SetDisabledMode(bool disable)
@@ -829,12 +839,13 @@ namespace Bravotix.Qyd.Sbxm07.SB061
             // row to each.
             for (int sbxmIndex = -1; sbxmIndex > -8; sbxmIndex--)
             {
-                // The upper bound is the group's last child, and it is excluded. That last child
-                // is the blank row AddNewRow keeps at the end of every group, so blank rows are
-                // never saved.
-                for (int rowHandle = gridView1.GetChildRowHandle(sbxmIndex, 0); rowHandle < gridView1.GetChildRowHandle(sbxmIndex, gridView1.GetChildRowCount(sbxmIndex) - 1); rowHandle++)
+                // The upper bound is the group's last child. It is skipped only when it is the
+                // blank row AddNewRow keeps at the end of a group, so blank rows are never saved.
+                int lastChildHandle = gridView1.GetChildRowHandle(sbxmIndex, gridView1.GetChildRowCount(sbxmIndex) - 1);
+                for (int rowHandle = gridView1.GetChildRowHandle(sbxmIndex, 0); rowHandle <= lastChildHandle; rowHandle++)
                 {
                     DataRow dataRow = this.gridView1.GetDataRow(rowHandle);
+                    if (dataRow == null || (rowHandle == lastChildHandle && this.IsBlankRow(dataRow))) continue;
                     XfsCPYSBBodyDataFB612DataRowsFB612Row fb612_row = new XfsCPYSBBodyDataFB612DataRowsFB612Row();
                     // MXXH is renumbered 1, 2, 3… across all groups in display order. Numbers
                     // loaded from the file or set by import are not kept.
