@@ -512,10 +512,14 @@ namespace Bravotix.Qyd.Sbxm07.SB061
         private void ClearCodeList()
         {
             //All删光
+            this.suspendCalculateSum = true;
             for (int c = 1; c <= this.codeList.Count; c++)
             {
                 if (c <= minColumns)
                 {
+                    FindControlByName("labelC" + c.ToString("00")).Text = "";
+                    for (int r = 1; r <= 3; r++)
+                        FindControl(r, c).Text = "";
                     Bravotix.Qyd.Forms.EditBox box = FindControlByName("editBoxR02C" + c.ToString("00")) as Bravotix.Qyd.Forms.EditBox;
                     if (box.ReadOnly == false)
                     {
