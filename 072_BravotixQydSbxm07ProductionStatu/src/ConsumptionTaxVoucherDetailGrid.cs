@@ -1219,7 +1219,7 @@ namespace Bravotix.Qyd.Sbxm07.ProductionStatus
                     gridView1.SetRowCellValue(e.RowHandle, gridColumnSysl, StaticLib.ToDecimal(rowView1["SL"].ToString()) * 100);
                     // Numbers from the row handle, which can repeat or skip after sorting or
                     // deletion; Delete renumbers all rows with CalculateXH.
-                    gridView1.SetRowCellValue(e.RowHandle, gridColumnMXXH, e.RowHandle + 1);
+                    gridView1.SetRowCellValue(e.RowHandle, gridColumnMXXH, gridView1.IsNewItemRow(e.RowHandle) ? dataTableJCMX.Rows.Count + 1 : e.RowHandle + 1);
                 }
             }
             if (e.Column.FieldName == gridColumnPzhm.FieldName && e.Value != null && e.Value.ToString().Length > 200)
