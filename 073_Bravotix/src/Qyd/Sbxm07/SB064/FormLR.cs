@@ -417,9 +417,18 @@ namespace Bravotix.Qyd.Sbxm07.SB064
 		{
 
 			sdszpmDocument 	= new XmlDocument() ;
-			// File names are sorted so the last one is taken. At least one file must match, or the
-			// index is -1 and this throws.
+			// File names are sorted so the last one is taken. When no file matches, the user is
+			// told and nothing is loaded.
 			string[] sdszpm = Directory.GetFiles(Environment.HedsjDirectory,"*DJ_SDSZPM*.xml");
+			if (sdszpm.Length == 0)
+			{
+				MessageBox.Show(this,"临时纳税人核定文件不存在！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+				if ( noExistsHDHandler != null)
+				{
+					noExistsHDHandler(this,null);
+				}
+				return;
+			}
 			Array.Sort(sdszpm);
 			StreamReader srszpm = new StreamReader(sdszpm[sdszpm.Length-1],Encoding.Default);
 			sdszpmDocument.LoadXml(srszpm.ReadToEnd());
@@ -680,7 +689,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064
 			{
 				//代收代缴税款=受托加工数量*适用税率
 				textBoxBQDSDJSK.Value = textBoxSTJGSL.Value * editBoxSYSL.Value;
-				editBoxZCJSJG.Value = (textBoxCLCB.Value + editBoxJGF.Value) / (1-editBoxSYSL.Value);
+				editBoxZCJSJG.Value = textBoxCLCB.Value + editBoxJGF.Value;
 			}
 		}
 	}
