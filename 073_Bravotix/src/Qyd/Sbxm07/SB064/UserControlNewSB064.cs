@@ -820,7 +820,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064 {
                 // Compute on an empty table returns DBNull, which would not parse, so the sum is
                 // taken only when rows exist.
                 if (dataTableDJDK.Rows.Count>0)
-                    dsdj =decimal.Parse(dataTableDJDK.Compute("SUM(BQDSDJSK)",null).ToString());
+                    dsdj =StaticLib.ToDecimal(dataTableDJDK.Compute("SUM(BQDSDJSK)",null).ToString());
                 result.SE = dsdj.ToString();
                 result.SSQS = SSQS.ToString("yyyyMMdd");
                 result.SSQZ = SSQZ.ToString("yyyyMMdd");
@@ -1297,9 +1297,9 @@ namespace Bravotix.Qyd.Sbxm07.SB064 {
 				rowNew["ZCJSJG"] = ZCJSJG; 
 				rowNew["TLCPXSJG"] = TLCPXSJG; 
 				rowNew["BQDSDJSK"] = BQDSDJSK; 
-				// IsBlsl must be set on every row; Save and ErrorCheck cast it straight to bool.
-				rowNew["IsBlsl"] = isBlsl;
 		}
+			// IsBlsl must be set on every row; Save and ErrorCheck cast it straight to bool.
+			rowNew["IsBlsl"] = isBlsl;
 			dataTableDJDK.Rows.Add(rowNew);
 			if (linkLabel1.Visible)
 				linkLabel1.Visible=false;
