@@ -509,14 +509,15 @@ namespace Bravotix.Qyd.Sbxm07.SB065
 			bool b = userControlSB065.Modified;
 			if(b)
 			{
-				// If the empty check fails, the message is shown and the close still goes ahead
-				// without saving, since e.Cancel is never set.
+				// If the empty check fails, the message is shown and the close is cancelled so the
+				// edits are kept.
 				if(MessageBox.Show(this,"申报表已被修改，要保存吗？","提示",MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					string msg = userControlSB065.EmptyCheck();
 					if(msg != "")
 					{
 						System.Windows.Forms.MessageBox.Show(this,msg,System.Windows.Forms.Application.ProductName,MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						e.Cancel = true;
 						return;
 					}
 					Save();
