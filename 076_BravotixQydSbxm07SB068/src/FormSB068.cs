@@ -58,6 +58,7 @@ namespace Bravotix.Qyd.Sbxm07.SB068
         private Timer timer1;
         private MenuItem menuItemConvert2HTML;
 		private Bravotix.Qyd.AppForms.FormSzdz frmSzdz;
+		private bool saveSucceeded;
 
 		/// <summary>
 		/// 构造函数
@@ -447,6 +448,7 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 			}
 			//保存申报表
 			Bravotix.Qyd.Util.StaticLib.Serial(zenmetor,Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
+			saveSucceeded=true;
 			ZenmetorData=zenmetor;
 			TriggerSaveEvent();	//触发保存后事件
 			// "#,##0.#0" always shows two decimals with thousands separators, e.g. 1234.5 shows as
@@ -980,7 +982,11 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 						break;
 				}
 			if (modified && MessageBox.Show(this,"申报表已被修改，要保存吗？",Application.ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+			{
+				saveSucceeded=false;
 				Save();
+				e.Cancel=!saveSucceeded;
+			}
 		}
 
 		/// <summary>
