@@ -1222,6 +1222,10 @@ namespace Bravotix.Qyd.Sbxm07.SB068 {
 				return;
 			} else {
 				this.CalculateSum();
+				if (DataChanged != null) {
+					DataChanged.Invoke(null, null);
+				}
+				this.Modified = true;
                 MessageBox.Show(this, "导入成功！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
@@ -1347,16 +1351,15 @@ namespace Bravotix.Qyd.Sbxm07.SB068 {
 							dr["JYTBZSPTM"] = tbztm; 
 							dr["JYPHGG"] = phgg;
 							dr["JYLB"] = lb;
-							// The type column takes the category cell here as well; there is no
-							// separate sheet column read for the type.
-							dr["JYLX"] = lb;
+							// The type is read from its own sheet column, next to the category.
+							dr["JYLX"] = ds.Tables["JCMX"].Rows[i][4];
 							dr["XSJG"] = jg;
 							dr["XSSL"] = sl;
 							// Amount is quantity × price × 50, the same rule the grid applies on
 							// edit. For example 2.5 × 300.00 × 50 = 37,500.00. The values are
 							// parsed again from the sheet text, so they must already have passed
 							// the checks above.
-							dr["XSE"] = decimal.Parse(sl.ToString()) * decimal.Parse(jg.ToString())* (decimal)50;
+							dr["XSE"] = decimal.Parse(sl.ToString(), System.Globalization.NumberStyles.Any) * decimal.Parse(jg.ToString(), System.Globalization.NumberStyles.Any)* (decimal)50;
 							dr["BZ"] = bz;
 							this.dataTableXSMX.Rows.Add(dr);
 						} else {
@@ -1367,6 +1370,7 @@ namespace Bravotix.Qyd.Sbxm07.SB068 {
 			} finally {
 				excelConnection.Close();
 			}
+			this.CalculateSum();
 
             // LoadZenmetorControl is called again to refresh the header labels and the enabled state
             // after the import.
