@@ -504,7 +504,7 @@ namespace Bravotix.Qyd.Sbxm07.SB069
             }
             decimal SBSEZH = 0;
             // With no import, the list falls back to the current account alone.
-            if (IDList2Save == null)
+            if (IDList2Save == null || IDList2Save.Count == 0)
             {
                 IDList2Save = new ArrayList();
                 IDList2Save.Add(NsrEnvironment.Dzbszhh);
