@@ -138,10 +138,10 @@ namespace Bravotix.Qyd.Sbxm07.SB072
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Enter moves focus to the next control instead of reaching the combo. This assumes
-            // the control has a Parent and that a next control exists.
+            // the control has a Parent.
             if (msg.WParam.ToInt32() == (int)Keys.Enter)
             {
-                Parent.GetNextControl(this, true).Focus();
+                Parent.SelectNextControl(ComboBox, true, true, true, true);
                 return true;
             }
             else
