@@ -508,8 +508,7 @@ namespace Declarations.WasteFund
 			// Only returns in the to-send folder ask about unsaved changes before closing.
 			if (NsrEnvironment.CurFolder==FolderType.ToSendFolder)
 			{
-				if (IsCloseReady()) Close();
-				else e.Cancel=true;
+				if (!IsCloseReady()) e.Cancel=true;
 			}
 		}
 	}
