@@ -208,7 +208,8 @@ namespace Bravotix.Qyd.Sbxm07.SB075
             // control or to the base form.
             if (keyData == (Keys.S | Keys.Control))
             {
-                this.Save();
+                if (toolBarSave.Enabled)
+                    this.Save();
                 return true;
             }
             else
