@@ -743,11 +743,15 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 			string s="";
 			try
 			{
-				// The first two lines are skipped and only the rest is parsed, so the records must
-				// start on the third line.
+				// The XML is taken from the text after the second line, else from the second line,
+				// else from the first.
 				string fline = sr.ReadLine();
 				string lastLine = sr.ReadLine();
 				s = sr.ReadToEnd();
+				if(s==null || s=="")
+					s=lastLine;
+				if(s==null || s=="")
+					s=fline;
 			}
 			finally
 			{
