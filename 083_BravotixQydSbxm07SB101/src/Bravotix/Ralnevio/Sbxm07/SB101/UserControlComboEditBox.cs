@@ -107,7 +107,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                 // empty in text-only mode.
                 if (EditOnly)
                     this.TextBox.Text = value as String;
-                else if (value == null || (value as string).Length == 0)
+                else if (value == null || (value as string) == string.Empty)
                 {
                     // The chained assignment clears the combo's text, its selected text and the
                     // label in one step; all three are set to the empty string.
@@ -215,6 +215,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                 this.ComboBox.BringToFront();
                 this.ComboBox.Focus();
             }
+            base.OnEnter(e);
         }
 
         /// <summary>
@@ -231,7 +232,9 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             {
                 // Focus goes to the next control in the parent's tab order; the key is then marked
                 // handled so the combo never sees it.
-                this.Parent.GetNextControl(this, true).Focus();
+                Control next = this.Parent.GetNextControl(this, true);
+                if (next != null)
+                    next.Focus();
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
@@ -247,7 +250,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             {
                 // An empty-string SelectedValue clears the label; any other selection copies the
                 // combo's display text into it.
-                TextBox.Text = ComboBox.SelectedValue != null && (ComboBox.SelectedValue as string).Length == 0 ? System.String.Empty : this.ComboBox.Text;
+                TextBox.Text = (ComboBox.SelectedValue as string) == string.Empty ? System.String.Empty : this.ComboBox.Text;
                 // With nothing chosen and items available, the combo stays in front so the user
                 // still has a list to pick from; otherwise it goes behind the label.
                 if (this.ComboBox.SelectedIndex < 0 && ComboBox.Items.Count > 0)
@@ -286,6 +289,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
         protected override void OnSizeChanged(EventArgs e)
         {
             this.ComboBox.Width = this.Width - 2;
+            base.OnSizeChanged(e);
         }
         #endregion 设置控件状态
 
