@@ -578,8 +578,9 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                 // A null resolver stops Load from fetching external DTDs or entities.
                 doc.XmlResolver = null;
-                // Load throws if the month's file is absent. This method does not check for the
-                // file first.
+                // A month whose file is absent is skipped, as in the other readers.
+                if (!System.IO.File.Exists(path))
+                    continue;
                 doc.Load(path);
                 string nsrsbh = doc.DocumentElement.SelectSingleNode("/schema/head/nsrsbh").InnerText;
                 // Files for another taxpayer are skipped silently, not reported.
@@ -693,6 +694,18 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 			this.DialogResult=DialogResult.OK;
 		}
 
+		private string GetPbPrefix()
+		{
+			switch(myBddm)
+			{
+				case "PB001": return "DKZZSZYFPDKL";
+				case "PB003": return "FJWZFPDKL";
+				case "PB004": return "HGWSPZ";
+				case "PB005": return "FJWZFPCGL";
+				default: return "YSFPDKL";
+			}
+		}
+
 		private ArrayList ReadFj()
 		{
 			ArrayList arr=new ArrayList();
@@ -703,8 +716,8 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 				i++;
 				// i starts at -1 and is incremented first, so the folders map to SBNY-3..SBNY-1.
 				DateTime sbny=Environment.SBNY.AddMonths(i-3);
-				this.pbFileName = "YSFPDKL" + sbny.ToString("yyyyMM") + "_" + this.nsrBasic.Nsrsbh + "_JK.XML";
-				this.pbCRCFileName = "YSFPDKL" + sbny.ToString("yyyyMM") + "_" + this.nsrBasic.Nsrsbh + "_CRC.XML";
+				this.pbFileName = GetPbPrefix() + sbny.ToString("yyyyMM") + "_" + this.nsrBasic.Nsrsbh + "_JK.XML";
+				this.pbCRCFileName = GetPbPrefix() + sbny.ToString("yyyyMM") + "_" + this.nsrBasic.Nsrsbh + "_CRC.XML";
 
 				if(!System.IO.File.Exists(Path.Combine(dir,this.pbFileName))) 
 				{
