@@ -1725,6 +1725,42 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 						}
 						fj.PB009 = null;
 					}
+					if (fj.PB007JB != null)
+					{
+						foreach (TypeFjmx fjmx in fj.PB007JB)
+							if (fjmx.PATH != null)
+								foreach (string s in fjmx.PATH)
+								{
+									string FileName = Path.Combine(NsrEnvironment.ToSendDirectory, s);
+									if (File.Exists(FileName))
+										File.Delete(FileName); 
+								}
+						fj.PB007JB = null;
+					}
+					if (fj.PB008JB != null)
+					{
+						foreach (TypeJdclyc jdclyc in fj.PB008JB)
+							if (jdclyc.PATH != null)
+								foreach (string s in jdclyc.PATH)
+								{
+									string FileName = Path.Combine(NsrEnvironment.ToSendDirectory, s);
+									if (File.Exists(FileName))
+										File.Delete(FileName); 
+								}
+						fj.PB008JB = null;
+					}
+					if (fj.PB009JB != null)
+					{
+						foreach (TypeJdccgl jdccgl in fj.PB009JB)
+							if (jdccgl.PATH != null)
+								foreach (string s in jdccgl.PATH)
+								{
+									string FileName = Path.Combine(NsrEnvironment.ToSendDirectory, s);
+									if (File.Exists(FileName))
+										File.Delete(FileName); 
+								}
+						fj.PB009JB = null;
+					}
 				}
 				else if (dm == "PB012" || dm == "PB010") // 存海关编码对应表和农产品抵扣清单
 				{
@@ -1756,6 +1792,17 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                     if (File.Exists(FileName))
                         File.Delete(FileName);
                     fj.PB014 = null;
+				}
+				else if(dm == "PB014" && fj.PB014JB != null)
+				{
+                    foreach (TypePB014 pb014 in fj.PB014JB)
+                        if (pb014.PATH != null && pb014.PATH.Length > 0)
+                        {
+                            string FileName = Path.Combine(NsrEnvironment.ToSendDirectory, pb014.PATH);
+                            if (File.Exists(FileName))
+                                File.Delete(FileName);
+                        }
+                    fj.PB014JB = null;
 				}
 				// 更新向导界面
 				this.wizard.UpateFjStatus();
@@ -2134,7 +2181,8 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             // Ctrl+S saves and F12 opens FormSzdz, from any focused control.
             if (keyData == (Keys.S | Keys.Control))
             {
-                Save();
+                if (toolBarSave.Enabled)
+                    Save();
                 return true;
             }
             else if (keyData == Keys.F12)
