@@ -195,7 +195,10 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 			if (code != null && code.IndexOf('\'') >= 0)
 				return String.Empty;
 			// Only rows whose income type is 01 are matched.
-			XmlNode node = DeductionXmlDocument.DocumentElement.SelectSingleNode("Row[SRZLDM='01' and JMXZDM='" + code + "']/JMXZMC");
+			XmlDocument doc = DeductionXmlDocument;
+			if (doc == null || doc.DocumentElement == null)
+				return String.Empty;
+			XmlNode node = doc.DocumentElement.SelectSingleNode("Row[SRZLDM='01' and JMXZDM='" + code + "']/JMXZMC");
 			if(node == null)
 				return String.Empty;
 			return node.InnerText;
