@@ -468,6 +468,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             }
             else
             {
+                this.TrigZenmetorChangedEvent();
                 FormImportResult frm = new FormImportResult();
                 frm.ErrorList = errorList;
                 frm.ShowDialog(this);
