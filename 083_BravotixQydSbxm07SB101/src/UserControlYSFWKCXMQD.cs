@@ -621,13 +621,12 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                     // The amount goes through objToDecimal first, so an unparseable cell arrives
                     // as -1 and a blank one as 0.
                     dr["JE"] = objToDecimal(dtTemp.Rows[i][5]).ToString("n2");
-                    if (dr["NSRSBH"].ToString().Trim() == string.Empty &&
+                    isEmptyData = dr["NSRSBH"].ToString().Trim() == string.Empty &&
                         dr["DWMC"].ToString().Trim() == string.Empty &&
                         dr["XMMC"].ToString().Trim() == string.Empty &&
                         dr["PZZL"].ToString().Trim() == string.Empty &&
                         dr["PZHM"].ToString().Trim() == string.Empty &&
-                        dr["JE"].ToString().Trim() == "0")
-                        isEmptyData = true;
+                        objToDecimal(dr["JE"]) == 0;
                     if (!isEmptyData)
                         this.dt.Rows.Add(dr); 
                 }
@@ -704,7 +703,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             {
                 // zenmetor101 is dereferenced here. The zenmetorData check ensures ZenmetorData is an SB101, so
                 // zenmetor101 is set whenever this branch runs.
-                if (this.zenmetorData != null && this.zenmetorData.WHSYJSEYSFWKCXMQD.DataHead != null)
+                if (this.zenmetorData != null && this.zenmetorData.WHSYJSEYSFWKCXMQD != null && this.zenmetorData.WHSYJSEYSFWKCXMQD.DataHead != null)
                 {
                     lblNSRMC.Text = zenmetor101.Head.NSRMC;
                     lblNSRSBH.Text = zenmetor101.Head.NSRSBH;
