@@ -540,6 +540,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 				}
 			}
 			this.CalculateXH();
+			this.TrigZenmetorChangedEvent();
 		}
 
 		private void CalculateXH()
@@ -558,7 +559,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 				if(objCurXH == null || objCurXH == DBNull.Value || (objCurXH as string).Length == 0)
 					this.gridView1.SetRowCellValue(e.RowHandle, this.gridColumnXH, (this.gridView1.DataRowCount - 1).ToString());
 			}
-			// Only changes to the tax amount raise the change event, because the Sum value depends
+			// Among cell edits, only changes to the tax amount raise the change event, because the Sum value depends
 			// only on that column.
 			if(e.Column.FieldName == "SE") this.TrigZenmetorChangedEvent();
 		}
