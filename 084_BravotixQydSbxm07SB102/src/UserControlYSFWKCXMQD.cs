@@ -752,7 +752,9 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 
             }
             catch (Exception err)
-            { }
+            {
+                MessageBox.Show(err.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 conn.Close();
