@@ -402,9 +402,11 @@ namespace Bravotix.Qyd.Sbxm07.Tdsys
 
 		public override Bravotix.Qyd.Data.SBKZRow[] GenerateSBKZRows(string path)
 		{
-			// GenerateSbFiles returns null when nothing has been saved, so files.Length would then
-			// throw.
+			// GenerateSbFiles returns null when nothing has been saved; so does this, and the send
+			// then leaves the item in the outbox.
 			string[] files = GenerateSbFiles(path);
+			if (files == null)
+				return null;
 			Bravotix.Qyd.Data.SBKZRow[] sbkzRows = new SBKZRow[files.Length];
 			for (int i = 0; i < files.Length; i++)
 			{
