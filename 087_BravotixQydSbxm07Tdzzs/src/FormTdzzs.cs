@@ -260,8 +260,8 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 			return false;
 		}
 		/// <summary>
-		/// Returns false only when the user cancels. "No" discards the edits, and "Yes" saves
-		/// before closing.
+		/// Returns false when the user cancels or the save fails. "No" discards the edits, and
+		/// "Yes" saves before closing.
 		/// </summary>
 		private bool IsCloseReady()
 		{
@@ -270,7 +270,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 				DialogResult res=MessageBox.Show("申报表已被修改，要保存吗？","保存提示",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
 				if(res==DialogResult.Yes)
 				{
-					this.zenmetorTdzzs.Save(this.ZenmetorData);
+					if(!this.zenmetorTdzzs.Save(this.ZenmetorData))return false;
 					this.TriggerSaveEvent();
 				}
 				if(res==DialogResult.Cancel)
@@ -533,10 +533,9 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 
 		private void FormTdzzs_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Calls Close again from inside Closing when the form is ready to close; otherwise the
+			// Lets the close proceed when the form is ready to close; otherwise the
 			// close is cancelled.
-			if(this.IsCloseReady())this.Close();
-			else e.Cancel=true;
+			if(!this.IsCloseReady())e.Cancel=true;
 		}
 
 		private void menuItem1_Click(object sender, System.EventArgs e)
