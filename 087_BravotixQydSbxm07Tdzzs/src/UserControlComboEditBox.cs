@@ -137,6 +137,7 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 				this.comboBox1.BringToFront();
 				this.comboBox1.Focus();
 			}
+			base.OnEnter(e);
 		}
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
