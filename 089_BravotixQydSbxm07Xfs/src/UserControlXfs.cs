@@ -472,6 +472,8 @@ namespace Bravotix.Qyd.Sbxm07.Xfs
 			// first item whose tax item code is "03", and if there is none the default "00"
 			// stands.
 			Bravotix.Qyd.Data.Hd07.DJ_SZPM.DeSerial(aFileList[0],out hdszpm);
+			if (hdszpm == null || hdszpm.SZPM == null)
+				return hdqxdm;
 			for(int i=0;i<hdszpm.SZPM.Length;i++)
 			{
 				if(hdszpm.SZPM[i].ZSXMDM == "03")
