@@ -57,6 +57,7 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
 
         static FormZdsy formZdsy;
         private bool isImport = false;
+        private bool saveCompleted = false;
 
         private System.ComponentModel.Container components = null;
         Hashtable tabPageTable = new Hashtable();
@@ -1034,6 +1035,7 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
             StaticLib.Serial(zenmetor, Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
 
             this.TriggerSaveEvent();
+            saveCompleted = true;
 
             MessageBox.Show(this, "申报表保存成功！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -1057,10 +1059,19 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
             {
                 DialogResult dr = MessageBox.Show("申报表已被修改，要保存吗？", "保存提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (dr == DialogResult.Yes)
+                {
                     if (!UserControlJBXX.Instance.emptyCheck() || !Check())
                         e.Cancel = true;
                     else
+                    {
+                        saveCompleted = false;
                         Save();
+                        if (!saveCompleted)
+                            e.Cancel = true;
+                    }
+                }
+                else if (dr == DialogResult.Cancel)
+                    e.Cancel = true;
             }
         }
     }
