@@ -144,10 +144,10 @@ namespace Bravotix.Qyd.Sbxm07.Zzs {
         // A file is copied only when its folder differs from the target folder, so files already
         // in place are left alone. The copy overwrites any file of the same name in the target
         // folder.
-        if (new DirectoryInfo(new FileInfo(kzZenmetor.FILENAME).DirectoryName).FullName != new DirectoryInfo(path).FullName) {
+        if (new DirectoryInfo(new FileInfo(NsrEnvironment.ToSendDirectory + "\\" + kzZenmetor.FILENAME).DirectoryName).FullName != new DirectoryInfo(path).FullName) {
           string destXmlFile = path + "\\" + new FileInfo(kzZenmetor.FILENAME).Name;
-          // The source is always taken from ToSendDirectory joined with FILENAME, whatever folder
-          // the comparison above resolved.
+          // The source is always taken from ToSendDirectory joined with FILENAME, the same path
+          // the comparison above resolves.
           string srcPath = NsrEnvironment.ToSendDirectory + "\\" + kzZenmetor.FILENAME;
           File.Copy(srcPath, destXmlFile, true);
         }
