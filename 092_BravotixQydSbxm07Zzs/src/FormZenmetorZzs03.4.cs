@@ -331,9 +331,11 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
 			}
 			catch(System.Exception ex)
 			{
-				// A serialization error is only shown; the method still closes the file, clears
-				// the Modified flags and returns true, so Save goes on to report success.
+				// A serialization error is shown; the file is closed and false is returned,
+				// so the Modified flags stay set and Save does not report success.
 				StaticLib.ErrMsg(ex.ToString());
+				sw.Close();
+				return false;
 			}
 			sw.Close();
 			this.zenmetorNssbb.Modified=false;
