@@ -585,11 +585,16 @@ namespace App.Tax.Attachments
 			string st;
 			try
 			{
-				// The first two lines are read and discarded; only the remainder is parsed as XML.
-				// A file with two lines or fewer leaves nothing to parse.
-				st=sr.ReadLine();
-				st=sr.ReadLine();
+				// The first two lines are normally skipped and the remainder parsed as XML. If
+				// nothing follows them, the second line is parsed, and if that is empty too, the
+				// first line is parsed.
+				string st1=sr.ReadLine();
+				string st2=sr.ReadLine();
 				st=sr.ReadToEnd();
+				if((st==null||st=="")&&st2!=null)
+					st=st2;
+				if((st==null||st=="")&&st1!=null)
+					st=st1;
 			}
 			finally
 			{
