@@ -215,7 +215,7 @@ namespace Bravotix.Qyd.UIControl.AccountProperty    //命名空间
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            String SmxFileName = Path.Combine(Account.CADirectory, Account.SWJGDM + ".der");
+            String SmxFileName = Account == null ? null : Path.Combine(Account.CADirectory, Account.SWJGDM + ".der");
             if (File.Exists(SmxFileName))
             {
                 AllCertInfo alli = null;
