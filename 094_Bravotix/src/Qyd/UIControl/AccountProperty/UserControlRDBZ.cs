@@ -495,7 +495,7 @@ namespace Bravotix.Qyd.UIControl.AccountProperty
 			this.listViewRDBZ.Columns[0].Width = -2;
 			this.listViewRDBZ.Columns[1].Width = -2;
 
-			if (Account.DJ_NSRXX != null)
+			if (Account.DJ_NSRXX07 != null)
 			{
 				this.label_NSRXX_YSFPZKDKBZ.Text = Account.DJ_NSRXX07.YSFPZKDKBZ_MC;
 				this.label_NSRXX_FJWZBZ.Text = Account.DJ_NSRXX07.FJWZBZ_MC;
