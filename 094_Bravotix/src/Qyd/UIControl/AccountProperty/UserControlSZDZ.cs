@@ -166,7 +166,7 @@ namespace Bravotix.Qyd.UIControl.AccountProperty
 		protected override void OnLoad(EventArgs e)
 		{
 			// When the data is absent the list is neither cleared nor filled.
-			if (this.Account.DJ_SZDZ != null && this.Account.DJ_SZDZ.SZDZ != null)
+			if (this.Account.DJ_SZDZ07 != null && this.Account.DJ_SZDZ07.SZDZ != null)
 			{
 				listViewSZDZ.Items.Clear();
 				for (int i = 0; i < this.Account.DJ_SZDZ07.SZDZ.Length; i++)
