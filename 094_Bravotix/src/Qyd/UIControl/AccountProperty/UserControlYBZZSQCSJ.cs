@@ -514,8 +514,8 @@ namespace Bravotix.Qyd.UIControl.AccountProperty
 
                 // Every row adds the YBBNLJ value first and then the JZJTBNLJ value. A ListView
                 // places subitems purely by position, so this order must match the 一般本年累计 and
-                // 即征即退本年累计 column order. When a source is null its cell is not added at all, so a
-                // shown value sits in whichever column its position reaches. The row labels are
+                // 即征即退本年累计 column order. When a source is null its cell is not added at all, and a
+                // missing YBBNLJ is padded with a blank cell further down. The row labels are
                 // added even when both sources are null, so the row list stays the same for every
                 // account.
                 System.Windows.Forms.ListViewItem item = this.listViewZzssbBnlj.Items.Add("（一）按适用税率征税货物及劳务销售额");
@@ -635,6 +635,11 @@ namespace Bravotix.Qyd.UIControl.AccountProperty
                 // 4th and so on) with gridcolor, so any row added, removed or moved shifts the
                 // banding of all rows after it.
                 if (zzssb.JZJTBNLJ != null) item.SubItems.Add(this.ParseDecimal(zzssb.JZJTBNLJ.QMWJCBSE));
+
+                // Keep the JZJTBNLJ values under their own column when YBBNLJ is missing.
+                if (zzssb.YBBNLJ == null && zzssb.JZJTBNLJ != null)
+                    foreach (System.Windows.Forms.ListViewItem row in this.listViewZzssbBnlj.Items)
+                        row.SubItems.Insert(1, new System.Windows.Forms.ListViewItem.ListViewSubItem(row, ""));
 
                 //隔行改变背景色
                 for (int i = 0; i < this.listViewZzssbBnlj.Items.Count; i++)
