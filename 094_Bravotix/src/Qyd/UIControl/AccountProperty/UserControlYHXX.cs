@@ -180,7 +180,7 @@ namespace Bravotix.Qyd.UIControl.AccountProperty
 		/// </summary>
 		protected override void OnLoad(System.EventArgs e)
 		{
-			if (Account.DJ_YHXX != null)
+			if (Account.DJ_YHXX07 != null)
 			{
 				this.label_YHXX_YHHB.Text = Account.DJ_YHXX07.YHHBDM_MC;
 				this.label_YHXX_YHMC.Text = Account.DJ_YHXX07.YHDM_MC;
