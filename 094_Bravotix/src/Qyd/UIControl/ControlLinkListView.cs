@@ -52,11 +52,11 @@ namespace Bravotix.Qyd.UIControl
             SelectedItem = null;
             SelectColumnIndex = -1;
 
-            if (LinkColumnIndexs == null || LinkColumnIndexs.Length == 0) return;
+            if (LinkColumnIndexs == null || LinkColumnIndexs.Length == 0) { base.OnMouseMove(e); return; }
 
             FindForm().Cursor = Cursors.Default;
 
-            if (Items.Count == 0) return;
+            if (Items.Count == 0) { base.OnMouseMove(e); return; }
 
             // Left edge of column 0. It is advanced by each column's width to get the next
             // column's left edge.
@@ -72,7 +72,7 @@ namespace Bravotix.Qyd.UIControl
                         {
                             // A subitem still using ContentColumnFont is treated as plain text,
                             // even in a link column.
-                            if (!Items[i].SubItems[j].Font.Equals(ContentColumnFont))
+                            if (j < Items[i].SubItems.Count && !Items[i].SubItems[j].Font.Equals(ContentColumnFont))
                             {
                                 SizeF size = g.MeasureString(Items[i].SubItems[j].Text, LinkColumnFont);
                                 // Only the height of the text, measured with LinkColumnFont from
@@ -91,6 +91,8 @@ namespace Bravotix.Qyd.UIControl
                                         FindForm().Cursor = Cursors.Hand;
                                         // Stops at the first hit, so later items and columns are
                                         // not examined.
+                                        g.Dispose();
+                                        base.OnMouseMove(e);
                                         return;
                                     }
                                     else
