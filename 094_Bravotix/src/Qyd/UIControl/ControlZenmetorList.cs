@@ -108,13 +108,15 @@ namespace Bravotix.Qyd.UIControl
                                 FindForm().Cursor=Cursors.Hand;
                                 ZenmetorID=Items[i].SubItems[2].Text;
                                 ZenmetorMC=Items[i].SubItems[3].Text;
-                                // Action comes from column 4 when it is a link, otherwise from
-                                // column 5, whichever link column is under the pointer.
-                                if(Items[i].SubItems[4].ForeColor==Color.Blue)
+                                // Action comes from the link column under the pointer; over column 3
+                                // it is column 4 when that is a link, otherwise column 5.
+                                if(j!=5 && Items[i].SubItems[4].ForeColor==Color.Blue)
                                     Action=Items[i].SubItems[4].Text;
                                 else
                                     Action=Items[i].SubItems[5].Text;
                                 Sent=(Items[i].SubItems[1].Text=="√");
+                                g.Dispose();
+                                fontItem.Dispose();
                                 return;
                             }
                             else
@@ -124,6 +126,7 @@ namespace Bravotix.Qyd.UIControl
                 }
             }
             g.Dispose();
+            fontItem.Dispose();
             base.OnMouseMove(e);
         }
 
