@@ -222,6 +222,7 @@ namespace Bravotix.Qyd.UIControl {
 				// Each assignment reloads from disk: the newest file whose name contains
 				// SB_HZNSFZJG in the account's HDSJDirectory is used.
 				string[] files=Directory.GetFiles(value.HDSJDirectory,"*SB_HZNSFZJG*.xml");
+				labelSRZE.Text=labelGZZE.Text=labelZCZE.Text="";
 				if(files.Length==0) return;
 				// Ordinal sort makes the last entry the newest only if file names carry a sortable
 				// timestamp or sequence.
