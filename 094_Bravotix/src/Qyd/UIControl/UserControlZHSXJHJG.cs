@@ -552,13 +552,17 @@ namespace Bravotix.Qyd.UIControl
 				// FormatException. A null provider means the current culture, and "y" prints that
 				// culture's year-month pattern.
 				groupBoxDKJHJG.Text="稽核比对结果（"+DateTime.ParseExact(Account.SB_DKJHJG.SSQ,"yyyyMM",null).ToString("y")+"）";
+				foreach(ListViewItem row in listViewDKJHJG.Items)
+				{
+					while(row.SubItems.Count>1)
+						row.SubItems.RemoveAt(1);
+				}
 				if(Account.SB_DKJHJG.ZZS!=null)
 				{
 					// Rows 0 to 3 are the designer rows in fixed order (special invoice, customs
 					// receipt, scrap invoice, freight invoice) and start with only their label.
-					// These adds append after it, so a second call adds further subitems instead
-					// of replacing the old ones. Unlike the detail lists, this list is never
-					// cleared.
+					// These adds append after it; each call first trims every row back to its
+					// label, so a second call replaces the old values.
 					listViewDKJHJG.Items[0].SubItems.Add(Account.SB_DKJHJG.ZZS.FS);
 					// "n" uses the current culture's group separator and two decimals, so 1234.5
 					// shows as 1,234.50 under en-US.
