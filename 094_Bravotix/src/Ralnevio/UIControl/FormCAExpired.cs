@@ -133,8 +133,11 @@ namespace Bravotix.Qyd.UIControl
             // Relies on Load having created the shared bitmap before the first paint.
             e.Graphics.DrawImage(backGroundBitmap, 0, 0, backGroundBitmap.Width, backGroundBitmap.Height);
 
-            Image im = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("Bravotix.Ralnevio.UIControl.Resources.CAExpire.GIF"));
-            e.Graphics.DrawImage(im, 10, 20, im.Width, im.Height);
+            using (System.IO.Stream imStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Bravotix.Ralnevio.UIControl.Resources.CAExpire.GIF"))
+            using (Image im = new Bitmap(imStream))
+            {
+                e.Graphics.DrawImage(im, 10, 20, im.Width, im.Height);
+            }
 
             Font titleFont = new Font(Font.Name, 12, FontStyle.Bold);
             Brush textBrush = new SolidBrush(Color.Black);
