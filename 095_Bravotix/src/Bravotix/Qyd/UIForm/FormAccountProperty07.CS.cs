@@ -433,7 +433,7 @@ namespace Bravotix.Qyd.UIForm
 
 			listViewJM.Items.Clear();
 			
-			if( Account.WS_YHJHPJ07 != null )
+			if( Account.WS_YHJHPJ07 != null && Account.WS_YHJHPJ07.YHJHPJ != null )
 			{
 				//显示已经签定的优惠事项
 				foreach( WS_YHJHPJRow row in Account.WS_YHJHPJ07.YHJHPJ )
@@ -578,6 +578,7 @@ namespace Bravotix.Qyd.UIForm
 				// For example, SSQ "202403" appends " (2024年3月)". An SSQ that is not yyyyMM
 				// throws.
 				groupBoxQTQCSJ.Text += DateTime.ParseExact( Account.SB_YJS07.SSQ, "yyyyMM", null ).ToString(" (yyyy年M月)");
+				if( Account.SB_YJS07.YJS != null )
 				foreach( SB_YJSRow row in Account.SB_YJS07.YJS )
 				{
 					ListViewItem li = listViewYYJS.Items.Add( row.ZSXMDM_MC );
@@ -593,6 +594,7 @@ namespace Bravotix.Qyd.UIForm
 			if( Account.SB_QTYJS07 != null )
 			{
 				groupBoxQTYJS.Text += DateTime.ParseExact( Account.SB_QTYJS07.SSQ, "yyyyMM", null ).ToString(" (yyyy年M月)");
+				if( Account.SB_QTYJS07.QTYJS != null )
 				foreach( SB_QTYJSQTYJSRow row in Account.SB_QTYJS07.QTYJS )
 				{
 					ListViewItem li = listViewQTYJS.Items.Add( row.ZSXMDM_MC );
