@@ -537,7 +537,7 @@ namespace Bravotix.Qyd.Forms
 				{
 					if(e.KeyChar != 22) Text = null ;
 				}
-				else if( ReplaceSelectionOrInsert(e, this.Text.Length) ) return ;
+				else if( !((e.KeyChar=='.' || e.KeyChar=='-') && Text.Remove(SelectionStart, SelectionLength).IndexOf(e.KeyChar)>=0) && ReplaceSelectionOrInsert(e, this.Text.Length) ) return ;
 
 				// This is reached only with the caret at the start or the end. The TextBox inserts
 				// the key itself unless a check below sets Handled.
