@@ -87,7 +87,7 @@ namespace Bravotix.Qyd.Shell
         private static void KillBravotixProcess() {
             try {
 				Process[] objProcess = Process.GetProcessesByName("Bravotix.Qyd.MainFrame");
-				if (objProcess != null && objProcess.Length > 0) objProcess[0].Kill();
+				if (objProcess != null && objProcess.Length > 0) { objProcess[0].Kill(); objProcess[0].WaitForExit(); }
             }
             catch {
             }
