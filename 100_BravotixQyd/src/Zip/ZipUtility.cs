@@ -91,6 +91,7 @@ namespace Bravotix.Qyd.Zip {
             byte[] bdata = new byte[f1.Length];
             f1.Read( bdata, 0, (int)f1.Length );
             f1.Close();
+            File.Delete( strTemp );
             return bdata;
         }//压缩数据包
 
@@ -162,7 +163,7 @@ namespace Bravotix.Qyd.Zip {
             zos.PutNextEntry( entry );
             //加入文件夹中的所有文件夹
             foreach ( DirectoryInfo D in Dir.GetDirectories() ) {
-                addZipEntry( D.FullName, zipPath + Dir.Name + "\\" );
+                addZipEntry( D.FullName, zipPath + Dir.Name + "/" );
             }
             //压缩文件   
             foreach ( FileInfo file in Dir.GetFiles() ) {
