@@ -120,10 +120,10 @@ namespace Bravotix.Qyd.Data.Print
 
 			// Only OnePage can reach this, because both factors stay 1 for other types. It moves
 			// the container origin by half the gap between the draw width and the page width at
-			// the height factor.
+			// the zoom factor.
 			if (pageHorAlign == HorAlignment.Center && fWidthZoomFactor > fHeightZoomFactor)
 			{
-				float width = (printingSystem.PageSettings.UsefulPageSize.Width - 1)* 0.254F/fHeightZoomFactor;
+				float width = (printingSystem.PageSettings.UsefulPageSize.Width - 1)* 0.254F/fZoomFactor;
 				int iWidthInPixel = System.Convert.ToInt32(width);
 
 				pointContainerTopLeft.X = Math.Abs(sizeDrawAreaPixels.Width-iWidthInPixel)/2;
@@ -137,6 +137,7 @@ namespace Bravotix.Qyd.Data.Print
 		public void PrintContainer()
 		{		
 			basicFun.Zoom9 = Zoom9;
+			basicFun.CustomDrawCellText -= new BasicFun.CustomDrawCellHandler(CustomDrawCell);
 			basicFun.CustomDrawCellText += new BasicFun.CustomDrawCellHandler(CustomDrawCell);
 			basicFun.DrawContainerControls(ctlContainer, pointContainerTopLeft, printingSystem, fZoomFactor);
 
