@@ -619,7 +619,7 @@ namespace Bravotix.Qyd.Sbxm07.SB064
 		{
 			int index = 0 ;
 			string DM = string.Empty;
-			if (e.KeyCode == Keys.Enter)
+			if (e.KeyCode == Keys.Enter && listBoxNSRDM.Items.Count > 0)
 			{
 				DM = NSRDM;
 				listBoxNSRDM.SelectedIndex = index ;
