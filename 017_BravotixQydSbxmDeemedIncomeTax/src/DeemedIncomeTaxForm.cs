@@ -616,7 +616,7 @@ namespace Bravotix.Qyd.Sbxm.DeemedIncomeTax
 		private void FormNzsds_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if(IsCloseReady())
-				this.Close();
+				e.Cancel = false;
 			else
 				e.Cancel = true;
 		}

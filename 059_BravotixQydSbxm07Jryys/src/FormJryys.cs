@@ -948,7 +948,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
 		private void FormJryys_Closing(object sender, CancelEventArgs e)
 		{
 			if(IsCloseReady())
-				base.Close();
+				e.Cancel=false;
 			else
 				e.Cancel=true;
 		}

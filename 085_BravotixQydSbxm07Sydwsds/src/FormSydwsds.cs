@@ -519,7 +519,7 @@ namespace Bravotix.Qyd.Sbxm07.Sydwsds
             // The close prompt runs here. Returning false cancels the close and leaves the unsaved
             // data in place.
             if (IsCloseReady())
-                this.Close();
+                e.Cancel = false;
             else
                 e.Cancel = true;
         }

@@ -448,9 +448,9 @@ namespace Bravotix.Qyd.Sbxm07.Wzsds {
 		public override bool DeleteToSendSbxm() {
 
 			try {
-				// Only the first SB007 file in the outbox is deleted. Clearing Zspm and Zspm_DF
+				// Only this month's SB007 file in the outbox is deleted. Clearing Zspm and Zspm_DF
 				// afterwards means the assessed items must be set again by LoadZenmetorData.
-				string[] ret = System.IO.Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*SB007*.xml");
+				string[] ret = System.IO.Directory.GetFiles(NsrEnvironment.ToSendDirectory, "*SB007_" + NsrEnvironment.SBNY.ToString("yyyyMM") + ".xml");
 				if(ret.Length!=0)
 					System.IO.File.Delete(ret[0]);
 
@@ -501,7 +501,7 @@ namespace Bravotix.Qyd.Sbxm07.Wzsds {
 			// When IsCloseReady returns false, the close is cancelled, and the user keeps the
 			// unsaved edits.
 			if (IsCloseReady())
-				this.Close();
+				e.Cancel = false;
 			else
 				e.Cancel = true;
 		}
