@@ -208,7 +208,7 @@ namespace Bravotix.Qyd.Sbxm07.Grsds
                 }
                 strView[0] = zenmetor.GrdaBody.GrdaDataRows[i].GH;
                 strView[1] = zenmetor.GrdaBody.GrdaDataRows[i].XM;
-                strView[2] = zenmetor.GrdaBody.GrdaDataRows[i].ZJHM;
+                strView[2] = strZjhm;
                 strView[3] = zenmetor.GrdaBody.GrdaDataRows[i].ZJLX;
                 strView[4] = zenmetor.GrdaBody.GrdaDataRows[i].HSBZ;
                 strView[5] = zenmetor.GrdaBody.GrdaDataRows[i].SBFS;
