@@ -293,16 +293,17 @@ namespace Bravotix.Qyd.Sbxm.Kjbbqy
                     if (e.KeyCode == Keys.Down)
                     {
                         // Down and Up wrap around the KeyUpDownIndex order and skip read-only
-                        // cells. If every cell in the list were read-only these loops would never
-                        // end.
+                        // cells. If every cell in the list is read-only, focus stays where it is.
                         int i = sortedList.IndexOfKey(ebox.KeyUpDownIndex);
                         if (i == sortedList.Count - 1)
                             i = 0;
                         else
                             i++;
                         EditBox mybox = (EditBox)sortedList.GetByIndex(i);
+                        int tries = 0;
                         while (mybox.ReadOnly)
                         {
+                            if (++tries >= sortedList.Count) return;
                             i = sortedList.IndexOfKey(mybox.KeyUpDownIndex);
                             if (i == sortedList.Count - 1)
                                 i = 0;
@@ -320,8 +321,10 @@ namespace Bravotix.Qyd.Sbxm.Kjbbqy
                         else
                             i--;
                         EditBox mybox = (EditBox)sortedList.GetByIndex(i);
+                        int tries = 0;
                         while (mybox.ReadOnly)
                         {
+                            if (++tries >= sortedList.Count) return;
                             i = sortedList.IndexOfKey(mybox.KeyUpDownIndex);
                             if (i == 0)
                                 i = sortedList.Count - 1;

@@ -558,14 +558,16 @@ namespace Bravotix.Qyd.Sbxm07.FB791
                     if (e.KeyCode == Keys.Down)
                     {
                         int index = sortedList.IndexOfKey(txt.KeyUpDownIndex);
-                        // Moving down past the last box wraps around to the first. This loop never
-                        // ends if every box in the list is read-only.
+                        // Moving down past the last box wraps around to the first. If every box in
+                        // the list is read-only, focus stays where it is.
                         if (index == sortedList.Count - 1) index = 0;
                         else index++;
 
                         EditBox editBox = (EditBox)sortedList.GetByIndex(index);
+                        int tries = 0;
                         while (editBox.ReadOnly == true)
                         {
+                            if (++tries >= sortedList.Count) return;
                             index = sortedList.IndexOfKey(editBox.KeyUpDownIndex);
                             if (index == sortedList.Count - 1) index = 0;
                             else index++;
@@ -577,14 +579,16 @@ namespace Bravotix.Qyd.Sbxm07.FB791
                     if (e.KeyCode == Keys.Up)
                     {
                         int index = sortedList.IndexOfKey(txt.KeyUpDownIndex);
-                        // Moving up past the first box wraps around to the last. This loop never
-                        // ends if every box in the list is read-only.
+                        // Moving up past the first box wraps around to the last. If every box in
+                        // the list is read-only, focus stays where it is.
                         if (index == 0) index = sortedList.Count - 1;
                         else index--;
 
                         EditBox editBox = (EditBox)sortedList.GetByIndex(index);
+                        int tries = 0;
                         while (editBox.ReadOnly == true)
                         {
+                            if (++tries >= sortedList.Count) return;
                             index = sortedList.IndexOfKey(editBox.KeyUpDownIndex);
                             if (index == 0) index = sortedList.Count - 1;
                             else index--;
