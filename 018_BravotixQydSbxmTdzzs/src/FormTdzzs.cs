@@ -264,7 +264,8 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (r == DialogResult.Yes)
                 {
-                    zenmetorTdzzs.SaveXml();
+                    if (!zenmetorTdzzs.SaveXml())
+                        return false;
                     TriggerSaveEvent();
 
                 }
@@ -284,8 +285,8 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
             switch (toolBar.Buttons.IndexOf(e.Button))
             {
                 case 0:
-                    zenmetorTdzzs.SaveXml();
-                    TriggerSaveEvent();
+                    if (zenmetorTdzzs.SaveXml())
+                        TriggerSaveEvent();
                     break;
                 case 1:
                     zenmetorTdzzs.Print();
@@ -477,8 +478,8 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
             // combined key value; other modifier combinations do not match.
             if (keyData.GetHashCode() == (Keys.S.GetHashCode() + Keys.Control.GetHashCode()))
             {
-                zenmetorTdzzs.SaveXml();
-                TriggerSaveEvent();
+                if (zenmetorTdzzs.SaveXml())
+                    TriggerSaveEvent();
             }
             // Keys are always passed on to the base handler, so F1 and Ctrl+S are also processed
             // by it after the actions here.

@@ -269,18 +269,19 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
 
         /// <summary>
         /// 保存到发件箱：项目名称 is required (the user is told when it is missing and nothing is
-        /// written).
+        /// written and false is returned).
         /// </summary>
-        public void SaveXml()
+        public bool SaveXml()
         {
             PostEditor();
             if (textXMMC.Text.Trim().Length == 0)
             {
                 MessageBox.Show(this, "项目名称不能为空！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
             Save(NsrEnvironment.ToSendDirectory);
             MessageBox.Show(this, "申报表保存成功！\r\n税额：" + SE.ToString("#,##0.00") + "元", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return true;
         }
 
         /// <summary>把申报表写入目录path，返回文件的全名</summary>

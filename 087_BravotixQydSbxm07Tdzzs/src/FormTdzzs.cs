@@ -509,11 +509,11 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 		{
 			if(keyData.Equals(Keys.F1))this.zenmetorTdzzs.HelpBZ();
 			// Ctrl+S is detected by summing the enum values, which equals Keys.Control | Keys.S.
-			// It saves without checking the result and still passes the key on to the base class.
+			// The save event is raised only when Save reports success; the key is still passed on
+			// to the base class.
 			if(keyData.GetHashCode()==Keys.S.GetHashCode()+Keys.Control.GetHashCode())
 			{
-				this.zenmetorTdzzs.Save(this.ZenmetorData);
-				this.TriggerSaveEvent();
+				if(this.zenmetorTdzzs.Save(this.ZenmetorData))this.TriggerSaveEvent();
 			}
 			return base.ProcessCmdKey (ref msg, keyData);
 		}
