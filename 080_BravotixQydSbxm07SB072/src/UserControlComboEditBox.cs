@@ -134,6 +134,7 @@ namespace Bravotix.Qyd.Sbxm07.SB072
                 ComboBox.BringToFront();
                 ComboBox.Focus();
             }
+            base.OnEnter(e);
         }
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {

@@ -142,11 +142,12 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
 			
-			// Enter moves focus to the next control and is consumed. GetNextControl returns null
-			// after the last control, and then Focus throws.
+			// Enter moves focus to the next control and is consumed. After the last control
+			// GetNextControl returns null and focus stays.
 			if(msg.WParam.ToInt32()==Convert.ToInt16(Keys.Enter))
 			{
-				this.Parent.GetNextControl(this,true).Focus();
+				Control next=this.Parent.GetNextControl(this,true);
+				if(next!=null)next.Focus();
 				return true;
 			}
 			return base.ProcessCmdKey(ref msg,keyData);
