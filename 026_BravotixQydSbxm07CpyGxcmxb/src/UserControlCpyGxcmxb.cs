@@ -1504,10 +1504,9 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
                         for (int i = 0; i < pfbbData.Body.DataRows.Length; i++)
                         {
                             DataRow drv = datasetZzsFb.TableCpy.NewRow();
-                            // Every saved code must exist in the code file, or the lookup returns
-                            // null and the cast on it throws. Columns 4, 8, 14 and 18 are not read
-                            // back.
-                            string strYpxh = GetYpxh(pfbbData.Body.DataRows[i].YPXH.ToString());
+                            // A saved code missing from the code file keeps its saved name.
+                            // Columns 4, 8, 14 and 18 are not read back.
+                            string strYpxh = GetYpxh(pfbbData.Body.DataRows[i].YPXH.ToString(), pfbbData.Body.DataRows[i].YPXH_MC);
                             drv["油品型号"] = strYpxh;
                             drv["第1列"] = StaticLib.ToDecimal(pfbbData.Body.DataRows[i].QCKCSL_ZG);
                             drv["第2列"] = StaticLib.ToDecimal(pfbbData.Body.DataRows[i].QCKCSL_DC);
@@ -1534,7 +1533,7 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
         {
             this.datasetDM.Clear();
             // Only the first file matching the pattern is used. If none exists, the code table
-            // stays empty after the warning, and loading saved rows then fails in GetYpxh.
+            // stays empty after the warning, and saved rows then keep their saved names.
             string[] xmlFiles = Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DM1_SB_YPXH*.xml");
             DM_SB_YPXH dmypxh = new DM_SB_YPXH();
 
@@ -1588,11 +1587,13 @@ namespace Bravotix.Qyd.Sbxm07.CpyGxcmxb
             return true;
         }
 
-        private string GetYpxh(string strYpxh)
+        private string GetYpxh(string strYpxh, string strYpxhMc)
         {
             // Rows.Find needs DM_YPXH to have a primary key on the code column. A missing code
-            // yields null and the next line throws.
+            // yields null, and the name saved with the row is used instead.
             DataRow drv = this.datasetDM.DM_YPXH.Rows.Find(strYpxh);
+            if (drv == null)
+                return strYpxh + " " + strYpxhMc;
             // The single space is the separator that Save splits on at index 3, and the combo box
             // text in ChangeRowValue uses the same format.
             string strResult = strYpxh +" "+ ((Bravotix.Qyd.Sbxm07.Zzs.Data.DatasetDM.DM_YPXHRow)drv).YPXHMC.ToString();
