@@ -471,10 +471,10 @@ namespace Bravotix.Qyd.Sbxm07.Lxsds
 			{
 				Bravotix.Qyd.Util.StaticLib.WrtieErrorLog(exp.ToString());
 				Bravotix.Qyd.Util.StaticLib.ErrMsg(exp.ToString());
+				writer.Close();
+				return;
 			}
 
-			// Success is reported even if serialisation threw, and the error message has already
-			// been shown by then.
 			writer.Close();
 			zenmetorLxsds.Modified=false;
 			base.TriggerSaveEvent();
