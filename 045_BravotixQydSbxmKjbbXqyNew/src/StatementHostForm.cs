@@ -902,6 +902,9 @@ namespace Bravotix.Qyd.Sbxm.KjbbXqyNew
 			{
 				StaticLib.WrtieErrorLog(ee.ToString());
 				StaticLib.ErrMsg(ee.ToString());
+				sw.Close();
+				File.Delete(xmlFile);
+				return false;
 			}
 			sw.Close();
 
