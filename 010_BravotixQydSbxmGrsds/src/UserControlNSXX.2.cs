@@ -275,7 +275,7 @@ namespace Bravotix.Qyd.Sbxm.Grsds
             data.Head.SBBLX = "1";
             data.Head.SBBMC = "个人所得税职工档案表";
             data.Head.SBNY = NsrEnvironment.SBNY.ToString("yyyyMM");
-            data.Head.SBRQ = NsrEnvironment.SBNY.ToString("yyyyMMdd hhmmss");
+            data.Head.SBRQ = NsrEnvironment.SBNY.ToString("yyyyMMdd HHmmss");
             data.Head.SE = "0";
             // First day of the month before SBNY: AddDays(1 - Day) moves to day 1, then AddMonths
             // goes back one month. For SBNY on 15 March this gives 1 February.

@@ -475,8 +475,9 @@ namespace Bravotix.Qyd.Sbxm.Tdzzs
             if (keyData.Equals(Keys.F1))
                 HelpBZ();
             // Ctrl+S is matched by adding the hash codes of S and Control, which equals the
-            // combined key value; other modifier combinations do not match.
-            if (keyData.GetHashCode() == (Keys.S.GetHashCode() + Keys.Control.GetHashCode()))
+            // combined key value; other modifier combinations do not match. It saves only while
+            // the save button is enabled.
+            if (keyData.GetHashCode() == (Keys.S.GetHashCode() + Keys.Control.GetHashCode()) && toolBarSave.Enabled)
             {
                 if (zenmetorTdzzs.SaveXml())
                     TriggerSaveEvent();

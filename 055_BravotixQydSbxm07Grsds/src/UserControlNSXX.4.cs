@@ -293,7 +293,7 @@ namespace Bravotix.Qyd.Sbxm07.Grsds
             zenmetor.Head.SBBLX = "1";
             zenmetor.Head.SBBMC = "个人所得税职工档案表";
             zenmetor.Head.SBNY = NsrEnvironment.SBNY.ToString("yyyyMM");
-            zenmetor.Head.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd hhmmss");
+            zenmetor.Head.SBRQ = NsrEnvironment.CurDate.ToString("yyyyMMdd HHmmss");
             zenmetor.Head.SE = "0";
             // The period is the whole month before SBNY. AddDays(1 - Day) moves to day 1 of SBNY's
             // month before going back one month. AddDays(-Day) lands on the last day of the

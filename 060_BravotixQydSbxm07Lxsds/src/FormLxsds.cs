@@ -620,7 +620,7 @@ namespace Bravotix.Qyd.Sbxm07.Lxsds
 			if(keyData.Equals(System.Windows.Forms.Keys.F1)) HelpBZ();
 			// This compares the sum of hash codes. For Keys values that equals Ctrl+S only, since
 			// the hash code is the enum's integer value.
-			if(keyData.GetHashCode()==(Keys.S.GetHashCode()+Keys.Control.GetHashCode()))
+			if(keyData.GetHashCode()==(Keys.S.GetHashCode()+Keys.Control.GetHashCode()) && toolBarSave.Enabled)
 			{
 				zenmetorLxsds.Save(ZenmetorData);
 				base.TriggerSaveEvent();

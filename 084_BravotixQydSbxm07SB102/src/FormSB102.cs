@@ -969,7 +969,8 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 			// Ctrl+S saves and F12 opens the location window from any control on the form.
 			if (keyData == (Keys.Control | Keys.S))
 			{
-				this.Save() ;
+				if (toolBarSave.Enabled)
+					this.Save() ;
 				return true ;
 			}
 			else if(keyData == Keys.F12)

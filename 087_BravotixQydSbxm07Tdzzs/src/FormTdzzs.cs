@@ -509,9 +509,9 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 		{
 			if(keyData.Equals(Keys.F1))this.zenmetorTdzzs.HelpBZ();
 			// Ctrl+S is detected by summing the enum values, which equals Keys.Control | Keys.S.
-			// The save event is raised only when Save reports success; the key is still passed on
-			// to the base class.
-			if(keyData.GetHashCode()==Keys.S.GetHashCode()+Keys.Control.GetHashCode())
+			// It saves while the save button is enabled, and the save event is raised only when
+			// Save reports success; the key is still passed on to the base class.
+			if(keyData.GetHashCode()==Keys.S.GetHashCode()+Keys.Control.GetHashCode() && this.toolBarSave.Enabled)
 			{
 				if(this.zenmetorTdzzs.Save(this.ZenmetorData))this.TriggerSaveEvent();
 			}

@@ -479,9 +479,9 @@ namespace Bravotix.Qyd.Sbxm07.Wzsds {
 				HelpBZ();
 			}
 
-			// Compares the combined key value, so only Ctrl+S with no other modifiers saves. The
-			// key is still passed on to the base handler afterwards.
-			if (keyData.GetHashCode() == (Keys.S.GetHashCode() + Keys.Control.GetHashCode())){
+			// Compares the combined key value, so only Ctrl+S with no other modifiers saves, while
+			// the save button is enabled. The key is still passed on to the base handler afterwards.
+			if (this.toolBarSave.Enabled && keyData.GetHashCode() == (Keys.S.GetHashCode() + Keys.Control.GetHashCode())){
 				this.zenmetorWzsds.SaveXml();
 				TriggerSaveEvent();
 			}
