@@ -180,7 +180,7 @@ namespace Bravotix.Qyd.Sbxm07.SB050
 		/// <summary>
 		/// Fills the row from a saved record, or with zeros when dataRow is null. In the Zenmetor folder
 		/// the item list is bound and the row stays editable; otherwise code, name and rate are
-		/// shown as saved and the row is disabled.
+		/// shown as saved (the rate as a percentage, as in the editable mode) and the row is disabled.
 		/// </summary>
 		public void LoadZenmetorControl(DataTable szpmTable, XfsBodyDataRowsRow dataRow)
 		{
@@ -202,6 +202,8 @@ namespace Bravotix.Qyd.Sbxm07.SB050
 				this.editBoxPMDM.Text = dataRow == null ? string.Empty : dataRow.ZSPMDM;
 				this.editBoxZSXM.TextBox.Text = dataRow == null ? string.Empty : dataRow.ZSPMMC;
 				this.editBoxSL.Value = dataRow == null ? 0 : StaticLib.ToDecimal(dataRow.SL);
+				if ( this.editBoxSL.Value < 1 )
+					this.editBoxSL.Value = this.editBoxSL.Value * 100;
 			}
 			
 			this.editBox1.Value = dataRow == null ? 0 : StaticLib.ToDecimal(dataRow.YJDYS);
