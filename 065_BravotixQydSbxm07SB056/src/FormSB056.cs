@@ -918,16 +918,23 @@ namespace Bravotix.Qyd.Sbxm07.SB056
             string[] files = Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DJ_NSRXX*.xml");
             Array.Sort((Array) files);
             XmlDocument document = new XmlDocument();
-            // The newest DJ_NSRXX file is read as gb2312. When no such file exists, files is empty
-            // and the index is -1, so the load throws.
-            TextReader reader = new StreamReader(files[files.Length - 1], Encoding.GetEncoding("gb2312"));
-            try
+            // The newest DJ_NSRXX file is read as gb2312. When no such file exists, an empty
+            // document is used, so GetLoadError can ask for the assessment download.
+            if (files.Length > 0)
             {
-                document.Load(reader);
+                TextReader reader = new StreamReader(files[files.Length - 1], Encoding.GetEncoding("gb2312"));
+                try
+                {
+                    document.Load(reader);
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
-            finally
+            else
             {
-                reader.Close();
+                document.LoadXml("<DJ_NSRXX/>");
             }
             XmlNode node = ((XmlNode) document.DocumentElement).SelectSingleNode("/DJ_NSRXX/HZNSQYLB");
             this.hznsqylb = (node == null) ? string.Empty : node.InnerText;

@@ -487,11 +487,14 @@ namespace Bravotix.Qyd.Sbxm07.SB057
             if (NsrEnvironment.CurFolder == FolderType.TOSEND)
             {
                 this.szpmXmlDoc = new XmlDocument();
-                // At least one DJ_SZPM file must exist; with none, indexing the sorted array
-                // throws.
+                // With no DJ_SZPM file an empty document is used, so existHD stays false and
+                // GetLoadError reports the missing assessment.
                 string[] strArray = Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DJ_SZPM*.xml");
                 Array.Sort(strArray);
-                this.szpmXmlDoc.Load(strArray[strArray.Length - 1]);
+                if (strArray.Length > 0)
+                    this.szpmXmlDoc.Load(strArray[strArray.Length - 1]);
+                else
+                    this.szpmXmlDoc.LoadXml("<DJ_SZPM/>");
                 XmlNodeList list = this.szpmXmlDoc.DocumentElement.SelectNodes("/DJ_SZPM/SZPM/Row[ZSXMDM='04']");
                 foreach (XmlNode node in list)
                 {
@@ -530,15 +533,20 @@ namespace Bravotix.Qyd.Sbxm07.SB057
                 strArray = Directory.GetFiles(NsrEnvironment.HedsjDirectory, "*DJ_NSRXX*.xml");
                 Array.Sort(strArray);
                 XmlDocument document3 = new XmlDocument();
-                StreamReader reader = new StreamReader(strArray[strArray.Length - 1], Encoding.GetEncoding("gb2312"));
-                try
+                if (strArray.Length > 0)
                 {
-                    document3.Load(reader);
+                    StreamReader reader = new StreamReader(strArray[strArray.Length - 1], Encoding.GetEncoding("gb2312"));
+                    try
+                    {
+                        document3.Load(reader);
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                 }
-                finally
-                {
-                    reader.Close();
-                }
+                else
+                    document3.LoadXml("<DJ_NSRXX/>");
                 XmlNode node3 = document3.DocumentElement.SelectSingleNode("/DJ_NSRXX/ZCLXDM");
                 // An empty zclx makes both IndexOf checks return -1, so FB057 counts as
                 // applicable.
