@@ -325,12 +325,13 @@ namespace Bravotix.Qyd.Sbxm07.SB058
 			//控制附表一可填报
 			string[] files=System.IO.Directory.GetFiles(this.NsrEnvironment.HedsjDirectory,"*DJ_NSRXX*.xml");
 			// File names are sorted and the last one is loaded, so the name that sorts highest
-			// counts as the newest registration file. An empty match list makes files.Length-1
-			// equal -1, and the index throws.
+			// counts as the newest registration file. With no file an empty document is used,
+			// so the flag stays empty and GetLoadError refuses the return.
 			System.Array.Sort(files);
 			System.Xml.XmlDocument xmldoc=new System.Xml.XmlDocument();
 			xmldoc.XmlResolver=null;
-			xmldoc.Load(files[files.Length-1]);
+			if(files.Length>0) xmldoc.Load(files[files.Length-1]);
+			else xmldoc.LoadXml("<DJ_NSRXX/>");
 			System.Xml.XmlNode xn=xmldoc.DocumentElement.SelectSingleNode("/DJ_NSRXX/HZNSQYLB");
 			string hzlb=(xn==null ? string.Empty : xn.InnerText);
 			xn=xmldoc.DocumentElement.SelectSingleNode("/DJ_NSRXX/KDQSSZHBZ");
