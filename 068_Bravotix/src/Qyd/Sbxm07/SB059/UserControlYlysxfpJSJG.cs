@@ -983,13 +983,12 @@ namespace Bravotix.Qyd.Sbxm07.SB059
                             row["MXXH"] = index + 1;
                             row["ZYPH"] = o0;
                             row["BZGG"] = o1;
-                            row["XL"] = o2;
-                            row["JSJG"] = o3;
-                            // XSE is recomputed from the parsed text of the two cells, not from
-                            // the validated v values. With v = 12.5 and 300, this stores 187500
-                            // (1 万支 = 50 条). Text that parsed only with NumberStyles.Any (the
-                            // exponent form) can throw here.
-                            row["XSE"] = decimal.Parse(o2.ToString()) * decimal.Parse(o3.ToString()) * 50;
+                            row["XL"] = Decimal.Parse(o2.ToString(), System.Globalization.NumberStyles.Any);
+                            row["JSJG"] = Decimal.Parse(o3.ToString(), System.Globalization.NumberStyles.Any);
+                            // XSE is recomputed from the parsed text of the two cells, which also
+                            // takes the exponent form. With 12.5 and 300, this stores 187500
+                            // (1 万支 = 50 条).
+                            row["XSE"] = decimal.Parse(o2.ToString(), System.Globalization.NumberStyles.Any) * decimal.Parse(o3.ToString(), System.Globalization.NumberStyles.Any) * 50;
                             row["BZ"] = bz;
                             dataTableXSMX.Rows.Add(row);
                         }

@@ -1049,11 +1049,11 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 						dr["MXXH"]		= (object)(rowno + 1);
 						dr["ZYPH"]		= ZYPH;
 						dr["BZGG"]		= BZGG;
-						dr["CL"]		= CL;
-						dr["XL"]		= XL;
-						dr["JSJG"]		= JSJG;
+						dr["CL"]		= decimal.Parse(CL.ToString(), System.Globalization.NumberStyles.Any);
+						dr["XL"]		= decimal.Parse(XL.ToString(), System.Globalization.NumberStyles.Any);
+						dr["JSJG"]		= decimal.Parse(JSJG.ToString(), System.Globalization.NumberStyles.Any);
 						// XSE is XL (万支) times JSJG (元/条) times 50, e.g. 12.5 × 200 × 50 = 125000.
-						dr["XSE"]		= (object)(decimal.Parse(XL.ToString()) * decimal.Parse(JSJG.ToString()) * 50);
+						dr["XSE"]		= (object)(decimal.Parse(XL.ToString(), System.Globalization.NumberStyles.Any) * decimal.Parse(JSJG.ToString(), System.Globalization.NumberStyles.Any) * 50);
 						dr["BZ"]		= (object)BZ;
 						dataTableXSMX.Rows.Add( dr );
 
