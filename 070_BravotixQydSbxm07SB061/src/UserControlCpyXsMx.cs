@@ -688,7 +688,7 @@ namespace Bravotix.Qyd.Sbxm07.SB061
             dataTableZSPM.Rows.Clear();
             // Category choices are filled only in the working folder, keeping items whose project
             // code is "03" and whose category code passes ValidCode.
-            if (NsrEnvironment.CurFolder == FolderType.Working)
+            if (NsrEnvironment.CurFolder == FolderType.Working && this.DM_SB_ZSPM != null)
             {
                 foreach (DM_SB_ZSPMRow row in this.DM_SB_ZSPM.Items)
                 {
