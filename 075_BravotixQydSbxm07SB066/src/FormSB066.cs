@@ -635,13 +635,16 @@ namespace Bravotix.Qyd.Sbxm07.SB066
         {
             bool modifyFlag = this.userControlSB066.Modified;
             // The user is asked only when the main sheet reports a change. If the check fails, the
-            // message is shown and the form still closes without saving.
+            // message is shown and the close is cancelled so the edits are kept.
             if (modifyFlag && MessageBox.Show(this, "申报表已被修改，要保存吗？", "提示",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 if (this.userControlSB066.EmptyCheck() != "")
+                {
                     MessageBox.Show(this, this.userControlSB066.EmptyCheck(), Application.ProductName,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    e.Cancel = true;
+                }
                 else
                     this.Save();
             }
