@@ -263,6 +263,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                 }
             }
             this.CalculateXH();
+            this.TrigZenmetorChangedEvent();
         }
         /// <summary>
         /// 重排序号

@@ -593,7 +593,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
                 conn.Open();
                 DataTable schemaTable = conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, null);
                 // Only the first table in the workbook schema is read. A workbook with no tables
-                // throws here, and the exception is swallowed below.
+                // throws here, and the error is shown below.
                 string tableName = schemaTable.Rows[0]["TABLE_NAME"] as string;
 
                 OleDbDataAdapter myCommand = new OleDbDataAdapter();
@@ -634,6 +634,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             }
             catch (System.Exception e)
             {
+                MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -699,6 +699,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 			}
 			else
 			{
+				this.TrigZenmetorChangedEvent();
 				FormImportResult f = new FormImportResult();
 				f.ErrorList = errList;
 				f.ShowDialog(this);

@@ -736,15 +736,14 @@ namespace Bravotix.Qyd.Sbxm07.SB102
                     row["PZZL"] = impDt.Rows[i][3].ToString();
                     row["PZHM"] = impDt.Rows[i][4].ToString();
                     row["JE"] = objToDecimal(impDt.Rows[i][5]);
-                    // A row is skipped only when all five text cells are blank and the amount
-                    // converts to a value whose text is exactly "0". Blank and null amounts
-                    // qualify, but an amount read as 0.00 keeps the row.
+                    // A row is skipped only when all five text cells are blank and the amount is
+                    // zero (blank, null or a zero such as 0.00).
                     if (row["NSRSBH"].ToString().Trim() == String.Empty &&
                         row["DWMC"].ToString().Trim() == String.Empty &&
                         row["XMMC"].ToString().Trim() == String.Empty &&
                         row["PZZL"].ToString().Trim() == String.Empty &&
                         row["PZHM"].ToString().Trim() == String.Empty &&
-                        row["JE"].ToString().Trim() == "0")
+                        objToDecimal(row["JE"]) == 0)
                         isNullRow = true;
                     if (!isNullRow)
                         dt.Rows.Add(row);
