@@ -395,6 +395,8 @@ namespace Bravotix.Qyd.Sbxm.Yys
             // Only the first file matching *DJ_SZXM*.xml is read. The first entry with ZSXMDM "02"
             // decides the code, and any later matches are ignored.
             DJ_SZXM.DeSerial(sArr[0], ref dj_szxm);
+            if (dj_szxm == null || dj_szxm.SZXM == null)
+                return sRes;
             for (int i = 0; i < dj_szxm.SZXM.Length; i++)
             {
                 if (dj_szxm.SZXM[i].ZSXMDM == "02")       // 营业税
