@@ -607,7 +607,7 @@ namespace Bravotix.Qyd.UIForm
 				return;
 			}
 			this.bBaseInfo = true;
-			if (this.Account.DJ_NSRXX != null)
+			if (this.Account.DJ_NSRXX07 != null)
 			{
 				this.label_NSRXX_NSRMC.Text = this.Account.DJ_NSRXX07.NSRMC;
 				this.label_NSRXX_NSRSBM.Text = this.Account.DJ_NSRXX07.NSRSBM;
@@ -640,7 +640,7 @@ namespace Bravotix.Qyd.UIForm
 			}
 			this.bBankInfo = true;
 			// When no bank data exists, the labels keep their designer text.
-			if (this.Account.DJ_YHXX != null)
+			if (this.Account.DJ_YHXX07 != null)
 			{
 				this.label_YHXX_YHHB.Text = this.Account.DJ_YHXX07.YHHBDM_MC;
 				this.label_YHXX_YHMC.Text = this.Account.DJ_YHXX07.YHDM_MC;
@@ -662,7 +662,7 @@ namespace Bravotix.Qyd.UIForm
 			// Set before filling, so a parse exception further down still prevents a retry on the
 			// next selection.
 			this.bSZDZ = true;
-			if ((this.Account.DJ_SZDZ != null) && (this.Account.DJ_SZDZ.SZDZ != null))
+			if ((this.Account.DJ_SZDZ07 != null) && (this.Account.DJ_SZDZ07.SZDZ != null))
 			{
 				this.listViewSZDZ.Items.Clear();
 				int index = 0;
