@@ -165,8 +165,8 @@ namespace Bravotix.Qyd.UIForm
 				//显示自理简易申报
 				listViewZzssbBnlj.Items.Clear();
 				// Each row adds the general (YBBNLJ) value and then the immediate-refund
-				// (JZJTBNLJ) value. Cells are positional, so when YBBNLJ is null the JZJTBNLJ
-				// value sits in the first value column.
+				// (JZJTBNLJ) value. Cells are positional, so a missing YBBNLJ is padded with a
+				// blank cell further down.
 				ListViewItem li = null;
 				li = listViewZzssbBnlj.Items.Add("（一）按适用税率征税货物及劳务销售额" );
 				if( zzssb.YBBNLJ != null )
@@ -358,6 +358,10 @@ namespace Bravotix.Qyd.UIForm
 					li.SubItems.Add( ParseDecimal( zzssb.YBBNLJ.QMWJCBSE ) );
 				if( zzssb.JZJTBNLJ != null )
 					li.SubItems.Add( ParseDecimal( zzssb.JZJTBNLJ.QMWJCBSE ) );
+				// Keep the JZJTBNLJ values under their own column when YBBNLJ is missing.
+				if( zzssb.YBBNLJ == null && zzssb.JZJTBNLJ != null )
+					foreach( ListViewItem row in listViewZzssbBnlj.Items )
+						row.SubItems.Insert( 1, new ListViewItem.ListViewSubItem( row, "" ) );
 				// Shading runs once after all rows exist, because the rows above are added one by
 				// one without an index.
 				for( int i = 0; i < listViewZzssbBnlj.Items.Count; i++ )
