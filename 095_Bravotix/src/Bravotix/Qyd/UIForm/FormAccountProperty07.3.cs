@@ -38,7 +38,7 @@ namespace Bravotix.Qyd.UIForm
 		{
 			// The list is cleared even when there is no data, so stale rows never remain.
 			this.listViewZRRTZBL.Items.Clear();
-			if (Account.DJ_ZRRTZBL07 != null)
+			if (Account.DJ_ZRRTZBL07 != null && Account.DJ_ZRRTZBL07.ZRRTZBL != null)
 			{
 				ListViewItem lvwItem;
 				foreach (Hd07.TypeTzbl typeTzbl in Account.DJ_ZRRTZBL07.ZRRTZBL)
@@ -58,7 +58,7 @@ namespace Bravotix.Qyd.UIForm
 		private void ShowLSNSR()
 		{
 			this.listViewLSNRS.Items.Clear();
-			if (Account.SB_LSZS07 != null)
+			if (Account.SB_LSZS07 != null && Account.SB_LSZS07.LSZS != null)
 			{
 				ListViewItem lvwItem;
 				foreach (Hd07.SB_LSZSLSZSRow lsnsr in Account.SB_LSZS07.LSZS)
@@ -106,6 +106,7 @@ namespace Bravotix.Qyd.UIForm
 				// fail. The handler has no catch of its own.
 				Hd07.DJ_SDSZPM sdszpm = (Hd07.DJ_SDSZPM)StaticLib.DeSerialize(files[files.Length - 1], typeof(Hd07.DJ_SDSZPM));
 				ListViewItem lvwItem;
+				if (sdszpm.SDSZPM != null)
 				foreach (Hd07.DJ_SDSZPMSDSZPMRow sdszpmItem in sdszpm.SDSZPM)
 				{
 					// Rows are matched by exact string equality on the code taken from column 0 of
