@@ -1,5 +1,5 @@
 // Stand-in for the tax bureau's server, answering the client's calls (001 Net/HttpClient.cs,
-// the beans in 001 Data/Net, ../shared/notes/server-protocol.md). It listens on 127.0.0.1 only,
+// the beans in 001 Data/Net). It listens on 127.0.0.1 only,
 // answers the servlets and files the program uses, and keeps its taxpayers and what they send in
 // its data folder (see Bureau.cs). Requests are handled one at a time.
 using System;
