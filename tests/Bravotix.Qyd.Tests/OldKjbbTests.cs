@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Xunit;
@@ -44,6 +45,34 @@ namespace Bravotix.Qyd.Tests
             Box(zcfzb, "cellQms120").Value = 20m;
             Assert.False((bool)Invoke(again, "SaveZenmetor"));
             Assert.Contains("第119行盈余公积应大于等于第120行法定公益金", ((ArrayList)Get(again, "ErrorList")).ToArray());
+            CloseAll();
+        }
+
+        [Fact]
+        public void FB501DownArrowInASentBalanceSheetDoesNotHang()
+        {
+            ProgramFolder.Run(typeof(StatementTests), nameof(SentFB501ArrowScenario));
+        }
+
+        /// <summary>A sent sheet has every cell read-only: Down finds no cell to go to and leaves the focus where it is.</summary>
+        public static void SentFB501ArrowScenario(string[] args)
+        {
+            SbxmBase form = Open("0", "FB501");
+            Box((Control)Field(form, "zenmetorZcfzb"), "cellQms1").Value = 700m;
+            Box((Control)Field(form, "zenmetorZcfzb"), "cellQms81").Value = 700m;     // 实收资本
+            Assert.True((bool)Invoke(form, "SaveZenmetor"));
+            string name = "SB0_310101000000021_FB501_FB501_202403.xml";
+            File.Move(Path.Combine(form.NsrEnvironment.ToSendDirectory, name), Path.Combine(form.NsrEnvironment.SentDirectory, name));
+            form.NsrEnvironment.CurFolder = FolderType.Sent;       // opened again from the sent box
+            form.LoadZenmetorData();
+            form.LoadZenmetorControl();
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Control cell = Box(zcfzb, "cellQms1");
+            Assert.Equal(700m, Box(zcfzb, "cellQms1").Value);
+            Thread down = new Thread(delegate () { LocalTaxScenario.Raise(cell, "OnKeyDown", new KeyEventArgs(Keys.Down)); });
+            down.IsBackground = true;
+            down.Start();
+            Assert.True(down.Join(5000), "Down in a sent balance sheet did not return");
             CloseAll();
         }
     

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.Sbxm07.SB101;
@@ -106,6 +107,36 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(8500m, UserControlJXSEMX.Instance.EditBox(2, 3).Value);
             Assert.Equal(9200m, Main(34, 1));
             Assert.Equal(400000m, Main(1, 2));
+        }
+
+        [Fact]
+        public void TheCollectedTaxWindowListsEveryCollectedItemOfThePeriod()
+        {
+            ProgramFolder.Run(typeof(SB101Tests), nameof(CollectedTaxes));
+        }
+
+        /// <summary>
+        /// 带征 with 17 collected items: 16 taken per item (61), then the city tax (16), taken on the
+        /// total, in row 16 of the list.
+        /// </summary>
+        public static void CollectedTaxes(string[] args)
+        {
+            S.Watch();
+            NsrEnvironment env = Account("SB101", true);
+            string rows = "";
+            for (int i = 1; i <= 17; i++)
+                rows += "<Row><ZSXMDM>01</ZSXMDM><ZSXMDM_MC>增值税</ZSXMDM_MC><ZSPMDM>0101</ZSPMDM><DZZSXMDM>" + (i < 17 ? "61" : "16")
+                    + "</DZZSXMDM><DZZSPM>" + i.ToString("0000") + "</DZZSPM><HDSL>0.01</HDSL></Row>";
+            File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_DJ_SZDZ_20120401.xml"), "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_SZDZ><SZDZ>"
+                + rows + "</SZDZ></DJ_SZDZ>", System.Text.Encoding.GetEncoding("gb2312"));
+            File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_DM1_DJ_ZSXMDZXM_20120401.xml"), "<DM_DJ_ZSXMDZXM>"
+                + "<Row><ZSXMDM>01</ZSXMDM><DZZSXMDM>61</DZZSXMDM><DZLXDM>1</DZLXDM></Row>"
+                + "<Row><ZSXMDM>01</ZSXMDM><DZZSXMDM>16</DZZSXMDM><DZLXDM>0</DZLXDM></Row></DM_DJ_ZSXMDZXM>");
+            File.WriteAllText(Path.Combine(env.HedsjDirectory, S.Nsrsbh + "_DJ_NSRXX_20120401.xml"), "<DJ_NSRXX><NSRSBM>" + S.Nsrsbh + "</NSRSBM></DJ_NSRXX>");
+            FormSB101 form = Open(env);
+            LocalTaxScenario.Click(form, "带征");
+            Form window = LocalTaxScenario.Field<Form>(form, "frmSzdz");
+            Assert.Equal(17, LocalTaxScenario.Field<ListView>(window, "listViewSzdz").Items.Count);
         }
 
         [Fact]
