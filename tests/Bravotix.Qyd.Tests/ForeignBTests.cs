@@ -46,6 +46,28 @@ namespace Bravotix.Qyd.Tests
             Assert.Empty(a.Messages);
         }
 
+        [Theory]
+        [InlineData("SB027", "HDLRL", "SB0_310000000000001_SB027_SB027_200804.xml")]
+        [InlineData("SB028", "HDHDLRL", "SB0_310000000000001_SB028_SB028_200804.xml")]
+        public void DeletingAnotherMonthsReturnKeepsThisMonthsInTheOutbox(string code, string rate, string file)
+            => ProgramFolder.Run(GetType(), nameof(DeleteScenario), code, rate, file);
+
+        public static void DeleteScenario(string[] args)
+        {
+            ScenarioAccount a = new ScenarioAccount("acct");
+            Assess(a);
+            SbxmBase form = a.Open("0", args[0], "外资所得税申报表（B类）", new DateTime(2008, 4, 1), FolderType.ToSend);
+            form.Show();
+            ScenarioAccount.Find<EditBox>(form, "SRZETZ").Value = 1000000;
+            ScenarioAccount.Find<EditBox>(form, args[1]).Value = 0.1m;
+            ScenarioAccount.Click(form, "保存");
+            form.Close();
+
+            // 删除 of the July row in the outbox: UserControlToSendList.Delete asks that month's form to delete its file.
+            Assert.True(a.Open("0", args[0], "外资所得税申报表（B类）", new DateTime(2008, 7, 1), FolderType.ToSend).DeleteToSendSbxm());
+            Assert.True(File.Exists(Path.Combine(a.Dir, "ToSend", args[2])), args[2] + " deleted");
+        }
+
         [Fact]
         public void WithoutAssessmentTheAnnualReturnCannotBeFilled() => ProgramFolder.Run(GetType(), nameof(NoAssessmentScenario));
 

@@ -60,6 +60,27 @@ namespace Bravotix.Qyd.Tests
             again.Close();
         }
 
+        [Theory]
+        [InlineData("0")]
+        [InlineData("1")]
+        public void DeletingAnotherMonthsReturnKeepsThisMonthsInTheOutbox(string version) => ProgramFolder.Run(GetType(), nameof(DeleteScenario), version);
+
+        public static void DeleteScenario(string[] args)
+        {
+            ScenarioAccount a = new ScenarioAccount("acct");
+            Assess(a);
+            SbxmBase form = a.Open(args[0], "SB007", Name, Sbny, FolderType.ToSend);
+            form.Show();
+            ScenarioAccount.Find<EditBox>(form, "LRTZ").Value = 100000;
+            ScenarioAccount.Click(form, "保存");
+            string file = Path.GetFileName(Assert.Single(form.GetDataFileList()));
+            form.Close();
+
+            // 删除 of the July row in the outbox: UserControlToSendList.Delete asks that month's form to delete its file.
+            Assert.True(a.Open(args[0], "SB007", Name, Sbny.AddMonths(3), FolderType.ToSend).DeleteToSendSbxm());
+            Assert.True(File.Exists(Path.Combine(a.Dir, "ToSend", file)), file + " deleted");
+        }
+
         static string PeriodText(System.Windows.Forms.Control parent)
         {
             foreach (System.Windows.Forms.Control c in parent.Controls)
