@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor.Ccsys;
 using DevExpress.XtraGrid.Views.Grid;
@@ -73,6 +74,25 @@ namespace Bravotix.Qyd.Tests
             view.SetRowCellValue(1, view.Columns["CLPH"], "");
             LocalTaxScenario.Click(form, "保存");
             Assert.Equal("第2行车船号码不能为空！", LocalTaxScenario.Messages[LocalTaxScenario.Messages.Count - 1]);
+            Assert.Empty(Directory.GetFiles(form.NsrEnvironment.ToSendDirectory));
+        }
+
+        [Fact]
+        public void ClosingWithAVehicleWithoutItsNumberKeepsTheFormOpenWhenSaveIsChosen()
+        {
+            ProgramFolder.Run(typeof(CcsysTests), nameof(CloseWithEmptyNumber));
+        }
+
+        public static void CloseWithEmptyNumber(string[] args)
+        {
+            SbxmBase form = Open();
+            GridView view = View(form);
+            view.SetRowCellValue(1, view.Columns["CLPH"], "");
+            LocalTaxScenario.Answer = DialogResult.Yes;
+            LocalTaxScenario.Run(form.Close);
+            Assert.Contains("报表已修改，要保存吗？", LocalTaxScenario.Messages);
+            Assert.Equal("第2行车船号码不能为空！", LocalTaxScenario.Messages[LocalTaxScenario.Messages.Count - 1]);
+            Assert.True(form.Visible && !form.IsDisposed);
             Assert.Empty(Directory.GetFiles(form.NsrEnvironment.ToSendDirectory));
         }
     }

@@ -90,5 +90,28 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("项目名称不能为空！", LocalTaxScenario.Messages[LocalTaxScenario.Messages.Count - 1]);
             Assert.Empty(Directory.GetFiles(form.NsrEnvironment.ToSendDirectory));
         }
+
+        [Theory]
+        [InlineData("1")]
+        [InlineData("0")]
+        public void AProjectWithoutItsNameIsNotSavedAndStaysOpenWhenSaveIsChosenOnClosing(string version)
+        {
+            ProgramFolder.Run(typeof(TdzzsTests), nameof(CloseUnnamed), version);
+        }
+
+        public static void CloseUnnamed(string[] args)
+        {
+            SbxmBase form = Open(args[0], true);
+            Fill(form, "7000000", "1000000", "1000000", "0");
+            int saves = 0;
+            form.OnSave += delegate { saves++; };
+            LocalTaxScenario.Answer = DialogResult.Yes;
+            LocalTaxScenario.Run(form.Close);
+            Assert.Contains("申报表已被修改，要保存吗？", LocalTaxScenario.Messages);
+            Assert.Equal("项目名称不能为空！", LocalTaxScenario.Messages[LocalTaxScenario.Messages.Count - 1]);
+            Assert.Equal(0, saves);
+            Assert.True(form.Visible && !form.IsDisposed);
+            Assert.Empty(Directory.GetFiles(form.NsrEnvironment.ToSendDirectory));
+        }
     }
 }

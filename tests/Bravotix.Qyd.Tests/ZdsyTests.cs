@@ -135,5 +135,22 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("第1行产品名称不能为空！", LocalTaxScenario.Messages[LocalTaxScenario.Messages.Count - 1]);
             Assert.Empty(Directory.GetFiles(form.NsrEnvironment.ToSendDirectory));
         }
+
+        [Fact]
+        public void CancelInTheSavePromptKeepsTheFormOpen()
+        {
+            ProgramFolder.Run(typeof(ZdsyTests), nameof(CancelClosing));
+        }
+
+        public static void CancelClosing(string[] args)
+        {
+            SbxmBase form = Open(new DateTime(2008, 7, 1), "200801", "06");
+            FillBasics(form);
+            LocalTaxScenario.Answer = DialogResult.Cancel;
+            LocalTaxScenario.Run(form.Close);
+            Assert.Equal(new[] { "申报表已被修改，要保存吗？" }, LocalTaxScenario.Messages.ToArray());
+            Assert.True(form.Visible && !form.IsDisposed);
+            Assert.Empty(Directory.GetFiles(form.NsrEnvironment.ToSendDirectory));
+        }
     }
 }
