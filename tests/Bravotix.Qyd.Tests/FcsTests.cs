@@ -11,7 +11,7 @@ namespace Bravotix.Qyd.Tests
     /// <summary>Part 052: SB016, property tax.</summary>
     public class FcsTests
     {
-        static SbxmBase Open()
+        static SbxmBase Open(bool rated = true)
         {
             string buildings = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DJ_FCS><NSRSBM>310101000000020</NSRSBM><FCS>"
                 + "<Row><FCDJXH>F001</FCDJXH><FWLX>1</FWLX><ZSXMDM>07</ZSXMDM><ZSPMDM>0101</ZSPMDM><FWZMYZ>1000000</FWZMYZ><CZFCYZJE>200000</CZFCYZJE><KCL>0.3</KCL>"
@@ -20,7 +20,9 @@ namespace Bravotix.Qyd.Tests
                 + "<FWJTDDZ>黄浦路1号</FWJTDDZ><CZFMC>上海租户有限公司</CZFMC><NSQXDM>41</NSQXDM></Row></FCS></DJ_FCS>";
             string rates = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DM_SB_ZSPM><Row><ZSXMDM>07</ZSXMDM><ZSPMDM>0101</ZSPMDM><SL>0.012</SL></Row><Row><ZSXMDM>07</ZSXMDM><ZSPMDM>0201</ZSPMDM><SL>0.12</SL></Row></DM_SB_ZSPM>";
             string codes = "<?xml version=\"1.0\" encoding=\"gb2312\"?><DM1_SB_JMXZFLB><Row><SRZLDM>08</SRZLDM><JMXZDM>08049901</JMXZDM><JMXZMC>其他房产税减免</JMXZMC></Row></DM1_SB_JMXZFLB>";
-            string account = LocalTaxScenario.Account(Path.GetFullPath("data"), "310101000000020_DJ_FCS_20240401.xml", buildings, "DM1_SB_ZSPM.xml", rates, "DM1_SB_JMXZFLB.xml", codes);
+            string account = rated
+                ? LocalTaxScenario.Account(Path.GetFullPath("data"), "310101000000020_DJ_FCS_20240401.xml", buildings, "DM1_SB_ZSPM.xml", rates, "DM1_SB_JMXZFLB.xml", codes)
+                : LocalTaxScenario.Account(Path.GetFullPath("data"), "310101000000020_DJ_FCS_20240401.xml", buildings, "DM1_SB_JMXZFLB.xml", codes);
             return LocalTaxScenario.Open("1", "SB016", account, new DateTime(2024, 4, 1), FolderType.ToSend);
         }
 
@@ -88,10 +90,26 @@ namespace Bravotix.Qyd.Tests
             price.SetRowCellValue(0, price.Columns["RentalPrice"], 1000000m);
             Assert.Equal(0m, Cell(price, 0, "TaxDue"));
             Assert.Equal(0m, Cell(price, 0, "BalanceDue"));
+            price.SetRowCellValue(0, price.Columns["RentalPrice"], 1200000m);
+            Assert.Equal(0m, Cell(price, 0, "TaxDue"));
             price.SetRowCellValue(0, price.Columns["EndDate"], new DateTime(2023, 6, 30));
             LocalTaxScenario.Click(form, "保存");
             Assert.Equal("从价计征第1行所属期止不能早于所属期起！", LocalTaxScenario.Messages[LocalTaxScenario.Messages.Count - 1]);
             Assert.Empty(Directory.GetFiles(form.NsrEnvironment.ToSendDirectory));
+        }
+
+        [Fact]
+        public void WithoutTheTaxCodeFileTheFormOpensWithTheDefaultRates()
+        {
+            ProgramFolder.Run(typeof(FcsTests), nameof(DefaultRates));
+        }
+
+        public static void DefaultRates(string[] args)
+        {
+            SbxmBase form = Open(false);
+            Assert.Equal(0.012m, Cell(View(form, 0), 0, "Rate"));
+            Assert.Equal(0.12m, Cell(View(form, 1), 0, "Rate"));
+            Assert.Equal(3360m, Cell(View(form, 0), 0, "TaxDue"));
         }
     }
 }
