@@ -66,13 +66,27 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("导入成功", S.LastMessage);
             Assert.Equal(2, page.rowCount());
             Assert.Equal(1500.50m, page.TotalTaxAmount());
+            env.CurDate = new DateTime(2024, 4, 9, 14, 30, 0);
             typeof(CustomsVoucherForm).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
             form.Close();
+
+            // The declaration date is written with the 24-hour clock.
+            DeclarationForm saved = (DeclarationForm)StaticLib.DeSerialize(Path.Combine(env.ToSendDirectory, "SB1_" + S.Nsrsbh + "_JH001_JH001_202404.xml"), typeof(DeclarationForm));
+            Assert.Equal("20240409 143000", saved.Head.SBRQ);
 
             // Saved and opened again, the vouchers read back as imported (the port's name too).
             form = (CustomsVoucherForm)S.Open("1", env);
             DataTable rows = (DataTable)Field(Field(form, "usercontrolHGWSPZ"), "dt");
             Assert.Equal("吴淞海关", rows.Rows[0]["JKKAMC"]);
+
+            // A port's name with '&' is saved so that the voucher list opens again.
+            ((UserControlHGWSPZ)Field(form, "usercontrolHGWSPZ")).ImportXml(Vouchers(env.DataDirectory, "amp.xml",
+                "<Record FPHM=\"220220241000000004-L01\" TFRQ=\"2024-03-20\" SE=\"80\" JKKAMC=\"吴淞&amp;海关\" JKKADM=\"2202\" BZ=\"\"/>"));
+            typeof(CustomsVoucherForm).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            form.Close();
+            form = (CustomsVoucherForm)S.Open("1", env);
+            rows = (DataTable)Field(Field(form, "usercontrolHGWSPZ"), "dt");
+            Assert.Equal("吴淞&海关", rows.Rows[0]["JKKAMC"]);
             form.Close();
         }
 
