@@ -330,6 +330,36 @@ namespace Bravotix.Qyd.Tests
             row51.Caculate();
             Assert.Equal(85m, row51.SE);
         }
+
+        [Fact]
+        public void TaxRowOfSB050WorksItsTaxOutAgainAtTheRateOfAnotherItem()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(TaxRowItemChanged));
+        }
+
+        /// <summary>
+        /// 061: choosing another item in a SB050 row that holds amounts works its 应纳税额 and 未纳税额
+        /// out again at the new item's rate (10000 * 0.15 - 200), and the row saved carries them.
+        /// </summary>
+        public static void TaxRowItemChanged(string[] args)
+        {
+            NsrEnvironment environment = new NsrEnvironment();
+            environment.CurFolder = FolderType.ToSend;
+            Form host = new Form();
+            Bravotix.Qyd.Sbxm07.SB050.UserControlSB050Row row50 = new Bravotix.Qyd.Sbxm07.SB050.UserControlSB050Row();
+            row50.NsrEnvironment = environment;
+            host.Controls.Add(row50);
+            host.Show();
+            Bravotix.Qyd.Data.Zenmetor07.XfsBodyDataRowsRow saved = new Bravotix.Qyd.Data.Zenmetor07.XfsBodyDataRowsRow();
+            saved.ZSPMDM = "0301";
+            saved.XSE = "10000";
+            saved.WGJGYNSE = "200";
+            row50.LoadZenmetorControl(Items("0301", "化妆品", "0.3", "0801", "鞭炮焰火", "0.15"), saved);
+            ((Bravotix.Qyd.Controls.UserControlComboEditBox)Field(row50, "editBoxZSXM")).Value = "0801";
+            Assert.Equal(1300m, row50.YJDYS);
+            Assert.Equal(1300m, row50.WJDYS);
+            Assert.Equal("0.15 1300.00 1300.00", row50.DataRow.SL + " " + row50.DataRow.YJDYS + " " + row50.DataRow.WJDYS);
+        }
     
         [Fact]
         public void FormsOfSB050AndSB051SaveTheirRowsAndLoadThemBack()
