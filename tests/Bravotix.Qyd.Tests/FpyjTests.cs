@@ -97,7 +97,10 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal("发票代码与发票种类不符！", S.LastMessage);
             Assert.Equal(1, Ranges(form).Rows.Count);
 
-            // 已发送的申请与税务机关的回执：结果清单显示在浏览器中
+            // 已发送的申请与税务机关的回执：结果清单显示在浏览器中，申请日期取自回执
+            LocalTaxScenario.Field<Button>(form, "buttonSave").PerformClick();
+            string request = "SB1_310101000000020_FP001_FP001_202404.xml";
+            File.Move(Path.Combine(form.NsrEnvironment.ToSendDirectory, request), Path.Combine(form.NsrEnvironment.SentDirectory, request));
             SbxmBase sent = Open(FolderType.Sent);
             string receipt = Path.Combine(sent.NsrEnvironment.AccountDirectory, "HZ_FP001.xml");
             File.WriteAllText(receipt, "<?xml version=\"1.0\" encoding=\"gb2312\"?><SBHZ><NSRMC>上海示例有限公司</NSRMC><HZJL><HZH><BDDM>FP001</BDDM><MSG></MSG><JGDM>0000</JGDM>"
@@ -106,6 +109,7 @@ namespace Bravotix.Qyd.Tests
             sent.HZWJM = receipt;
             LocalTaxScenario.Run(() => { sent.LoadZenmetorData(); sent.LoadZenmetorControl(); });
             Assert.Equal("验旧通过", LocalTaxScenario.Field<Label>(sent, "labelZT").Text);
+            Assert.Equal("2024年04月10日", LocalTaxScenario.Field<Label>(sent, "labelBSRQ").Text);
             string page = LocalTaxScenario.Find<TextBox>(LocalTaxScenario.Field<Control>(sent, "axWebBrowser1")).Text;
             Assert.Contains("发票网络验旧通知书（通过）", page);
             Assert.Contains("00000050", page);

@@ -74,6 +74,26 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void AJanuaryFilingIsSavedForTheSecondHalfOfTheYearBefore()
+        {
+            ProgramFolder.Run(typeof(GroupMemberTests), nameof(JanuaryFiling));
+        }
+
+        public static void JanuaryFiling(string[] args)
+        {
+            SbxmBase form = Open(new DateTime(2025, 1, 1));
+            GridView view = Grid(form);
+            view.SetRowCellValue(0, view.Columns["NSRMC"], "上海示例集团有限公司");
+            view.SetRowCellValue(0, view.Columns["NSRSBH"], "310101000000020");
+            Member(view, "上海示例子公司", "310101000000031", "子公司", 60m);
+            LocalTaxScenario.Click(form, "保存");
+            GroupMemberReport saved = (GroupMemberReport)StaticLib.DeSerialize(Path.Combine(form.NsrEnvironment.ToSendDirectory, "FB1_310101000000020_FB222_FB222_202501.xml"), typeof(GroupMemberReport));
+            Assert.Equal("20240701", saved.Head.TaxPeriodStart);
+            Assert.Equal("2024", saved.Datazb[1].ReportYear);
+            Assert.Equal("1", saved.Datazb[1].ReportPeriod);
+        }
+
+        [Fact]
         public void TheWindowTheHalfYearAndEmptyNamesAreChecked()
         {
             ProgramFolder.Run(typeof(GroupMemberTests), nameof(Checks));

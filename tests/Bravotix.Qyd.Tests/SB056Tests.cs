@@ -63,6 +63,7 @@ namespace Bravotix.Qyd.Tests
             SB056Helper helper = (SB056Helper)form.Helper;
             Assert.Equal("276", helper.IndustryCode);
             Assert.Equal("2014H01", helper.ImportantIndustryCode);
+            Assert.EndsWith("2014H05 仪器仪表制造业", helper.GetIndustryDisplayName("405"));
             UserControlSB056 main = IncomeTaxAccount.Find<UserControlSB056>(form);
             main["SRZE", 1] = 500000; main["SRZE", 2] = 1500000;
             main["LRZE", 1] = 100000; main["LRZE", 2] = 300000;
