@@ -23,8 +23,8 @@ namespace Bravotix.Qyd.Manager
 	///   HDSJ\&lt;version&gt;             the assessment data (核定数据) of a catalog version
 	///   CA, Attachments            the tax bureau's certificate, the notices' attachments
 	/// This piece holds the account's fields, folders, files and events and opens its forms; the
-	/// other pieces read and write the files (Account.cs), the assessment data (.2), the checks
-	/// before sending (.3), the items to fill (.sbblist) and the CA and server work (.Net).
+	/// other pieces read and write the files (Account.cs), the assessment data (.AssessmentData), the
+	/// checks before sending (.Checks), the items to fill (.sbblist) and the CA and server work (.Net).
 	/// </summary>
 	public partial class Account : IComparable
 	{

@@ -9,7 +9,7 @@ namespace Bravotix.Qyd.UIForm
 	/// <summary>
 	/// 帐户属性（当前帐户，主窗口以 FormAccountProperty2 打开）：左边的属性列表选择右边显示的一页。
 	/// 这一块是窗体的字段（InitializeComponent 创建的控件、属性列表的各项、各页的控件和只加载一次的标志）、
-	/// 构造函数和 Dispose；各页的显示在 .2、.3、.4 和 .CS 中。
+	/// 构造函数和 Dispose；各页的显示在 .Navigation、.PageVisibility、.ExtraPages 和 .CS 中。
 	/// </summary>
 	public partial class FormAccountProperty07 : System.Windows.Forms.Form
 	{

@@ -9,7 +9,7 @@ using Bravotix.Qyd.Util;
 namespace Bravotix.Qyd.Sbxm07.Zzs
 {
     /// <summary>
-    /// What FormZenmetorZzs03's other six pieces call: the
+    /// What FormZenmetorZzs03's other pieces call: the
     /// taxpayer's registration (ReadDjNsrxx: a general taxpayer, its category, whether it is under
     /// guidance), the attachments' tree nodes (GenFuJianTreeNode) and their figures on the schedules
     /// (SetFJ), the form's enabled state and buttons, and its Load.
