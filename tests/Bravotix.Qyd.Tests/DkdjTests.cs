@@ -136,6 +136,34 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(500m, row["YSYE"]);
         }
 
+        [Theory]
+        [InlineData("1")]
+        [InlineData("0")]
+        public void AMinusSignTypedFirstIntoTheAmountGivesNoTaxYet(string version) => ProgramFolder.Run(GetType(), nameof(MinusFirstScenario), version);
+
+        public static void MinusFirstScenario(string[] args)
+        {
+            string version = args[0];
+            ScenarioAccount a = new ScenarioAccount("acct");
+            Assess(a, version);
+            SbxmBase form = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
+            form.Show();
+            a.Dialog = f =>
+            {
+                FormLR lr = (FormLR)f;
+                lr.comboBoxNSR.SelectedIndex = 0;
+                lr.comboBoxZSXM.SelectedIndex = 0;
+                lr.comboBoxZSPM.SelectedIndex = 0;
+                lr.textBoxJSJE.Text = "-";                          // the first key typed, then taken back
+                Assert.Equal(0m, lr.textBoxYZSE.Value);
+                lr.textBoxJSJE.Text = "";
+                Row(0, 10000, 0)(lr);
+            };
+            ScenarioAccount.Click(form, "增加");
+            ScenarioAccount.Click(form, "保存");
+            Assert.Equal(300m, decimal.Parse(form.GetSbxmAbstract().SE));
+        }
+
         [Fact]
         public void WithoutAssessedItemsItCannotBeFilled() => ProgramFolder.Run(GetType(), nameof(NoAssessmentScenario));
 

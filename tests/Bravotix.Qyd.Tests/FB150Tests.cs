@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Zenmetor07.Stamp;
 using Bravotix.Qyd.Forms;
@@ -74,6 +75,25 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(7.5m, Cell(form, 15, 8).Value);
             Assert.True(Cell(form, 1, 2).ReadOnly);
             Assert.True(Cell(form, 15, 1).ReadOnly);
+        }
+
+        [Fact]
+        public void ASecondDotTypedInsideAFigureIsRefused()
+        {
+            ProgramFolder.Run(typeof(FB150Tests), nameof(SecondDot));
+        }
+
+        public static void SecondDot(string[] args)
+        {
+            SbxmBase form = Open("30");
+            LocalTaxScenario.Type(Cell(form, 13, 8), "5");
+            LocalTaxScenario.Type(Cell(form, 14, 8), "2.5");
+            EditBox box = Cell(form, 14, 8);
+            box.Select(1, 0);                                       // the caret after the 2, a dot typed
+            LocalTaxScenario.Raise(box, "OnKeyPress", new KeyPressEventArgs('.'));
+            LocalTaxScenario.Type(box, box.Text);                   // and the box left
+            Assert.Equal(2.5m, box.Value);
+            Assert.Equal(7.5m, Cell(form, 15, 8).Value);
         }
 
         [Fact]
