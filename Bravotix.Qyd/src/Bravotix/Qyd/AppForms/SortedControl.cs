@@ -436,7 +436,7 @@ namespace Bravotix.Qyd.AppForms
 
     public static void ControlToHtml(Control[] controls, string destfilename, double rate)
     {
-      SortedControl.onePageForCA = (UserControlSBXMBase) null;
+      SortedControl.onePageForCA = null;
       StreamWriter streamWriter = new StreamWriter(destfilename, false, Encoding.Default);
       // The meta tag declares gb2312 while the bytes use the system ANSI code page. The two match
       // only where that code page is 936.
@@ -451,7 +451,7 @@ namespace Bravotix.Qyd.AppForms
 
     public static void ControlToHtml(Control control, string destfilename, double rate)
     {
-      SortedControl.onePageForCA = (UserControlSBXMBase) null;
+      SortedControl.onePageForCA = null;
       StreamWriter streamWriter = new StreamWriter(destfilename, false, Encoding.Default);
       streamWriter.WriteLine("<HTML><HEAD><TITLE>申报表</TITLE><META http-equiv=Content-Type content=\"text/html; charset=gb2312\"><BODY>");
       streamWriter.WriteLine(SortedControl.ControlToHtml(control, rate, 0, 0));
