@@ -32,8 +32,9 @@ namespace Bravotix.Qyd.Sbxm07.Zzs
             if (keyData == Keys.F1)
                 this.ShowHelp();
 
-            // CompareTo == 0 is true only for exactly Ctrl+S, not for Ctrl+Shift+S.
-            if (keyData.CompareTo(Keys.S | Keys.Control) == 0)
+            // CompareTo == 0 is true only for exactly Ctrl+S, not for Ctrl+Shift+S. It saves only
+            // while the save button is enabled.
+            if (keyData.CompareTo(Keys.S | Keys.Control) == 0 && toolBarSave.Enabled)
                 this.Save();
 
             return base.ProcessCmdKey(ref msg, keyData);
