@@ -342,11 +342,12 @@ namespace Bravotix.Qyd.Sbxm.DeemedIncomeTax
 		/// The schedule is saved first and its data copied to the main return, so the written file
 		/// carries the schedule figures.
 		/// </summary>
-		private void Save()
+		private bool Save()
 		{
 			zenmetorFb.Save();
             zenmetorNzsds.NZSDS = zenmetorFb.NZSDS;
-            if (zenmetorNzsds.SaveXml()) { base.TriggerSaveEvent(); }
+            if (zenmetorNzsds.SaveXml()) { base.TriggerSaveEvent(); return true; }
+            return false;
 		}
 
 		private void Print()
@@ -581,12 +582,8 @@ namespace Bravotix.Qyd.Sbxm.DeemedIncomeTax
 			{
 				DialogResult dr =MessageBox.Show("申报表已被修改，要保存吗？","保存提示",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
 				// Yes saves; if saving fails the close is cancelled. No closes without saving.
-				if(dr == DialogResult.Yes)
-				{
-					zenmetorFb.Save();
-					zenmetorNzsds.NZSDS = zenmetorFb.NZSDS;
-                    if (zenmetorNzsds.SaveXml()) { base.TriggerSaveEvent(); } else return false;
-				}
+				if(dr == DialogResult.Yes && !Save())
+					return false;
 				if(dr == DialogResult.Cancel)
 					return false;
 			}

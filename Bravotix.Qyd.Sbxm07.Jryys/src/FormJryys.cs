@@ -54,7 +54,6 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
         private Bravotix.Qyd.AppForms.FormSzdz frmSzdz;
         private UserControlJryys zenmetorJryys = new UserControlJryys();
         private bool oldMZ = false;
-        private bool lastSaveDone = false;
 
 		public FormJryys()
 		{
@@ -444,11 +443,10 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
             StaticLib.WriteLog(xmlString);
         }
 
-        private void Save()
+        private bool Save()
         {
-            lastSaveDone = false;
             if (!Check())
-                return;
+                return false;
 
             // Only when the exemption choice has changed since load or the last save, and other
             // same-period returns are pending, does the user have to agree to their tax being
@@ -464,7 +462,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
                 msg += "税额发生变化，点【是】软件将为您自动调整税额，点【否】放弃保存，返回修改。";
                 if (System.Windows.Forms.MessageBox.Show(this, msg, System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.YesNo,
                     System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1) != DialogResult.Yes)
-                    return;
+                    return false;
             }
 
             // The deduction grid's pending edit is posted inside Check, so it must run before any
@@ -481,7 +479,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
             {
                 string caPassword = GetCAPassword();
                 if (caPassword == null)
-                    return;
+                    return false;
                 zenmetor.CASign = new CASign();
                 // There is one signature slot per tab, indexed by tab position. A tab without a
                 // UserControlSBXMBase leaves its slot null.
@@ -540,7 +538,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
             // The baseline moves only after a full save, so the next save compares against the
             // exemption choice that was actually stored.
             oldMZ = zenmetorJryys.MZ;
-            lastSaveDone = true;
+            return true;
         }
 
         private void toolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
@@ -921,8 +919,7 @@ namespace Bravotix.Qyd.Sbxm07.Jryys
                 // cancelled prompt, so those unsaved edits are kept.
                 if(r==DialogResult.Yes)
                 {
-                    this.Save();
-                    if(!lastSaveDone)
+                    if(!this.Save())
                         return false;
                 }
                 if(r==DialogResult.Cancel)

@@ -58,7 +58,6 @@ namespace Bravotix.Qyd.Sbxm07.SB068
         private Timer timer1;
         private MenuItem menuItemConvert2HTML;
 		private Bravotix.Qyd.AppForms.FormSzdz frmSzdz;
-		private bool saveSucceeded;
 
 		/// <summary>
 		/// 构造函数
@@ -389,13 +388,13 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 		/// <summary>
 		/// 保存申报表数据
 		/// </summary>
-		private void Save()
+		private bool Save()
 		{
 			(currentUserControl as Bravotix.Qyd.Data.UserControlSBXMBase).PostEditor();
 			// PostEditor runs first so a value still being typed is committed before Check reads
 			// it. A failed check returns before anything is built or written.
 			if (!Check())
-				return;
+				return false;
 			//****************  保存数据业务代码  *****************
 			Bravotix.Qyd.Data.Zenmetor07.SB068.XfsjyxfpSB zenmetor=new Bravotix.Qyd.Data.Zenmetor07.SB068.XfsjyxfpSB();
 			zenmetor.Head=new Bravotix.Qyd.Data.Zenmetor07.SB068.XfsjyxfpSBHead();
@@ -430,7 +429,7 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 				password=GetCAPassword();
                 // A null password means the user cancelled. Nothing is written in that case.
                 if (null == password)
-                    return;
+                    return false;
 				zenmetor.CASign=new Bravotix.Qyd.Data.CASign();
 				// BDList has one slot per tab and is indexed by tab position. A slot for a page
 				// without an input control stays null.
@@ -448,12 +447,12 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 			}
 			//保存申报表
 			Bravotix.Qyd.Util.StaticLib.Serial(zenmetor,Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
-			saveSucceeded=true;
 			ZenmetorData=zenmetor;
 			TriggerSaveEvent();	//触发保存后事件
 			// "#,##0.#0" always shows two decimals with thousands separators, e.g. 1234.5 shows as
 			// "1,234.50".
 			MessageBox.Show(this,"申报表保存成功！\r\n税额："+UserControlSB068.Instance.SE.ToString("#,##0.#0")+"元",Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Information);
+			return true;
 		}
 		private void toolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
@@ -983,9 +982,7 @@ namespace Bravotix.Qyd.Sbxm07.SB068
 				}
 			if (modified && MessageBox.Show(this,"申报表已被修改，要保存吗？",Application.ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 			{
-				saveSucceeded=false;
-				Save();
-				e.Cancel=!saveSucceeded;
+				e.Cancel=!Save();
 			}
 		}
 

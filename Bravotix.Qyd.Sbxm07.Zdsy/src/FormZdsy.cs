@@ -57,7 +57,6 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
 
         static FormZdsy formZdsy;
         private bool isImport = false;
-        private bool saveCompleted = false;
 
         private System.ComponentModel.Container components = null;
         Hashtable tabPageTable = new Hashtable();
@@ -960,7 +959,7 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
             return true;
         }
 
-        private void Save()
+        private bool Save()
         {
             // The period comes from the JBXX sheet, so a date edited there overrides the one set
             // by SetNewSSQQ.
@@ -968,10 +967,10 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
             ssqz = UserControlJBXX.Instance.SSQZ;
 
             if (!UserControlJBXX.Instance.emptyCheck())
-                return;
+                return false;
 
             if (!Check())
-                return;
+                return false;
 
             ZDSYSB zenmetor = new ZDSYSB();
             ZDSYSBHead head = new ZDSYSBHead();
@@ -1006,7 +1005,7 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
                 // A null password cancels the whole save: nothing is written and no success
                 // message is shown.
                 if (password == null)
-                    return;
+                    return false;
 
                 zenmetor.CASign = new CASign();
                 ArrayList arrayList = new ArrayList();
@@ -1035,9 +1034,9 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
             StaticLib.Serial(zenmetor, Path.Combine(NsrEnvironment.ToSendDirectory, sbFileName));
 
             this.TriggerSaveEvent();
-            saveCompleted = true;
 
             MessageBox.Show(this, "申报表保存成功！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return true;
         }
 
         private void FormZdsy_Closing(object sender, CancelEventArgs e)
@@ -1062,13 +1061,8 @@ namespace Bravotix.Qyd.Sbxm07.Zdsy
                 {
                     if (!UserControlJBXX.Instance.emptyCheck() || !Check())
                         e.Cancel = true;
-                    else
-                    {
-                        saveCompleted = false;
-                        Save();
-                        if (!saveCompleted)
-                            e.Cancel = true;
-                    }
+                    else if (!Save())
+                        e.Cancel = true;
                 }
                 else if (dr == DialogResult.Cancel)
                     e.Cancel = true;
