@@ -420,23 +420,17 @@ namespace Bravotix.Qyd.Sbxm07.SB064
 			// File names are sorted so the last one is taken. When no file matches, the user is
 			// told and nothing is loaded.
 			string[] sdszpm = Directory.GetFiles(Environment.HedsjDirectory,"*DJ_SDSZPM*.xml");
-			if (sdszpm.Length == 0)
+			if (sdszpm.Length > 0)
 			{
-				MessageBox.Show(this,"临时纳税人核定文件不存在！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
-				if ( noExistsHDHandler != null)
-				{
-					noExistsHDHandler(this,null);
-				}
-				return;
+				Array.Sort(sdszpm);
+				StreamReader srszpm = new StreamReader(sdszpm[sdszpm.Length-1],Encoding.Default);
+				sdszpmDocument.LoadXml(srszpm.ReadToEnd());
+				srszpm.Close();
 			}
-			Array.Sort(sdszpm);
-			StreamReader srszpm = new StreamReader(sdszpm[sdszpm.Length-1],Encoding.Default);
-			sdszpmDocument.LoadXml(srszpm.ReadToEnd());
-			srszpm.Close();
 
 			XmlDocument lszsDocument = new XmlDocument() ;
 			string[] lszss = Directory.GetFiles(Environment.HedsjDirectory,LszsFileNamePattern);
-			if (lszss.Length > 0)
+			if (sdszpm.Length > 0 && lszss.Length > 0)
 			{
 				StreamReader sr2 = new StreamReader(lszss[lszss.Length-1],Encoding.Default);
 				lszsDocument.LoadXml(sr2.ReadToEnd());
