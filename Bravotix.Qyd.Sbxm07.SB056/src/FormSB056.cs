@@ -875,16 +875,12 @@ namespace Bravotix.Qyd.Sbxm07.SB056
                 XmlNode node3 = ((XmlNode) this.kjbbSQXmlDoc.DocumentElement).SelectSingleNode("Row[SBBDM='KJBB' and starts-with(SSQZ,'" + str2 + "')]");
                 XmlNode node4 = ((XmlNode) this.kjbbSQXmlDoc.DocumentElement).SelectSingleNode("Row[SBBDM='SB056' and starts-with(SSQZ,'" + str2 + "')]");
                 // The previous-period return exists but its accounting statement does not. The
-                // user is warned, and the method returns early, after UpdateDepreciationXXWL runs
-                // and ZenmetorControlLoaded is set.
+                // user is warned, and the profit comparison below is skipped.
                 if ((node4 != null) && (node3 == null))
                 {
                     MessageBox.Show(this, "税务机关仍未收到您的上期会计利润表（损益表），请尽快提交。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    this.UpdateDepreciationXXWL();
-                    this.ZenmetorControlLoaded = true;
-                    return;
                 }
-                if (node4 != null)
+                else if (node4 != null)
                 {
                     if (node3 != null)
                     {
