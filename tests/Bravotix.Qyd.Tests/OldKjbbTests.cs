@@ -58,17 +58,17 @@ namespace Bravotix.Qyd.Tests
         public static void SentFB501ArrowScenario(string[] args)
         {
             SbxmBase form = Open("0", "FB501");
-            Box((Control)Field(form, "zenmetorZcfzb"), "cellQms1").Value = 700m;
-            Box((Control)Field(form, "zenmetorZcfzb"), "cellQms81").Value = 700m;     // 实收资本
+            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
+            Box(zcfzb, "cellQms1").Value = 700m;
+            Box(zcfzb, "cellQms81").Value = 700m;     // 实收资本
             Assert.True((bool)Invoke(form, "SaveZenmetor"));
             string name = "SB0_310101000000021_FB501_FB501_202403.xml";
             File.Move(Path.Combine(form.NsrEnvironment.ToSendDirectory, name), Path.Combine(form.NsrEnvironment.SentDirectory, name));
             form.NsrEnvironment.CurFolder = FolderType.Sent;       // opened again from the sent box
             form.LoadZenmetorData();
             form.LoadZenmetorControl();
-            Control zcfzb = (Control)Field(form, "zenmetorZcfzb");
-            Control cell = Box(zcfzb, "cellQms1");
-            Assert.Equal(700m, Box(zcfzb, "cellQms1").Value);
+            Bravotix.Qyd.Forms.EditBox cell = Box(zcfzb, "cellQms1");
+            Assert.Equal(700m, cell.Value);
             Thread down = new Thread(delegate () { LocalTaxScenario.Raise(cell, "OnKeyDown", new KeyEventArgs(Keys.Down)); });
             down.IsBackground = true;
             down.Start();
