@@ -889,9 +889,9 @@ namespace Bravotix.Qyd.Sbxm07.FB140
         #region 在单元格值变化时设置行序号并重算合计
         private void SetNewRowIndex(DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
 		{
-			// A row that is still without an index gets DataRowCount - 1 as soon as any other
-			// column changes. Edits to INDEX itself are ignored so this does not trigger itself
-			// again.
+			// A row that is still without an index gets DataRowCount, its 1-based place (the row
+			// being entered is counted), as soon as any other column changes. Edits to INDEX
+			// itself are ignored so this does not trigger itself again.
 			if (string.Compare(e.Column.FieldName, "INDEX", true) != 0)
 			{
 				DevExpress.XtraGrid.Columns.GridColumn indexColumn = (e.Column.View as DevExpress.XtraGrid.Views.Grid.GridView).Columns["INDEX"];
@@ -899,7 +899,7 @@ namespace Bravotix.Qyd.Sbxm07.FB140
 				
 				if (val == null || val == System.DBNull.Value || (val is int && (int)val == 0))
 				{
-					e.Column.View.SetRowCellValue(e.RowHandle, indexColumn, ((e.Column.View as DevExpress.XtraGrid.Views.Grid.GridView).DataRowCount - 1).ToString());
+					e.Column.View.SetRowCellValue(e.RowHandle, indexColumn, ((e.Column.View as DevExpress.XtraGrid.Views.Grid.GridView).DataRowCount).ToString());
 				}
 			}
             // Only changes to the code or amount columns can alter the summary, so other edits
