@@ -282,7 +282,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
             {
                 object value = gridView1.GetRowCellValue(e.RowHandle, this.gridColumnXH);
                 if (value == null || value == DBNull.Value || (value as string).Length == 0)
-                    gridView1.SetRowCellValue(e.RowHandle, this.gridColumnXH, (gridView1.DataRowCount - 1).ToString());
+                    gridView1.SetRowCellValue(e.RowHandle, this.gridColumnXH, (gridView1.DataRowCount).ToString());
             }
             
             // Only tax-amount edits raise the change event, because the SE total is the figure

@@ -1321,8 +1321,8 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 
 		/// <summary>
 		/// If a row still has no index (null, DBNull or 0) when another field changes, it gets
-		/// DataRowCount - 1. Changes to INDEX itself are skipped, because SetRowCellValue raises
-		/// CellValueChanged again.
+		/// DataRowCount, its 1-based place (the row being entered is counted). Changes to INDEX
+		/// itself are skipped, because SetRowCellValue raises CellValueChanged again.
 		/// </summary>
 		private void SetNewRowIndex(CellValueChangedEventArgs e)
 		{
@@ -1331,7 +1331,7 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 				BandedGridColumn column = (e.Column.View as BandedGridView).Columns["INDEX"];
 				object index = e.Column.View.GetRowCellValue(e.RowHandle, column);
 				if (index == null || index == DBNull.Value || ((index is int) && (int)index == 0))
-					e.Column.View.SetRowCellValue(e.RowHandle, column, ((e.Column.View as BandedGridView).DataRowCount - 1).ToString());
+					e.Column.View.SetRowCellValue(e.RowHandle, column, ((e.Column.View as BandedGridView).DataRowCount).ToString());
 			}
 		}
 

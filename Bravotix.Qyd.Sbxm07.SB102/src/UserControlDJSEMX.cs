@@ -557,7 +557,7 @@ namespace Bravotix.Qyd.Sbxm07.SB102
 			{
 				object objCurXH = this.gridView1.GetRowCellValue(e.RowHandle, this.gridColumnXH);
 				if(objCurXH == null || objCurXH == DBNull.Value || (objCurXH as string).Length == 0)
-					this.gridView1.SetRowCellValue(e.RowHandle, this.gridColumnXH, (this.gridView1.DataRowCount - 1).ToString());
+					this.gridView1.SetRowCellValue(e.RowHandle, this.gridColumnXH, (this.gridView1.DataRowCount).ToString());
 			}
 			// Among cell edits, only changes to the tax amount raise the change event, because the Sum value depends
 			// only on that column.
