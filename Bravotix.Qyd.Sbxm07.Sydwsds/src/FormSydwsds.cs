@@ -237,21 +237,20 @@ namespace Bravotix.Qyd.Sbxm07.Sydwsds
                     {
                         sydwsds.Browsed = true;
                         sydwsds.Enabled = false;
-                        return;
                     }
-                    isCancel = true;
+                    else
+                        isCancel = true;
                 }
                 else
                     sydwsds.SetSsq();
             }
             if (sydwsds.Enabled == false)
                 toolBarSave.Enabled = false;
-            // The toolbar state is set before this point, and this line runs even after the table
-            // was disabled. So in the outbox folder Save is turned back on even when there is no
-            // assessment.
+            // In the outbox folder Save is turned back on only while the table is enabled, so it
+            // stays off when there is no assessment.
             if (isCancel == false)
             {
-                if (NsrEnvironment.CurFolder == FolderType.OutBox)
+                if (NsrEnvironment.CurFolder == FolderType.OutBox && sydwsds.Enabled)
                     this.toolBarSave.Enabled = true;
                 panelShow.Controls.Clear();
                 panelShow.Controls.Add(sydwsds);

@@ -66,6 +66,8 @@ namespace Bravotix.Qyd.Tests
             SbxmBase form = Show(account);
             Assert.Contains("本月该申报表无核定信息，不能填写。", account.Messages);
             Assert.False(((UserControlSydwsds)form.GetType().GetField("sydwsds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).Enabled);
+            Assert.NotNull(IncomeTaxAccount.Find<UserControlSydwsds>(form));
+            Assert.False(((ToolBarButton)form.GetType().GetField("toolBarSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).Enabled);
 
             account.Szpm("0.25", "30");
             UserControlSydwsds page = IncomeTaxAccount.Find<UserControlSydwsds>(Show(account));
