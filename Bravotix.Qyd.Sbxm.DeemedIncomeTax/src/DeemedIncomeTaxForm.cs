@@ -309,7 +309,6 @@ namespace Bravotix.Qyd.Sbxm.DeemedIncomeTax
 					if(DR == DialogResult.OK)
 					{
 						this.zenmetorNzsds.Enabled = false;
-						return;
 					}
 					else
 						isCancel = true;
@@ -317,7 +316,7 @@ namespace Bravotix.Qyd.Sbxm.DeemedIncomeTax
 			}
 			if(!zenmetorNzsds.Enabled)
 			{
-				toolBarButton1.Enabled = false;
+				toolBarSave.Enabled = false;
 			}
 			if(isCancel)
 			{
