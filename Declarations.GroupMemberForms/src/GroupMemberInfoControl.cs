@@ -485,9 +485,8 @@ namespace Declarations.GroupMemberForms
                         dr["CGBL"] =0;
                     else
                         dr["CGBL"] = StaticLib.ToDecimal(dataSheet.Rows[i][8].ToString());
-                    // These are reference comparisons against object, so this stop test does not
-                    // reliably match empty cells.
-                    if (dr["NSRMC"] == string.Empty && dr["NSRSBH"] == "" && dr["QYLX"] == ""&&dr["QYLX"]=="")
+                    // The first row with no name, number or type ends the data.
+                    if (dr["NSRMC"].ToString() == string.Empty && dr["NSRSBH"].ToString() == "" && dr["QYLX"].ToString() == "")
                     {
                         break;
                     }
