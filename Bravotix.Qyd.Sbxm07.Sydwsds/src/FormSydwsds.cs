@@ -489,9 +489,9 @@ namespace Bravotix.Qyd.Sbxm07.Sydwsds
             if (keyData.Equals(Keys.F1))
                 this.HelpBZ();
             // This compares the numeric value of keyData with Keys.S plus Keys.Control, so it
-            // matches Ctrl+S only. The save event fires only when SaveXml reports success, and
-            // the key still goes on to the base handler.
-            if (keyData.GetHashCode() == Keys.S.GetHashCode() + Keys.Control.GetHashCode())
+            // matches Ctrl+S only, and saves only while the save button is enabled. The save event
+            // fires only when SaveXml reports success, and the key still goes on to the base handler.
+            if (keyData.GetHashCode() == Keys.S.GetHashCode() + Keys.Control.GetHashCode() && toolBarSave.Enabled)
             {
                 if (this.sydwsds.SaveXml())
                     this.TriggerSaveEvent();

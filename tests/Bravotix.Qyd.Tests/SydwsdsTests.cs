@@ -68,6 +68,8 @@ namespace Bravotix.Qyd.Tests
             Assert.False(((UserControlSydwsds)form.GetType().GetField("sydwsds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).Enabled);
             Assert.NotNull(IncomeTaxAccount.Find<UserControlSydwsds>(form));
             Assert.False(((ToolBarButton)form.GetType().GetField("toolBarSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).Enabled);
+            IncomeTaxAccount.Call(form, "ProcessCmdKey", new Message(), Keys.Control | Keys.S);
+            Assert.Empty(Directory.GetFiles(account.ToSend));
 
             account.Szpm("0.25", "30");
             UserControlSydwsds page = IncomeTaxAccount.Find<UserControlSydwsds>(Show(account));
