@@ -207,7 +207,7 @@ namespace Bravotix.Qyd.Sbxm07.SB070
         /// <returns></returns>
         public ConsumptionTaxRow GetReportRow(SB070 report, string code)
         {
-            if (report != null)
+            if (report != null && report.Body.Rows != null)
             {
                 //代码检查
                 foreach (ConsumptionTaxRow row in report.Body.Rows)

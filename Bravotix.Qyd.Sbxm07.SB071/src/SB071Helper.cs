@@ -148,7 +148,7 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 
         public ConsumptionTaxRow GetReportRow(Bravotix.Qyd.Data.Zenmetor07.SB071 report, string code)
         {
-            if (report != null)
+            if (report != null && report.Body.Rows != null)
             {
                 foreach (ConsumptionTaxRow row in report.Body.Rows)
                 {

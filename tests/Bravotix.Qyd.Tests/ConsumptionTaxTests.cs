@@ -644,6 +644,30 @@ namespace Bravotix.Qyd.Tests
         }
 
         [Fact]
+        public void CoatingReturnSB070OpensADraftWithoutItemRows()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(CoatingDraftWithoutRows));
+        }
+
+        /// <summary>
+        /// 078: a draft in 待发送 that holds the return's figures but no item rows (no Datamx) opens
+        /// with the assessed coating item at its assessed rate and the draft's prepaid tax.
+        /// </summary>
+        public static void CoatingDraftWithoutRows(string[] args)
+        {
+            NsrEnvironment env = Account.Make("SB070", new DateTime(2024, 3, 1), Account.Assessed("03", "1831", "涂料", "0.04", "06"));
+            File.WriteAllText(Path.Combine(env.ToSendDirectory, "SB1_310101000000019_SB070_SB070_202403.xml"),
+                "<?xml version=\"1.0\" encoding=\"gb2312\"?><XfsTlSB><Body><Datazb><DatazbRow><BQYJSE>1000</BQYJSE></DatazbRow></Datazb></Body></XfsTlSB>", Encoding.GetEncoding("gb2312"));
+            Account.Open("1", env);
+            Control main = Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance;
+            EditBox[] tax = (EditBox[])Field(main, "taxBoxes");
+            Assert.Equal(0.04m, Account.Box(main, "editBoxR01C01").Value);
+            Assert.Equal(1000m, tax[5].Value);
+            Account.Type(Account.Box(main, "editBoxR01C03"), 100000);
+            Assert.Equal(3000m, Bravotix.Qyd.Sbxm07.SB070.UserControlSB070.Instance.Tax);
+        }
+
+        [Fact]
         public void CigaretteWholesaleReturnSB068TakesItsSalesFromTheMonthlyList()
         {
             ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(CigaretteWholesaleReturn));
