@@ -51,10 +51,9 @@ namespace Bravotix.Qyd.Sbxm07.SB070
         /// </summary>
         public void EndLoadCodeList()
         {
-            // This assigns the same ArrayList instance, not a copy, so OldCodeList follows every
-            // later change to codeList, including the Clear in BeginLoadCodeList or
-            // LoadMyCodeList.
-            OldCodeList = CodeList;
+            // A copy, so the Clear in a later BeginLoadCodeList or LoadMyCodeList leaves
+            // OldCodeList holding the items of this load.
+            OldCodeList = new ArrayList(CodeList);
         }
 
         /// <summary>

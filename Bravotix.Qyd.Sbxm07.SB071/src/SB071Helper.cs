@@ -37,9 +37,9 @@ namespace Bravotix.Qyd.Sbxm07.SB071
 
         public void EndLoadCodeList()
         {
-            // OldCodeList and CodeList become the same list object, so a later BeginLoadCodeList
-            // or LoadMyCodeList clear empties OldCodeList as well.
-            OldCodeList = CodeList;
+            // OldCodeList gets a copy of CodeList, so a later BeginLoadCodeList or LoadMyCodeList
+            // clear leaves it holding the items of this load.
+            OldCodeList = new ArrayList(CodeList);
         }
 
         protected override bool ValidateSZPM2(DJ_SZPMRow szpmRow)
