@@ -1042,8 +1042,8 @@ namespace Bravotix.Qyd.Sbxm07.SB059
             gridView1.CloseEditor();
             gridView1.UpdateCurrentRow();
 
-            // A single row is checked on its own (the loop below stops before it); when it has
-            // no data row, the grid is treated as empty and passes.
+            // A single row is checked on its own; when it has no data row, the grid is treated as
+            // empty and passes.
             if (gridView1.RowCount == 1)
             {
                 System.Data.DataRow lastRow = gridView1.GetDataRow(0);
@@ -1062,9 +1062,8 @@ namespace Bravotix.Qyd.Sbxm07.SB059
                     return "各牌号规格卷烟消费税计税价格数据不完整,不能保存！";
             }
 
-            // The loop stops one short of RowCount. With ShowNewItemRow enabled, the last handle
-            // is taken to be the empty new-item row, so the final data row is not checked here.
-            for (int i = 0; i < gridView1.RowCount - 1; i ++)
+            // RowCount does not count the new-item row, so the loop runs up to the last data row.
+            for (int i = 0; i < gridView1.RowCount; i ++)
             {
                 System.Data.DataRow row = gridView1.GetDataRow(i);
                 int n = 0;

@@ -1126,8 +1126,8 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 					return "卷烟销售明细数据不完整,不能保存！";
 			}
 
-			// This loop stops one row short of RowCount, so it never examines the last row.
-			for ( int j = 0 ; j < this.gridView1.RowCount - 1 ; j++ )
+			// RowCount does not count the new-item row, so the loop runs up to the last data row.
+			for ( int j = 0 ; j < this.gridView1.RowCount ; j++ )
 			{
 				DataRow dr = this.gridView1.GetDataRow( j );
 				
