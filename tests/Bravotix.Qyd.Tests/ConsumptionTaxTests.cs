@@ -790,6 +790,53 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(0, Account.Saves);
         }
 
+        [Fact]
+        public void CigaretteProductionReturnSB059ChecksTheLastRowsAndNumbersThePriceRowsAfterADelete()
+        {
+            ProgramFolder.Run(typeof(ConsumptionTaxTests), nameof(CigaretteLastRowsAndDelete));
+        }
+
+        /// <summary>
+        /// 068: the last row of the price list and of the sales list is checked as the others are (an
+        /// incomplete one refuses the save); the price rows left after a delete are numbered 1, 2 again,
+        /// and saved so.
+        /// </summary>
+        public static void CigaretteLastRowsAndDelete(string[] args)
+        {
+            MessageBoxes.Watch();
+            NsrEnvironment env = Account.Make("SB059", new DateTime(2024, 3, 1), Account.Assessed("03", "0104", "卷烟（甲类）", "0.56", "06"));
+            SbxmBase form = Account.Open("1", env);
+            Control prices = Bravotix.Qyd.Sbxm07.SB059.UserControlYlysxfpJSJG.Instance;
+            Control sales = Bravotix.Qyd.Sbxm07.SB059.UserControlYlysxfpXSMX.Instance;
+            Enter(prices, "dataTableXSMX", "gridView1", "ZYPH", "中华", "BZGG", "84mm", "XL", 10m, "JSJG", 12000m);
+            Enter(prices, "dataTableXSMX", "gridView1", "ZYPH", "红双喜", "BZGG", "84mm", "XL", 5m, "JSJG", 6000m);
+            Enter(prices, "dataTableXSMX", "gridView1", "ZYPH", "牡丹", "XL", 4m, "JSJG", 3000m);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("各牌号规格卷烟消费税计税价格数据不完整,不能保存！", MessageBoxes.Take());
+            DevExpress.XtraGrid.Views.Base.ColumnView priceGrid = (DevExpress.XtraGrid.Views.Base.ColumnView)Field(prices, "gridView1");
+            priceGrid.SetRowCellValue(2, priceGrid.Columns["BZGG"], "70mm");
+            Enter(sales, "dataTableXSMX", "gridView1", "ZYPH", "中华", "BZGG", "84mm", "CL", 12m, "XL", 10m, "JSJG", 12000m);
+            Enter(sales, "dataTableXSMX", "gridView1", "ZYPH", "牡丹", "CL", 5m, "XL", 4m, "JSJG", 3000m);
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("卷烟销售明细数据不完整,不能保存！", MessageBoxes.Take());
+            Assert.Equal(0, Account.Saves);
+            DevExpress.XtraGrid.Views.Base.ColumnView salesGrid = (DevExpress.XtraGrid.Views.Base.ColumnView)Field(sales, "gridView1");
+            salesGrid.SetRowCellValue(1, salesGrid.Columns["BZGG"], "70mm");
+
+            priceGrid.FocusedRowHandle = 0;
+            MessageBoxes.Answer = DialogResult.Yes;
+            ((Bravotix.Qyd.Sbxm07.SB059.UserControlYlysxfpJSJG)prices).Delete();
+            MessageBoxes.Answer = DialogResult.OK;
+            Assert.Equal("是否删除选定行？", MessageBoxes.Take());
+            DataTable rows = (DataTable)Field(prices, "dataTableXSMX");
+            Assert.Equal(new object[] { "红双喜", "1", "牡丹", "2" }, new object[] { rows.Rows[0]["ZYPH"], rows.Rows[0]["MXXH"], rows.Rows[1]["ZYPH"], rows.Rows[1]["MXXH"] });
+            Account.Press(form, "toolBarSave");
+            Assert.Equal("申报表保存成功！\r\n税额：0.00元", MessageBoxes.Take());
+            form.Hide();
+            form = Account.Open("1", env);
+            Assert.Equal(new object[] { "1", "2" }, new object[] { rows.Rows[0]["MXXH"], rows.Rows[1]["MXXH"] });
+        }
+
         private static decimal StaticLibDecimal(object value)
         {
             return Bravotix.Qyd.Util.StaticLib.ToDecimal(value);

@@ -1211,9 +1211,9 @@ namespace Bravotix.Qyd.Sbxm07.SB059
             int num = 1;
             for (int i = 0; i < gridView1.RowCount; i++)
             {
-                string pmdm = gridView1.GetRowCellValue(i, gridColumnPMDM) as string;
-                // Rows with no ZSPMDM are skipped and keep their old MXXH, while the counter keeps
-                // going only for rows that have one.
+                string pmdm = gridView1.GetRowCellValue(i, gridColumnJYPH) as string;
+                // Rows with no brand (ZYPH) are skipped and keep their old MXXH, while the counter
+                // keeps going only for rows that have one.
                 if (pmdm == string.Empty || pmdm == null)
                 {
                     continue;

@@ -1361,9 +1361,9 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 			int NO = 1;
 			for (int i = 0; i < this.gridView1.RowCount; i++)
 			{
-				// Rows without a tax item code are skipped and get no new number, so numbering
-				// counts only coded rows.
-				string temp_MC = this.gridView1.GetRowCellValue(i, this.gridColumnPMDM) as string;
+				// Rows without a brand and size (JYPHGG) are skipped and get no new number, so
+				// numbering counts only rows that have one.
+				string temp_MC = this.gridView1.GetRowCellValue(i, this.gridColumnJYPHGG) as string;
 				if (temp_MC == string.Empty || temp_MC == null)
 				{
 					continue;

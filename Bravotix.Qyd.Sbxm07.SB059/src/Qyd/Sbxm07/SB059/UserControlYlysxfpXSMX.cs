@@ -1291,9 +1291,9 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 			int j = 1;
 			for ( int i = 0 ; i < this.gridView1.RowCount ; i++ )
 			{
-				// Rows whose ZSPMDM cell is null or empty get no number, and the rows after them
-				// are not counted, so the numbers stay consecutive.
-				string ZSPM = gridView1.GetRowCellValue( i, gridColumnPMDM ) as string;
+				// Rows whose brand (ZYPH) cell is null or empty get no number, and the rows after
+				// them are not counted, so the numbers stay consecutive.
+				string ZSPM = gridView1.GetRowCellValue( i, gridColumnJYPH ) as string;
 				if(ZSPM == string.Empty || ZSPM == null)
 					continue;						
 
