@@ -1398,8 +1398,10 @@ namespace Bravotix.Qyd.Sbxm07.SB059
                             else
                             {
                                 // Once a row passes every check, its sequence number is set to its
-                                // row handle + 1. CalculateXH renumbers the rows after deletes.
-                                this.gridView1.SetRowCellValue(e.RowHandle, gridColumnMXXH, e.RowHandle + 1);
+                                // row handle + 1, or for the new-item row (whose handle is no
+                                // position) to the number after the table's rows. CalculateXH
+                                // renumbers the rows after deletes.
+                                this.gridView1.SetRowCellValue(e.RowHandle, gridColumnMXXH, gridView1.IsNewItemRow(e.RowHandle) ? dataTableXSMX.Rows.Count + 1 : e.RowHandle + 1);
                             }
                         }
                     }

@@ -1477,8 +1477,9 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 				return;
 			}
 			// The row number is taken from the row handle, so it matches the display order only
-			// while rows are not sorted or filtered.
-			this.gridView1.SetRowCellValue(e.RowHandle, this.gridColumnXH, e.RowHandle + 1);
+			// while rows are not sorted or filtered; the new-item row, whose handle is no position,
+			// takes the number after the table's rows.
+			this.gridView1.SetRowCellValue(e.RowHandle, this.gridColumnXH, this.gridView1.IsNewItemRow(e.RowHandle) ? this.dataTableXSMX.Rows.Count + 1 : e.RowHandle + 1);
 		}
 
 		private void gridView1_InvalidRowException(object sender, DevExpress.XtraGrid.Views.Base.InvalidRowExceptionEventArgs e)

@@ -1483,9 +1483,9 @@ namespace Bravotix.Qyd.Sbxm07.SB059
 				return;
 			}
 
-			// A valid row gets MXXH equal to its row handle plus one, which replaces any earlier
-			// number.
-			this.gridView1.SetRowCellValue( e.RowHandle, gridColumnMXXH, (object)(e.RowHandle+1) );
+			// A valid row gets MXXH equal to its row handle plus one (the new-item row, whose handle
+			// is no position, the number after the table's rows), which replaces any earlier number.
+			this.gridView1.SetRowCellValue( e.RowHandle, gridColumnMXXH, (object)(gridView1.IsNewItemRow( e.RowHandle ) ? dataTableXSMX.Rows.Count + 1 : e.RowHandle+1) );
 			
 		}
 
