@@ -16,8 +16,9 @@ namespace Bravotix.Qyd.Tests
 {
     /// <summary>
     /// The program's start, each in a program folder of its own: a link start while the program
-    /// runs (the pipe hand-over, which Mono lacks), the splash's network warning, and the update at
-    /// start of a file without a version resource.
+    /// runs (the pipe hand-over, which Mono lacks), the splash's network warning, the update at
+    /// start of a file without a version resource, and the help of an error in the style sheet set
+    /// for it.
     /// </summary>
     public class ProgramStartTests
     {
@@ -37,6 +38,12 @@ namespace Bravotix.Qyd.Tests
         public void FileWithoutVersionIsFetchedOnce()
         {
             ProgramFolder.Run(typeof(ProgramStartTests), nameof(UpdateScenario));
+        }
+
+        [Fact]
+        public void ErrorHelpIsShownInTheStyleSheetSetForIt()
+        {
+            ProgramFolder.Run(typeof(ProgramStartTests), nameof(ErrorHelpScenario));
         }
 
         static int FreePort()
@@ -92,6 +99,28 @@ namespace Bravotix.Qyd.Tests
             timer.Stop();
             Assert.Equal(QydStartMode.Close, flash.StartMode);
             Assert.True(onSplashThread);
+        }
+
+        public static void ErrorHelpScenario(string[] args)
+        {
+            // The error catalogue beside the program; its sheet is set by the caller, none lies beside the program.
+            File.WriteAllText(Path.Combine(Application.StartupPath, "ErrorMessage.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><ErrMsgs><ErrMsg><Id>E01</Id><Text>证书已过期</Text></ErrMsg></ErrMsgs>", Encoding.UTF8);
+            string sheet = Path.Combine(Application.StartupPath, "style", "error.xsl");
+            Directory.CreateDirectory(Path.GetDirectoryName(sheet));
+            File.WriteAllText(sheet, "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:output method=\"html\" encoding=\"utf-8\"/>"
+                + "<xsl:template match=\"/\"><html><body>帮助：<xsl:value-of select=\"ErrMsg/Text\"/></body></html></xsl:template></xsl:stylesheet>", Encoding.UTF8);
+            ErrorMessageBox.XslFileName = sheet;
+
+            // What 帮助 in the error box does (FormShowErrorMessage.ShowHelp): the error's entry shown in the help window.
+            FormHelpInfo help = new FormHelpInfo();
+            help.IsXml = true;
+            help.XmlString = (string)ErrorMessageBox.ErrorMessageList["E01"];
+            help.Show();
+            Control browser = (Control)help.GetType().GetField("axWebBrowserHelp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(help);
+            string shown = browser.Controls[0].Text;
+            help.Close();
+            Assert.Contains("帮助：证书已过期", shown);
         }
 
         public static void UpdateScenario(string[] args)

@@ -50,6 +50,7 @@ namespace Bravotix.Qyd.Util
 		/// </summary>
 		public static string XslFileName
 		{
+			get{return xslFileName;}
 			set{xslFileName = value;}
 		}
 

@@ -94,7 +94,8 @@ namespace Bravotix.Qyd.Util
 				System.Xml.XPath.XPathNavigator nav = root.CreateNavigator();
 
 				XslTransform objXslTran = new XslTransform();
-				string xslFile = Application.StartupPath+@"\Bravotix.Qyd.Style.ShowError.xsl";
+				// The sheet ErrorMessageBox.ErrorMessageList settled on: the configured one, or the default beside the program.
+				string xslFile = ErrorMessageBox.XslFileName;
 				objXslTran.Load(xslFile);
 				MemoryStream mstm = new MemoryStream();
 				objXslTran.Transform(nav,null,mstm,null);
