@@ -2855,7 +2855,10 @@ namespace Bravotix.Qyd.MainFrame
 		}
 		static void teConnection_OnMessage(object sender, agsXMPP.protocol.client.Message msg)
 		{
-			// XMPP callbacks arrive off formTE's thread and are re-posted to it.
+			// XMPP callbacks arrive off formTE's thread and are re-posted to it. Before the first
+			// tree selection makes formTE, a message has no window to go to and is dropped.
+			if(formTE == null)
+				return;
 			if(formTE.InvokeRequired)
 			{
 				formTE.BeginInvoke(new agsXMPP.protocol.client.MessageHandler(teConnection_OnMessage), new object[]{sender, msg});
@@ -2872,6 +2875,7 @@ namespace Bravotix.Qyd.MainFrame
 				VelvaTo.Messenger.TEChat chat = VelvaTo.Messenger.TEConnection.Instance.TEChatOpen(msg.From);
 				formMessenger.TEChat=chat;
 				formMessenger.ChatInSession=false;
+				messengerFormCreated = true;
 			}
 			formMessenger.ProcessMessage(msg);
 			// messengerFormShowed guards against a second dialog. While ShowDialog blocks, later

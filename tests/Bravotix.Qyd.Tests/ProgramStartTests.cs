@@ -9,16 +9,20 @@ using System.Windows.Forms;
 using Bravotix.Qyd.Data.WZXX;
 using Bravotix.Qyd.MainFrame;
 using Bravotix.Qyd.UIForm;
+using Bravotix.Qyd.UIForm.TE;
 using Bravotix.Qyd.Util;
+using agsXMPP;
+using agsXMPP.protocol.client;
 using Xunit;
+using Message = agsXMPP.protocol.client.Message;
 
 namespace Bravotix.Qyd.Tests
 {
     /// <summary>
     /// The program's start, each in a program folder of its own: a link start while the program
     /// runs (the pipe hand-over, which Mono lacks), the splash's network warning, the update at
-    /// start of a file without a version resource, and the help of an error in the style sheet set
-    /// for it.
+    /// start of a file without a version resource, the messenger's incoming messages, and the help
+    /// of an error in the style sheet set for it.
     /// </summary>
     public class ProgramStartTests
     {
@@ -38,6 +42,12 @@ namespace Bravotix.Qyd.Tests
         public void FileWithoutVersionIsFetchedOnce()
         {
             ProgramFolder.Run(typeof(ProgramStartTests), nameof(UpdateScenario));
+        }
+
+        [Fact]
+        public void MessagesReachTheOpenMessengerDialog()
+        {
+            ProgramFolder.Run(typeof(ProgramStartTests), nameof(MessengerScenario));
         }
 
         [Fact]
@@ -99,6 +109,55 @@ namespace Bravotix.Qyd.Tests
             timer.Stop();
             Assert.Equal(QydStartMode.Close, flash.StartMode);
             Assert.True(onSplashThread);
+        }
+
+        static Message ChatMessage(string text)
+        {
+            Message msg = new Message();
+            msg.From = new Jid("kf01@te.example/web");
+            msg.Type = MessageType.chat;
+            msg.Content = text;
+            return msg;
+        }
+
+        public static void MessengerScenario(string[] args)
+        {
+            Type frame = typeof(FormMainFrame);
+            MethodInfo onMessage = frame.GetMethod("teConnection_OnMessage", BindingFlags.NonPublic | BindingFlags.Static);
+            FieldInfo formTE = frame.GetField("formTE", BindingFlags.NonPublic | BindingFlags.Static);
+
+            // A message after the login, before the first tree selection makes the messenger's window.
+            Assert.Null(formTE.GetValue(null));
+            onMessage.Invoke(null, new object[] { null, ChatMessage("早到的消息") });
+
+            // The window made, on this thread: the first message opens the chat, the second comes while it is open.
+            FormTE notifier = new FormTE();
+            notifier.CreateControl();
+            formTE.SetValue(null, notifier);
+            string shown = null;
+            int step = 0;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    if (form is FormTEMessenger && form.Visible && step < 2)
+                    {
+                        step++;
+                        if (step == 1)
+                            onMessage.Invoke(null, new object[] { null, ChatMessage("第二条") });
+                        else
+                        {
+                            shown = ((TextBox)form.GetType().GetField("textBoxHistory", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+            };
+            timer.Start();
+            onMessage.Invoke(null, new object[] { null, ChatMessage("第一条") });
+            timer.Stop();
+            Assert.Contains("第一条", shown);
+            Assert.Contains("第二条", shown);
         }
 
         public static void ErrorHelpScenario(string[] args)
