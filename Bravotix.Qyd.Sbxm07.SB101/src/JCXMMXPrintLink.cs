@@ -331,12 +331,12 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 
             if (gridView.RowHeight > 0) nRowHeight = gridView.RowHeight + 1;
 
+            // The grid font is set on the graphics before measuring, so the row heights below
+            // are measured in the font the rows print in.
+            g.Font = new Font(f.Name, f.Size * x);
+
             // Row heights come from measuring the text, so one row can span several lines.
             int[] arrRH = GetGridViewRowHeight(gridView, g, rateX, rateY);  //获取每行的高度
-
-            // The grid font is set on the graphics before measuring, but the row heights above
-            // were measured with the previous font.
-            g.Font = new Font(f.Name, f.Size * x);
 
             int nHeight = 0;
             for (int r = 0; r < gridView.DataRowCount; r++)

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,7 +8,10 @@ using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd07;
 using Bravotix.Qyd.Sbxm07.SB101;
 using Bravotix.Qyd.Util;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting;
 using Xunit;
 using S = Bravotix.Qyd.Tests.VatScenario;
 using SB101 = Bravotix.Qyd.Data.Zenmetor07.SB101.SB101;
@@ -158,6 +163,30 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains("增值税减免税申报明细表免税销售额合计应等于主表免税货物及劳务销售额！", form.ErrorList.Cast<string>());
             Assert.Contains("本期进项税额明细第2行“本期认证相符且本期申报抵扣”的税额不能大于第34行“本期认证相符的全部防伪税控增值税专用发票”的税额！", form.ErrorList.Cast<string>());
             Assert.Empty(Directory.GetFiles(env.ToSendDirectory));
+        }
+
+        [Fact]
+        public void AHeaderGridRowIsAsTallAsItsTextNeedsInTheGridFont()
+        {
+            ProgramFolder.Run(typeof(SB101Tests), nameof(HeaderGrid));
+        }
+
+        /// <summary>One row whose text fits a 300 wide column in the graphics' default font but not in the grid's 24 pt.</summary>
+        public static void HeaderGrid(string[] args)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("MC");
+            table.Rows.Add("ABCDEFGHIJKLMNOPQRST");
+            GridControl grid = new GridControl();
+            grid.DataSource = table;
+            GridView view = (GridView)grid.MainView;
+            view.Columns.Add(new GridColumn { FieldName = "MC", VisibleIndex = 0, Width = 300 });
+            view.RowHeight = 20;
+            grid.Font = new Font(Control.DefaultFont.FontFamily, 24f);
+            BrickGraphics graph = new PrintingSystem().Graph;
+            graph.PageUnit = GraphicsUnit.Pixel;
+            Assert.Equal(1, view.DataRowCount);
+            Assert.True(JCXMMXPrintLink.PrintGridControl(grid, graph, 1, 1, 0, 0) >= 2 * 21);
         }
     }
 }
