@@ -1672,6 +1672,16 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 					}
 					fj.PB004 = null;
 				}
+				else if (dm == "PB004" && fj.PB004JB != null)
+				{
+					foreach (string s in fj.PB004JB.PATH)
+					{
+						string FileName = Path.Combine(NsrEnvironment.ToSendDirectory, s);
+						if (File.Exists(FileName))
+							File.Delete(FileName); 
+					}
+					fj.PB004JB = null;
+				}
 				else if (dm == "PB002" && fj.PB002 != null)
 				{
 					foreach (string s in fj.PB002.PATH)
@@ -1784,6 +1794,16 @@ namespace Bravotix.Qyd.Sbxm07.SB101
 								File.Delete(FileName); 
 						}
 						fj.PB010 = null;
+					}
+					if (dm == "PB010" && fj.PB010JB != null)
+					{
+						foreach (string s in fj.PB010JB.PATH)
+						{
+							string FileName = Path.Combine(NsrEnvironment.ToSendDirectory, s);
+							if (File.Exists(FileName))
+								File.Delete(FileName); 
+						}
+						fj.PB010JB = null;
 					}
 				}
 				else if(dm == "PB014" && fj.PB014 != null)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Bravotix.Qyd.Data;
 using Bravotix.Qyd.Data.Hd07;
+using Bravotix.Qyd.Data.Zenmetor07.Zzs;
 using Bravotix.Qyd.Sbxm07.SB101;
 using Bravotix.Qyd.Util;
 using DevExpress.XtraGrid;
@@ -163,6 +164,33 @@ namespace Bravotix.Qyd.Tests
             Assert.Contains("增值税减免税申报明细表免税销售额合计应等于主表免税货物及劳务销售额！", form.ErrorList.Cast<string>());
             Assert.Contains("本期进项税额明细第2行“本期认证相符且本期申报抵扣”的税额不能大于第34行“本期认证相符的全部防伪税控增值税专用发票”的税额！", form.ErrorList.Cast<string>());
             Assert.Empty(Directory.GetFiles(env.ToSendDirectory));
+        }
+
+        [Fact]
+        public void DeletingTheQuarterlyCustomsListDropsItsDataAndFile()
+        {
+            ProgramFolder.Run(typeof(SB101Tests), nameof(DeleteQuarterlyCustoms));
+        }
+
+        /// <summary>A saved return whose customs list (PB004) is held in the quarterly field PB004JB.</summary>
+        public static void DeleteQuarterlyCustoms(string[] args)
+        {
+            S.Watch();
+            NsrEnvironment env = Account("SB101", true);
+            FormSB101 form = Open(env);
+            string list = Path.Combine(env.ToSendDirectory, "HGWSPZ201203_" + S.Nsrsbh + "_JK.XML");
+            File.WriteAllText(list, "<HGWSPZ/>");
+            LocalTaxScenario.Field<TypeFj>(form, "fj").PB004JB = new TypeFjmx { FJMC = "PB004", PATH = new string[] { Path.GetFileName(list) } };
+            Assert.True(form.Save(), string.Join("|", form.ErrorList.Cast<string>().Concat(S.Messages.Cast<string>())));
+
+            form = Open(env);
+            Assert.True(form.FjAdded("PB004"));
+            form.DeleteFj("PB004");
+            Assert.True(form.Save(), string.Join("|", form.ErrorList.Cast<string>().Concat(S.Messages.Cast<string>())));
+            SB101 saved = (SB101)StaticLib.DeSerialize(Path.Combine(env.ToSendDirectory, "SB1_" + S.Nsrsbh + "_SB101_SB101_201204.xml"), typeof(SB101));
+            Assert.Null(saved.FJ.PB004JB);
+            Assert.False(File.Exists(list));
+            Assert.False(Open(env).FjAdded("PB004"));
         }
 
         [Fact]
