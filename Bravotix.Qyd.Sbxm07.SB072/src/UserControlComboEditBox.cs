@@ -163,6 +163,10 @@ namespace Bravotix.Qyd.Sbxm07.SB072
 
         private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            // The chosen text is copied as on leave, so Value read in the handler below gives the
+            // new choice.
+            if (!EditOnly)
+                TextBox.Text = ComboBox.Text;
             if (this.SelectIndexChanged != null)
                 SelectIndexChanged(sender, e);
         }

@@ -216,5 +216,33 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(1, view.DataRowCount);
             Assert.True(JCXMMXPrintLink.PrintGridControl(grid, graph, 1, 1, 0, 0) >= 2 * 21);
         }
+
+        [Fact]
+        public void APickedItemIsTheValueBeforeTheFocusLeaves()
+        {
+            ProgramFolder.Run(typeof(SB101Tests), nameof(PickedItem));
+        }
+
+        public static void PickedItem(string[] args)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("DM");
+            table.Columns.Add("MC");
+            table.Rows.Add("", "删除");
+            table.Rows.Add("01", "增值税");
+            Form host = new Form();
+            Bravotix.Qyd.Sbxm07.SB101.UserControlComboEditBox box = new Bravotix.Qyd.Sbxm07.SB101.UserControlComboEditBox();
+            host.Controls.Add(box);
+            host.Show();
+            box.ComboBox.DisplayMember = "MC";
+            box.ComboBox.ValueMember = "DM";
+            box.ComboBox.DataSource = table;
+            box.Value = "";
+            Assert.Equal("", box.Value);
+            object picked = null;
+            box.SelectIndexChanged += delegate { picked = box.Value; };
+            box.ComboBox.SelectedIndex = 1;
+            Assert.Equal("01", picked);
+        }
     }
 }

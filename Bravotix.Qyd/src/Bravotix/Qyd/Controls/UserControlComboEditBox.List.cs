@@ -31,14 +31,15 @@ namespace Bravotix.Qyd.Controls
         }
 
         /// <summary>
-        /// 选中的值：an empty text reads as ""; setting it selects the item of that value (or clears
-        /// the choice for null or "") and shows its text in the text box.
+        /// 选中的值：an empty text with no item selected reads as ""; an item picked before the
+        /// text box shows it (on leave) reads as its value. Setting it selects the item of that value
+        /// (or clears the choice for null or "") and shows its text in the text box.
         /// </summary>
         public object Value
         {
             get
             {
-                if (TextBox.Text == string.Empty)
+                if (TextBox.Text == string.Empty && ComboBox.SelectedIndex < 0)
                     return TextBox.Text;
                 return ComboBox.SelectedValue;
             }

@@ -94,10 +94,11 @@ namespace Bravotix.Qyd.Sbxm07.SB101
         {
             get
             {
-                // When the label is empty the empty text is returned rather than the combo's
-                // SelectedValue, so a cleared or never-shown choice reads as an empty string, not
-                // null.
-                if (this.EditOnly || TextBox.Text == string.Empty)
+                // When the label is empty and no entry is selected the empty text is returned
+                // rather than the combo's SelectedValue, so a cleared or never-shown choice reads
+                // as an empty string, not null. A pick not yet copied to the label (that happens
+                // when focus leaves) reads as its SelectedValue.
+                if (this.EditOnly || TextBox.Text == string.Empty && ComboBox.SelectedIndex < 0)
                     return TextBox.Text;
                 return this.ComboBox.SelectedValue;
             }
