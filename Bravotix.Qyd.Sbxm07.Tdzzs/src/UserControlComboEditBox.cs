@@ -59,14 +59,15 @@ namespace Bravotix.Qyd.Sbxm07.Tdzzs
 		}
 
 		/// <summary>
-		/// Returns 0 when the text is empty or nothing is selected. SelectedValue must hold a boxed
+		/// Returns 0 when nothing is selected, or the text is empty while the box is text-only or no
+		/// item is picked (a pick is copied to the text on leave). SelectedValue must hold a boxed
 		/// decimal, otherwise the cast throws.
 		/// </summary>
 		public decimal Value
 		{
 			get
 			{
-				if(this.TextBox.Text==string.Empty||this.ComboBox.SelectedValue==null)
+				if(this.TextBox.Text==string.Empty&&(EditOnly||this.ComboBox.SelectedIndex<0)||this.ComboBox.SelectedValue==null)
 					return 0;
 				else
 					return (decimal)this.ComboBox.SelectedValue;
