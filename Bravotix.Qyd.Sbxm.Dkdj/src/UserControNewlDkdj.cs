@@ -1133,8 +1133,8 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
         public void Add()
         {
             DataRow newRow = dataTableDJDK.NewRow();
-            // When no taxpayer name has been staged a blank row is still added; every field stays
-            // DBNull.
+            // When no taxpayer name has been staged nothing is added: a row of DBNull fields would
+            // be saved with empty amounts, which LoadZenmetorData cannot read back.
             if (LSNSR != string.Empty)
             {
                 newRow["LSNSR"] = LSNSR;
@@ -1151,6 +1151,8 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
                 newRow["YSYE"] =YSSE;
                 newRow["SL"] = SL;
             }
+            else
+                return;
             dataTableDJDK.Rows.Add(newRow);
             if (linkLabel1.Visible)
                 linkLabel1.Visible = false;
@@ -1228,8 +1230,8 @@ namespace Bravotix.Qyd.Sbxm.Dkdj
                 ZSXM = dataTableDJDK.Rows[rowNumber]["ZSXM"].ToString();
                 XMDM = dataTableDJDK.Rows[rowNumber]["ZSXMDM"].ToString();
                 PMDM = dataTableDJDK.Rows[rowNumber]["ZSPMDM"].ToString();
-                // Any DBNull or unparsable decimal, as in a blank row, sends this to the catch and
-                // returns false, with the fields before it already overwritten.
+                // Any unparsable decimal sends this to the catch and returns false, with the
+                // fields before it already overwritten.
                 JSJE = decimal.Parse(dataTableDJDK.Rows[rowNumber]["JSJE"].ToString());
                 KSSL = decimal.Parse(dataTableDJDK.Rows[rowNumber]["KSSL"].ToString());
                 JMSE = decimal.Parse(dataTableDJDK.Rows[rowNumber]["JMSE"].ToString());

@@ -1284,7 +1284,8 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 		public void Add()
 		{
 			DataRow dataRow = dataTableDJDK.NewRow();
-			// An empty LSNSR adds a row whose fields are all DBNull.
+			// An empty LSNSR (no taxpayer staged) adds nothing: a row of DBNull fields would be saved
+			// with empty amounts, which LoadZenmetorFile cannot read back.
 			if(this.LSNSR != string.Empty)
 			{
 				dataRow["LSNSR"] = this.LSNSR;
@@ -1302,6 +1303,7 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
                 dataRow["XMBH"] = this.XMBH;
                 dataRow["BABH"] = this.BABH;
 			}
+			else return;
 			dataTableDJDK.Rows.Add(dataRow);
 			if(linkLabel1.Visible) linkLabel1.Visible = false;
 			// The entry fields are cleared after each add so the next entry starts from zero.
@@ -1370,8 +1372,8 @@ namespace Bravotix.Qyd.Sbxm07.Dkdj
 
 		public bool GetModify()
 		{
-			// Any parse failure, such as a DBNull amount from an empty Add, makes this return
-			// false, and the fields may then hold only part of the row.
+			// Any parse failure makes this return false, and the fields may then hold only part of
+			// the row.
 			if(rowNumber < 0) return false;
 			try
 			{

@@ -164,6 +164,34 @@ namespace Bravotix.Qyd.Tests
             Assert.Equal(300m, decimal.Parse(form.GetSbxmAbstract().SE));
         }
 
+        [Theory]
+        [InlineData("1")]
+        [InlineData("0")]
+        public void AnEntryStagingNoTaxpayerAddsNoBlankRowAndTheSavedReturnOpensAgain(string version) => ProgramFolder.Run(GetType(), nameof(NoTaxpayerStagedScenario), version);
+
+        public static void NoTaxpayerStagedScenario(string[] args)
+        {
+            string version = args[0];
+            ScenarioAccount a = new ScenarioAccount("acct");
+            Assess(a, version);
+            a.Hd("SB_LSZS_1.xml", "<SB_LSZS><LSZS><Row><LSNSRDM>#0001</LSNSRDM><LSNSRMC>张三</LSNSRMC></Row>"
+                + "<Row><LSNSRDM>#0003</LSNSRDM><LSNSRMC></LSNSRMC></Row></LSZS></SB_LSZS>");
+            SbxmBase form = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);
+            form.Show();
+            a.Dialog = Row(0, 10000, 0);
+            ScenarioAccount.Click(form, "增加");
+            a.Dialog = Row(1, 20000, 0);                            // a taxpayer listed without a name stages no taxpayer
+            ScenarioAccount.Click(form, "增加");
+            ScenarioAccount.Click(form, "保存");
+            form.Close();
+
+            SbxmBase again = a.Open(version, "SB013", Name, Sbny, FolderType.ToSend);   // a blank row saved with empty amounts threw here
+            DataGrid grid = ScenarioAccount.Find<DataGrid>(again, "dataGrid1");
+            System.Data.DataTable rows = ((System.Data.DataSet)grid.DataSource).Tables[grid.DataMember];
+            Assert.Equal(300m, rows.Rows[0]["YSYE"]);
+            Assert.Equal(1, rows.Rows.Count);
+        }
+
         [Fact]
         public void WithoutAssessedItemsItCannotBeFilled() => ProgramFolder.Run(GetType(), nameof(NoAssessmentScenario));
 
