@@ -392,13 +392,16 @@ namespace Bravotix.Qyd.Sbxm.Grsds
                 r[4] = StrToTime(grsds.GrsdsBody.GrsdsDataRows[i].SSQS);//所属期起
                 r[5] = StrToTime(grsds.GrsdsBody.GrsdsDataRows[i].SSQZ); //所属期止
                 r[18] = grsds.GrsdsBody.GrsdsDataRows[i].GJDQ;      //国家地区
-                r[19] = grsds.GrsdsBody.GrsdsDataRows[i].LJYJE;     //累计已缴税额
+                if (grsds.GrsdsBody.GrsdsDataRows[i].LJYJE == null || grsds.GrsdsBody.GrsdsDataRows[i].LJYJE == "")
+                    r[19] = 0;     //累计已缴税额
+                else
+                    r[19] = grsds.GrsdsBody.GrsdsDataRows[i].LJYJE;
                 if (grsds.GrsdsBody.GrsdsDataRows[i].JMSE != null)
                     r[20] = grsds.GrsdsBody.GrsdsDataRows[i].JMSE;  //减免税额
                 else
                     r[20] = 0;
-                // Column 12 is LJYJE + JMSE + YNSE, e.g. 100 + 20 + 30 = 150. A missing JMSE
-                // counts as 0.
+                // Column 12 is LJYJE + JMSE + YNSE, e.g. 100 + 20 + 30 = 150. A missing LJYJE or
+                // JMSE counts as 0.
                 r[12] = decimal.Parse(r[19].ToString())+decimal.Parse(r[20].ToString())+decimal.Parse(r[21].ToString());    
                 // Column 2 takes column 0 of the first ArrShuiMXX entry whose column 1 equals the
                 // income item code. With no match, column 2 is left unset.
